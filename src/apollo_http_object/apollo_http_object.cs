@@ -1,0 +1,26 @@
+using ApolloTdr;
+
+namespace apollo_http_object
+{
+    /// <summary>
+    /// Request and response are consecutive codes, 257 and 258.
+    /// </summary>
+    public enum AC_CMD
+    {
+        AC_CMD_HTTP_REQ = 257,
+        AC_CMD_HTTP_RSP = 258,
+    }
+
+    /// <summary>
+    /// There are two visualize overloads: one writes into a string passed by ref, the other into a
+    /// TdrVisualBuf.
+    /// </summary>
+    public interface tsf4g_csharp_interface : IPackable, IUnpackable
+    {
+        TdrError.ErrorType construct();
+        TdrError.ErrorType packTLV(ref TdrWriteBuf destBuf, bool useVarInt);
+        TdrError.ErrorType unpackTLV(ref TdrReadBuf srcBuf, int length, bool useVarInt);
+        TdrError.ErrorType visualize(ref string buffer, int indent, char separator);
+        TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator);
+    }
+}
