@@ -1,0 +1,8 @@
+public interface IEvent
+{
+	uint GetKey();
+
+	object GetParam1();
+
+	object GetParam2();
+}

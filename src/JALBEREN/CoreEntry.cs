@@ -1,0 +1,30 @@
+using UnityEngine;
+
+namespace JALBEREN
+{
+	/// <summary>
+	/// The game's root object: creates the managers the rest of the code reaches through it and
+	/// adds the manager behaviours to its own object.
+	/// </summary>
+	public class CoreEntry : MonoBehaviour
+	{
+		public static CoreEntry instance;
+		public static GameDataMgr dataMgr;
+		public static GameContext gameContext;
+		public static bool AllFunctionOpen = false;
+		public static bool g_isDebugConfig = false;
+
+		void Awake()
+		{
+			instance = this;
+			dataMgr = new GameDataMgr();
+			gameContext = new GameContext();
+			gameObject.AddComponent<AppMgr>();
+		}
+
+		void Update()
+		{
+			Motor.DefaultMotor.drive();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace MOBAProtocol
+{
+	public class CSViewOne
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Moba
+{
+	public class BattleActor
+	{
+	}
+}

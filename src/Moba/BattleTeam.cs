@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Moba
+{
+	public class BattleTeam
+	{
+		public List<BattleActor> Members = new List<BattleActor>();
+	}
+}
