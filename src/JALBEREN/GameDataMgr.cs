@@ -1,15 +1,19 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 namespace JALBEREN
 {
 	/// <summary>
-	/// The resource tables: text by id is read from Table/Strings.txt under the program's data
-	/// folder, one "id&lt;tab&gt;text" line each.
+	/// The resource tables, read from the program's data folder: text by id from Table/Strings.txt
+	/// (one "id&lt;tab&gt;text" line each), and the rows of a table T from Table/T.json (a JSON array
+	/// of rows, keyed by their first public field, or by their first two).
 	/// </summary>
 	public class GameDataMgr
 	{
 		private static Dictionary<int, string> m_strings;
+		private static readonly Dictionary<Type, object> m_tables = new Dictionary<Type, object>();
 
 		private static Dictionary<int, string> Strings
 		{
@@ -45,6 +49,81 @@ namespace JALBEREN
 			}
 			LOGHelper.LogWarning("GameDataMgr.GetString: no text for id ", id);
 			return id.ToString();
+		}
+
+		private static T[] LoadRows<T>()
+		{
+			string path = Application.dataPath + "/Table/" + typeof(T).Name + ".json";
+			if (!System.IO.File.Exists(path))
+			{
+				LOGHelper.LogError("GameDataMgr: no table file ", path);
+				return new T[0];
+			}
+			return LitJson.JsonMapper.ToObject<T[]>(System.IO.File.ReadAllText(path));
+		}
+
+		private static long KeyOf(object row, int index)
+		{
+			FieldInfo[] fields = row.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public);
+			return Convert.ToInt64(fields[index].GetValue(row));
+		}
+
+		public GameDataTable<K, T> GetGameData<K, T>() where T : class
+		{
+			object table;
+			if (!m_tables.TryGetValue(typeof(GameDataTable<K, T>), out table))
+			{
+				GameDataTable<K, T> t = new GameDataTable<K, T>();
+				foreach (T row in LoadRows<T>())
+				{
+					object key = typeof(K) == typeof(DataKey2) ? (object)new DataKey2(KeyOf(row, 0), KeyOf(row, 1)) : new DataKey1(KeyOf(row, 0));
+					t.dataTable[(K)key] = row;
+				}
+				table = t;
+				m_tables[typeof(GameDataTable<K, T>)] = table;
+			}
+			return (GameDataTable<K, T>)table;
+		}
+
+		public T GetGameData<T>(long key) where T : class
+		{
+			T row;
+			GetGameData<DataKey1, T>().dataTable.TryGetValue(new DataKey1(key), out row);
+			return row;
+		}
+
+		public T GetGameData<T>(long key1, long key2) where T : class
+		{
+			T row;
+			GetGameData<DataKey2, T>().dataTable.TryGetValue(new DataKey2(key1, key2), out row);
+			return row;
+		}
+	}
+
+	public class GameDataTable<K, T>
+	{
+		public Dictionary<K, T> dataTable = new Dictionary<K, T>();
+	}
+
+	public struct DataKey1
+	{
+		public long key;
+
+		public DataKey1(long key)
+		{
+			this.key = key;
+		}
+	}
+
+	public struct DataKey2
+	{
+		public long key1;
+		public long key2;
+
+		public DataKey2(long key1, long key2)
+		{
+			this.key1 = key1;
+			this.key2 = key2;
 		}
 	}
 }
