@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 
@@ -19,7 +20,9 @@ namespace JALBEREN
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
+			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
+			gameObject.AddComponent<ApolloMgr>();
 		}
 
 		void Update()

@@ -12,8 +12,12 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { }
         public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
-        public void CallStatic(string methodName, params object[] args) { }
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        public void CallStatic(string methodName, params object[] args) { AndroidJavaStandIns.CallStatic(m_className, methodName, args); }
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+        {
+            object r = AndroidJavaStandIns.CallStatic(m_className, methodName, args);
+            return r is ReturnType ? (ReturnType)r : default(ReturnType);
+        }
         public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }
         public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
         public void Set<FieldType>(string fieldName, FieldType val) { }
