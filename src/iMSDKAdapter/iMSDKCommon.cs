@@ -187,7 +187,7 @@ namespace iMSDKAdapter {
                 int paramCharPos = thirdPos >= 0 ? retMsg.IndexOf("&", thirdPos) : -1;
                 // Returns 0 when the marker or the following "&" is missing, or when the value
                 // between them is empty.
-                if(thirdPos > 0 && paramCharPos > 0 && (paramCharPos - thirdPos > 10)) {
+                if(thirdPos >= 0 && paramCharPos > 0 && (paramCharPos - thirdPos > 10)) {
                     string retCodeString = retMsg.Substring(thirdPos + 10, paramCharPos - thirdPos - 10);
                     // Non-numeric or out-of-range text makes int.Parse throw, and the result stays
                     // 0.

@@ -1,0 +1,419 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Apollo;
+using JALBEREN;
+using Tencent.iMSDK;
+using Xunit;
+
+// The vendor SDK parts (sign-in, directory and update, share and web, pay, push, free traffic,
+// voice) from the program's start, on the SDK stand-ins.
+public class VendorTests
+{
+    // A local stand-in of a vendor server: answers GET requests with what the test's handler gives
+    // (null: 500). Service addresses are pointed at it through the client's settings.
+    private class LocalServer : IDisposable
+    {
+        private readonly HttpListener m_listener = new HttpListener();
+        public Func<string, string> Handler;
+        public readonly List<string> Requests = new List<string>();
+        public readonly string Address;
+
+        public LocalServer(Func<string, string> handler)
+        {
+            Handler = handler;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Address = "127.0.0.1:" + port;
+            m_listener.Prefixes.Add("http://" + Address + "/");
+            m_listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            while (m_listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = m_listener.GetContext(); } catch { return; }
+                string url = ctx.Request.Url.PathAndQuery;
+                lock (Requests) Requests.Add(url);
+                string body = Handler(url);
+                ctx.Response.StatusCode = body == null ? 500 : 200;
+                byte[] data = System.Text.Encoding.UTF8.GetBytes(body ?? "error");
+                ctx.Response.OutputStream.Write(data, 0, data.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        public void Dispose() { m_listener.Close(); }
+    }
+
+    private const string Tree = "{\"id\":1,\"nodes\":[" +
+        "{\"id\":10,\"parentId\":0,\"name\":\"Zone A\",\"type\":\"category\",\"tag\":3}," +
+        "{\"id\":11,\"parentId\":10,\"name\":\"Server 1\",\"type\":\"leaf\",\"flag\":3,\"url\":\"tcp://127.0.0.1:9001\"," +
+        "\"roles\":[{\"leafId\":11,\"roleId\":12345678901,\"roleName\":\"Hero\",\"roleLevel\":30,\"lastLoginTime\":1700000000,\"userData\":\"\u00e9\"}]}," +
+        "{\"id\":12,\"parentId\":10,\"name\":\"Server 2\",\"type\":\"leaf\",\"flag\":0,\"url\":\"tcp://127.0.0.1:9002\"}," +
+        "{\"id\":13,\"parentId\":10,\"name\":\"Server 3\",\"type\":\"leaf\",\"flag\":4,\"url\":\"tcp://127.0.0.1:9003\"}]}";
+
+    // Runs frames until the condition holds; frames take wall time too, since the vendor servers
+    // answer in the background.
+    private static bool Until(Func<bool> condition)
+    {
+        TestGame.Start();
+        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        while (DateTime.UtcNow < end)
+        {
+            if (condition()) return true;
+            UnityEngine.PlayerLoop.Step();
+            Thread.Sleep(1);
+        }
+        return condition();
+    }
+
+    private static LocalServer s_server;
+    private static string s_latestRes;
+
+    // The directory and update server the client is pointed at, with the cache of the directory
+    // cleared.
+    private static LocalServer Server()
+    {
+        TestGame.Start();
+        if (s_server == null)
+        {
+            s_server = new LocalServer(url => url.StartsWith("/tdir/tree") ? Tree
+                : url.StartsWith("/dolphin/version") ? "{\"appVersion\":\"1.14.0.0\",\"resVersion\":\"" + s_latestRes + "\"}" : null);
+        }
+        CoreEntry.configMgr.GCloud_DirUrl = s_server.Address;
+        CoreEntry.configMgr.GCloud_DownloadUrl = s_server.Address;
+        return s_server;
+    }
+
+    private static string CacheFile { get { return Moba.UIGlobalMethods.GetDocumentPath() + "/apollo_dir.txt"; } }
+
+    private static List<TdirTreeNode> QueryDir(string openId)
+    {
+        List<TdirTreeNode> got = null;
+        ApolloMgr.DirDelegate handler = list => got = list;
+        ApolloMgr.DirEvent += handler;
+        try
+        {
+            Assert.True(Until(() => { ApolloMgr.QueryTDir(openId); return got != null; }));
+        }
+        finally
+        {
+            ApolloMgr.DirEvent -= handler;
+        }
+        return got;
+    }
+
+    // Signs in, waiting for the directory query that follows the login.
+    private static void SignIn(ApolloPlatform platform)
+    {
+        Server();
+        List<TdirTreeNode> dir = null;
+        ApolloMgr.DirDelegate handler = list => dir = list;
+        ApolloMgr.DirEvent += handler;
+        ApolloMgr.Login(platform);
+        Assert.False(ApolloMgr.IsLoginSuccess());
+        Assert.True(Until(() => ApolloMgr.IsLoginSuccess() && dir != null));
+        ApolloMgr.DirEvent -= handler;
+    }
+
+    [Fact]
+    public void SignIn_GivesTheAccount_AndLogoutClearsIt()
+    {
+        SignIn(ApolloPlatform.Facebook);
+        Assert.Equal("test-facebook-openid", ApolloMgr.GetOpenID());
+        Assert.Equal("test-facebook-access-token", ApolloMgr.GetAccessToken());
+        Assert.Equal("TestPlayer", ApolloMgr.GetUserName());
+        Assert.Equal(ApolloPlatform.Facebook, ApolloMgr.GetLoginPlatform());
+        Assert.Equal("test-facebook-user", ApolloMgr.GetLoginParameter("userid"));
+        Assert.Equal("test-facebook-openid", BuglyAgent.UserId);
+        // The profile fetched after login names the Facebook user.
+        Assert.True(Until(() => ApolloMgr.GetLocalUserProfile() != null));
+        Assert.Equal("test-facebook-user", ApolloMgr.GetFacebookID());
+
+        ApolloMgr.Logout();
+        Assert.Equal(string.Empty, ApolloMgr.GetOpenID());
+        Assert.Equal(string.Empty, ApolloMgr.GetAccessToken());
+        Assert.Equal(ApolloPlatform.None, ApolloMgr.GetLoginPlatform());
+        Assert.True(Until(() => ApolloMgr.IsLogoutSuccess()));
+    }
+
+    [Fact]
+    public void Directory_GivesTheZones_CachesThem_AndReadsTheCacheWhenTheServerFails()
+    {
+        LocalServer server = Server();
+        File.Delete(CacheFile);
+        List<TdirTreeNode> nodes = QueryDir("dir-openid");
+        Assert.Contains(server.Requests, r => r == "/tdir/tree?id=1&openid=dir-openid");
+        Assert.Equal(4, nodes.Count);
+        Assert.Equal((int)TdirTreeNodeType.Node, nodes[0].nodeType);
+        Assert.Equal(3, nodes[0].svrFlag);
+        TdirTreeNode leaf = nodes[1];
+        Assert.Equal("tcp://127.0.0.1:9001", leaf.dynamicInfo.connectUrl);
+        // Fine wins over Heavy; no flag is Normal; Crown alone is Crown.
+        Assert.Equal((int)TdirTreeNodeStatus.Fine, leaf.status);
+        Assert.Equal((int)TdirTreeNodeStatus.Normal, nodes[2].status);
+        Assert.Equal((int)TdirTreeNodeStatus.Crown, nodes[3].status);
+        Assert.Null(nodes[2].userRoleInfo);
+        TdirUserRoleInfo role = leaf.userRoleInfo[0];
+        Assert.Equal(12345678901UL, role.roleID);
+        Assert.Equal("30", role.roleLevel);
+        Assert.Equal(1u, role.appLen);
+        Assert.Equal(2, role.appBuff.Length);
+        Assert.True(File.Exists(CacheFile));
+
+        Func<string, string> handler = server.Handler;
+        server.Handler = url => null;
+        try
+        {
+            List<TdirTreeNode> cached = QueryDir("dir-openid");
+            Assert.Equal(4, cached.Count);
+            Assert.Equal("Server 1", cached[1].name);
+            Assert.Equal(12345678901UL, cached[1].userRoleInfo[0].roleID);
+            Assert.Equal(role.appBuff, cached[1].userRoleInfo[0].appBuff);
+
+            // Without a cache a failed query ends in the error box.
+            File.Delete(CacheFile);
+            MessageBox.Press(true);
+            ApolloMgr.QueryTDir("dir-openid");
+            Assert.True(Until(() => MessageBox.IsShowing));
+            Assert.Equal(Localization.Get("Text_LoginCtrl_25"), MessageBox.CurrentText);
+            MessageBox.Press(true);
+        }
+        finally
+        {
+            server.Handler = handler;
+        }
+    }
+
+    private class UpdateLog : ApolloMgr.UpdateCallback
+    {
+        public readonly List<string> Calls = new List<string>();
+        public void OnNoticeNewVersionInfo(GCloud.Dolphin.NewVersionInfo info) { Calls.Add("version:" + info.isNeedUpdating + ":" + info.versionStr); }
+        public void OnUpdateMessageBoxInfo(string msg, int type, bool error, uint code) { Calls.Add("box:" + type); }
+        public void OnNoticeUpdateSuccess() { Calls.Add("success"); }
+        public void OnNoticeChangeSourceVersion(string newVersion) { Calls.Add("source:" + newVersion); }
+        public void OnUpdateProgressInfo(string msg, uint nowSize, uint totalSize, bool downloading) { }
+        public void OnNoticeInstallApk(string apkPath) { Calls.Add("apk"); }
+    }
+
+    [Fact]
+    public void Update_ReportsNoUpdate_AndTakesANewerResourceVersionOnContinue()
+    {
+        LocalServer server = Server();
+        UnityEngine.PlayerPrefs.DeleteKey("Version");
+        s_latestRes = "1.14.0.0";
+        UpdateLog log = new UpdateLog();
+        ApolloMgr.LaunchVersionUpdate(log, UPDATE_TYPE.UT_RESOURCE);
+        Assert.True(Until(() => log.Calls.Contains("success")));
+        Assert.Equal(new[] { "version:False:1.14.0.0", "success" }, log.Calls);
+        Assert.Contains(server.Requests, r => r.StartsWith("/dolphin/version?channel=501&type=source"));
+        ApolloMgr.StopVersionUpdate();
+
+        s_latestRes = "1.14.2.0";
+        log = new UpdateLog();
+        ApolloMgr.LaunchVersionUpdate(log, UPDATE_TYPE.UT_RESOURCE);
+        // A second launch while one runs is ignored.
+        ApolloMgr.LaunchVersionUpdate(new UpdateLog(), UPDATE_TYPE.UT_APK);
+        Assert.True(Until(() => log.Calls.Count > 0));
+        Assert.Equal("version:True:1.14.2.0", log.Calls[0]);
+        ApolloMgr.UpdateContinue();
+        Assert.Equal(new[] { "version:True:1.14.2.0", "source:1.14.2.0", "success" }, log.Calls);
+        ApolloMgr.StopVersionUpdate();
+    }
+
+    [Fact]
+    public void Web_OpenURLWithParams_EscapesTheParameters()
+    {
+        TestGame.Start();
+        iMSDKAdapter.IMSDKWebviewService web = (iMSDKAdapter.IMSDKWebviewService)IApollo.Instance.GetService(ApolloServiceType.Web);
+        Dictionary<string, string> pairs = new Dictionary<string, string> { { "a b", "x&y" }, { "q", "1/2=%" } };
+        ApolloMgr.OpenURLWithParams("http://127.0.0.1/page", pairs);
+        Assert.Equal("http://127.0.0.1/page?a%20b=x%26y&q=1%2F2%3D%25", web.CurrentUrl);
+    }
+
+    private static ApolloResult? ShareAndWait(ApolloMgr.SharePlatformName platform, string title)
+    {
+        ApolloResult? result = null;
+        ApolloMgr.ShareContent content = new ApolloMgr.ShareContent();
+        content.Platform = platform;
+        content.MessageType = ApolloMgr.ShareMessageType.LINK;
+        content.Title = title;
+        content.Link = title == null ? null : "http://127.0.0.1/share";
+        Assert.True(ApolloMgr.Share(content, r => result = r));
+        Assert.True(Until(() => result != null));
+        return result;
+    }
+
+    [Fact]
+    public void Share_GoesThroughIMShare_AndItsCallbackReportsTheResult()
+    {
+        TestGame.Start();
+        int before = ShareHelper.Shared.Count;
+        Assert.Equal(ApolloResult.Success, ShareAndWait(ApolloMgr.SharePlatformName.Facebook, "Come play"));
+        Assert.Equal(before + 1, ShareHelper.Shared.Count);
+        Assert.Contains("\"title\":\"Come play\"", ShareHelper.Shared[before]);
+        Assert.StartsWith("Ralvilor:", ShareHelper.Shared[before]);
+
+        // A WeChat share switches the share channel to WeChat and back afterwards.
+        Assert.Equal(ApolloResult.Success, ShareAndWait(ApolloMgr.SharePlatformName.Wechat, "Come play"));
+        Assert.StartsWith("WeChat:", ShareHelper.Shared[before + 1]);
+        Assert.Equal("Ralvilor", ShareHelper.Channel);
+
+        // Nothing to share: the native side refuses it.
+        Assert.Equal(ApolloResult.Failure, ShareAndWait(ApolloMgr.SharePlatformName.Facebook, null));
+    }
+
+    [Fact]
+    public void FriendsAndInvite_GiveTheStandInsAnswer()
+    {
+        SignIn(ApolloPlatform.Facebook);
+        List<ApolloMgr.FriendProfile> friends = null;
+        ApolloMgr.GetInvitableFriendsDelegate onFriends = list => friends = list;
+        ApolloMgr.GetInvitableFriendsEvent += onFriends;
+        ApolloMgr.GetInvitableFriends(0);
+        Assert.True(Until(() => friends != null));
+        ApolloMgr.GetInvitableFriendsEvent -= onFriends;
+        Assert.Equal(new[] { "facebook-friend-1", "facebook-friend-2" }, friends.ConvertAll(f => f.userId));
+
+        ApolloResult? result = null;
+        List<string> invited = null;
+        Assert.True(ApolloMgr.InviteFriend(null, (r, ids) => { result = r; invited = ids; }, friends.GetRange(1, 1)));
+        Assert.True(Until(() => result != null));
+        Assert.Equal(ApolloResult.Success, result);
+        Assert.Equal(new[] { "facebook-friend-2" }, invited);
+    }
+
+    [Fact]
+    public void Pay_OneAtATime_UnpaidEndsInAFailedPayEvent()
+    {
+        SignIn(ApolloPlatform.Facebook);
+        ApolloMgr.InitializePayServiceAfterLogin();
+        List<KeyValuePair<ApolloResult, ApolloMgr.ApolloPayInfo>> events = new List<KeyValuePair<ApolloResult, ApolloMgr.ApolloPayInfo>>();
+        ApolloMgr.ApolloPayDelegate handler = (r, info) => events.Add(new KeyValuePair<ApolloResult, ApolloMgr.ApolloPayInfo>(r, info));
+        ApolloMgr.PayEvent += handler;
+        try
+        {
+            ApolloMgr.RequestPayment(0);
+            ApolloMgr.RequestPayment(1);
+            Assert.True(Until(() => events.Count > 0));
+            TestGame.Frames(3);
+            Assert.Single(events);
+            Assert.NotEqual(ApolloResult.Success, events[0].Key);
+            Assert.Equal(2, events[0].Value.PayState);
+            Assert.Equal("tw.qmcs.1usd", events[0].Value.ProductId);
+            Assert.Equal("test-facebook-openid", events[0].Value.OpenId);
+
+            // Only a test's own call makes the billing stand-in answer paid.
+            iMSDKAdapter.IMSDKPayService.SetNextPaymentPaid(true);
+            ApolloMgr.RequestPayment(1);
+            Assert.True(Until(() => events.Count > 1));
+            Assert.Equal(ApolloResult.Success, events[1].Key);
+            Assert.Equal("tw.qmcs.2usd", events[1].Value.ProductId);
+        }
+        finally
+        {
+            ApolloMgr.PayEvent -= handler;
+        }
+    }
+
+    [Fact]
+    public void Push_RegistersSetsTagsAndAddsALocalNotification_WithItsCallbacks()
+    {
+        TestGame.Start();
+        IMPush push = IMSDKApi.Push;
+        Assert.True(push.Initialize());
+        IMResult registered = null, tagged = null;
+        string received = null;
+        push.SetRegisterCallback(r => registered = r);
+        push.SetTagCallback(r => tagged = r);
+        push.SetNotifyRecvCallback(s => received = s);
+
+        push.Register("test-account");
+        Assert.True(Until(() => registered != null));
+        Assert.Equal(1, registered.RetCode);
+        Assert.Contains("test-account", registered.RetExtraJson);
+
+        push.SetTag("vip");
+        Assert.True(Until(() => tagged != null));
+        Assert.Equal(1, tagged.RetCode);
+        Assert.Contains("vip", PushHelper.Tags);
+
+        IMLocalMessage message = new IMLocalMessage();
+        message.Key = "daily";
+        message.Title = "Daily reward";
+        message.FireTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        push.AddLocalNotification(message);
+        Assert.True(Until(() => received != null));
+        Assert.Equal("Daily reward", new IMLocalMessage(received).Title);
+    }
+
+    [Fact]
+    public void Results_ReadTheirFieldsFromJson()
+    {
+        IMPayResult pay = new IMPayResult("{\"retCode\":1,\"retMsg\":\"ok\",\"payState\":0,\"realSaveNum\":60,\"payReserve1\":\"r1\",\"retExtraJson\":{\"k\":[1,2]}}");
+        Assert.Equal(1, pay.RetCode);
+        Assert.Equal("ok", pay.ErrorMsg);
+        Assert.Equal(60, pay.RealSaveNum);
+        Assert.Equal("r1", pay.ExtendInfo1);
+        Assert.Equal("{\"k\":[1,2]}", pay.RetExtraJson);
+
+        IMFriendResult friends = new IMFriendResult("{\"count\":2,\"friendInfoList\":[{\"openId\":\"a\",\"guidUserNick\":\"A\"},{\"openId\":\"b\"}]}");
+        Assert.Equal(2, friends.FriendInfoList.Count);
+        Assert.Equal("A", friends.FriendInfoList[0].GuidUserName);
+        Assert.Equal("b", friends.FriendInfoList[1].OpenId);
+
+        IMUserInfoResult user = new IMUserInfoResult("{\"info\":{\"nick\":\"N\",\"createTime\":4000000000,\"sampleImgList\":[\"x\"]}}");
+        Assert.Equal("N", user.Info.Nick);
+        Assert.Equal(4000000000u, user.Info.CreateTime);
+        Assert.Equal(new[] { "x" }, user.Info.sampleImgList);
+    }
+
+    [Fact]
+    public void Common_ConvertsCodesChannelsPlatformsAndAPayResult()
+    {
+        Func<int, int> general = code => iMSDKAdapter.iMSDKCommon.ConvertFromIMResult(new IMResult("{\"retCode\":" + code + "}")).RetCode;
+        Assert.Equal(0, general(1));
+        Assert.Equal(30017, general(9010));
+        Assert.Equal(30017, general(2011));
+        Assert.Equal(6, general(0));
+        Assert.Equal(1, general(12345));
+        Assert.Equal(0, iMSDKAdapter.iMSDKCommon.ConvertFromIMResult_AOSPay(new IMResult("{\"retCode\":0}")).RetCode);
+        Assert.Equal(42, iMSDKAdapter.iMSDKCommon.GetThirdCodeFromIMSDKRetMsg("a=1&thirdCode=42&b=2"));
+        Assert.Equal(7, iMSDKAdapter.iMSDKCommon.GetThirdCodeFromIMSDKRetMsg("thirdCode=7&b=2"));
+        Assert.Equal(0, iMSDKAdapter.iMSDKCommon.GetThirdCodeFromIMSDKRetMsg("thirdCode=x&"));
+
+        Assert.Equal(ApolloPlatform.Guest, iMSDKAdapter.iMSDKCommon.ConvertFromChannel("STV_GU"));
+        Assert.Equal(ApolloPlatform.None, iMSDKAdapter.iMSDKCommon.ConvertFromChannel("facebook"));
+        iMSDKAdapter.IMSDKType type = iMSDKAdapter.iMSDKAdapter.SDKType;
+        try
+        {
+            iMSDKAdapter.iMSDKAdapter.SDKType = iMSDKAdapter.IMSDKType.Feiliu;
+            Assert.Equal("FLKK", iMSDKAdapter.iMSDKCommon.ConvertToiMSDKChannel(ApolloPlatform.Guest));
+            Assert.Equal("Guest", iMSDKAdapter.iMSDKCommon.ConvertToiMSDKChannel(ApolloPlatform.Guest, true));
+            Assert.Equal("FLKK_GU", iMSDKAdapter.iMSDKCommon.ConvertToiMSDKType(ApolloPlatform.Guest));
+            iMSDKAdapter.iMSDKAdapter.SDKType = iMSDKAdapter.IMSDKType.Ralvilor;
+            Assert.Equal(string.Empty, iMSDKAdapter.iMSDKCommon.ConvertToiMSDKType(ApolloPlatform.Guest));
+            Assert.Equal("MidasRalvilor", iMSDKAdapter.iMSDKCommon.GetPayChannel(iMSDKAdapter.IMSDKType.Ralvilor));
+        }
+        finally
+        {
+            iMSDKAdapter.iMSDKAdapter.SDKType = type;
+        }
+
+        iMSDKAdapter.IMSDKPayResponseInfo response = iMSDKAdapter.iMSDKCommon.ConvertFromIMPayResult(
+            new IMPayResult("{\"retCode\":-1,\"retMsg\":\"cancel\",\"payState\":1,\"payReserve2\":\"r2\"}"));
+        Assert.Equal(6, response.Result.RetCode);
+        Assert.Equal("cancel", response.ErrorMsg);
+        Assert.Equal(1, response.PayState);
+        Assert.Equal("r2", response.ExtendInfo2);
+    }
+}
