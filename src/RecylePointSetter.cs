@@ -74,5 +74,7 @@ public class RecylePointSetter
 
     void DoRecyle()
     {
+        Resources.UnloadUnusedAssets();
+        System.GC.Collect();
     }
 }
