@@ -20,6 +20,8 @@ namespace JALBEREN
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
 			gameObject.AddComponent<AppMgr>();
+			gameObject.AddComponent<ResMgr>();
+			ResProxy.Res.Init();
 		}
 
 		void Update()

@@ -31,11 +31,6 @@ namespace UnityEngine
         public int height { get; protected set; }
     }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
-
     public class ResourceRequest : AsyncOperation
     {
         public Object asset { get; internal set; }
@@ -43,7 +38,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>();
+        private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         private static readonly string[] s_textExt = { ".txt", ".bytes", ".xml", ".json", ".csv", ".ini" };
 
         public static string Folder { get { return Application.dataPath + "/Resources"; } }
