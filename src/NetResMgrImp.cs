@@ -1,5 +1,5 @@
 using UnityEngine;
-using NetResMgrProxy;
+using static NetResMgrProxy;
 using System.Collections;
 using System.Collections.Generic;
 using IIPSMobile;

@@ -15,7 +15,7 @@ public class NetResMgrProxy
 
     public interface NetResMgrInterface
     {
-        void Load(string url, NetResOnFinish WhoLoad, System.Object UserData);
+        void Load(string url, NetResOnFinish WhoLoad, System.Object UserData = null);
     }
 
     public class NetResCtrl : NetResMgrInterface {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -110,5 +113,150 @@ public class ResourceTests
         ResNameMapper.ResType none = loader.GetResType("Prefab/Hero/H2", ResNameMapper.ResLod.High);
         Assert.Equal(0, none.Flag);
         Assert.Equal("prefab/hero/h2", none.ResPath);
+    }
+
+    private class Picture : NetResMgrProxy.NetResOnFinish
+    {
+        public bool Done;
+        public string Code;
+        public Texture2D Tex;
+        public object UserData;
+
+        public void OnLoadFinish(string url, string code, Texture2D obj, object userData)
+        {
+            Done = true;
+            Code = code;
+            Tex = obj;
+            UserData = userData;
+        }
+    }
+
+    // Serves the shipped skin picture on 127.0.0.1 and counts the requests per path; other paths give 404.
+    private sealed class PictureServer : IDisposable
+    {
+        private readonly HttpListener m_listener = new HttpListener();
+        private readonly byte[] m_png;
+        public readonly Dictionary<string, int> Hits = new Dictionary<string, int>();
+        public readonly string Root;
+
+        public PictureServer(byte[] png)
+        {
+            m_png = png;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Root = "http://127.0.0.1:" + port + "/";
+            m_listener.Prefixes.Add(Root);
+            m_listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx = m_listener.GetContext();
+                    string path = ctx.Request.Url.AbsolutePath;
+                    lock (Hits) Hits[path] = (Hits.ContainsKey(path) ? Hits[path] : 0) + 1;
+                    if (path.EndsWith(".png"))
+                    {
+                        ctx.Response.ContentType = "image/png";
+                        ctx.Response.OutputStream.Write(m_png, 0, m_png.Length);
+                    }
+                    else
+                    {
+                        ctx.Response.StatusCode = 404;
+                    }
+                    ctx.Response.Close();
+                }
+            }
+            catch (Exception) { }
+        }
+
+        public int HitsOf(string path) { lock (Hits) return Hits.ContainsKey(path) ? Hits[path] : 0; }
+
+        public void Dispose() { m_listener.Close(); }
+    }
+
+    // Downloads finish in real time, so frames are run with a short sleep between them.
+    private static bool WaitReal(Func<bool> condition)
+    {
+        DateTime until = DateTime.UtcNow.AddSeconds(10);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > until) return false;
+            TestGame.Frames(1);
+            Thread.Sleep(2);
+        }
+        return true;
+    }
+
+    [Fact]
+    public void PictureByUrlComesFromServerThenMemoryThenDiskCache()
+    {
+        TestGame.Start();
+        NetResMgrImp first = TestGame.Root.GetComponent<NetResMgrImp>();
+        using (PictureServer server = new PictureServer(File.ReadAllBytes(Application.streamingAssetsPath + "/Res/skin_1001.bytes")))
+        {
+            string path = "/head/" + Guid.NewGuid().ToString("N") + ".png";
+            string url = server.Root.TrimEnd('/') + path;
+            Picture a = new Picture();
+            NetResMgrProxy.Res.Load(url, a, "a");
+            Assert.True(WaitReal(() => a.Done));
+            Assert.Null(a.Code);
+            Assert.Equal(8, a.Tex.width);
+            Assert.Equal("a", a.UserData);
+            Assert.Equal(1, server.HitsOf(path));
+
+            Picture b = new Picture();
+            NetResMgrProxy.Res.Load(url, b);
+            Assert.False(b.Done);
+            Assert.True(TestGame.RunUntil(() => b.Done, 10));
+            Assert.Equal(4, b.Tex.height);
+            Assert.Equal(1, server.HitsOf(path));
+            Assert.Contains(url + "\t", File.ReadAllText(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt"));
+
+            // A new loader (as after a restart) has an empty memory cache and finds the picture through urlMap.txt.
+            GameObject restarted = new GameObject("RestartedNetRes");
+            restarted.AddComponent<NetResMgrImp>();
+            try
+            {
+                TestGame.Frames(1);
+                Picture c = new Picture();
+                NetResMgrProxy.Res.Load(url, c);
+                Assert.True(TestGame.RunUntil(() => c.Done, 30));
+                Assert.Equal(8, c.Tex.width);
+                Assert.Equal(1, server.HitsOf(path));
+
+                // Two callers of one URL while it downloads: one request, both get the picture.
+                string path2 = "/head/" + Guid.NewGuid().ToString("N") + ".png";
+                Picture d = new Picture(), e = new Picture();
+                NetResMgrProxy.NetResCtrl.mImp.Load(server.Root.TrimEnd('/') + path2, d, 1);
+                NetResMgrProxy.NetResCtrl.mImp.Load(server.Root.TrimEnd('/') + path2, e, 2);
+                Assert.True(WaitReal(() => d.Done && e.Done));
+                Assert.NotNull(d.Tex);
+                Assert.NotNull(e.Tex);
+                Assert.Equal(2, e.UserData);
+                Assert.Equal(1, server.HitsOf(path2));
+
+                // A failed download reports its error, and the proxy goes on with the next request.
+                Picture missing = new Picture(), after = new Picture();
+                NetResMgrProxy.Res.Load(server.Root + "missing", missing, "m");
+                NetResMgrProxy.Res.Load(url, after);
+                Assert.True(WaitReal(() => missing.Done && after.Done));
+                Assert.Equal("404 Not Found", missing.Code);
+                Assert.Null(missing.Tex);
+                Assert.Equal("m", missing.UserData);
+                Assert.NotNull(after.Tex);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(restarted);
+                NetResMgrProxy.NetResCtrl.mImp = first;
+            }
+        }
     }
 }

@@ -22,6 +22,7 @@ namespace JALBEREN
 			gameObject.AddComponent<AppMgr>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
+			gameObject.AddComponent<NetResMgrImp>();
 		}
 
 		void Update()
