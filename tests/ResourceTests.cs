@@ -259,4 +259,49 @@ public class ResourceTests
             }
         }
     }
+
+    [Fact]
+    public void PerformanceRanksListedModelsAndEstimatesOthers()
+    {
+        TestGame.Start();
+        string downloaded = Application.persistentDataPath + "/Downloads/Res/android/DeviceRankList.txt";
+        try
+        {
+            SystemInfo.deviceModel = "HUAWEI P9";
+            Assert.Equal(2800, new Performance().getRank());
+            Directory.CreateDirectory(Path.GetDirectoryName(downloaded));
+            File.WriteAllText(downloaded, "HUAWEI P9=3000\n");
+            Assert.Equal(3000, new Performance().getRank());
+            File.Delete(downloaded);
+
+            SystemInfo.deviceModel = "Unlisted Phone";
+            SystemInfo.graphicsDeviceName = "Adreno (TM) 320";
+            SystemInfo.graphicsMemorySize = 300;
+            int cores = Mathf.Clamp(SystemInfo.processorCount, 1, 12);
+            int cpu = (int)(HWInfo.getCpuMaxFre() / 1024 * cores * ((cores + 3f) / (cores + 1f) / 2f));
+            int expected = (int)Math.Min(500, HWInfo.getRomTotleMemSize()) + 300 + Math.Min(cpu, 1920 / 2) + 1920;
+            Performance perf = new Performance();
+            Assert.Equal(expected, perf.getRank());
+            Assert.EndsWith(" GPU:1920", perf.getRankInString());
+
+            string[,] gpus = {
+                { "PowerVR SGX 544MP4", "3794" }, { "Mali-400 MP", "430" }, { "Mali-T760 MP8", "29333" },
+                { "NVIDIA Tegra 3", "1600" }, { "Vivante GC800 G+", "635" }, { "Null Device", "1000" } };
+            for (int i = 0; i < gpus.GetLength(0); i++)
+            {
+                SystemInfo.graphicsDeviceName = gpus[i, 0];
+                Assert.EndsWith(" GPU:" + gpus[i, 1], new Performance().getRankInString());
+            }
+            SystemInfo.graphicsPixelFillrate = 700;
+            Assert.EndsWith(" GPU:700", new Performance().getRankInString());
+        }
+        finally
+        {
+            File.Delete(downloaded);
+            SystemInfo.deviceModel = "PC";
+            SystemInfo.graphicsDeviceName = "Null Device";
+            SystemInfo.graphicsMemorySize = 0;
+            SystemInfo.graphicsPixelFillrate = -1;
+        }
+    }
 }

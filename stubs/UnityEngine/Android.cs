@@ -7,11 +7,17 @@ namespace UnityEngine
     public class AndroidJavaObject : IDisposable
     {
         protected readonly string m_className;
+        internal readonly object[] m_args;
 
-        public AndroidJavaObject(string className, params object[] args) { m_className = className; }
+        public AndroidJavaObject(string className, params object[] args) { m_className = className; m_args = args; }
 
         public void Call(string methodName, params object[] args) { }
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        // The Java classes this machine has (java.lang.String and the game's own plugins, AndroidJavaPlugins.cs) answer.
+        public ReturnType Call<ReturnType>(string methodName, params object[] args)
+        {
+            object result = AndroidJavaPlugins.Call(m_className, m_args, methodName, args);
+            return result is ReturnType ? (ReturnType)result : default(ReturnType);
+        }
         public void CallStatic(string methodName, params object[] args) { }
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
         public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }

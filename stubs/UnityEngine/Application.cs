@@ -137,10 +137,10 @@ namespace UnityEngine
         }
     }
 
-    // Reports this machine; it has no graphics device.
+    // Reports this machine; it has no graphics device. A test may set the model and graphics device it plays.
     public static class SystemInfo
     {
-        public static string deviceModel { get { return "PC"; } }
+        public static string deviceModel { get; set; } = "PC";
         public static string deviceName { get { return Environment.MachineName; } }
         public static DeviceType deviceType { get { return DeviceType.Desktop; } }
         public static string deviceUniqueIdentifier { get { return Environment.MachineName.GetHashCode().ToString("x8"); } }
@@ -149,8 +149,9 @@ namespace UnityEngine
         public static int processorCount { get { return Environment.ProcessorCount; } }
         public static int processorFrequency { get { return 0; } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static int graphicsMemorySize { get { return 0; } }
-        public static string graphicsDeviceName { get { return "Null Device"; } }
+        public static int graphicsMemorySize { get; set; }
+        public static string graphicsDeviceName { get; set; } = "Null Device";
+        public static int graphicsPixelFillrate { get; set; } = -1;
         public static string graphicsDeviceVendor { get { return string.Empty; } }
         public static string graphicsDeviceVersion { get { return "NULL 1.0 [1.0]"; } }
         public static int graphicsShaderLevel { get { return 0; } }
