@@ -304,4 +304,49 @@ public class ResourceTests
             SystemInfo.graphicsPixelFillrate = -1;
         }
     }
+
+    [Fact]
+    public void EffectPoolHandsOutFreeOrNewItemsAndTakesThemBack()
+    {
+        TestGame.Start();
+        GameObject host = new GameObject("EffectPools");
+        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
+        GameObject scene = new GameObject("Scene");
+        GameObject prefab = new GameObject("fx_hit");
+        GameObject fading = new GameObject("fx_fade");
+        fading.AddComponent<Moba.EffectPlayer>().isFadeOut = true;
+        try
+        {
+            GameObject a = pools.GetRes(prefab, scene.transform);
+            Assert.True(ResPoolForNc.FromMe(a));
+            Assert.False(ResPoolForNc.FromMe(prefab));
+            ResPoolForNc.Resycle(a);
+            Assert.False(a.activeSelf);
+            Assert.Same(host.transform, a.transform.parent);
+            Assert.Same(a, pools.GetRes(prefab, scene.transform));
+            Assert.True(a.activeSelf);
+            GameObject b = pools.GetRes(prefab, scene.transform);
+            Assert.NotSame(a, b);
+
+            // A fading effect stays active for 0.3 s after it is recycled, unless it is asked for again first.
+            GameObject f = pools.GetRes(fading, scene.transform);
+            ResPoolForNc.Resycle(f);
+            Assert.True(f.activeSelf);
+            Assert.Same(f, pools.GetRes(fading, scene.transform));
+            ResPoolForNc.Resycle(f);
+            TestGame.Frames(5);
+            Assert.True(f.activeSelf);
+            Assert.True(ResPoolForNc.GetItem(f).bUsing);
+            TestGame.Frames(6);
+            Assert.False(f.activeSelf);
+            Assert.False(ResPoolForNc.GetItem(f).bUsing);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(host);
+            UnityEngine.Object.DestroyImmediate(scene);
+            UnityEngine.Object.DestroyImmediate(prefab);
+            UnityEngine.Object.DestroyImmediate(fading);
+        }
+    }
 }

@@ -85,6 +85,8 @@ namespace UnityEngine
             if (obj == null) return;
             obj.DestroyNow();
         }
+        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
+        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
         public static void DontDestroyOnLoad(Object target) { }
 
         internal virtual void DestroyNow() { m_destroyed = true; }
