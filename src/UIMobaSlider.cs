@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
 
 /// <summary>
 /// Keeps the thumb sprite trimmed so that the part lying left of the foreground's left edge is

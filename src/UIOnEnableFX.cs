@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
 
 /// <summary>
 /// Replays child tweens and effect animations from the start each time the object becomes active.
