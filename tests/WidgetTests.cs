@@ -1,0 +1,260 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// UI widgets and effects in the player loop: each test builds the object tree a prefab would have.
+public class WidgetTests
+{
+    private static GameObject Go(string name, GameObject parent = null, bool active = true)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(active);
+        if (parent != null) go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    private static T Widget<T>(string name, GameObject parent, int w, int h, float x) where T : UIWidget
+    {
+        T widget = Go(name, parent).AddComponent<T>();
+        widget.SetDimensions(w, h);
+        widget.transform.localPosition = new Vector3(x, 0, 0);
+        return widget;
+    }
+
+    private static UIPanel ClippedPanel(string name, Vector4 clip)
+    {
+        UIPanel panel = Go(name).AddComponent<UIPanel>();
+        panel.clipping = UIDrawCall.Clipping.SoftClip;
+        panel.baseClipRegion = clip;
+        return panel;
+    }
+
+    [Fact]
+    public void BetterGridMakesLaysOutAndCullsItems()
+    {
+        TestGame.Start();
+        UIPanel panel = ClippedPanel("BetterGridPanel", new Vector4(0, 0, 300, 200));
+        UIScrollView view = panel.gameObject.AddComponent<UIScrollView>();
+        view.movement = UIScrollView.Movement.Vertical;
+        GameObject item = Go("Item", null, false);
+        item.AddComponent<UISprite>();
+        GameObject gridGo = Go("Grid", panel.gameObject, false);
+        UIBetterGrid grid = gridGo.AddComponent<UIBetterGrid>();
+        grid.ScrollPanel = panel;
+        grid.ScrollView = view;
+        grid.ItemPrefab = item;
+        gridGo.SetActive(true);
+
+        List<DynamicData> datas = new List<DynamicData>();
+        for (int i = 0; i < 10; i++) datas.Add(new DynamicData());
+        List<DynamicData> inited = new List<DynamicData>();
+        grid.Init(datas, (it, data) => inited.Add(data));
+
+        Assert.Equal(datas, inited);
+        Assert.Equal(10, gridGo.transform.childCount);
+        Transform[] items = new Transform[10];
+        for (int i = 0; i < 10; i++)
+        {
+            items[i] = gridGo.transform.GetChild(i);
+            Assert.Equal(-100f * i, items[i].localPosition.y);
+        }
+        Assert.True(items[1].gameObject.activeSelf);
+        Assert.False(items[2].gameObject.activeSelf);
+
+        view.MoveRelative(new Vector3(0, 500, 0));
+        TestGame.Frames(1);
+        bool[] shown = new bool[10];
+        for (int i = 0; i < 10; i++) shown[i] = items[i].gameObject.activeSelf;
+        Assert.Equal(new[] { false, false, false, true, true, true, true, false, false, false }, shown);
+
+        grid.RemoveAll();
+        Assert.Equal(0, gridGo.transform.childCount);
+        Assert.Empty(datas);
+        Assert.Equal(Vector2.zero, panel.clipOffset);
+        Assert.Equal(Vector3.zero, panel.transform.localPosition);
+        Object.Destroy(panel.gameObject);
+        Object.Destroy(item);
+    }
+
+    [Fact]
+    public void LoopScrollViewMovesTheEndItemWhenOneEndShows()
+    {
+        TestGame.Start();
+        UIPanel panel = ClippedPanel("LoopPanel", new Vector4(150, 0, 80, 100));
+        UIScrollView view = panel.gameObject.AddComponent<UIScrollView>();
+        GameObject gridGo = Go("Grid", panel.gameObject);
+        UIGrid grid = gridGo.AddComponent<UIGrid>();
+        grid.cellWidth = 100;
+        UIWidget[] items = new UIWidget[5];
+        for (int i = 0; i < 5; i++) items[i] = Widget<UISprite>("Item" + i, gridGo, 100, 100, 7);
+        gridGo.AddComponent<UILoopScrollView>();
+
+        TestGame.Frames(1);
+        for (int i = 0; i < 5; i++) Assert.Equal(100f * i, items[i].transform.localPosition.x);
+
+        view.MoveRelative(new Vector3(150, 0, 0));
+        TestGame.Frames(1);
+        Assert.Equal(-100f, items[4].transform.localPosition.x);
+        TestGame.Frames(2);
+        Assert.Equal(-100f, items[4].transform.localPosition.x);
+        Assert.Equal(300f, items[3].transform.localPosition.x);
+        Object.Destroy(panel.gameObject);
+    }
+
+    private static T Bar<T>(GameObject parent, out UISprite fg) where T : UIProgressBar
+    {
+        GameObject go = Go("Bar", parent, false);
+        T bar = go.AddComponent<T>();
+        fg = Widget<UISprite>("Fg", go, 200, 20, 0);
+        fg.type = UIBasicSprite.Type.Filled;
+        bar.foregroundWidget = fg;
+        go.SetActive(true);
+        return bar;
+    }
+
+    [Fact]
+    public void Progress2MovesItsLayersOverFramesAndHidesWhenDone()
+    {
+        TestGame.Start();
+        GameObject go = Go("Progress2", null, false);
+        UIProgress2 p = go.AddComponent<UIProgress2>();
+        UISprite fg;
+        AnimProgress bar = new AnimProgress { progressBar = Bar<UIProgressBar>(go, out fg), time = 1 };
+        AnimProgress tex = new AnimProgress { style = 1, time = 1, delay = 0.5f, initWidth = 200, f = Widget<UITexture>("Tex", go, 200, 20, 0) };
+        AnimProgress extend = new AnimProgress { style = 1, initWidth = 200, f = Widget<UITexture>("Ext", go, 200, 20, 0) };
+        p.progressBars = new[] { bar, tex };
+        p.extendProgressBar = extend;
+        go.SetActive(true);
+
+        p.SetTargetWithExtendValue(500, 1000, 200, 1000);
+        Assert.Equal(1000f / 1700f, tex.f.uvRect.width, 4);
+        Assert.Equal(40, extend.f.width);
+        Assert.Equal(0.2f * 1000f / 1700f, extend.f.uvRect.width, 4);
+
+        TestGame.Frames(6);
+        Assert.InRange(fg.fillAmount, 0.1f, 0.3f);
+        Assert.Equal(0f, tex.Value);
+        p.SetVisible(false, false);
+        TestGame.Frames(10);
+        Assert.True(fg.enabled);
+        TestGame.Frames(20);
+        Assert.Equal(0.5f, fg.fillAmount, 4);
+        Assert.Equal(100, tex.f.width);
+        Assert.False(fg.enabled);
+        Assert.False(tex.f.enabled);
+        Assert.True(go.activeSelf);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void Progress3FillsItsLayerAndDrawsCappedGridMarks()
+    {
+        TestGame.Start();
+        GameObject go = Go("Progress3", null, false);
+        UIProgress3 p = go.AddComponent<UIProgress3>();
+        UISprite fore = Widget<UISprite>("Fore", go, 200, 20, 0);
+        AnimProgress3 layer = new AnimProgress3 { style = 4, registerType = 1, time = 1, dynamicFore = fore.gameObject.AddComponent<DynamicSprite>(), dynamicGrid = Go("Grid", go).AddComponent<DynamicGridMask>() };
+        UISprite ext = Widget<UISprite>("Ext", go, 200, 20, 0);
+        p.progressBars = new[] { layer };
+        p.extendProgressBar = new AnimProgress3 { style = 1, registerType = 1, f = ext };
+        go.SetActive(true);
+
+        p.SetTargetValue(1, 300, 1000, 100);
+        Assert.Equal(10, layer.dynamicGrid.gridNum);
+        Assert.Equal(9.8f, layer.dynamicGrid.gridPercent, 4);
+        Assert.Equal(0.3f, ext.fillAmount, 4);
+        TestGame.Frames(4);
+        Assert.InRange(fore.fillAmount, 0.05f, 0.2f);
+        p.SetVisible(false, false);
+        TestGame.Frames(10);
+        Assert.Equal(0.3f, fore.fillAmount, 4);
+        Assert.False(go.activeSelf);
+
+        p.SetVisible(true, true);
+        p.SetTargetValue(1, 300, 5000, 100, true);
+        Assert.Equal(0.06f, fore.fillAmount, 4);
+        Assert.Equal(18, layer.dynamicGrid.gridNum);
+        Assert.Equal(98f / 18f, layer.dynamicGrid.gridPercent, 4);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void MobaSliderFillsItsThumbWithTheValue()
+    {
+        TestGame.Start();
+        GameObject go = Go("MobaSlider", null, false);
+        UISlider slider = go.AddComponent<UISlider>();
+        UISprite fg = Widget<UISprite>("Fg", go, 200, 20, 0);
+        fg.pivot = UIWidget.Pivot.Left;
+        fg.transform.localPosition = new Vector3(-100, 0, 0);
+        UISprite thumb = Widget<UISprite>("Thumb", go, 40, 40, 0);
+        slider.foregroundWidget = fg;
+        slider.thumb = thumb.transform;
+        go.AddComponent<UIMobaSlider>();
+        go.SetActive(true);
+        TestGame.Frames(1);
+
+        Assert.Equal(UIBasicSprite.Type.Filled, thumb.type);
+        slider.value = 0f;
+        Assert.Equal(0f, thumb.fillAmount);
+        slider.value = 0.1f;
+        Assert.Equal(0.5f, thumb.fillAmount, 4);
+        slider.value = 0.5f;
+        Assert.Equal(1f, thumb.fillAmount);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void ProgressExtendStepsItsValueWithItsButtonsWithinZeroAndOne()
+    {
+        TestGame.Start();
+        GameObject go = Go("Extend", null, false);
+        UISprite fg;
+        UIProgressExtend ext = go.AddComponent<UIProgressExtend>();
+        ext.m_Slider = Bar<UISlider>(go, out fg);
+        ext.m_AddButton = Go("Add", go);
+        ext.m_subButton = Go("Sub", go);
+        ext.m_OnceScale = 0.25f;
+        ext.m_Slider.value = 0.5f;
+        int changes = 0;
+        EventDelegate.Add(ext.onChange, () => changes++);
+        go.SetActive(true);
+        TestGame.Frames(1);
+
+        for (int i = 0; i < 3; i++) UICamera.Notify(ext.m_AddButton, "OnClick", null);
+        Assert.Equal(1f, ext.value);
+        Assert.Equal(2, changes);
+        for (int i = 0; i < 5; i++) UICamera.Notify(ext.m_subButton, "OnClick", null);
+        Assert.Equal(0f, ext.value);
+        Assert.Equal(0f, ext.m_Slider.value);
+        Assert.Equal(0f, fg.fillAmount);
+        ext.m_Slider.value = 0.3f;
+        Assert.Equal(0.3f, ext.value);
+        Assert.Equal(7, changes);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void RootHeightFollowsTheScreenAspectAndKeepScaleKeepsItsScale()
+    {
+        TestGame.Start();
+        GameObject go = Go("UIRoot");
+        UIRoot root = go.AddComponent<UIRoot>();
+        root.scalingStyle = UIRoot.Scaling.Constrained;
+        UIRootScaleFitter fitter = go.AddComponent<UIRootScaleFitter>();
+        UIKeepScale keep = Go("Keep", go).AddComponent<UIKeepScale>();
+        int[][] screens = { new[] { 1280, 720, 640 }, new[] { 1024, 768, 853 }, new[] { 2436, 1125, 640 }, new[] { 800, 400, 640 } };
+        foreach (int[] s in screens)
+        {
+            Screen.SetResolution(s[0], s[1], true);
+            fitter.enabled = true;
+            TestGame.Frames(2);
+            Assert.False(fitter.enabled);
+            Assert.Equal(s[2], root.manualHeight);
+            Assert.Equal(2f / s[2], go.transform.localScale.x, 5);
+            Assert.Equal(Mathf.Max(1.5f, (float)s[2] / s[1]), keep.transform.localScale.y, 5);
+        }
+        Screen.SetResolution(1280, 720, false);
+        Object.Destroy(go);
+    }
+}
