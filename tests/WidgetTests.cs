@@ -257,4 +257,212 @@ public class WidgetTests
         Screen.SetResolution(1280, 720, false);
         Object.Destroy(go);
     }
+
+    [Fact]
+    public void AutoDeactiveHidesAfterItsTime()
+    {
+        TestGame.Start();
+        GameObject go = Go("Deactive");
+        AutoDeactiveUIFX fx = go.AddComponent<AutoDeactiveUIFX>();
+        fx.m_lastTime = 0.5f;
+        TestGame.Frames(15);
+        Assert.True(go.activeSelf);
+        TestGame.Frames(1);
+        Assert.False(go.activeSelf);
+        fx.ResetToBegin();
+        go.SetActive(true);
+        TestGame.Frames(15);
+        Assert.True(go.activeSelf);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void OnEnableFXRestartsItsTweensAndAnimations()
+    {
+        TestGame.Start();
+        GameObject go = Go("OnEnableFX", null, false);
+        TweenScale tween = Go("Tween", go).AddComponent<TweenScale>();
+        tween.from = Vector3.zero;
+        tween.duration = 0.5f;
+        NcCurveAnimation curve = Go("Curve", go).AddComponent<NcCurveAnimation>();
+        curve.m_fDurationTime = 0.5f;
+        go.AddComponent<UIOnEnableFX>();
+        go.SetActive(true);
+        TestGame.Frames(20);
+        Assert.Equal(Vector3.one, tween.transform.localScale);
+        Assert.True(curve.IsEndAnimation());
+
+        go.SetActive(false);
+        go.SetActive(true);
+        Assert.True(tween.transform.localScale.x < 0.1f);
+        TestGame.Frames(1);
+        Assert.False(curve.IsEndAnimation());
+        TestGame.Frames(16);
+        Assert.Equal(Vector3.one, tween.transform.localScale);
+        Assert.False(tween.enabled);
+        Object.Destroy(go);
+    }
+
+    private static GameObject Effect(string name)
+    {
+        GameObject fx = Go(name);
+        fx.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Particles/Additive"));
+        fx.AddComponent<NcCurveAnimation>();
+        return fx;
+    }
+
+    [Fact]
+    public void AliveFXSpawnsItsSocketEffectsAndFollowsTheSocket()
+    {
+        TestGame.Start();
+        GameObject go = Go("Hero", null, false);
+        GameObject socket = Go("Socket", go);
+        socket.transform.localPosition = new Vector3(0, 2, 0);
+        GameObject prefab = Effect("Aura");
+        AliveFX alive = go.AddComponent<AliveFX>();
+        alive.aliveFX.Add(new SocketedEffectInfo { effectPrefab = prefab, socket = socket.transform, localPosition = Vector3.up });
+        alive.aliveFX.Add(new SocketedEffectInfo());
+        alive.defaultFX.Add(new SocketedEffectInfo { effectPrefab = prefab, socket = socket.transform, localPosition = Vector3.right, FollowTransOnly = true });
+        alive.loopFX.Add(new SocketedEffectInfo { effectPrefab = prefab });
+        alive.loopFxDelayTime = 0.5f;
+        alive.loopFxIntervalTime = 1f;
+        go.SetActive(true);
+
+        Assert.Single(alive.aliveFXInstance);
+        Transform parented = alive.aliveFX[0].insTrans;
+        Assert.Same(socket.transform, parented.parent);
+        Assert.Equal(new Vector3(0, 3, 0), parented.position);
+        Material mat = parented.GetComponent<Renderer>().sharedMaterial;
+        Assert.True(mat.IsKeywordEnabled("_SEPARATEALPHA_ON"));
+        Assert.Equal(1f, mat.GetFloat("_SeparateAlpha"));
+        Assert.False(prefab.GetComponent<Renderer>().sharedMaterial.IsKeywordEnabled("_SEPARATEALPHA_ON"));
+
+        Transform follower = alive.defaultFX[0].insTrans;
+        Assert.Null(follower.parent);
+        go.transform.position = new Vector3(5, 0, 0);
+        TestGame.Frames(1);
+        Assert.Equal(new Vector3(6, 2, 0), follower.position);
+
+        Assert.Null(alive.loopFX[0].instance);
+        TestGame.Frames(15);
+        GameObject loop = alive.loopFX[0].instance;
+        Assert.NotNull(loop);
+        TestGame.Frames(30);
+        Assert.NotSame(loop, alive.loopFX[0].instance);
+        Assert.False(loop);
+
+        alive.DisableAllEffect();
+        Assert.False(parented.gameObject.activeSelf);
+        alive.ResetPlay();
+        Assert.True(parented.gameObject.activeSelf);
+        Assert.True(alive.enabled);
+        Object.Destroy(go);
+        TestGame.Frames(2);
+        Assert.False(follower);
+        Object.Destroy(prefab);
+    }
+
+    [Fact]
+    public void AnimationFxGroupPlaysTheAnimationsGroupAfterItsDelay()
+    {
+        TestGame.Start();
+        GameObject go = Go("Model");
+        AliveFX taunt = Go("Taunt", go).AddComponent<AliveFX>();
+        AliveFX victory = Go("Victory", go).AddComponent<AliveFX>();
+        AnimationFxGroup group = go.AddComponent<AnimationFxGroup>();
+        group.tanut.Add(taunt);
+        group.tanutDelayTime.Add(0.5f);
+        group.victory.Add(victory);
+        TestGame.Frames(1);
+        Assert.False(taunt.enabled);
+        Assert.False(victory.enabled);
+
+        group.playFxForAnimation("taunt");
+        TestGame.Frames(15);
+        Assert.False(taunt.enabled);
+        TestGame.Frames(1);
+        Assert.True(taunt.enabled);
+        Assert.False(victory.enabled);
+
+        group.playFxForAnimation("tanut");
+        TestGame.Frames(1);
+        Assert.False(taunt.enabled);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void LODGroupExForcesItsLevel()
+    {
+        TestGame.Start();
+        GameObject go = Go("Lod");
+        LODGroup lod = go.AddComponent<LODGroup>();
+        LODGroupEx ex = go.AddComponent<LODGroupEx>();
+        ex.lodMode = LODGroupEx.LODMode.LOD_2;
+        lod.ForceLOD(1);
+        TestGame.Frames(1);
+        Assert.Equal(-1, lod.forcedLOD);
+        ex.ChangeLOD();
+        Assert.Equal(2, lod.forcedLOD);
+
+        LODGroupEx bare = Go("Bare").AddComponent<LODGroupEx>();
+        bare.lodMode = LODGroupEx.LODMode.LOD_0;
+        bare.EditorChange();
+        Assert.Equal(0, bare.GetComponent<LODGroup>().forcedLOD);
+        Object.Destroy(go);
+        Object.Destroy(bare.gameObject);
+    }
+
+    [Fact]
+    public void CameraAspectFollowsTheScreenOnMainCameraChanged()
+    {
+        TestGame.Start();
+        GameObject cam = Go("Main Camera");
+        cam.tag = "MainCamera";
+        Camera camera = cam.AddComponent<Camera>();
+        camera.aspect = 1.5f;
+        GameObject go = Go("Adjust");
+        go.AddComponent<CameraAspectAdjust>();
+        Screen.SetResolution(2436, 1125, true);
+        Messenger.Broadcast("MainCameraChanged");
+        Screen.SetResolution(1280, 720, false);
+        Assert.Equal(2436f / 1125f, camera.aspect, 5);
+        Object.Destroy(cam);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void BlurCtrlBroadcastsStartBlurForItsFrames()
+    {
+        TestGame.Start();
+        int blurs = 0;
+        Callback onBlur = () => blurs++;
+        Messenger.AddListener("UI_StartBlur", onBlur);
+        GameObject go = Go("Blur");
+        go.AddComponent<UIBlurCtrl>().MaxCount = 3;
+        TestGame.Frames(2);
+        Assert.Equal(0, blurs);
+        go.SendMessage("OnBlurMsg");
+        TestGame.Frames(3);
+        Assert.Equal(3, blurs);
+        TestGame.Frames(3);
+        Assert.Equal(4, blurs);
+        Messenger.RemoveListener("UI_StartBlur", onBlur);
+        Object.Destroy(go);
+    }
+
+    [Fact]
+    public void ReleaseIsShowSetsItsStateAtStart()
+    {
+        TestGame.Start();
+        GameObject hidden = Go("Hidden");
+        hidden.AddComponent<UIReleaseIsShow>().m_ReleaseIsShow = false;
+        GameObject shown = Go("Shown");
+        shown.AddComponent<UIReleaseIsShow>();
+        Assert.True(hidden.activeSelf);
+        TestGame.Frames(1);
+        Assert.False(hidden.activeSelf);
+        Assert.True(shown.activeSelf);
+        Object.Destroy(hidden);
+        Object.Destroy(shown);
+    }
 }
