@@ -17,7 +17,7 @@ public abstract class UIRect : MonoBehaviour
     public abstract Vector3[] worldCorners { get; }
 
     // The nearest panel at or above this object.
-    public UIPanel ParentPanel(Transform from)
+    protected UIPanel ParentPanel(Transform from)
     {
         for (Transform t = from; t != null; t = t.parent)
         {
