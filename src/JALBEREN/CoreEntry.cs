@@ -22,6 +22,9 @@ namespace JALBEREN
 			gameContext = new GameContext();
 			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
+			gameObject.AddComponent<ResMgr>();
+			ResProxy.Res.Init();
+			gameObject.AddComponent<NetResMgrImp>();
 			gameObject.AddComponent<ApolloMgr>();
 		}
 

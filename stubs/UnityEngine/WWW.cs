@@ -1,6 +1,9 @@
-// Stand-in for the engine's WWW download: file:// URLs are read from disk, http(s):// URLs are
-// fetched in the background; a coroutine that yields it resumes once it is done.
+// Stand-in for the engine's WWW: file:// URLs are read at once, http(s):// URLs are fetched in the
+// background; a coroutine that yields it waits until isDone. Response header names are upper case,
+// as the engine gives them.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -8,50 +11,77 @@ namespace UnityEngine
 {
     public class WWW : CustomYieldInstruction, IDisposable
     {
-        private static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
-        private readonly Task<byte[]> m_task;
+        private static readonly HttpClient s_http = new HttpClient();
+        private volatile bool m_done;
+        private byte[] m_bytes = new byte[0];
+        private string m_error;
+        private Dictionary<string, string> m_headers = new Dictionary<string, string>();
 
         public WWW(string url)
         {
             this.url = url;
-            if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+            if (url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
             {
-                string path = Uri.UnescapeDataString(url.Substring(7));
-                m_task = System.IO.File.Exists(path) ? Task.FromResult(System.IO.File.ReadAllBytes(path))
-                    : Task.FromException<byte[]>(new System.IO.FileNotFoundException("Couldn't open file " + path));
+                string path = url.Substring("file://".Length);
+                if (File.Exists(path)) m_bytes = File.ReadAllBytes(path);
+                else m_error = "Couldn't open file " + path;
+                m_done = true;
+            }
+            else if (url != null && (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)))
+            {
+                Task.Run(() => Fetch(url));
             }
             else
             {
-                m_task = s_client.GetByteArrayAsync(url);
+                m_error = "<url> malformed";
+                m_done = true;
             }
+        }
+
+        private async Task Fetch(string address)
+        {
+            try
+            {
+                using (HttpResponseMessage response = await s_http.GetAsync(address))
+                {
+                    Dictionary<string, string> headers = new Dictionary<string, string>();
+                    foreach (KeyValuePair<string, IEnumerable<string>> h in response.Headers) headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
+                    foreach (KeyValuePair<string, IEnumerable<string>> h in response.Content.Headers) headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
+                    headers["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
+                    m_headers = headers;
+                    m_bytes = await response.Content.ReadAsByteArrayAsync();
+                    if (!response.IsSuccessStatusCode) m_error = (int)response.StatusCode + " " + response.ReasonPhrase;
+                }
+            }
+            catch (Exception e)
+            {
+                m_error = e.InnerException != null ? e.InnerException.Message : e.Message;
+            }
+            m_done = true;
         }
 
         public string url { get; private set; }
+        public bool isDone { get { return m_done; } }
+        public float progress { get { return m_done ? 1f : 0f; } }
+        public string error { get { return m_done ? m_error : null; } }
+        public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
+        public string text { get { return m_done ? new TextAsset(m_bytes).text : string.Empty; } }
+        public Dictionary<string, string> responseHeaders { get { return m_done ? m_headers : new Dictionary<string, string>(); } }
+        public override bool keepWaiting { get { return !m_done; } }
 
-        public bool isDone { get { return m_task.IsCompleted; } }
-
-        public override bool keepWaiting { get { return !isDone; } }
-
-        public float progress { get { return isDone ? 1f : 0f; } }
-
-        public string error
+        // A new texture on each read, as the engine gives; null when the bytes are no PNG or JPEG.
+        public Texture2D texture
         {
             get
             {
-                if (!isDone || m_task.IsCompletedSuccessfully) return null;
-                return m_task.Exception != null ? m_task.Exception.GetBaseException().Message : "timeout";
+                Texture2D tex = new Texture2D(2, 2);
+                return bytes.Length > 0 && tex.LoadImage(bytes) ? tex : null;
             }
         }
 
-        public byte[] bytes { get { return isDone && m_task.IsCompletedSuccessfully ? m_task.Result : new byte[0]; } }
-
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
-
-        // No image decoder here: a texture of the downloaded image's size is not known, so it is empty.
-        public Texture2D texture { get { return new Texture2D(0, 0); } }
+        public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
 
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-
         public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         public void Dispose() { }
