@@ -17,6 +17,10 @@ public partial class NetSyncMessage
 		}
 	}
 
+	public void Update()
+	{
+	}
+
 	// Until the battle-server parts join the build, a pause request is only logged.
 	public void BattleSVRBattlePauseReq(bool isImmSend = false)
 	{

@@ -11,6 +11,10 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static ConfigMgr configMgr;
+		public static TransActionMgr transActionMgr;
+		public static NetConnect NetConnect;
+		public static BuyMgr buyMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 
@@ -20,11 +24,20 @@ namespace JALBEREN
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
 			gameObject.AddComponent<AppMgr>();
+			configMgr = new ConfigMgr();
+			transActionMgr = new TransActionMgr();
+			gameObject.AddComponent<ReConnectProcess>();
+			gameObject.AddComponent<ServerErrorCodeProcess>();
+			buyMgr = new BuyMgr();
+			buyMgr.Init();
+			NetConnect = new NetConnect();
+			NetConnect.Init();
 		}
 
 		void Update()
 		{
 			Motor.DefaultMotor.drive();
+			NetConnect.Update();
 		}
 	}
 }

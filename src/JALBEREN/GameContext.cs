@@ -8,5 +8,7 @@ namespace JALBEREN
 	public class GameContext
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
+		public LoginLogic loginLogic = new LoginLogic();
+		public bool m_IsUseNewMap;
 	}
 }

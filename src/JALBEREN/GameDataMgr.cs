@@ -51,6 +51,18 @@ namespace JALBEREN
 			return id.ToString();
 		}
 
+		// Text the server sends as a zero-ended UTF-8 byte array.
+		public static string GetDBString(byte[] bytes, bool trim)
+		{
+			if (bytes == null)
+			{
+				return string.Empty;
+			}
+			int length = Array.IndexOf(bytes, (byte)0);
+			string text = System.Text.Encoding.UTF8.GetString(bytes, 0, length < 0 ? bytes.Length : length);
+			return trim ? text.Trim() : text;
+		}
+
 		private static T[] LoadRows<T>()
 		{
 			string path = Application.dataPath + "/Table/" + typeof(T).Name + ".json";

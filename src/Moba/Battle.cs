@@ -12,6 +12,7 @@ namespace Moba
 		public bool isMobaMode;
 		public bool isPVEGameFinished;
 		public bool isPaused;
+		public BattleActor ownerControlledActor;
 
 		public bool IsGuideMode()
 		{

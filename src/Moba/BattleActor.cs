@@ -2,5 +2,6 @@ namespace Moba
 {
 	public class BattleActor
 	{
+		public ActorBehavior behavior = new ActorBehavior();
 	}
 }

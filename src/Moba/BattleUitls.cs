@@ -9,5 +9,10 @@ namespace Moba
 		{
 			get { return BattleDriver.Instance != null ? BattleDriver.Instance.CurrentBattle : null; }
 		}
+
+		public static BattleActor GetOwnerControlledActor()
+		{
+			return CurrentBattle != null ? CurrentBattle.ownerControlledActor : null;
+		}
 	}
 }

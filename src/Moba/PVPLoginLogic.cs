@@ -1,3 +1,5 @@
+using MOBAProtocol;
+
 namespace Moba
 {
 	/// <summary>
@@ -5,7 +7,10 @@ namespace Moba
 	/// </summary>
 	public class PVPLoginLogic
 	{
+		public static bool teamQuery;
 		public bool IsAppPaused;
+		public ulong CurRoomID;
+		public RoomStepType RoomStep = RoomStepType.ROOMSTEP_NONE;
 
 		public void OnApplicationPause(bool isPause)
 		{

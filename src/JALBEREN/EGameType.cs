@@ -1,0 +1,9 @@
+namespace JALBEREN
+{
+	public enum EGameType
+	{
+		NormalType = 0,
+		ChallengelType = 1,
+		AsyncArenaType = 2,
+	}
+}

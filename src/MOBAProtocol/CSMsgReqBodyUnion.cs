@@ -1,0 +1,57 @@
+namespace MOBAProtocol
+{
+	public class CSMsgReqBodyUnion : ProtoData
+	{
+		public long iSelector;
+		public CSHeartBeatReq stHeartBeatReq = new CSHeartBeatReq();
+		public CSLoginReq stLoginReq = new CSLoginReq();
+		public CSBattlesvrReq stBattlesvrReq = new CSBattlesvrReq();
+		public CSReportCheatReq stReportCheatReq = new CSReportCheatReq();
+		public CSClientTlogDataReq stClientTlogDataReq = new CSClientTlogDataReq();
+		public CSFinishPvpBattleReq stFinishPvpBattleReq = new CSFinishPvpBattleReq();
+		public CSAsyncArenaEnterReq stAsyncArenaEnterReq = new CSAsyncArenaEnterReq();
+
+		public void construct(long selector)
+		{
+			construct();
+			iSelector = selector;
+		}
+	}
+
+	public class CSHeartBeatReq : ProtoData
+	{
+		public uint dwClientTime;
+	}
+
+	public class CSLoginReq : ProtoData
+	{
+		public ulong ullRoleID;
+	}
+
+	public class CSReportCheatReq : ProtoData
+	{
+		public ulong ullRoleID;
+		public byte bType;
+		public byte[] szReason = new byte[256];
+		public ulong ullRoomID;
+	}
+
+	public class CSClientTlogDataReq : ProtoData
+	{
+		public byte bType;
+		public byte bParamNum;
+		public int[] ParamList = new int[10];
+	}
+
+	public class CSFinishPvpBattleReq : ProtoData
+	{
+		public ulong ullRoomID;
+	}
+
+	public class CSAsyncArenaEnterReq : ProtoData
+	{
+		public ushort wMainlandID;
+		public byte bPlayType;
+		public ulong ullEnemyRoleID;
+	}
+}

@@ -1,0 +1,69 @@
+namespace MOBAProtocol
+{
+	public class CSMsgResUnion : ProtoData
+	{
+		public CSMsgResOK stResOK = new CSMsgResOK();
+	}
+
+	public class CSMsgHead : ProtoData
+	{
+		public int iMsgID;
+		public int iSubMsgID;
+		public int iErrCode;
+	}
+
+	public class CSMsgResOK : ProtoData
+	{
+		public CSMsgHead stHead = new CSMsgHead();
+		public CSMsgResBody stBody = new CSMsgResBody();
+	}
+
+	public class CSMsgResBody : ProtoData
+	{
+		public CSHeartBeatRes stHeartBeatRes = new CSHeartBeatRes();
+		public CSLoginRes stLoginRes = new CSLoginRes();
+		public CSBattlesvrRes stBattlesvrRes = new CSBattlesvrRes();
+		public CSReportCheatRes stReportCheatRes = new CSReportCheatRes();
+		public CSSummonerSkillNotify stSummonerSkillNotify = new CSSummonerSkillNotify();
+		public CSAsyncArenaEnterRes stAsyncArenaEnterRes = new CSAsyncArenaEnterRes();
+		public CSAsyncArenaFinishRes stAsyncArenaFinishRes = new CSAsyncArenaFinishRes();
+	}
+
+	public class CSHeartBeatRes : ProtoData
+	{
+		public byte bPvpMapFlag;
+		public uint dwServerTime;
+	}
+
+	public class CSLoginRes : ProtoData
+	{
+		public ulong ullRoleID;
+		public uint dwServerTime;
+	}
+
+	public class CSReportCheatRes : ProtoData
+	{
+		public byte bResult;
+	}
+
+	public class CSSummonerSkillNotify : ProtoData
+	{
+		public byte bSkillNum;
+		public int[] SkillID = new int[10];
+	}
+
+	public class CSAsyncArenaEnterRes : ProtoData
+	{
+		public ulong ullRoomID;
+		public byte bPlayType;
+		public ushort wMainlandID;
+		public byte[] szPvpUrl = new byte[128];
+	}
+
+	public class CSAsyncArenaFinishRes : ProtoData
+	{
+		public ushort wFightNum;
+		public uint dwLastFightTime;
+		public int iCurRank;
+	}
+}

@@ -1,0 +1,44 @@
+// Game-server stand-in: sign-in, heartbeat and the async arena's match (see GameServer.cs).
+using System.Text;
+using MOBAProtocol;
+
+public partial class GameServer
+{
+    // The role every sign-in gets.
+    public ulong RoleId = 10001;
+    // Whether heartbeat replies tell the client to use the new PVP map.
+    public bool UseNewMap = true;
+    private ulong m_nextRoomId = 1;
+
+    [ServerHandler(CSMsgID.CS_MSG_LOGIN_REQ)]
+    private void OnLogin(Request req)
+    {
+        CSMsgResUnion res = new CSMsgResUnion();
+        res.stResOK.stBody.stLoginRes.ullRoleID = RoleId;
+        res.stResOK.stBody.stLoginRes.dwServerTime = (uint)(NowMs / 1000);
+        req.Reply(CSMsgID.CS_MSG_LOGIN_RES, res);
+    }
+
+    [ServerHandler(CSMsgID.CSHeartBeat_ID)]
+    private void OnHeartBeat(Request req)
+    {
+        CSMsgResUnion res = new CSMsgResUnion();
+        res.stResOK.stBody.stHeartBeatRes.bPvpMapFlag = (byte)(UseNewMap ? 1 : 0);
+        res.stResOK.stBody.stHeartBeatRes.dwServerTime = (uint)(NowMs / 1000);
+        req.Reply(CSMsgID.CSHeartBeat_ID, res);
+    }
+
+    [ServerHandler(CSMsgID.CS_MSGID_ASYNC_ARENA_ENTER_REQ)]
+    private void OnAsyncArenaEnter(Request req)
+    {
+        CSAsyncArenaEnterReq enter = req.Body.stAsyncArenaEnterReq;
+        CSMsgResUnion res = new CSMsgResUnion();
+        CSAsyncArenaEnterRes room = res.stResOK.stBody.stAsyncArenaEnterRes;
+        room.ullRoomID = m_nextRoomId++;
+        room.bPlayType = enter.bPlayType;
+        room.wMainlandID = enter.wMainlandID;
+        byte[] url = Encoding.UTF8.GetBytes(BattleUrl);
+        System.Array.Copy(url, room.szPvpUrl, url.Length);
+        req.Reply(CSMsgID.CS_MSGID_ASYNC_ARENA_ENTER_RES, res);
+    }
+}
