@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Moba;
 
 public partial class NetSyncMessage
 {
@@ -47,7 +48,7 @@ public partial class NetSyncMessage
 		// The pick screen is refreshed only outside challenge mode and the 1v1 async arena, and
 		// only while the room has not reached the battle step or is at hero selection. Any other
 		// case goes on toward scene entry.
-		if (JALBEREN.CoreEntry.instance.gameType != JALBEREN.EGameType.ChallengelType && (JALBEREN.CoreEntry.instance.gameType != JALBEREN.EGameType.AsyncArenaType || Moba.MobaGameType.mainLandType != MobaResDBMeta.MainlandPlayType.ASYNCARENA_1V1) && (JALBEREN.CoreEntry.gameContext.pvpLoginLogic.RoomStep < MOBAProtocol.RoomStepType.ROOMSTEP_BATTLE || JALBEREN.CoreEntry.gameContext.pvpLoginLogic.RoomStep == MOBAProtocol.RoomStepType.ROOMSTEP_SELECT_HERO))
+		if (JALBEREN.CoreEntry.instance.gameType != JALBEREN.EGameType.ChallengelType && (JALBEREN.CoreEntry.instance.gameType != JALBEREN.EGameType.AsyncArenaType || Moba.MobaGameType.mainLandType != MobaResDBMeta.MainlandPlayType.ASYNCARENA_1V1) && (JALBEREN.CoreEntry.gameContext.pvpLoginLogic.RoomStep < MOBAProtocol.RoomStepType.ROOM_STEP_BATTLING || JALBEREN.CoreEntry.gameContext.pvpLoginLogic.RoomStep == MOBAProtocol.RoomStepType.ROOMSTEP_SELECT_HERO))
 		{
 			LOGHelper.Log("收到下发队伍信息，刷新选人界面");
 			Messenger.Broadcast<MOBAProtocol.CSTeam, MOBAProtocol.CSTeam>("Event_CSEnterRoomRes", res.stRes.stRoomTeamRes.stTeamA, res.stRes.stRoomTeamRes.stTeamB);
@@ -117,8 +118,8 @@ public partial class NetSyncMessage
 		msgBody.stBattlesvrReq.construct();
 		msgBody.stBattlesvrReq.stCookie.iSubMsgID = 8;
 		msgBody.stBattlesvrReq.stReq.construct(8L);
-		msgBody.stBattlesvrReq.stReq.stEndMatchReq.iEndReason = winType;
 		msgBody.stBattlesvrReq.stReq.stEndMatchReq.construct();
+		msgBody.stBattlesvrReq.stReq.stEndMatchReq.iEndReason = winType;
 		JALBEREN.CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 8, msgBody);
 	}
 
@@ -153,7 +154,7 @@ public partial class NetSyncMessage
 			}
 			battleActor.mRunBehavior.OnSpeedChanged(iSpeed);
 			// The role type is 1 for heroes and 0 for everything else.
-			CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.ActorType == Moba.BattleActorType.TYPE_HERO) ? 1 : 0);
+			CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.ActorType == Moba.BattleActorType.BattleActorTypeHero) ? 1 : 0);
 			CNetMsgInfo.AddMsgInfo(role_type, CNetMsgInfo.ACT_TYPE.ATYPE_SKILL, false);
 		}
 	}
@@ -177,7 +178,7 @@ public partial class NetSyncMessage
 		MOBAProtocol.CSSpellBreakNotify stSpellBreakNotify = res.stRes.stSpellBreakNotify;
 		if (!this.BattleIsReady())
 		{
-			this.AddMsgToBuff(40, res, 0);
+			this.AddMsgToBuff(31, res, 0);
 		}
 		else
 		{
@@ -194,7 +195,7 @@ public partial class NetSyncMessage
 				// so it keeps its order with the other synced commands.
 				Moba.BreakSkillSyncCmd value = Moba.BreakSkillSyncCmd.CreateCmd(battleActor.behavior.logicMovement, playingFlowBySeqId, false);
 				Moba.SyncCmdProxy.Inst.mSyncCmd.NetPushCmd(value);
-				CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.actorInfo.battleActor.ActorType == Moba.BattleActorType.TYPE_HERO) ? 1 : 0);
+				CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.actorInfo.battleActor.ActorType == Moba.BattleActorType.BattleActorTypeHero) ? 1 : 0);
 				CNetMsgInfo.AddMsgInfo(role_type, CNetMsgInfo.ACT_TYPE.ATYPE_SKILL, false);
 			}
 		}

@@ -5,7 +5,6 @@ using MobaResDBMeta;
 using Moba.Skill;
 using Moba.Move;
 using Moba;
-using Moba.MainScene;
 using JALBEREN;
 
 using MOBAProtocol;
@@ -215,7 +214,7 @@ public partial class NetSyncMessage
     public void BattleSVRStop(int objID, LogicVector3 stCurrPos, int moveSeqId, int reason)
     {
         //构造消息包
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         // With no request body available the stop is silently not sent.
         if (reqbody == null)
         {
@@ -223,7 +222,7 @@ public partial class NetSyncMessage
         }
 
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_STOP_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_STOP_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_STOP_REQ));
         reqbody.stBattlesvrReq.stReq.stStopReq.construct();
         reqbody.stBattlesvrReq.stReq.stStopReq.iObjID = objID;
@@ -234,7 +233,7 @@ public partial class NetSyncMessage
 
         SyncCmdUtil.GetCSPointFromLogicPos(stCurrPos, ref reqbody.stBattlesvrReq.stReq.stStopReq.stCurrPos);
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
             CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_STOP_REQ,
             reqbody);
     }
@@ -242,14 +241,14 @@ public partial class NetSyncMessage
     public void BattleSkillMove(int objID, int moveSeqId, List<LogicVector3> posList, LogicVector3 lastDest, int SkillID, int Speed, int flowID, int reqID)
     {
         //构造消息包
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         if (reqbody == null)
         {
             return;
         }
 
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ));
         reqbody.stBattlesvrReq.stReq.stSkillMoveReq.construct();
         reqbody.stBattlesvrReq.stReq.stSkillMoveReq.iObjID = objID;
@@ -267,7 +266,7 @@ public partial class NetSyncMessage
         {
             SyncCmdUtil.GetCSPointFromLogicPos(posList[i], ref reqbody.stBattlesvrReq.stReq.stSkillMoveReq.astPoints[i]);
         }
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
             CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ,
             reqbody);
     }
@@ -351,11 +350,11 @@ public partial class NetSyncMessage
     }
     public void BattleWinderTieSkillReq(int attackID, int behitID, int SkillID, int flowID, int reqID, int phase, List<BattleActorHandle> actorList)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         // The request body is used without a null check here, unlike BattleSVRStop and
         // BattleSkillMove.
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ));
         reqbody.stBattlesvrReq.stReq.stJinglingSpellReq.construct();
 
@@ -396,7 +395,7 @@ public partial class NetSyncMessage
 
         } while (false);
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
             CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ,
             reqbody);
     }
@@ -438,9 +437,9 @@ public partial class NetSyncMessage
         int reqID, int moveSeqId, int targetActorId = 0)
     {
         //构造消息包
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ));
         reqbody.stBattlesvrReq.stReq.stFlashMoveReq.construct();
 
@@ -453,7 +452,7 @@ public partial class NetSyncMessage
         GetSrvPoint(src, ref reqbody.stBattlesvrReq.stReq.stFlashMoveReq.stSrcPoint);
         GetSrvPoint(dst, ref reqbody.stBattlesvrReq.stReq.stFlashMoveReq.stDestPoint);
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
             CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ,
             reqbody);
     }
@@ -516,9 +515,9 @@ public partial class NetSyncMessage
     public void BattleSRVSplitRequest(int objID, int SkillID, int flowSeqId, int requestSeqId, int phase,
         List<LogicVector3> posList)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ));
         reqbody.stBattlesvrReq.stReq.stSplitReq.construct();
 
@@ -545,7 +544,7 @@ public partial class NetSyncMessage
             GetSrvPoint(posList[i], ref splitReq.astSplitPos[i]);
         }
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
                CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ,
                reqbody);
     }
@@ -634,9 +633,9 @@ public partial class NetSyncMessage
     public void BattleSRVCopyActorRequest(int objID, int copyObjID, int SkillID, int flowSeqId, int requestSeqId, int phase,
         LogicVector3 pos)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLCOPYHERO_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLCOPYHERO_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLCOPYHERO_REQ));
         reqbody.stBattlesvrReq.stReq.stCallCopyHeroReq.construct();
 
@@ -651,16 +650,16 @@ public partial class NetSyncMessage
 
         GetSrvPoint(pos, ref copyHero.stPos);
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
                 CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLCOPYHERO_REQ,
                 reqbody);
     }
 
     public void BattlePathFiledRequest(int objID, int buffInstID, ActorInfo[] actorArray, int arrayCount)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_PATHFIELD_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_PATHFIELD_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_PATHFIELD_REQ));
         reqbody.stBattlesvrReq.stReq.stTriggerPathFieldReq.construct();
 
@@ -684,7 +683,7 @@ public partial class NetSyncMessage
             pathReq.TargetID[i] = (int)(actorArray[i].behavior.objID);
         }
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
                 CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_PATHFIELD_REQ,
                 reqbody);
 
@@ -692,9 +691,9 @@ public partial class NetSyncMessage
 
     public void BattleCheckFiledRequest(int objID, int buffID, bool bDo)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_CHECKFIELD_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_CHECKFIELD_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_CHECKFIELD_REQ));
         reqbody.stBattlesvrReq.stReq.stTriggerCheckFieldReq.construct();
 
@@ -713,16 +712,16 @@ public partial class NetSyncMessage
             checkReq.bTriggerType = 1;
         }
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
                 CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_TRIGGER_CHECKFIELD_REQ,
                 reqbody);
     }
 
     public void BattleSRVAddBuffExRequest(int objID, int BehitObjID, int SkillID, int flowSeqId, int requestSeqId, int phase)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPELL_HIT_NO_HITCHECK_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPELL_HIT_NO_HITCHECK_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPELL_HIT_NO_HITCHECK_REQ));
         reqbody.stBattlesvrReq.stReq.stSpellHit.construct();
         reqbody.stBattlesvrReq.stReq.stSpellHit.ullRoomID = CoreEntry.gameContext.pvpLoginLogic.CurRoomID;
@@ -736,16 +735,16 @@ public partial class NetSyncMessage
         reqbody.stBattlesvrReq.stReq.stSpellHit.bTargetNum = 1;
         reqbody.stBattlesvrReq.stReq.stSpellHit.TargetID[0] = BehitObjID;
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
                 CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPELL_HIT_NO_HITCHECK_REQ,
                 reqbody);
     }
     public void BattleSRVRamdomPosRequest(int objID, int SkillID, int flowSeqId, int requestSeqId, int phase,
         List<LogicVector3> posList)
     {
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLMOREMONSTER_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLMOREMONSTER_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLMOREMONSTER_REQ));
         reqbody.stBattlesvrReq.stReq.stCallMoreMonsterReq.construct();
 
@@ -772,7 +771,7 @@ public partial class NetSyncMessage
             SyncCmdUtil.GetCSPointFromLogicPos(posList[i], ref moreMonster.astMonsterPos[i]);
         }
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR,
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ,
                CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CALLMOREMONSTER_REQ,
                reqbody);
     }
@@ -805,9 +804,9 @@ public partial class NetSyncMessage
         {
             return;
         }
-        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqbody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         reqbody.stBattlesvrReq.construct();
-        reqbody.stBattlesvrReq.stCookie.iSubMsgID = CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_PATH_REQ;
+        reqbody.stBattlesvrReq.stCookie.iSubMsgID = (int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_PATH_REQ;
         reqbody.stBattlesvrReq.stReq.construct((long)(CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_PATH_REQ));
         reqbody.stBattlesvrReq.stReq.stPathReq.construct();
         reqbody.stBattlesvrReq.stReq.stPathReq.iObjID = objID;
@@ -835,7 +834,7 @@ public partial class NetSyncMessage
 
         SyncCmdUtil.GetCSPointFromLogicPos(lastDest, ref reqbody.stBattlesvrReq.stReq.stPathReq.stNextPoint);
 
-        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSG_BATTLESVR, CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_PATH_REQ, reqbody);
+        CoreEntry.NetConnect.PVPDirectSendMsg(CSMsgID.CS_MSGID_BATTLESVR_REQ, CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_PATH_REQ, reqbody);
     }
 
     private void BattleSVRMovePathResponse(CSBattlesvrRes res, int errcode)
@@ -886,7 +885,7 @@ public partial class NetSyncMessage
 
     public void ReportCheat(ulong id, ulong roomID, byte beh, byte[] content)
     {
-        CSMsgReqBodyUnion reqBody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSG_BATTLESVR);
+        CSMsgReqBodyUnion reqBody = CoreEntry.NetConnect.PVPGetMsgReqBody(CSMsgID.CS_MSGID_BATTLESVR_REQ);
         // Cheat reports use the CS_MSG_REPORT_CHEAT body and are sent with SendMsg and sub ID 0,
         // not through the battle sub-message channel.
         reqBody.construct((long)CSMsgID.CS_MSG_REPORT_CHEAT);

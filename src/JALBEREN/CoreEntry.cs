@@ -17,6 +17,8 @@ namespace JALBEREN
 		public static BuyMgr buyMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
+		public EGameType gameType = EGameType.NormalType;
+		public bool isReplaying;
 
 		void Awake()
 		{
@@ -32,6 +34,11 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+		}
+
+		public bool IsReplaying()
+		{
+			return isReplaying;
 		}
 
 		void Update()

@@ -1,4 +1,5 @@
 using Moba;
+using MOBAProtocol;
 
 namespace JALBEREN
 {
@@ -10,5 +11,19 @@ namespace JALBEREN
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
 		public LoginLogic loginLogic = new LoginLogic();
 		public bool m_IsUseNewMap;
+		public GameRole mGameRole = new GameRole();
+		public BattleInfo battleInfo = new BattleInfo();
+		public BattleChatChannel BattleChatChannel = new BattleChatChannel();
+		public OtherPlayersInfoMgr OtherPlayersInfoMgr = new OtherPlayersInfoMgr();
+		public BattleTeamType battleTeamType;
+		public CSTeam myTeam;
+		public CSTeam enemyTeam;
+
+		// The player's own team first, then the other.
+		public void InitByPVPTeam(CSTeam selfTeam, CSTeam otherTeam)
+		{
+			myTeam = selfTeam;
+			enemyTeam = otherTeam;
+		}
 	}
 }

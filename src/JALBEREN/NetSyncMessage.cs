@@ -1,8 +1,7 @@
 using Moba;
 using System;
 using System.Collections.Generic;
-namespace JALBEREN
-{
+using JALBEREN;
 	public partial class NetSyncMessage
 	{
 		public void PVPBattleEventRequest(Dictionary<string, string> userInfo)
@@ -753,4 +752,3 @@ namespace JALBEREN
 			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 191, body);
 		}
 	}
-}

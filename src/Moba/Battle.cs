@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Moba
 {
 	/// <summary>
@@ -13,6 +15,20 @@ namespace Moba
 		public bool isPVEGameFinished;
 		public bool isPaused;
 		public BattleActor ownerControlledActor;
+		public bool isEnded;
+		public bool isStarted;
+		public uint startTime;
+		public short headStart;
+		public MeshFrame mMeshFrame = new MeshFrame();
+		public BattleCreator Creator = new BattleCreator();
+		private BattleResultEvaluator m_resultEvaluator = new BattleResultEvaluator();
+		private BattleSkillPtSystem m_skillPtSystem = new BattleSkillPtSystem();
+		private BattlePropsSystem m_propsSystem = new BattlePropsSystem();
+		private BattleActorEventDispatch m_actorEventDispatch = new BattleActorEventDispatch();
+		private BattleEventTriggerMgr m_eventTriggerMgr = new BattleEventTriggerMgr();
+		private BattleRecordSystem m_recordSystem = new BattleRecordSystem();
+		private BattleRatingPointSystem m_ratingPointSystem = new BattleRatingPointSystem();
+		public List<killingAnnouncerInfo> killingAnnouncerInfos = new List<killingAnnouncerInfo>();
 
 		public bool IsGuideMode()
 		{
@@ -27,6 +43,54 @@ namespace Moba
 		public bool IsMobaMode()
 		{
 			return isMobaMode;
+		}
+
+		public void StartBattle(uint serverTime, short head)
+		{
+			isStarted = true;
+			startTime = serverTime;
+			headStart = head;
+		}
+
+		public BattleResultEvaluator GetResultEvaluator()
+		{
+			return m_resultEvaluator;
+		}
+
+
+		public BattleSkillPtSystem GetBattleSkillPtSystem()
+		{
+			return m_skillPtSystem;
+		}
+
+		public BattlePropsSystem GetBattlePropsSystem()
+		{
+			return m_propsSystem;
+		}
+
+		public BattleActorEventDispatch GetBattleActorEventDispatch()
+		{
+			return m_actorEventDispatch;
+		}
+
+		public BattleEventTriggerMgr GetBattleEventTriggerMgr()
+		{
+			return m_eventTriggerMgr;
+		}
+
+		public BattleRecordSystem BattleRecordSystem()
+		{
+			return m_recordSystem;
+		}
+
+		public BattleRatingPointSystem GetBattleRatingPointSystem()
+		{
+			return m_ratingPointSystem;
+		}
+
+		public void AddKillingAnnouncerInfo(BattleActor killer, BattleActor victim, killingAnnouncerInfo info, int index)
+		{
+			killingAnnouncerInfos.Add(info);
 		}
 
 		public void OnBattlePause(bool pause, float reverseTime)

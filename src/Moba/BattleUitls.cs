@@ -5,6 +5,19 @@ namespace Moba
 	/// </summary>
 	public static class BattleUitls
 	{
+		public static bool IsWarmBattleNeedToChangeAI;
+		public static int WarmBattleNum;
+
+		public static bool IsObMode()
+		{
+			return MobaGameType.gameType == GameType.OB;
+		}
+
+		public static bool IsArenaMode()
+		{
+			return MobaGameType.gameType == GameType.AsyncArena;
+		}
+
 		public static Battle CurrentBattle
 		{
 			get { return BattleDriver.Instance != null ? BattleDriver.Instance.CurrentBattle : null; }

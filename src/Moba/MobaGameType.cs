@@ -1,3 +1,5 @@
+using MobaResDBMeta;
+
 namespace Moba
 {
 	/// <summary>
@@ -6,5 +8,15 @@ namespace Moba
 	public static class MobaGameType
 	{
 		public static GameType gameType = GameType.SINGLE;
+		public static MainlandPlayType mainLandType = MainlandPlayType.MainlandPlayType_None;
+
+		public static GameType GetGameType(MainlandPlayType playType)
+		{
+			if (playType == MainlandPlayType.ASYNCARENA_1V1)
+			{
+				return GameType.AsyncArena;
+			}
+			return GameType.PVP;
+		}
 	}
 }

@@ -1,0 +1,7 @@
+namespace MOBAProtocol
+{
+	public class CSPlayerBase : ProtoData
+	{
+		public ulong ullRoleID;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Moba
+{
+	public enum AttrType
+	{
+		ATTR_CUR_HUD = 0,
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using ZennoNo;
+
+namespace Moba
+{
+	/// <summary>
+	/// The display over an actor's head and the numbers that pop out of it.
+	/// </summary>
+	public class HeadInfo
+	{
+		public PopEmitter popEmitter = new PopEmitter();
+	}
+
+	public class PopEmitter
+	{
+		public int lastGold;
+
+		public void PopupGlodText(ActorInfo actorInfo, string prefix, int gold, Color color, float offsetX, float offsetY)
+		{
+			lastGold = gold;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using MOBAProtocol;
+
+namespace Moba
+{
+	/// <summary>
+	/// The signed-in player's own data as the server sent it.
+	/// </summary>
+	public class RoleInfoCache
+	{
+		public static CSPlayerBase playerBase = new CSPlayerBase();
+		public static PlayerBattleInfoCS PlayerBattleInfo = new PlayerBattleInfoCS();
+		public static object QualifyingSeasonData;
+
+		public static ulong playerID
+		{
+			get { return playerBase.ullRoleID; }
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Moba
+{
+	public class killingAnnouncerInfo
+	{
+		public string tips;
+		public int type2;
+	}
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// The player's ranks.
+/// </summary>
+public class RankDataCache
+{
+	public static int localTopAsynRank;
+
+	public static void UpdateLocalTopAsynRank(int rank)
+	{
+		localTopAsynRank = rank;
+	}
+}

@@ -1,0 +1,5 @@
+public enum UIEntryFun
+{
+	ENTRY_NONE = 0,
+	PVPLoading = 1,
+}
