@@ -53,7 +53,7 @@ namespace JALBEREN
 		{
 			m_url = url;
 			m_loggedIn = false;
-			m_state = NETSTATE.ns_Connecting;
+			SetState(NETSTATE.ns_Connecting);
 			m_conn.Connect(url);
 		}
 
