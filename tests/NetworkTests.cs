@@ -254,12 +254,15 @@ public class NetworkTests
     [Fact]
     public void LoginErrorsExitAndBackToLogin()
     {
+        // A refused sign-in shows the error table's text and ends in the exit dialog.
         Online();
-        Messenger.Broadcast<int>("LoginGameServerError", 1);
+        CoreEntry.NetConnect.DisConnect();
+        GameServer.Instance.FailNext(CSMsgID.CS_MSG_LOGIN_REQ, ErrCodeDefine.MOBAErrCode_Login_Passwork);
+        CoreEntry.NetConnect.ReLoginSuccess();
+        Assert.True(TestGame.RunUntil(() => MessageBox.IsShowing, 10));
         Assert.Equal(CoreEntry.dataMgr.GetString(11001), MessageBox.CurrentText);
+        Assert.Equal("密码错误", TipsMgr.CurrentTips);
         MessageBox.Press(false);
-
-        Assert.Equal("账号不存在", ErrorCodeDescTable.DescTable[0].Desc);
         Assert.DoesNotContain(ErrorCodeDescTable.DescTable, item => item.Desc.StartsWith("Text_"));
 
         SrvErrProcess.Back2Login();

@@ -193,9 +193,23 @@ namespace JALBEREN
 				if (errorProcess == null || !errorProcess.DoServerErrorCode(retCode, msgId, packet.SubId))
 				{
 					LOGHelper.LogWarning("[NetConnect] ", msgId, "/", packet.SubId, " failed: ", retCode);
+					ShowErrorDesc(retCode);
 				}
 			}
 			NetMsgReponse.Dispatch(msgId, retCode, packet.Body as CSMsgResUnion);
+		}
+
+		// A code no case handles shows its text from the error table, if it has one.
+		private static void ShowErrorDesc(ErrCodeDefine retCode)
+		{
+			for (int i = 0; i < ErrorCodeDescTable.DescTable.Length; i++)
+			{
+				if (ErrorCodeDescTable.DescTable[i].ErrCode == retCode)
+				{
+					TipsMgr.ShowSysTips(ErrorCodeDescTable.DescTable[i].Desc);
+					return;
+				}
+			}
 		}
 
 		private void OnConnected(ApolloResult result)
