@@ -3,13 +3,14 @@ using Moba;
 namespace ZennoNo
 {
 	/// <summary>
-	/// What a battle actor is: its attributes, behaviour and head display.
+	/// What the battle knows of one actor: the actor itself, its attributes, behaviour and head
+	/// display.
 	/// </summary>
 	public class ActorInfo
 	{
 		public BattleActor battleActor;
 		public ActorAttribute attrib = new ActorAttribute();
-		public ActorBehavior behavior;
+		public BattleActorBehavior behavior;
 		public HeadInfo headInfo;
 	}
 }

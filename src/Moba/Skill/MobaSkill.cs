@@ -1,11 +1,8 @@
 namespace Moba.Skill
 {
-	/// <summary>
-	/// A skill an actor has, with its cool-down.
-	/// </summary>
 	public class MobaSkill
 	{
-		public MobaSkillData skillData = new MobaSkillData();
+		public MobaSkillData skillData;
 		public int iRestCoolDownFrames;
 	}
 }

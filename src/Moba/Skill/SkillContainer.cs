@@ -19,7 +19,7 @@ namespace Moba.Skill
 
 		public MobaSkill FindMobaSkillInfoById(int skillId)
 		{
-			return mobaSkills.Find(s => s.skillData.iSkillId == skillId);
+			return mobaSkills.Find(s => s.skillData != null && s.skillData.iSkillId == skillId);
 		}
 	}
 }

@@ -1,15 +1,20 @@
 namespace Moba.Skill
 {
 	/// <summary>
-	/// A reference to a skill flow that may have ended.
+	/// A copyable reference to a skill flow; an invalid handle holds no flow.
 	/// </summary>
-	public class SkillFlowHandle
+	public struct SkillFlowHandle
 	{
 		public SkillFlow flow;
 
 		public bool IsValid()
 		{
 			return flow != null;
+		}
+
+		public void SetInvalid()
+		{
+			flow = null;
 		}
 	}
 }

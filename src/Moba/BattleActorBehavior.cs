@@ -4,23 +4,22 @@ using Moba.Skill;
 namespace Moba
 {
 	/// <summary>
-	/// What an actor does in battle: its command queue, movement and skills.
+	/// The battle behaviour of an actor: its object id on the battle server and its command executor.
 	/// </summary>
-	public class ActorBehavior
+	public class BattleActorBehavior
 	{
-		public uint objID;
-		public CmdExecute mCmdExecute = new CmdExecute();
+		public int objID;
+		public ActorCmdExecute mCmdExecute = new ActorCmdExecute();
 		public LogicMovement logicMovement = new LogicMovement();
 		public SkillContainer container = new SkillContainer();
 		public SkillContainer containerArray;
+		// Virtual roles whose skills were given to the actor during the battle.
+		public List<int> dynamicSkillRoles = new List<int>();
 
-		public ActorBehavior()
+		public BattleActorBehavior()
 		{
 			containerArray = container;
 		}
-
-		// Virtual roles whose skills were given to the actor during the battle.
-		public List<int> dynamicSkillRoles = new List<int>();
 
 		public void DynamicLoadSkill(int virtualRoleId)
 		{

@@ -1,10 +1,11 @@
 namespace Moba
 {
 	/// <summary>
-	/// Runs an actor's move commands; keeps the move sequence the server last confirmed.
+	/// Carries out the move and skill commands of an actor.
 	/// </summary>
-	public class CmdExecute
+	public class ActorCmdExecute
 	{
+		// The move sequence the server last confirmed.
 		public int moveSeqId;
 
 		public void MoveSeqChangeNotify(int seqId)
