@@ -41,7 +41,7 @@ public class MessageBox
 	// A dialog with the confirm button only.
 	public static void ShowSingle(string content, MessageBoxCallback confirm = null, bool isTop = false)
 	{
-		Show(content, MessageBoxType.MBT_OK, confirm, null, MESSAGEBOXTYPE.OnlyConfirm, string.Empty, string.Empty, null, string.Empty, isTop);
+		Show(content, MessageBoxType.MBT_OK, confirm, null, MESSAGEBOXTYPE.OnlyConfirm, "", "", null, "", isTop);
 	}
 
 	// Presses a button of the dialog on show: confirm or cancel.

@@ -1,13 +1,13 @@
 /// <summary>
-/// Short tips shown over the screen; the last one stays readable.
+/// Short tips shown over the screen: the system tip on show is kept until the next one.
 /// </summary>
 public class TipsMgr
 {
-	public static string CurrentTips;
+	public static string CurrentSysTips;
 
-	public static void ShowSysTips(string text)
+	public static void ShowSysTips(string text, object param = null, string icon = "", float time = 2f)
 	{
-		CurrentTips = text;
-		LOGHelper.Log("[Tips] ", text);
+		CurrentSysTips = text;
+		LOGHelper.Log("[TipsMgr] ", text);
 	}
 }

@@ -29,7 +29,7 @@ public class NetworkTests
         Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
         TestGame.Frames(2);
         if (MessageBox.IsShowing) MessageBox.Press(false);
-        TipsMgr.CurrentTips = null;
+        TipsMgr.CurrentSysTips = null;
     }
 
     // Enters an async arena match: the battle link connects and the match start comes back.
@@ -193,16 +193,16 @@ public class NetworkTests
     {
         Online();
         Assert.True(ErrorProcess.DoServerErrorCode(ErrCodeDefine.Err_GameImp_NotEnough_Money, CSMsgID.CS_MSG_BUY_REQ, 0));
-        Assert.Equal(CoreEntry.dataMgr.GetString(11318), TipsMgr.CurrentTips);
+        Assert.Equal(CoreEntry.dataMgr.GetString(11318), TipsMgr.CurrentSysTips);
 
         Assert.True(ErrorProcess.DoServerErrorCode(ErrCodeDefine.Err_Loss_Not_Enough, CSMsgID.CS_MSG_BUY_REQ, 0));
         Assert.Equal(CoreEntry.dataMgr.GetString(11325), MessageBox.CurrentText);
         MessageBox.Press(true);
 
         // A code with no case of its own shows nothing and is not handled.
-        TipsMgr.CurrentTips = null;
+        TipsMgr.CurrentSysTips = null;
         Assert.False(ErrorProcess.DoServerErrorCode(ErrCodeDefine.MOBAErrCode_AccountNotFound, CSMsgID.CS_MSG_BUY_REQ, 0));
-        Assert.Null(TipsMgr.CurrentTips);
+        Assert.Null(TipsMgr.CurrentSysTips);
         Assert.False(MessageBox.IsShowing);
     }
 
@@ -212,14 +212,14 @@ public class NetworkTests
         Online();
         // A guild tip is shown but not counted as handled.
         Assert.False(ErrorProcess.DoServerErrorCode(ErrCodeDefine.Err_Team_GuildJoin_AlreayInOtherGuild, CSMsgID.CS_MSG_BUY_REQ, 0));
-        Assert.Equal("已经加入其他公会", TipsMgr.CurrentTips);
+        Assert.Equal("已经加入其他公会", TipsMgr.CurrentSysTips);
 
         // Time-outs are quiet for bet and assist replies.
-        TipsMgr.CurrentTips = null;
+        TipsMgr.CurrentSysTips = null;
         Assert.False(ErrorProcess.DoServerErrorCode(ErrCodeDefine.Err_SelectHeroTimeOut, CSMsgID.CS_MSG_BET_RAISE_RESP, 0));
-        Assert.Null(TipsMgr.CurrentTips);
+        Assert.Null(TipsMgr.CurrentSysTips);
         Assert.True(ErrorProcess.DoServerErrorCode(ErrCodeDefine.Err_SelectHeroTimeOut, CSMsgID.CS_MSG_BUY_REQ, 0));
-        Assert.Equal(CoreEntry.dataMgr.GetString(11326) + ErrCodeDefine.Err_SelectHeroTimeOut, TipsMgr.CurrentTips);
+        Assert.Equal(CoreEntry.dataMgr.GetString(11326) + ErrCodeDefine.Err_SelectHeroTimeOut, TipsMgr.CurrentSysTips);
 
         // The seat dialog is only for a relation request.
         Assert.False(ErrorProcess.DoServerErrorCode(ErrCodeDefine.Err_RoomMode_Not_Enough_Seat, CSMsgID.CS_MSG_BUY_REQ, 0));
@@ -261,7 +261,7 @@ public class NetworkTests
         CoreEntry.NetConnect.ReLoginSuccess();
         Assert.True(TestGame.RunUntil(() => MessageBox.IsShowing, 10));
         Assert.Equal(CoreEntry.dataMgr.GetString(11001), MessageBox.CurrentText);
-        Assert.Equal("密码错误", TipsMgr.CurrentTips);
+        Assert.Equal("密码错误", TipsMgr.CurrentSysTips);
         MessageBox.Press(false);
         Assert.DoesNotContain(ErrorCodeDescTable.DescTable, item => item.Desc.StartsWith("Text_"));
 
@@ -316,8 +316,8 @@ public class NetworkTests
             GameServer.Instance.UseNewMap = true;
             GameServer.Instance.FailNext(CSMsgID.CSHeartBeat_ID, ErrCodeDefine.Err_GameImp_NotEnough_Money);
             last = CoreEntry.NetConnect.LastHeartTime;
-            Assert.True(TestGame.RunUntil(() => TipsMgr.CurrentTips != null, 12 * 30));
-            Assert.Equal(CoreEntry.dataMgr.GetString(11318), TipsMgr.CurrentTips);
+            Assert.True(TestGame.RunUntil(() => TipsMgr.CurrentSysTips != null, 12 * 30));
+            Assert.Equal(CoreEntry.dataMgr.GetString(11318), TipsMgr.CurrentSysTips);
             Assert.False(CoreEntry.gameContext.m_IsUseNewMap);
             Assert.Equal(last, CoreEntry.NetConnect.LastHeartTime);
         }

@@ -12,11 +12,11 @@ namespace JALBEREN
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
 		public static ConfigMgr configMgr;
+		public static bool AllFunctionOpen = false;
+		public static bool g_isDebugConfig = false;
 		public static TransActionMgr transActionMgr;
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
-		public static bool AllFunctionOpen = false;
-		public static bool g_isDebugConfig = false;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
 
@@ -25,8 +25,8 @@ namespace JALBEREN
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
-			gameObject.AddComponent<AppMgr>();
 			configMgr = new ConfigMgr();
+			gameObject.AddComponent<AppMgr>();
 			transActionMgr = new TransActionMgr();
 			gameObject.AddComponent<ReConnectProcess>();
 			gameObject.AddComponent<ServerErrorCodeProcess>();
