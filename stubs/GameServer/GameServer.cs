@@ -90,7 +90,9 @@ public partial class GameServer
     private int m_lastTickFrame = -1;
     private bool m_online = true;
 
-    // Where this server's battle links are reached (handed to the client in match replies).
+    // Where this server is reached: the game link (as the server directory lists it) and the
+    // battle links (handed to the client in match replies). Other addresses reach nothing.
+    public string GameUrl = "tcp://127.0.0.1:10001";
     public string BattleUrl = "tcp://127.0.0.1:10002";
     // Added to the server's clock, as a server whose clock differs from the client's.
     public long ClockOffsetMs;
@@ -158,7 +160,7 @@ public partial class GameServer
 
     public bool Accept(ApolloConnector link)
     {
-        if (!m_online)
+        if (!m_online || (link.Url != GameUrl && link.Url != BattleUrl))
         {
             return false;
         }
