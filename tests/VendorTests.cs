@@ -13,11 +13,11 @@ using Xunit;
 // voice) from the program's start, on the SDK stand-ins.
 public class VendorTests
 {
-    // A local stand-in of a vendor server: answers GET requests with what the test's handler gives
-    // (null: 500). Service addresses are pointed at it through the client's settings.
+    // A local stand-in of a vendor server on its own socket: answers GET requests with what the
+    // test's handler gives (null: 500). Service addresses are pointed at it through the settings.
     private class LocalServer : IDisposable
     {
-        private readonly HttpListener m_listener = new HttpListener();
+        private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
         public Func<string, string> Handler;
         public readonly List<string> Requests = new List<string>();
         public readonly string Address;
@@ -25,33 +25,41 @@ public class VendorTests
         public LocalServer(Func<string, string> handler)
         {
             Handler = handler;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Address = "127.0.0.1:" + port;
-            m_listener.Prefixes.Add("http://" + Address + "/");
             m_listener.Start();
+            Address = "127.0.0.1:" + ((IPEndPoint)m_listener.LocalEndpoint).Port;
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
         private void Serve()
         {
-            while (m_listener.IsListening)
+            while (true)
             {
-                HttpListenerContext ctx;
-                try { ctx = m_listener.GetContext(); } catch { return; }
-                string url = ctx.Request.Url.PathAndQuery;
-                lock (Requests) Requests.Add(url);
-                string body = Handler(url);
-                ctx.Response.StatusCode = body == null ? 500 : 200;
-                byte[] data = System.Text.Encoding.UTF8.GetBytes(body ?? "error");
-                ctx.Response.OutputStream.Write(data, 0, data.Length);
-                ctx.Response.Close();
+                TcpClient client;
+                try { client = m_listener.AcceptTcpClient(); } catch { return; }
+                try
+                {
+                    using (client)
+                    using (NetworkStream stream = client.GetStream())
+                    {
+                        StreamReader reader = new StreamReader(stream);
+                        string url = reader.ReadLine().Split(' ')[1];
+                        while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                        lock (Requests) Requests.Add(url);
+                        string body = Handler(url);
+                        byte[] data = System.Text.Encoding.UTF8.GetBytes(body ?? "error");
+                        byte[] head = System.Text.Encoding.ASCII.GetBytes((body == null ? "HTTP/1.1 500 Error" : "HTTP/1.1 200 OK")
+                            + "\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\n\r\n");
+                        stream.Write(head, 0, head.Length);
+                        stream.Write(data, 0, data.Length);
+                    }
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
-        public void Dispose() { m_listener.Close(); }
+        public void Dispose() { m_listener.Stop(); }
     }
 
     private const string Tree = "{\"id\":1,\"nodes\":[" +

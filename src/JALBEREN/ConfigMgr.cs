@@ -21,6 +21,11 @@ namespace JALBEREN
 		public string AccessToken = string.Empty;
 		public Apollo.ApolloPlatform AuthPlatform = Apollo.ApolloPlatform.None;
 
+		// Seconds a lost link may stay lost before the player is sent back to login.
+		public float MaxReconnectTime = 120f;
+		// Which entry of the server directory the client signs in to.
+		public int ServerId = 1;
+
 		public ConfigMgr()
 		{
 			Load();

@@ -14,6 +14,11 @@ namespace JALBEREN
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
+		public static TransActionMgr transActionMgr;
+		public static NetConnect NetConnect;
+		public static BuyMgr buyMgr;
+		public EGameType gameType = EGameType.NormalType;
+		public bool isReplaying;
 
 		void Awake()
 		{
@@ -25,12 +30,25 @@ namespace JALBEREN
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
+			transActionMgr = new TransActionMgr();
+			gameObject.AddComponent<ReConnectProcess>();
+			gameObject.AddComponent<ServerErrorCodeProcess>();
+			buyMgr = new BuyMgr();
+			buyMgr.Init();
+			NetConnect = new NetConnect();
+			NetConnect.Init();
 			gameObject.AddComponent<ApolloMgr>();
+		}
+
+		public bool IsReplaying()
+		{
+			return isReplaying;
 		}
 
 		void Update()
 		{
 			Motor.DefaultMotor.drive();
+			NetConnect.Update();
 		}
 	}
 }

@@ -24,6 +24,7 @@ namespace Apollo
         public static ApolloResult Aborted { get { return new ApolloResult(2); } }
 
         public static implicit operator ApolloResult(int retCode) { return new ApolloResult(retCode); }
+        public static explicit operator int(ApolloResult result) { return result.RetCode; }
 
         public static bool operator ==(ApolloResult a, ApolloResult b) { return a.RetCode == b.RetCode; }
         public static bool operator !=(ApolloResult a, ApolloResult b) { return a.RetCode != b.RetCode; }

@@ -1,0 +1,16 @@
+using Moba;
+
+namespace ZennoNo
+{
+	/// <summary>
+	/// What the battle knows of one actor: the actor itself, its attributes, behaviour and head
+	/// display.
+	/// </summary>
+	public class ActorInfo
+	{
+		public BattleActor battleActor;
+		public ActorAttribute attrib = new ActorAttribute();
+		public BattleActorBehavior behavior;
+		public HeadInfo headInfo;
+	}
+}
