@@ -4,6 +4,8 @@ using System.Collections;
 using LitJson;
 using System.Security.Cryptography;
 using System.Text;
+using DataCenter;
+using JALBEREN;
 
 /// <summary>
 /// Static-only state. RequestOrder fills mIsOrdered, and FreeTrafficIsOpen reads it to decide

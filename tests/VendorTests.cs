@@ -424,4 +424,76 @@ public class VendorTests
         Assert.Equal(1, response.PayState);
         Assert.Equal("r2", response.ExtendInfo2);
     }
+
+    [Fact]
+    public void FreeTraffic_SignsItsOrderQuery_ReadsTheOrderState_AndRewritesHosts()
+    {
+        TestGame.Start();
+        string state = "3";
+        using (LocalServer server = new LocalServer(url => state == null ? null : "GlowPackCallback({\"retCode\":\"0\",\"state\":\"" + state + "\"})"))
+        {
+            MobaResDBMeta.BaseConfig row = CoreEntry.dataMgr.GetGameData<MobaResDBMeta.BaseConfig>(202);
+            byte[] shipped = row.szValueStr;
+            row.szValueStr = System.Text.Encoding.UTF8.GetBytes("http://" + server.Address + "/tws/flowpackage/QueryOrderRelation");
+            CoreEntry.g_isDebugConfig = true;
+            CoreEntry.configMgr.AuthPlatform = ApolloPlatform.Wechat;
+            CoreEntry.configMgr.OpenID = "free-openid";
+            CoreEntry.configMgr.AccessToken = "free-atk";
+            CoreEntry.memoryServerMgr.LoginWorldID = 7;
+            List<string> logs = new List<string>();
+            UnityEngine.Application.LogCallback onLog = (text, stack, type) => logs.Add(text);
+            UnityEngine.Application.logMessageReceived += onLog;
+            try
+            {
+                FreeTrafficMgr.InitURL();
+                FreeTrafficMgr.Reset();
+                Func<bool> run = () =>
+                {
+                    logs.Clear();
+                    UnityEngine.Coroutine c = CoreEntry.instance.StartCoroutine(FreeTrafficMgr.RequestOrder());
+                    return Until(() => logs.Exists(l => l.StartsWith("get:") || l.Contains("500")));
+                };
+                Assert.True(run());
+                string query = server.Requests[server.Requests.Count - 1];
+                Assert.StartsWith("/tws/flowpackage/QueryOrderRelation?OutUid=free-openid&OutUidType=1&Token=", query);
+                string ts = query.Substring(query.IndexOf("&Timestamp=") + 11).Split('&')[0];
+                string token = query.Substring(query.IndexOf("&Token=") + 7).Split('&')[0];
+                byte[] md5 = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("free-openid1" + ts + "YOUR_CHANNEL_IDYOUR_SIGN_KEY"));
+                Assert.Equal(Convert.ToHexString(md5).ToLowerInvariant(), token);
+                Assert.EndsWith("&AccessToken=free-atk&Channel=YOUR_CHANNEL_ID", query);
+                Assert.Contains("服务已开通", logs);
+
+                // State 2 (ordering) is not ordered yet; a failed query may be retried after 30 s.
+                state = "2";
+                Assert.True(run());
+                Assert.Contains("服务未开通", logs);
+                state = null;
+                Assert.True(run());
+                Assert.False(FreeTrafficMgr.NeedRequestOrderAgain());
+                TestGame.Frames(31 * 30);
+                Assert.True(FreeTrafficMgr.NeedRequestOrderAgain());
+
+                // The order page opens in the webview with the same signed fields and the world.
+                FreeTrafficMgr.OpenOrder();
+                string page = ((iMSDKAdapter.IMSDKWebviewService)IApollo.Instance.GetService(ApolloServiceType.Web)).CurrentUrl;
+                Assert.StartsWith("http://127.0.0.1:18080/mobile/traffic_qmcs.shtml?OutUid=free-openid&OutUidType=1&Token=", page);
+                Assert.EndsWith("&WorldId=7&Platform=0", page);
+
+                // Hosts are rewritten to the free-traffic host only while free traffic is on.
+                Assert.Equal("10.0.0.1:8001", FreeTrafficMgr.FetchFreeUrl("10.0.0.1:8001"));
+                FreeTrafficMgr.mForceOpen = true;
+                Assert.Equal("aqq-freetraffic.mrgame.qq.com:8001", FreeTrafficMgr.FetchFreeUrl("10.0.0.1:8001"));
+            }
+            finally
+            {
+                UnityEngine.Application.logMessageReceived -= onLog;
+                FreeTrafficMgr.mForceOpen = false;
+                FreeTrafficMgr.Reset();
+                CoreEntry.g_isDebugConfig = false;
+                CoreEntry.configMgr.AuthPlatform = ApolloPlatform.None;
+                row.szValueStr = shipped;
+                FreeTrafficMgr.InitURL();
+            }
+        }
+    }
 }

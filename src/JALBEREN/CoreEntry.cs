@@ -12,6 +12,7 @@ namespace JALBEREN
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
 		public static ConfigMgr configMgr;
+		public static MemoryServerMgr memoryServerMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 		public static TransActionMgr transActionMgr;
@@ -26,6 +27,7 @@ namespace JALBEREN
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
 			configMgr = new ConfigMgr();
+			memoryServerMgr = new MemoryServerMgr();
 			gameObject.AddComponent<AppMgr>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();

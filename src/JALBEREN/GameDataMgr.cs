@@ -15,6 +15,12 @@ namespace JALBEREN
 		private static Dictionary<int, string> m_strings;
 		private static readonly Dictionary<Type, object> m_tables = new Dictionary<Type, object>();
 
+		// A row's text field (a byte array in the tables) is written as a string in the table files.
+		static GameDataMgr()
+		{
+			LitJson.JsonMapper.RegisterImporter<string, byte[]>(text => System.Text.Encoding.UTF8.GetBytes(text));
+		}
+
 		private static Dictionary<int, string> Strings
 		{
 			get
@@ -52,7 +58,7 @@ namespace JALBEREN
 		}
 
 		// Text the server sends as a zero-ended UTF-8 byte array.
-		public static string GetDBString(byte[] bytes, bool trim)
+		public static string GetDBString(byte[] bytes, bool trim = false)
 		{
 			if (bytes == null)
 			{
