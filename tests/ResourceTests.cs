@@ -349,4 +349,121 @@ public class ResourceTests
             UnityEngine.Object.DestroyImmediate(fading);
         }
     }
+
+    [Fact]
+    public void MiniMapPoolFetchesAndFreesMarkersAndAutoFreesAfterTheirTime()
+    {
+        TestGame.Start();
+        Moba.MiniMapResPool pool = new Moba.MiniMapResPool();
+        GameObject prefab = new GameObject("marker");
+        prefab.AddComponent<Moba.MiniMapPoint>();
+        GameObject root = new GameObject("MiniMap");
+        try
+        {
+            pool.PreCreateRes(prefab, root.transform, 2);
+            Assert.Equal(2, root.transform.childCount);
+            GameObject m = pool.FetchAndCreateRes(prefab);
+            Assert.False(m.activeSelf);
+            Assert.NotNull(pool.GetComponent(m));
+            pool.FreeRes(m);
+            Assert.Same(m, pool.FetchAndCreateRes(prefab));
+            GameObject other = pool.FetchAndCreateRes(prefab);
+            GameObject extra = pool.FetchAndCreateRes(prefab, root.transform);
+            Assert.Equal(3, root.transform.childCount);
+            pool.FreeRes(extra);
+            TestGame.Frames(1);
+            Assert.True(extra == null);
+            Assert.Equal(2, root.transform.childCount);
+
+            // Fetched with auto free: once active it goes back to the pool after its duration.
+            pool.FreeRes(m);
+            GameObject timed = pool.FetchAndCreateRes(prefab, null, true, 1f);
+            Assert.Same(m, timed);
+            timed.SetActive(true);
+            TestGame.Frames(25);
+            Assert.True(timed.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(timed.activeSelf);
+            Assert.Same(timed, pool.FetchAndCreateRes(prefab));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(root);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void UIEffectsAreHandedOutTakenBackAndRecycledAfterTheirDelay()
+    {
+        TestGame.Start();
+        UIEffectManager manager = UIEffectManager.Instance;
+        Assert.Same(TestGame.Root, manager.gameObject);
+        GameObject panel = new GameObject("Panel");
+        GameObject pre = new GameObject("fx_ui_star");
+        GameObject delayed = new GameObject("fx_ui_flash");
+        delayed.AddComponent<Assets.Script.SystemUI.UIEffect.UIEffectDelayRecycle>().delayTime = 0.5f;
+        delayed.SetActive(false);
+        try
+        {
+            GameObject inst = manager.Get(pre, panel);
+            Assert.Same(panel.transform, inst.transform.parent);
+            GameObject kept = inst;
+            manager.Push(ref inst);
+            Assert.Null(inst);
+            Assert.False(kept.activeSelf);
+            Assert.Same(manager.transform, kept.transform.parent);
+            Assert.Same(kept, manager.Get(pre, panel));
+            Assert.True(kept.activeSelf);
+            Assert.Null(manager.Get(pre, null));
+
+            GameObject stranger = new GameObject("stranger");
+            GameObject strangerRef = stranger;
+            manager.Push(ref stranger);
+            TestGame.Frames(1);
+            Assert.True(strangerRef == null);
+
+            GameObject flash = manager.Get(delayed, panel);
+            TestGame.Frames(10);
+            Assert.True(flash.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(flash.activeSelf);
+            Assert.Same(manager.transform, flash.transform.parent);
+            Assert.Same(flash, manager.Get(delayed, panel));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
+            UnityEngine.Object.DestroyImmediate(pre);
+            UnityEngine.Object.DestroyImmediate(delayed);
+        }
+    }
+
+    [Fact]
+    public void LoadEffectReplacesAnEarlierClone()
+    {
+        TestGame.Start();
+        GameObject prefab = new GameObject("fx_levelup");
+        Resources.Register("Prefab/ui/effects/fx_levelup", prefab);
+        GameObject parent = new GameObject("HeroIcon");
+        try
+        {
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            Transform first = parent.transform.FindChild("fx_levelup(Clone)");
+            Assert.True(first.gameObject.activeSelf);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            TestGame.Frames(1);
+            Assert.True(first == null);
+            Assert.Equal(1, parent.transform.childCount);
+            Assert.Equal("fx_levelup(Clone)", parent.transform.GetChild(0).name);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_missing");
+            Assert.Equal(1, parent.transform.childCount);
+        }
+        finally
+        {
+            Resources.Unregister("Prefab/ui/effects/fx_levelup");
+            UnityEngine.Object.DestroyImmediate(parent);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
 }

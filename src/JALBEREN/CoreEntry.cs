@@ -23,6 +23,8 @@ namespace JALBEREN
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
+			gameObject.AddComponent<UIEffectManager>();
+			gameObject.AddComponent<FadeoutManager>();
 		}
 
 		void Update()
