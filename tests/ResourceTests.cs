@@ -466,4 +466,67 @@ public class ResourceTests
             UnityEngine.Object.DestroyImmediate(prefab);
         }
     }
+
+    private static Material Fadeable(GameObject go)
+    {
+        Material mat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+        mat.SetFloat("_AlphaCtrl", 1f);
+        go.AddComponent<MeshRenderer>().sharedMaterials = new Material[] { mat };
+        return go.GetComponent<Renderer>().materials[0];
+    }
+
+    [Fact]
+    public void FadeoutManagerFadesOverFramesThenPoolsOrDestroys()
+    {
+        TestGame.Start();
+        FadeoutManager fader = FadeoutManager.Instance;
+        Assert.Same(TestGame.Root, fader.gameObject);
+
+        GameObject corpse = new GameObject("corpse");
+        Material mat = Fadeable(corpse);
+        fader.DestroyObject(corpse, 1f);
+        Assert.Equal("Moba/Charater-Low Quality-Transparent", mat.shader.name);
+        TestGame.Frames(15);
+        Assert.InRange(mat.GetFloat("_AlphaCtrl"), 0.45f, 0.55f);
+        Assert.True(corpse != null);
+        TestGame.Frames(20);
+        Assert.Equal(0f, mat.GetFloat("_AlphaCtrl"));
+        Assert.True(corpse == null);
+
+        GameObject kept = new GameObject("kept");
+        Material keptMat = Fadeable(kept);
+        fader.FadeOutObject(kept, 0.5f);
+        TestGame.Frames(25);
+        Assert.Equal(0f, keptMat.GetFloat("_AlphaCtrl"));
+        Assert.True(kept != null && kept.activeSelf);
+        UnityEngine.Object.DestroyImmediate(kept);
+
+        // A pooled effect goes back to its pool once its particles are gone; the shader is put back.
+        GameObject host = new GameObject("EffectPools");
+        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
+        GameObject prefab = new GameObject("fx_death");
+        GameObject sparks = new GameObject("sparks");
+        sparks.transform.parent = prefab.transform;
+        sparks.AddComponent<ParticleSystem>();
+        Fadeable(prefab);
+        try
+        {
+            GameObject fx = pools.GetRes(prefab, null);
+            ParticleSystem ps = fx.GetComponentInChildren<ParticleSystem>();
+            ps.Play();
+            Material fxMat = fx.GetComponent<Renderer>().materials[0];
+            fader.DestroyObject(fx, 0.2f);
+            Assert.False(ps.enableEmission);
+            TestGame.Frames(10);
+            Assert.True(fx != null);
+            Assert.False(fx.activeSelf);
+            Assert.False(ResPoolForNc.GetItem(fx).bUsing);
+            Assert.Equal("Moba/Charater-Low Quality", fxMat.shader.name);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(host);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
 }
