@@ -529,4 +529,77 @@ public class ResourceTests
             UnityEngine.Object.DestroyImmediate(prefab);
         }
     }
+
+    [Fact]
+    public void PauseEffectPausesResumesDarkensAndGreys()
+    {
+        TestGame.Start();
+        GameObject fx = new GameObject("fx_skill");
+        GameObject child = new GameObject("child");
+        child.transform.parent = fx.transform;
+        Animation anim = child.AddComponent<Animation>();
+        anim.AddClip(new AnimationClip { name = "spin" }, "spin");
+        anim.Play("spin");
+        ParticleSystem ps = child.AddComponent<ParticleSystem>();
+        ps.Play();
+        NcCurveAnimation curve = child.AddComponent<NcCurveAnimation>();
+        Material mat = Fadeable(child);
+        UITexture icon = fx.AddComponent<UITexture>();
+        UISprite sprite = child.AddComponent<UISprite>();
+        try
+        {
+            fx.PauseGameObject();
+            Assert.Equal(0f, anim["spin"].speed);
+            Assert.True(ps.isPaused);
+            Assert.True(curve.IsAnimationPaused());
+            fx.ResumeGameObject(2f);
+            Assert.Equal(1f, anim["spin"].speed);
+            Assert.True(ps.isPlaying);
+            Assert.False(curve.IsAnimationPaused());
+
+            fx.DarkenGameObject(0.5f);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f), icon.color);
+            Assert.Equal(0.5f, mat.GetFloat("_DarkenDegree"));
+
+            fx.MakeGray(true);
+            fx.MakeGray(true);
+            Assert.True(sprite.Gray);
+            Assert.Equal(new[] { "GRAY_ON" }, mat.shaderKeywords);
+            fx.MakeGray(false);
+            Assert.False(sprite.Gray);
+            Assert.Empty(mat.shaderKeywords);
+
+            // Only skins tagged ActorMesh are darkened.
+            GameObject actor = new GameObject("actor");
+            GameObject body = new GameObject("body");
+            GameObject weapon = new GameObject("weapon");
+            body.transform.parent = actor.transform;
+            weapon.transform.parent = actor.transform;
+            body.tag = "ActorMesh";
+            Material bodyMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            Material weaponMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            body.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { bodyMat };
+            weapon.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { weaponMat };
+            MaterialTransform mt = body.AddComponent<MaterialTransform>();
+            actor.DarkenSingleGameObject(0.3f, true);
+            Assert.Equal(0.3f, bodyMat.GetFloat("_DarkenDegree"));
+            Assert.False(weaponMat.HasProperty("_DarkenDegree"));
+            Assert.Equal(0.3f, mt.darkenDegree);
+            UnityEngine.Object.DestroyImmediate(actor);
+
+            // A pooled effect is paused through the lists its EffectPlayer holds.
+            GameObject host = new GameObject("EffectPools");
+            fx.AddComponent<Moba.EffectPlayer>();
+            GameObject pooled = host.AddComponent<ResPoolForNc>().GetRes(fx, host.transform);
+            ParticleSystem pooledPs = pooled.GetComponentInChildren<ParticleSystem>();
+            pooledPs.Play();
+            pooled.PauseGameObject();
+            Assert.True(pooledPs.isPaused);
+            UnityEngine.Object.DestroyImmediate(host);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(fx);
+        }
+    }
 }

@@ -58,6 +58,9 @@ public class UIWidget : UIRect
     public void SetDimensions(int w, int h) { width = w; height = h; }
 
     public Color color { get { return mColor; } set { if (mColor != value) { mColor = value; MarkAsChanged(); } } }
+    // The game's own addition to the widget: drawn in grey while set.
+    [SerializeField] protected bool mGray = false;
+    public bool Gray { get { return mGray; } set { if (mGray != value) { mGray = value; MarkAsChanged(); } } }
     public override float alpha { get { return mColor.a; } set { Color c = mColor; c.a = value; color = c; } }
     public override float CalculateFinalAlpha(int frameID)
     {
