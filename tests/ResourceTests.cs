@@ -131,7 +131,10 @@ public class ResourceTests
         }
     }
 
-    // Serves the shipped skin picture on 127.0.0.1 and counts the requests per path; other paths give 404.
+    // A 3x2 GIF: blue at its top-left and bottom-right pixels, red elsewhere.
+    private const string Gif3x2 = "R0lGODlhAwACAIEAAP8AAAAA/wAAAAAAACwAAAAAAwACAAACBAwIECkAOw==";
+
+    // Serves the shipped skin picture (and the GIF) on 127.0.0.1 and counts the requests per path; other paths give 404.
     private sealed class PictureServer : IDisposable
     {
         private readonly HttpListener m_listener = new HttpListener();
@@ -161,7 +164,13 @@ public class ResourceTests
                     HttpListenerContext ctx = m_listener.GetContext();
                     string path = ctx.Request.Url.AbsolutePath;
                     lock (Hits) Hits[path] = (Hits.ContainsKey(path) ? Hits[path] : 0) + 1;
-                    if (path.EndsWith(".png"))
+                    if (path.EndsWith(".gif"))
+                    {
+                        byte[] gif = Convert.FromBase64String(Gif3x2);
+                        ctx.Response.ContentType = "image/gif";
+                        ctx.Response.OutputStream.Write(gif, 0, gif.Length);
+                    }
+                    else if (path.EndsWith(".png"))
                     {
                         ctx.Response.ContentType = "image/png";
                         ctx.Response.OutputStream.Write(m_png, 0, m_png.Length);
@@ -251,6 +260,15 @@ public class ResourceTests
                 Assert.Null(missing.Tex);
                 Assert.Equal("m", missing.UserData);
                 Assert.NotNull(after.Tex);
+
+                // A GIF is kept in the disk cache as a PNG of its first frame.
+                Picture gif = new Picture();
+                NetResMgrProxy.Res.Load(server.Root + "anim/" + Guid.NewGuid().ToString("N") + ".gif", gif);
+                Assert.True(WaitReal(() => gif.Done));
+                Assert.Equal(3, gif.Tex.width);
+                Assert.Equal(Color.blue, gif.Tex.GetPixel(0, 1));
+                Assert.Equal(Color.red, gif.Tex.GetPixel(1, 1));
+                Assert.Equal(Color.blue, gif.Tex.GetPixel(2, 0));
             }
             finally
             {
