@@ -81,6 +81,22 @@ public class ResourceTests
         Assert.True(BundleLoaded("skin_1001"));
         TestGame.Frames(60);
         Assert.False(BundleLoaded("skin_1001"));
+
+        // A downloaded bundle in the external folder is taken before the one shipped inside.
+        string downloaded = AppMgr.Instance.ExtAssetBunldePath + "skin_1001.bytes";
+        File.WriteAllBytes(downloaded, new Texture2D(2, 2).EncodeToPNG());
+        try
+        {
+            Loaded fresh = new Loaded();
+            ResProxy.Res.Load("Texture/Skin/Skin_1001", fresh);
+            Assert.True(TestGame.RunUntil(() => fresh.Codes.Count > 0, 10));
+            Assert.Equal(2, ((Texture2D)fresh.Obj).width);
+        }
+        finally
+        {
+            File.Delete(downloaded);
+            TestGame.Frames(100);
+        }
     }
 
     [Fact]
