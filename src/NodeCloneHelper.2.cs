@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Moba.Skill;
 using UnityEngine;
+namespace Moba.Skill;
 internal partial class NodeCloneHelper
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+namespace Moba.Skill;
 
 /// <summary>
 /// Copy a new skillnode and get cache one

@@ -1,12 +1,9 @@
-using Engine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Moba.Skill;
-using FlowCanvas;
 using System.Xml.Serialization;
 using UnityEngine;
-using Engine.Utility;
 
 namespace Moba.Skill
 {

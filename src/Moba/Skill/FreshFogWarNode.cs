@@ -1,0 +1,9 @@
+namespace Moba.Skill
+{
+	public class FreshFogWarNode : SkillNode
+	{
+		public string mActorName;
+		public bool mInput;
+		public bool mOnOut;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Moba.Skill
+{
+	public class SetDynamicQianYao : SkillNode
+	{
+		public bool mInput;
+	}
+}

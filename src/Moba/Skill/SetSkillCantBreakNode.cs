@@ -1,0 +1,9 @@
+namespace Moba.Skill
+{
+	public class SetSkillCantBreakNode : SkillNode
+	{
+		public bool mInput;
+		public bool mOnOut;
+		public float mTotalTime;
+	}
+}

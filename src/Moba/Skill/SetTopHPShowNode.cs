@@ -1,0 +1,10 @@
+namespace Moba.Skill
+{
+	public class SetTopHPShowNode : SkillNode
+	{
+		public bool mIsShowTopHP;
+		public bool mInput;
+		public bool mOnStart;
+		public bool mOutput;
+	}
+}
