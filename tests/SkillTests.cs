@@ -64,4 +64,14 @@ public class SkillTests
 		Assert.Equal(new[] { "fx/hit", "fx/hit", "a/one", "b/two", "b/two" }, flow.FindRes());
 		Assert.Equal("fx/dir", aims.mDirEffect);
 	}
+
+	[Fact]
+	public void PoolHandsADeletedObjectBackOnce()
+	{
+		BreakResponse used = BreakResponse.New();
+		used.DeleteThis();
+		used.DeleteThis();
+		Assert.Same(used, BreakResponse.New());
+		Assert.NotSame(used, BreakResponse.New());
+	}
 }

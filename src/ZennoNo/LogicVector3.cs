@@ -28,6 +28,11 @@ namespace ZennoNo
 			return new Vector3(x / 1000f, y / 1000f, z / 1000f);
 		}
 
+		public int magnitudeD4
+		{
+			get { return (int)System.Math.Sqrt((double)x * x + (double)y * y + (double)z * z); }
+		}
+
 		public static LogicVector3 operator -(LogicVector3 a, LogicVector3 b)
 		{
 			return new LogicVector3(a.x - b.x, a.y - b.y, a.z - b.z);

@@ -1,5 +1,3 @@
-using com.jalberen.navmesh;
-using CSProtocol;
 using ZennoNo;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,0 +1,7 @@
+namespace Moba
+{
+	public class MovePathParam
+	{
+		public int SeqId;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Moba.Skill
+{
+	public class MobaSkill
+	{
+		public MobaSkillData skillData;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Moba.Skill
+{
+	public class MobaSkillData
+	{
+		public int iSkillId;
+	}
+}

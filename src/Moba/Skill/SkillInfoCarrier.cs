@@ -1,0 +1,10 @@
+namespace Moba.Skill
+{
+	/// <summary>
+	/// The skill a flow plays for.
+	/// </summary>
+	public class SkillInfoCarrier
+	{
+		public MobaSkill mobaSkill;
+	}
+}
