@@ -5,7 +5,9 @@ namespace MOBAProtocol
 {
 	/// <summary>
 	/// Base of the protocol's data classes: construct() sets every field back to what a new
-	/// message holds (numbers to zero, arrays and sub-messages fresh).
+	/// message holds (numbers to zero, arrays and sub-messages fresh). A union (CSMsgReqBodyUnion,
+	/// CSMsgResBody, the battle-server unions) holds each of its members ready to fill, and its
+	/// construct(selector) also keeps which one is meant.
 	/// </summary>
 	public class ProtoData
 	{
