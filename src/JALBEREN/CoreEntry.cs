@@ -27,6 +27,9 @@ namespace JALBEREN
 			gameContext = new GameContext();
 			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
+			gameObject.AddComponent<ResMgr>();
+			ResProxy.Res.Init();
+			gameObject.AddComponent<NetResMgrImp>();
 			transActionMgr = new TransActionMgr();
 			gameObject.AddComponent<ReConnectProcess>();
 			gameObject.AddComponent<ServerErrorCodeProcess>();
