@@ -228,6 +228,8 @@ namespace JALBEREN
 				m_lastHeartTime = Time.realtimeSinceStartup;
 				m_nextHeartSend = 0f;
 				ServerTime.FixTime(msgUnion.stResOK.stBody.stLoginRes.dwServerTime);
+				Moba.RoleInfoCache.playerBase.ullRoleID = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
+				CoreEntry.gameContext.mGameRole.PlayerId = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 			}
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);
 			if (retCode != ErrCodeDefine.Err_OK)

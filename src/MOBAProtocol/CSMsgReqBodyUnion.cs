@@ -25,7 +25,6 @@ namespace MOBAProtocol
 
 	public class CSLoginReq : ProtoData
 	{
-		public ulong ullRoleID;
 	}
 
 	public class CSReportCheatReq : ProtoData

@@ -32,7 +32,6 @@ namespace MOBAProtocol
 	public class CSHeartBeatRes : ProtoData
 	{
 		public byte bPvpMapFlag;
-		public uint dwServerTime;
 	}
 
 	public class CSLoginRes : ProtoData

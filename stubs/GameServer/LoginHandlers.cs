@@ -24,7 +24,6 @@ public partial class GameServer
     {
         CSMsgResUnion res = new CSMsgResUnion();
         res.stResOK.stBody.stHeartBeatRes.bPvpMapFlag = (byte)(UseNewMap ? 1 : 0);
-        res.stResOK.stBody.stHeartBeatRes.dwServerTime = (uint)(NowMs / 1000);
         req.Reply(CSMsgID.CSHeartBeat_ID, res);
     }
 
