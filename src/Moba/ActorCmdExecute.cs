@@ -5,5 +5,12 @@ namespace Moba
 	/// </summary>
 	public class ActorCmdExecute
 	{
+		// The move sequence the server last confirmed.
+		public int moveSeqId;
+
+		public void MoveSeqChangeNotify(int seqId)
+		{
+			moveSeqId = seqId;
+		}
 	}
 }

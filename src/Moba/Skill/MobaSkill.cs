@@ -3,5 +3,6 @@ namespace Moba.Skill
 	public class MobaSkill
 	{
 		public MobaSkillData skillData;
+		public int iRestCoolDownFrames;
 	}
 }

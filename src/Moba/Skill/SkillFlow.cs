@@ -3,12 +3,16 @@ using System.Collections.Generic;
 namespace Moba.Skill
 {
 	/// <summary>
-	/// A running skill flow. Made from a template flow, it holds a clone of each template node and
+	/// One playing of a skill: its sequence id, the skill and the request it has open with the
+	/// server. Made from a template flow, it holds a clone of each template node and
 	/// keeps them cached by their template node, so a flow built again refills its own nodes.
 	/// </summary>
 	public class SkillFlow
 	{
 		public int flowSeqId;
+		public SkillInfoCarrier skillInfo = new SkillInfoCarrier();
+		public MobaSkillData skillData = new MobaSkillData();
+		public SkillRequestCtrl requestCtrl;
 		public SkillFlow template;
 		public List<SkillNode> nodes = new List<SkillNode>();
 		private Dictionary<SkillNode, SkillNode> m_cacheNodes = new Dictionary<SkillNode, SkillNode>();

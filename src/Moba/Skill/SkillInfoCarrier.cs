@@ -6,5 +6,6 @@ namespace Moba.Skill
 	public class SkillInfoCarrier
 	{
 		public MobaSkill mobaSkill;
+		public int iInstId;
 	}
 }

@@ -1,8 +1,11 @@
+using MOBAProtocol;
+
 namespace Moba.Skill
 {
 	/// <summary>
 	/// A pooled request a skill node makes: executed locally into its response and sent to the
-	/// battle server under its flow's and its own sequence id.
+	/// battle server under its flow's and its own sequence id; the server's notices for it come
+	/// back here.
 	/// </summary>
 	public abstract class SkillRequest
 	{
@@ -33,5 +36,21 @@ namespace Moba.Skill
 		public abstract SkillResponse ExecuteRequest();
 
 		public abstract void SendRequestToNet();
+
+		public virtual void RecvResponseSkillMoveNotify(CSSkillMoveNotify notify)
+		{
+		}
+
+		public virtual void RecvResponseWinderTieNotify(CSJinglingSpellNotify notify)
+		{
+		}
+
+		public virtual void RecvResponseSkillFlashNotify(CSFlashMoveNotify notify)
+		{
+		}
+
+		public virtual void RecvResponseSkillSplitNotify(CSSplitNotify notify)
+		{
+		}
 	}
 }
