@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
+using JALBEREN;
+using Moba;
 using Moba.Skill;
+using MOBAProtocol;
+using ZennoNo;
 using Xunit;
 
 public class SkillTests
@@ -73,5 +78,162 @@ public class SkillTests
 		used.DeleteThis();
 		Assert.Same(used, BreakResponse.New());
 		Assert.NotSame(used, BreakResponse.New());
+	}
+
+	private static BattleActor MakeActor(int objID, int x, int z)
+	{
+		BattleActor actor = new BattleActor();
+		actor.ActorId = objID;
+		actor.behavior.objID = objID;
+		actor.actorInfo.Transform.position = new LogicVector3(x, 0, z);
+		actor.actorInfo.attrib.SetAttrValue(AttrType.ATTR_CUR_HUD, 100);
+		return actor;
+	}
+
+	// Signed in, the battle link up and a battle with these actors running.
+	private static void EnterBattle(params BattleActor[] actors)
+	{
+		TestGame.Start();
+		GameServer.Instance.Online = true;
+		if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
+		{
+			CoreEntry.NetConnect.ReLoginSuccess();
+		}
+		Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
+		bool started = false;
+		Callback<ulong> onStart = time => started = true;
+		Messenger.AddListener("Event_CSMatchStartNotify", onStart);
+		NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
+		Assert.True(TestGame.RunUntil(() => started, 10));
+		Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
+		BattleDriver.Instance.CurrentBattle = new Battle();
+		ActorContainerImp.Create();
+		foreach (BattleActor actor in actors)
+		{
+			ActorContainerImp.GetInst().AddActor(actor);
+		}
+	}
+
+	[Fact]
+	public void SkillRequestsExecuteSendAndReturnToTheirPool()
+	{
+		SkillFlowHandle flow = new SkillFlowHandle { flow = new SkillFlow(MakeTemplate()) { flowSeqId = 7 } };
+		SkillNode node = flow.flow.nodes[0];
+		SkillInfoCarrier carrier = new SkillInfoCarrier { mobaSkill = new MobaSkill { skillData = new MobaSkillData { iSkillId = 1201 } } };
+		BattleActor hero = MakeActor(101, 1000, 2000);
+		BattleActor enemy = MakeActor(202, 4000, 6000);
+		PvpMyActorExecute cmd = new PvpMyActorExecute();
+		cmd.movePathParam.SeqId = 12;
+		hero.behavior.mCmdExecute = cmd;
+		hero.behavior.container.playingFlows.Add(flow.flow);
+		LogicVector3 point = new LogicVector3(4000, 0, 6000);
+		Dictionary<int, CSBattlesvrReqUnion> got = GameServer.Instance.SkillRequests;
+		got.Clear();
+		EnterBattle(hero, enemy);
+		try
+		{
+			SyncTargetsRequest targets = SyncTargetsRequest.ConstructRequest(flow, node, hero.actorInfo, enemy.actorInfo);
+			Assert.Same(enemy, ((SyncTargetsRespone)targets.ExecuteRequest()).targets[0].battleActor);
+			targets.SendRequestToNet();
+
+			SWTRequest swt = SWTRequest.ConstructRequest(flow, node, hero.actorInfo, enemy.actorInfo, 2, carrier, new List<ActorInfo> { new ActorInfo(), enemy.actorInfo });
+			Assert.Same(enemy, ((SWTResponse)swt.ExecuteRequest()).attachActor.battleActor);
+			swt.SendRequestToNet();
+
+			SkillFlashRequest flash = SkillFlashRequest.ConstructRequest(flow, node, hero.actorInfo, point, carrier);
+			SkillFlashResponse flashResp = (SkillFlashResponse)flash.ExecuteRequest();
+			Assert.Equal(new LogicVector3(1000, 0, 2000), flashResp.mStartPos);
+			Assert.Equal(point, flashResp.mPoint);
+			flash.SendRequestToNet();
+
+			SkillMoveRequest move = SkillMoveRequest.ConstructRequest(flow, node, hero.actorInfo, point, carrier, 1000);
+			SkillMoveResponse moveResp = (SkillMoveResponse)move.ExecuteRequest();
+			Assert.Equal(new LogicVector3(1000, 0, 2000), moveResp.mStartPos);
+			Assert.Equal(point, moveResp.mPoint);
+			move.SendRequestToNet();
+
+			SkillMoveEndRequest moveEnd = SkillMoveEndRequest.ConstructRequest(flow, node, hero.actorInfo, point, carrier);
+			Assert.IsType<SkillMoveEndResponse>(moveEnd.ExecuteRequest());
+			moveEnd.SendRequestToNet();
+
+			SkillHeroCloneRequest clone = SkillHeroCloneRequest.ConstructRequest(flow, hero, 1, carrier, node, new List<LogicVector3> { point, new LogicVector3() });
+			SkillHeroCloneResponse cloneResp = (SkillHeroCloneResponse)clone.ExecuteRequest();
+			Assert.Equal(0, cloneResp.mIndex);
+			Assert.Equal(point, cloneResp.mPos);
+			clone.SendRequestToNet();
+
+			SyncChainRequest chain = SyncChainRequest.ConstructRequest(flow, node, hero.actorInfo, enemy.actorInfo, 1);
+			SyncChainRespone chainResp = (SyncChainRespone)chain.ExecuteRequest();
+			Assert.Same(enemy, chainResp.target.battleActor);
+			Assert.Equal(1, chainResp.flag);
+			chain.SendRequestToNet();
+
+			// The server answers the move with its notice, which sets the hero's move sequence.
+			Assert.True(TestGame.RunUntil(() => cmd.moveSeqId == 12, 5));
+			Assert.Equal(6, got.Count);
+			Assert.Equal(new[] { 202 }, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_TARGET_REQ].stSyncTargetReq.TargetID.Take(1));
+			CSJinglingSpellReq spell = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ].stJinglingSpellReq;
+			Assert.Equal(new[] { 101, 202, 1201, 7, swt.requestSeqId, 2, 1 }, new[] { spell.iObjID, spell.iHitObjID, spell.iSpellResID, spell.iSeq, spell.iUniqueID, spell.iPhase, spell.iTargetNum });
+			Assert.Equal(6000, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ].stFlashMoveReq.stDestPoint.iZ);
+			CSSkillMoveReq moveReq = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ].stSkillMoveReq;
+			Assert.Equal(new[] { 101, 12, 50000, 7, move.requestSeqId }, new[] { moveReq.iObjID, moveReq.iSeq, moveReq.iSpeed, moveReq.iSkillSeq, moveReq.iUniqueId });
+			Assert.Equal(2, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ].stSplitReq.bSplitNum);
+			Assert.Equal(202, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_CHAINSTATE_REQ].stSyncChainStateReq.iTargetObjID);
+
+			targets.DeleteThis(); Assert.Same(targets, SyncTargetsRequest.New());
+			swt.DeleteThis(); Assert.Same(swt, SWTRequest.New());
+			flash.DeleteThis(); Assert.Same(flash, SkillFlashRequest.New());
+			move.DeleteThis(); Assert.Same(move, SkillMoveRequest.New());
+			moveEnd.DeleteThis(); Assert.Same(moveEnd, SkillMoveEndRequest.New());
+			clone.DeleteThis(); Assert.Same(clone, SkillHeroCloneRequest.New());
+			chain.DeleteThis(); Assert.Same(chain, SyncChainRequest.New());
+			chainResp.DeleteThis(); Assert.Same(chainResp, SyncChainRespone.New());
+		}
+		finally
+		{
+			BattleDriver.Instance.CurrentBattle = null;
+			ActorContainerImp.Destroy();
+		}
+	}
+
+	[Fact]
+	public void SkillRequestsSkipInvalidActors()
+	{
+		SkillFlowHandle flow = new SkillFlowHandle { flow = new SkillFlow { flowSeqId = 9 } };
+		SkillInfoCarrier carrier = new SkillInfoCarrier { mobaSkill = new MobaSkill { skillData = new MobaSkillData { iSkillId = 5 } } };
+		BattleActor hero = MakeActor(301, 0, 0);
+		BattleActor enemy = MakeActor(302, 3000, 4000);
+		ActorInfo gone = new ActorInfo();
+		Dictionary<int, CSBattlesvrReqUnion> got = GameServer.Instance.SkillRequests;
+		got.Clear();
+		EnterBattle(hero, enemy);
+		try
+		{
+			// A pick list with no valid actor attaches none.
+			SWTRequest swt = SWTRequest.ConstructRequest(flow, null, hero.actorInfo, enemy.actorInfo, 1, carrier, new List<ActorInfo> { gone });
+			Assert.False(((SWTResponse)swt.ExecuteRequest()).attachActor.IsVaild());
+
+			// Only valid targets are synced, packed from the start.
+			List<BattleActorHandle> handles = BattleActorHandle.CreateHandleList(new List<ActorInfo> { gone, enemy.actorInfo, hero.actorInfo });
+			SyncTargetsRequest.ConstructRequest(flow, null, hero.actorInfo, handles).SendRequestToNet();
+			// A move of an actor whose executor is not the player's goes out with move sequence 0.
+			SkillMoveRequest.ConstructRequest(flow, null, enemy.actorInfo, new LogicVector3(), carrier, 500).SendRequestToNet();
+			// Requests of an actor that is gone are not sent.
+			SkillFlashRequest.ConstructRequest(flow, null, gone, new LogicVector3(), carrier).SendRequestToNet();
+			SyncChainRequest.ConstructRequest(flow, null, gone, enemy.actorInfo, 1).SendRequestToNet();
+			TestGame.Frames(3);
+
+			CSSyncTargetReq sync = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_TARGET_REQ].stSyncTargetReq;
+			Assert.Equal(new[] { 302, 301, 0 }, sync.TargetID.Take(3));
+			Assert.Equal(2, sync.iTargetNum);
+			CSSkillMoveReq move = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ].stSkillMoveReq;
+			Assert.Equal(new[] { 302, 0, 100000 }, new[] { move.iObjID, move.iSeq, move.iSpeed });
+			Assert.Equal(2, got.Count);
+		}
+		finally
+		{
+			BattleDriver.Instance.CurrentBattle = null;
+			ActorContainerImp.Destroy();
+		}
 	}
 }

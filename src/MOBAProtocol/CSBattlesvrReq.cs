@@ -39,6 +39,8 @@ namespace MOBAProtocol
 		public CSTradeAttrReq stTradeAttrReq = new CSTradeAttrReq();
 		public CSAddBuffReq stAddBuffReq = new CSAddBuffReq();
 		public CSPraiseMemberReq stPraiseMemberReq = new CSPraiseMemberReq();
+		public CSSyncChainStateReq stSyncChainStateReq = new CSSyncChainStateReq();
+		public CSSyncTargetReq stSyncTargetReq = new CSSyncTargetReq();
 
 		public void construct(long selector)
 		{
