@@ -70,7 +70,7 @@ public class TriggerUIFX : MonoBehaviour {
                             efx.depth = fxs[i].depth;
                         }
 
-                        UIFX[] efxs1 = instance.GetComponentsInChildren<UIFX>();
+                        UIFX[] efxs1 = instance.GetComponentsInChildren<UIFX>(true);
                         foreach (UIFX efx1 in efxs1)
                         {
                             efx1.depth = fxs[i].depth;

@@ -465,4 +465,126 @@ public class WidgetTests
         Object.Destroy(hidden);
         Object.Destroy(shown);
     }
+
+    [Fact]
+    public void TriggerUIFXPlaysANamedEffectAtItsSizeAndDepth()
+    {
+        TestGame.Start();
+        GameObject star = Effect("Star");
+        Go("Fx", star).AddComponent<UIFX>();
+        GameObject boom = Effect("Boom");
+        GameObject go = Go("Trigger", null, false);
+        TriggerUIFX trigger = go.AddComponent<TriggerUIFX>();
+        trigger.fxs = new[]
+        {
+            new UIFXInfo { fxName = "star", fxPrefab = star, preCreate = true, size = 2, depth = 5 },
+            new UIFXInfo { fxName = "boom", fxPrefab = boom, autoDestroy = true },
+        };
+        go.SetActive(true);
+        GameObject inst = trigger.fxs[0].inst;
+        Assert.False(inst.activeSelf);
+        Assert.Same(go.transform, inst.transform.parent);
+
+        trigger.TriggerEfx("star");
+        Assert.True(inst.activeSelf);
+        Assert.Equal(new Vector3(2, 2, 2), inst.transform.localScale);
+        Assert.Equal(5, inst.GetComponentInChildren<UIFX>().depth);
+        TestGame.Frames(61);
+        Assert.False(inst.activeSelf);
+        trigger.TriggerEfx("star");
+        TestGame.Frames(59);
+        Assert.True(inst.activeSelf);
+
+        trigger.TriggerEfx("boom");
+        trigger.TriggerEfx("boom");
+        Assert.Equal(3, go.transform.childCount);
+        TestGame.Frames(62);
+        Assert.Equal(1, go.transform.childCount);
+        Object.Destroy(go);
+        Object.Destroy(star);
+        Object.Destroy(boom);
+    }
+
+    [Fact]
+    public void AutoDestroyGivesItsEffectBackToItsPoolOrDestroysIt()
+    {
+        TestGame.Start();
+        ResPoolForNc pool = Go("EffectRoot").AddComponent<ResPoolForNc>();
+        GameObject prefab = Effect("Hit");
+        GameObject pooled = pool.GetRes(prefab, null);
+        pooled.AddComponent<AutoDestroyUIFX>().m_lastTime = 0;
+        GameObject plain = Go("Plain");
+        plain.AddComponent<AutoDestroyUIFX>().m_lastTime = 0;
+        GameObject hud = Go("Hud");
+        AutoDestroyUIFX timed = hud.AddComponent<AutoDestroyUIFX>();
+        timed.hudResPool = new HUDResPool();
+        timed.m_lastTime = 0.5f;
+        timed.EnableForceDestroy = false;
+
+        Messenger.Broadcast("UI_ForceDestroyFx");
+        TestGame.Frames(1);
+        Assert.False(plain);
+        Assert.True(pooled);
+        Assert.False(pooled.activeSelf);
+        Assert.Same(pool.transform, pooled.transform.parent);
+        Assert.False(ResPoolForNc.GetItem(pooled).bUsing);
+        Assert.True(hud.activeSelf);
+        TestGame.Frames(15);
+        Assert.True(hud);
+        Assert.False(hud.activeSelf);
+        Object.Destroy(pool.gameObject);
+        Object.Destroy(prefab);
+        Object.Destroy(hud);
+    }
+
+    [Fact]
+    public void UIFXKeepsItsMaterialsAboveItsPanelAndFadesIn()
+    {
+        TestGame.Start();
+        UIPanel panel = Go("FxPanel").AddComponent<UIPanel>();
+        panel.renderQueue = UIPanel.RenderQueue.StartAt;
+        panel.startingRenderQueue = 3100;
+        GameObject go = Go("Fx", panel.gameObject, false);
+        UIFX fx = go.AddComponent<UIFX>();
+        fx.depth = 5;
+        fx.isFadeIn = true;
+        EffectMaterialScript mat = Effect("Glow").AddComponent<EffectMaterialScript>();
+        mat.transform.SetParent(go.transform, false);
+        go.SetActive(true);
+        Assert.Equal(0f, mat.material.color.a);
+
+        TestGame.Frames(1);
+        Assert.Equal(3105, mat.renderQueue);
+        Assert.InRange(mat.material.color.a, 0.01f, 0.2f);
+        panel.startingRenderQueue = 3200;
+        TestGame.Frames(15);
+        Assert.Equal(3205, mat.renderQueue);
+        Assert.Equal(1f, mat.material.color.a);
+        Object.Destroy(panel.gameObject);
+    }
+
+    [Fact]
+    public void ButtonClickImFxAddsItsPressEffectOnce()
+    {
+        TestGame.Start();
+        GameObject fx = Go("FX_imbutton_press");
+        Resources.Register("moba/Prefabs/UI/FXEffects/FX_imbutton_press", fx);
+        GameObject btn = Go("Button");
+        btn.AddComponent<ButtonClickImFxCtrl>();
+        UICamera.Notify(btn, "OnPress", true);
+        UICamera.Notify(btn, "OnPress", false);
+        UICamera.Notify(btn, "OnPress", true);
+        Assert.Equal(1, btn.transform.childCount);
+        Assert.True(btn.transform.GetChild(0).gameObject.activeSelf);
+
+        btn.SetActive(false);
+        TestGame.Frames(1);
+        Assert.Equal(0, btn.transform.childCount);
+        btn.SetActive(true);
+        UICamera.Notify(btn, "OnPress", true);
+        Assert.Equal(1, btn.transform.childCount);
+        Resources.Unregister("moba/Prefabs/UI/FXEffects/FX_imbutton_press");
+        Object.Destroy(btn);
+        Object.Destroy(fx);
+    }
 }
