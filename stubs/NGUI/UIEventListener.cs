@@ -11,22 +11,22 @@ public class UIEventListener : MonoBehaviour
     public delegate void ObjectDelegate(GameObject go, GameObject obj);
     public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
 
-    public object parameter;
+    [System.NonSerialized] public object parameter;
 
-    public VoidDelegate onSubmit;
-    public VoidDelegate onClick;
-    public VoidDelegate onDoubleClick;
-    public BoolDelegate onHover;
-    public BoolDelegate onPress;
-    public BoolDelegate onSelect;
-    public FloatDelegate onScroll;
-    public VoidDelegate onDragStart;
-    public VectorDelegate onDrag;
-    public VoidDelegate onDragOver;
-    public VoidDelegate onDragOut;
-    public VoidDelegate onDragEnd;
-    public ObjectDelegate onDrop;
-    public KeyCodeDelegate onKey;
+    [System.NonSerialized] public VoidDelegate onSubmit;
+    [System.NonSerialized] public VoidDelegate onClick;
+    [System.NonSerialized] public VoidDelegate onDoubleClick;
+    [System.NonSerialized] public BoolDelegate onHover;
+    [System.NonSerialized] public BoolDelegate onPress;
+    [System.NonSerialized] public BoolDelegate onSelect;
+    [System.NonSerialized] public FloatDelegate onScroll;
+    [System.NonSerialized] public VoidDelegate onDragStart;
+    [System.NonSerialized] public VectorDelegate onDrag;
+    [System.NonSerialized] public VoidDelegate onDragOver;
+    [System.NonSerialized] public VoidDelegate onDragOut;
+    [System.NonSerialized] public VoidDelegate onDragEnd;
+    [System.NonSerialized] public ObjectDelegate onDrop;
+    [System.NonSerialized] public KeyCodeDelegate onKey;
 
     void OnSubmit() { if (onSubmit != null) onSubmit(gameObject); }
     void OnClick() { if (onClick != null) onClick(gameObject); }

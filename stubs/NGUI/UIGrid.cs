@@ -19,8 +19,8 @@ public class UIGrid : UIWidgetContainer
     public bool animateSmoothly = false;
     public bool hideInactive = false;
     public bool keepWithinPanel = false;
-    public OnReposition onReposition;
-    public System.Comparison<Transform> onCustomSort;
+    [System.NonSerialized] public OnReposition onReposition;
+    [System.NonSerialized] public System.Comparison<Transform> onCustomSort;
 
     protected bool mReposition = false;
 

@@ -15,7 +15,7 @@ public class UIPanel : UIRect
 
     public static List<UIPanel> list = new List<UIPanel>();
 
-    public OnClippingMoved onClipMove;
+    [System.NonSerialized] public OnClippingMoved onClipMove;
     public RenderQueue renderQueue = RenderQueue.Automatic;
     public int sortingOrder = 0;
 

@@ -16,9 +16,9 @@ public class UIScrollView : MonoBehaviour
     public bool disableDragIfFits = false;
     public float momentumAmount = 35f;
     public Vector2 customMovement = new Vector2(1f, 0f);
-    public OnDragNotification onDragStarted;
-    public OnDragNotification onDragFinished;
-    public OnDragNotification onStoppedMoving;
+    [System.NonSerialized] public OnDragNotification onDragStarted;
+    [System.NonSerialized] public OnDragNotification onDragFinished;
+    [System.NonSerialized] public OnDragNotification onStoppedMoving;
 
     protected Transform mTrans;
     protected UIPanel mPanel;
@@ -104,7 +104,7 @@ public class SpringPanel : MonoBehaviour
 
     public Vector3 target = Vector3.zero;
     public float strength = 10f;
-    public OnFinished onFinished;
+    [System.NonSerialized] public OnFinished onFinished;
 
     UIPanel mPanel;
     Transform mTrans;
