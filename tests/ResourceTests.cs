@@ -349,4 +349,257 @@ public class ResourceTests
             UnityEngine.Object.DestroyImmediate(fading);
         }
     }
+
+    [Fact]
+    public void MiniMapPoolFetchesAndFreesMarkersAndAutoFreesAfterTheirTime()
+    {
+        TestGame.Start();
+        Moba.MiniMapResPool pool = new Moba.MiniMapResPool();
+        GameObject prefab = new GameObject("marker");
+        prefab.AddComponent<Moba.MiniMapPoint>();
+        GameObject root = new GameObject("MiniMap");
+        try
+        {
+            pool.PreCreateRes(prefab, root.transform, 2);
+            Assert.Equal(2, root.transform.childCount);
+            GameObject m = pool.FetchAndCreateRes(prefab);
+            Assert.False(m.activeSelf);
+            Assert.NotNull(pool.GetComponent(m));
+            pool.FreeRes(m);
+            Assert.Same(m, pool.FetchAndCreateRes(prefab));
+            GameObject other = pool.FetchAndCreateRes(prefab);
+            GameObject extra = pool.FetchAndCreateRes(prefab, root.transform);
+            Assert.Equal(3, root.transform.childCount);
+            pool.FreeRes(extra);
+            TestGame.Frames(1);
+            Assert.True(extra == null);
+            Assert.Equal(2, root.transform.childCount);
+
+            // Fetched with auto free: once active it goes back to the pool after its duration.
+            pool.FreeRes(m);
+            GameObject timed = pool.FetchAndCreateRes(prefab, null, true, 1f);
+            Assert.Same(m, timed);
+            timed.SetActive(true);
+            TestGame.Frames(25);
+            Assert.True(timed.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(timed.activeSelf);
+            Assert.Same(timed, pool.FetchAndCreateRes(prefab));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(root);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void UIEffectsAreHandedOutTakenBackAndRecycledAfterTheirDelay()
+    {
+        TestGame.Start();
+        UIEffectManager manager = UIEffectManager.Instance;
+        Assert.Same(TestGame.Root, manager.gameObject);
+        GameObject panel = new GameObject("Panel");
+        GameObject pre = new GameObject("fx_ui_star");
+        GameObject delayed = new GameObject("fx_ui_flash");
+        delayed.AddComponent<Assets.Script.SystemUI.UIEffect.UIEffectDelayRecycle>().delayTime = 0.5f;
+        delayed.SetActive(false);
+        try
+        {
+            GameObject inst = manager.Get(pre, panel);
+            Assert.Same(panel.transform, inst.transform.parent);
+            GameObject kept = inst;
+            manager.Push(ref inst);
+            Assert.Null(inst);
+            Assert.False(kept.activeSelf);
+            Assert.Same(manager.transform, kept.transform.parent);
+            Assert.Same(kept, manager.Get(pre, panel));
+            Assert.True(kept.activeSelf);
+            Assert.Null(manager.Get(pre, null));
+
+            GameObject stranger = new GameObject("stranger");
+            GameObject strangerRef = stranger;
+            manager.Push(ref stranger);
+            TestGame.Frames(1);
+            Assert.True(strangerRef == null);
+
+            GameObject flash = manager.Get(delayed, panel);
+            TestGame.Frames(10);
+            Assert.True(flash.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(flash.activeSelf);
+            Assert.Same(manager.transform, flash.transform.parent);
+            Assert.Same(flash, manager.Get(delayed, panel));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
+            UnityEngine.Object.DestroyImmediate(pre);
+            UnityEngine.Object.DestroyImmediate(delayed);
+        }
+    }
+
+    [Fact]
+    public void LoadEffectReplacesAnEarlierClone()
+    {
+        TestGame.Start();
+        GameObject prefab = new GameObject("fx_levelup");
+        Resources.Register("Prefab/ui/effects/fx_levelup", prefab);
+        GameObject parent = new GameObject("HeroIcon");
+        try
+        {
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            Transform first = parent.transform.FindChild("fx_levelup(Clone)");
+            Assert.True(first.gameObject.activeSelf);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            TestGame.Frames(1);
+            Assert.True(first == null);
+            Assert.Equal(1, parent.transform.childCount);
+            Assert.Equal("fx_levelup(Clone)", parent.transform.GetChild(0).name);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_missing");
+            Assert.Equal(1, parent.transform.childCount);
+        }
+        finally
+        {
+            Resources.Unregister("Prefab/ui/effects/fx_levelup");
+            UnityEngine.Object.DestroyImmediate(parent);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    private static Material Fadeable(GameObject go)
+    {
+        Material mat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+        mat.SetFloat("_AlphaCtrl", 1f);
+        go.AddComponent<MeshRenderer>().sharedMaterials = new Material[] { mat };
+        return go.GetComponent<Renderer>().materials[0];
+    }
+
+    [Fact]
+    public void FadeoutManagerFadesOverFramesThenPoolsOrDestroys()
+    {
+        TestGame.Start();
+        FadeoutManager fader = FadeoutManager.Instance;
+        Assert.Same(TestGame.Root, fader.gameObject);
+
+        GameObject corpse = new GameObject("corpse");
+        Material mat = Fadeable(corpse);
+        fader.DestroyObject(corpse, 1f);
+        Assert.Equal("Moba/Charater-Low Quality-Transparent", mat.shader.name);
+        TestGame.Frames(15);
+        Assert.InRange(mat.GetFloat("_AlphaCtrl"), 0.45f, 0.55f);
+        Assert.True(corpse != null);
+        TestGame.Frames(20);
+        Assert.Equal(0f, mat.GetFloat("_AlphaCtrl"));
+        Assert.True(corpse == null);
+
+        GameObject kept = new GameObject("kept");
+        Material keptMat = Fadeable(kept);
+        fader.FadeOutObject(kept, 0.5f);
+        TestGame.Frames(25);
+        Assert.Equal(0f, keptMat.GetFloat("_AlphaCtrl"));
+        Assert.True(kept != null && kept.activeSelf);
+        UnityEngine.Object.DestroyImmediate(kept);
+
+        // A pooled effect goes back to its pool once its particles are gone; the shader is put back.
+        GameObject host = new GameObject("EffectPools");
+        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
+        GameObject prefab = new GameObject("fx_death");
+        GameObject sparks = new GameObject("sparks");
+        sparks.transform.parent = prefab.transform;
+        sparks.AddComponent<ParticleSystem>();
+        Fadeable(prefab);
+        try
+        {
+            GameObject fx = pools.GetRes(prefab, null);
+            ParticleSystem ps = fx.GetComponentInChildren<ParticleSystem>();
+            ps.Play();
+            Material fxMat = fx.GetComponent<Renderer>().materials[0];
+            fader.DestroyObject(fx, 0.2f);
+            Assert.False(ps.enableEmission);
+            TestGame.Frames(10);
+            Assert.True(fx != null);
+            Assert.False(fx.activeSelf);
+            Assert.False(ResPoolForNc.GetItem(fx).bUsing);
+            Assert.Equal("Moba/Charater-Low Quality", fxMat.shader.name);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(host);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void PauseEffectPausesResumesDarkensAndGreys()
+    {
+        TestGame.Start();
+        GameObject fx = new GameObject("fx_skill");
+        GameObject child = new GameObject("child");
+        child.transform.parent = fx.transform;
+        Animation anim = child.AddComponent<Animation>();
+        anim.AddClip(new AnimationClip { name = "spin" }, "spin");
+        anim.Play("spin");
+        ParticleSystem ps = child.AddComponent<ParticleSystem>();
+        ps.Play();
+        NcCurveAnimation curve = child.AddComponent<NcCurveAnimation>();
+        Material mat = Fadeable(child);
+        UITexture icon = fx.AddComponent<UITexture>();
+        UISprite sprite = child.AddComponent<UISprite>();
+        try
+        {
+            fx.PauseGameObject();
+            Assert.Equal(0f, anim["spin"].speed);
+            Assert.True(ps.isPaused);
+            Assert.True(curve.IsAnimationPaused());
+            fx.ResumeGameObject(2f);
+            Assert.Equal(1f, anim["spin"].speed);
+            Assert.True(ps.isPlaying);
+            Assert.False(curve.IsAnimationPaused());
+
+            fx.DarkenGameObject(0.5f);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f), icon.color);
+            Assert.Equal(0.5f, mat.GetFloat("_DarkenDegree"));
+
+            fx.MakeGray(true);
+            fx.MakeGray(true);
+            Assert.True(sprite.Gray);
+            Assert.Equal(new[] { "GRAY_ON" }, mat.shaderKeywords);
+            fx.MakeGray(false);
+            Assert.False(sprite.Gray);
+            Assert.Empty(mat.shaderKeywords);
+
+            // Only skins tagged ActorMesh are darkened.
+            GameObject actor = new GameObject("actor");
+            GameObject body = new GameObject("body");
+            GameObject weapon = new GameObject("weapon");
+            body.transform.parent = actor.transform;
+            weapon.transform.parent = actor.transform;
+            body.tag = "ActorMesh";
+            Material bodyMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            Material weaponMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            body.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { bodyMat };
+            weapon.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { weaponMat };
+            MaterialTransform mt = body.AddComponent<MaterialTransform>();
+            actor.DarkenSingleGameObject(0.3f, true);
+            Assert.Equal(0.3f, bodyMat.GetFloat("_DarkenDegree"));
+            Assert.False(weaponMat.HasProperty("_DarkenDegree"));
+            Assert.Equal(0.3f, mt.darkenDegree);
+            UnityEngine.Object.DestroyImmediate(actor);
+
+            // A pooled effect is paused through the lists its EffectPlayer holds.
+            GameObject host = new GameObject("EffectPools");
+            fx.AddComponent<Moba.EffectPlayer>();
+            GameObject pooled = host.AddComponent<ResPoolForNc>().GetRes(fx, host.transform);
+            ParticleSystem pooledPs = pooled.GetComponentInChildren<ParticleSystem>();
+            pooledPs.Play();
+            pooled.PauseGameObject();
+            Assert.True(pooledPs.isPaused);
+            UnityEngine.Object.DestroyImmediate(host);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(fx);
+        }
+    }
 }

@@ -30,6 +30,8 @@ namespace JALBEREN
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
+			gameObject.AddComponent<UIEffectManager>();
+			gameObject.AddComponent<FadeoutManager>();
 			transActionMgr = new TransActionMgr();
 			gameObject.AddComponent<ReConnectProcess>();
 			gameObject.AddComponent<ServerErrorCodeProcess>();
