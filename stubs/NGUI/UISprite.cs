@@ -100,18 +100,31 @@ public class UILabel : UIWidget
     [SerializeField] Color mEffectColor = Color.black;
     [SerializeField] int mMaxLineCount = 0;
     [SerializeField] bool mEncoding = true;
+    [SerializeField] bool mTranslated = true;
+    [SerializeField] bool mApplyGradient = false;
+    [SerializeField] Color mGradientTop = Color.white;
+    [SerializeField] Color mGradientBottom = new Color(0.7f, 0.7f, 0.7f);
 
+    // Text set here goes through the language table (Localization) unless Translated is off.
     public string text
     {
         get { return mText; }
-        set
-        {
-            string v = value ?? "";
-            if (mText == v) return;
-            mText = v;
-            MarkAsChanged();
-        }
+        set { SetText(mTranslated ? Localization.Get(value ?? "") : value); }
     }
+    public bool Translated { get { return mTranslated; } set { mTranslated = value; } }
+    public void SetTextWithoutLanguageTranslate(string value) { SetText(value); }
+
+    void SetText(string value)
+    {
+        string v = value ?? "";
+        if (mText == v) return;
+        mText = v;
+        MarkAsChanged();
+    }
+
+    public bool applyGradient { get { return mApplyGradient; } set { mApplyGradient = value; MarkAsChanged(); } }
+    public Color gradientTop { get { return mGradientTop; } set { mGradientTop = value; MarkAsChanged(); } }
+    public Color gradientBottom { get { return mGradientBottom; } set { mGradientBottom = value; MarkAsChanged(); } }
     // The text without its colour codes ([ff0000] ... [-]) when encoding is on.
     public string processedText { get { return mEncoding ? NGUIText.StripSymbols(mText) : mText; } }
     public int fontSize { get { return mFontSize; } set { if (mFontSize != value) { mFontSize = value; MarkAsChanged(); } } }

@@ -75,6 +75,11 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(ScreenToViewportPoint(s)); }
         public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z); }
         public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z); }
+        public Ray ScreenPointToRay(Vector3 s)
+        {
+            if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane)), transform.forward);
+            return new Ray(transform.position, ScreenToWorldPoint(new Vector3(s.x, s.y, 1f)) - transform.position);
+        }
     }
 
     public class Shader : Object
@@ -146,6 +151,16 @@ namespace UnityEngine
             m_keywords.AddRange(source.m_keywords);
             m_renderQueue = source.m_renderQueue;
         }
+    }
+
+    public struct Ray
+    {
+        private Vector3 m_origin;
+        private Vector3 m_direction;
+        public Ray(Vector3 origin, Vector3 direction) { m_origin = origin; m_direction = direction.normalized; }
+        public Vector3 origin { get { return m_origin; } set { m_origin = value; } }
+        public Vector3 direction { get { return m_direction; } set { m_direction = value.normalized; } }
+        public Vector3 GetPoint(float distance) { return m_origin + m_direction * distance; }
     }
 
     public struct Bounds
