@@ -1,3 +1,4 @@
+using UnityEngine;
 using ZennoNo;
 
 namespace Moba
@@ -18,6 +19,11 @@ namespace Moba
 			actorInfo = new ActorInfo();
 			actorInfo.battleActor = this;
 			actorInfo.behavior = behavior;
+		}
+
+		public Vector3 GetActorPosition()
+		{
+			return actorInfo.Transform.position.ToFloat();
 		}
 	}
 }
