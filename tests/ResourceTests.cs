@@ -295,6 +295,25 @@ public class ResourceTests
     }
 
     [Fact]
+    public void NamesThatAreNoUrlLoadBundledHeadPictures()
+    {
+        TestGame.Start();
+        Picture none = new Picture(), npc = new Picture(), missing = new Picture();
+        NetResMgrProxy.Res.Load(null, none);
+        NetResMgrProxy.Res.Load("7", npc);
+        NetResMgrProxy.Res.Load("99", missing);
+        Assert.True(TestGame.RunUntil(() => none.Done && npc.Done && missing.Done, 30));
+        Assert.Equal(16, none.Tex.width);
+        Color left = none.Tex.GetPixel(2, 4), right = none.Tex.GetPixel(13, 4);
+        Assert.True(left.g > 0.5f && left.r < 0.2f && right.r > 0.8f && right.b > 0.8f);
+        Color red = npc.Tex.GetPixel(4, 4);
+        Assert.Equal(8, npc.Tex.height);
+        Assert.True(red.r > 0.7f && red.g < 0.2f);
+        Assert.StartsWith("Couldn't open file", missing.Code);
+        Assert.Null(missing.Tex);
+    }
+
+    [Fact]
     public void PerformanceRanksListedModelsAndEstimatesOthers()
     {
         TestGame.Start();
