@@ -290,6 +290,7 @@ public class ResourceTests
             {
                 UnityEngine.Object.DestroyImmediate(restarted);
                 NetResMgrProxy.NetResCtrl.mImp = first;
+                File.Delete(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt");
             }
         }
     }
