@@ -45,13 +45,6 @@ namespace UnityEngine
             return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path), isDone = true };
         }
 
-        public static AssetBundle LoadFromMemory(byte[] binary)
-        {
-            string file = Application.temporaryCachePath + "/bundle_" + Guid.NewGuid().ToString("N") + ".bytes";
-            File.WriteAllBytes(file, binary);
-            return LoadFromFile(file);
-        }
-
         private string FindFile(string assetName)
         {
             if (File.Exists(m_path))
@@ -89,8 +82,6 @@ namespace UnityEngine
             return type.IsInstanceOfType(asset) ? asset : null;
         }
 
-        public bool Contains(string name) { return !m_destroyed && FindFile(name) != null; }
-
         // unloadAllLoadedObjects false keeps the assets already handed out; true destroys them too.
         public void Unload(bool unloadAllLoadedObjects)
         {
@@ -113,6 +104,5 @@ namespace UnityEngine
     public class AssetBundleManifest : Object
     {
         public string[] GetDirectDependencies(string assetBundleName) { return new string[0]; }
-        public string[] GetAllDependencies(string assetBundleName) { return new string[0]; }
     }
 }

@@ -7,20 +7,11 @@ using JpegLibrary;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-
     public class Texture2D : Texture
     {
         private Color32[] m_pixels;
 
-        public TextureFormat format { get; private set; }
-
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap)
-        {
-            this.format = format;
-            Resize(width, height);
-        }
+        public Texture2D(int width, int height) { Resize(width, height); }
 
         private void Resize(int w, int h)
         {
@@ -29,15 +20,9 @@ namespace UnityEngine
             m_pixels = new Color32[w * h];
         }
 
-        public Color32[] GetPixels32() { return (Color32[])m_pixels.Clone(); }
         public void SetPixels32(Color32[] colors) { Array.Copy(colors, m_pixels, Math.Min(colors.Length, m_pixels.Length)); }
         public Color GetPixel(int x, int y) { return m_pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x >= 0 && y >= 0 && x < width && y < height) m_pixels[y * width + x] = color;
-        }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
 
         // Replaces the size and pixels with the decoded PNG or JPEG; other bytes give false and leave it as it was.
         public bool LoadImage(byte[] data)

@@ -62,7 +62,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
         public bool isDone { get { return m_done; } }
-        public float progress { get { return m_done ? 1f : 0f; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
         public string text { get { return m_done ? new TextAsset(m_bytes).text : string.Empty; } }
@@ -78,8 +77,6 @@ namespace UnityEngine
                 return bytes.Length > 0 && tex.LoadImage(bytes) ? tex : null;
             }
         }
-
-        public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
 
         public void Dispose() { }
     }
