@@ -13,7 +13,6 @@ public class ExceptionShowUI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Both statics are only read here; Show leaves them unchanged.
         string strMsg = s_strLog + "\n" + s_strStack;
         mTextLab.text = strMsg;
 	}
@@ -26,5 +25,8 @@ public class ExceptionShowUI : MonoBehaviour {
 
     public static void Show(string strLog, string strStack)
     {
+        s_strLog = strLog;
+        s_strStack = strStack;
+        JALBEREN.CoreEntry.uiMgr.EnableInterface("ExceptionShow");
     }
 }

@@ -38,6 +38,11 @@ public class MessageBox
 		LOGHelper.Log("[MessageBox] ", title, ": ", content);
 	}
 
+	public static void ShowSingle(string content, MessageBoxCallback confirm = null, bool isTop = false)
+	{
+		Show(content, MessageBoxType.MBT_OK, confirm, null, MESSAGEBOXTYPE.OnlyConfirm, string.Empty, string.Empty, null, string.Empty, isTop);
+	}
+
 	// Presses a button of the dialog on show: confirm or cancel.
 	public static void Press(bool confirm)
 	{

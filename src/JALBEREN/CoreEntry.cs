@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static UIManager uiMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 
@@ -20,6 +21,7 @@ namespace JALBEREN
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
 			gameObject.AddComponent<AppMgr>();
+			uiMgr = gameObject.AddComponent<UIManager>();
 		}
 
 		void Update()
