@@ -1,14 +1,13 @@
 /// <summary>
-/// Floating system tips: the text is written to the log, then onFinish is called.
+/// Short tips shown over the screen: the system tip on show is kept until the next one.
 /// </summary>
 public class TipsMgr
 {
-	public static void ShowSysTips(string content, Callback onFinish = null, string iconName = "", float duration = 2f)
+	public static string CurrentSysTips;
+
+	public static void ShowSysTips(string text, object param = null, string icon = "", float time = 2f)
 	{
-		LOGHelper.Log("[TipsMgr] ", content);
-		if (onFinish != null)
-		{
-			onFinish();
-		}
+		CurrentSysTips = text;
+		LOGHelper.Log("[TipsMgr] ", text);
 	}
 }

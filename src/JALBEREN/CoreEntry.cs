@@ -12,21 +12,46 @@ namespace JALBEREN
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
 		public static UIManager uiMgr;
+		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
+		public static TransActionMgr transActionMgr;
+		public static NetConnect NetConnect;
+		public static BuyMgr buyMgr;
+		public EGameType gameType = EGameType.NormalType;
+		public bool isReplaying;
 
 		void Awake()
 		{
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
+			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
 			uiMgr = gameObject.AddComponent<UIManager>();
+			gameObject.AddComponent<ResMgr>();
+			ResProxy.Res.Init();
+			gameObject.AddComponent<NetResMgrImp>();
+			gameObject.AddComponent<UIEffectManager>();
+			gameObject.AddComponent<FadeoutManager>();
+			transActionMgr = new TransActionMgr();
+			gameObject.AddComponent<ReConnectProcess>();
+			gameObject.AddComponent<ServerErrorCodeProcess>();
+			buyMgr = new BuyMgr();
+			buyMgr.Init();
+			NetConnect = new NetConnect();
+			NetConnect.Init();
+		}
+
+		public bool IsReplaying()
+		{
+			return isReplaying;
 		}
 
 		void Update()
 		{
 			Motor.DefaultMotor.drive();
+			NetConnect.Update();
 		}
 	}
 }

@@ -12,6 +12,7 @@ namespace JALBEREN
 	{
 		private static UIManager s_instance;
 		private Dictionary<string, UIInterface> m_interfaces = new Dictionary<string, UIInterface>();
+		public UIDataRoot DataRoot = new UIDataRoot();
 
 		public static UIManager Instance
 		{

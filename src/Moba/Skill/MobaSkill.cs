@@ -1,0 +1,8 @@
+namespace Moba.Skill
+{
+	public class MobaSkill
+	{
+		public MobaSkillData skillData;
+		public int iRestCoolDownFrames;
+	}
+}

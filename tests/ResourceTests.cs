@@ -1,0 +1,605 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class ResourceTests
+{
+    private class Loaded : ResProxy.OnFinshInterface
+    {
+        public readonly List<ResProxy.ErrorCode> Codes = new List<ResProxy.ErrorCode>();
+        public UnityEngine.Object Obj;
+        public int Frame = -1;
+
+        public void OnLoadFinish(ResProxy.ErrorCode code, string name, UnityEngine.Object obj)
+        {
+            Codes.Add(code);
+            Obj = obj;
+            Frame = Time.frameCount;
+        }
+    }
+
+    private static bool BundleLoaded(string name)
+    {
+        return Array.Exists(AssetBundle.GetAllLoadedAssetBundles(), b => b.name == name);
+    }
+
+    [Fact]
+    public void ResProxyLoadsFromResourcesAndFromBundles()
+    {
+        TestGame.Start();
+        GameObject prefab = new GameObject("ResTestPanel");
+        Resources.Register("UI/ResTestPanel", prefab);
+        try
+        {
+            Loaded panel = new Loaded();
+            int frame = Time.frameCount;
+            ResProxy.Res.Load("UI/ResTestPanel", panel);
+            Assert.Empty(panel.Codes);
+            Assert.True(TestGame.RunUntil(() => panel.Codes.Count > 0, 10));
+            Assert.True(panel.Frame > frame);
+            Assert.Equal(ResProxy.ErrorCode.NoError, panel.Codes[0]);
+            Assert.Same(prefab, panel.Obj);
+            Assert.Same(prefab, ResProxy.Res.LoadImediately<GameObject>("UI/ResTestPanel"));
+
+            Loaded missing = new Loaded();
+            ResProxy.Res.Load("UI/NoSuchPanel", missing);
+            Assert.True(TestGame.RunUntil(() => missing.Codes.Count > 0, 10));
+            Assert.Equal(ResProxy.ErrorCode.ResourceNotExists, missing.Codes[0]);
+            Assert.Null(missing.Obj);
+        }
+        finally
+        {
+            Resources.Unregister("UI/ResTestPanel");
+        }
+
+        // The skin picture is mapped to a bundle: cached under a ref name, the bundle stays until that ref is released.
+        Loaded skin = new Loaded();
+        ResProxy.Res.Load<Texture2D>("texture/skin/skin_1001", skin, true, "SkinPanel");
+        Assert.True(TestGame.RunUntil(() => skin.Codes.Count > 0, 10));
+        Texture2D tex = Assert.IsType<Texture2D>(skin.Obj);
+        Assert.Equal(8, tex.width);
+        Assert.Equal(new Color32(200, 0, 0, 255).ToString(), ((Color32)tex.GetPixel(0, tex.height - 1)).ToString());
+        Assert.True(BundleLoaded("skin_1001"));
+        Assert.Same(tex, ResProxy.Res.LoadImediately<Texture2D>("Texture/Skin/Skin_1001"));
+        TestGame.Frames(120);
+        Assert.True(BundleLoaded("skin_1001"));
+        ResProxy.Res.ReleaseCachedAb("SkinPanel");
+        Assert.False(BundleLoaded("skin_1001"));
+
+        // Without the cache the loader's reference is dropped after the load and the bundle is unloaded 3 s later.
+        Loaded again = new Loaded();
+        ResProxy.Res.Load("Texture/Skin/Skin_1001", again);
+        Assert.True(TestGame.RunUntil(() => again.Codes.Count > 0, 10));
+        Assert.IsType<Texture2D>(again.Obj);
+        Assert.True(BundleLoaded("skin_1001"));
+        TestGame.Frames(60);
+        Assert.True(BundleLoaded("skin_1001"));
+        TestGame.Frames(60);
+        Assert.False(BundleLoaded("skin_1001"));
+    }
+
+    [Fact]
+    public void ResNameMapperBuilderSavesWhatTheLoaderReads()
+    {
+        ResNameMapper.MapperBuliderInterface builder = ResNameMapper.GetBuilderIns();
+        builder.Add("Prefab/Hero/H1", 0, "hero_h1", "Assets/Hero/H1.prefab");
+        builder.Add("Prefab/Hero/H1", 0, "hero_h1_high", "Assets/Hero/H1_high.prefab", ResNameMapper.ResLod.High, 3);
+        builder.Add("Prefab/Hero/H1", 0, "hero_h1_low", "Assets/Hero/H1_low.prefab", ResNameMapper.ResLod.Low, 2);
+        builder.Add("Prefab/Hero/H1", 0, "ignored", "ignored", ResNameMapper.ResLod.Low);
+        builder.Replace("Prefab/Hero/H2", "hero_h2_x", "Assets/Hero/H2_x.prefab", ResNameMapper.ResLod.Extreme);
+        string file = Path.Combine(Application.temporaryCachePath, "ResMapDict.bytes");
+        builder.Save(file);
+
+        ResNameMapper.MapperLoaderInterface loader = ResNameMapper.GetLoadIns();
+        Assert.Equal(0, loader.Load(new TextAsset(File.ReadAllBytes(file))));
+
+        ResNameMapper.ResType high = loader.GetResType("prefab/hero/h1", ResNameMapper.ResLod.High);
+        Assert.Equal(1, high.Flag);
+        Assert.Equal("hero_h1_high", high.AssetBunldeName);
+        Assert.Equal("Assets/Hero/H1_high.prefab", high.FilePath);
+        Assert.Equal(3, high.clipGroup);
+        ResNameMapper.ResType low = loader.GetResType("Prefab/Hero/H1", ResNameMapper.ResLod.Low);
+        Assert.Equal("hero_h1_low", low.AssetBunldeName);
+        Assert.Equal(2, low.clipGroup);
+        // Extreme falls back to Low, then to Universal; Universal ignores the other tables.
+        Assert.Equal("hero_h1_low", loader.GetResType("Prefab/Hero/H1", ResNameMapper.ResLod.Extreme).AssetBunldeName);
+        Assert.Equal("hero_h1", loader.GetResType("Prefab/Hero/H1", ResNameMapper.ResLod.Universal).AssetBunldeName);
+        Assert.Equal("hero_h2_x", loader.GetResType("Prefab/Hero/H2", ResNameMapper.ResLod.Extreme).AssetBunldeName);
+        ResNameMapper.ResType none = loader.GetResType("Prefab/Hero/H2", ResNameMapper.ResLod.High);
+        Assert.Equal(0, none.Flag);
+        Assert.Equal("prefab/hero/h2", none.ResPath);
+    }
+
+    private class Picture : NetResMgrProxy.NetResOnFinish
+    {
+        public bool Done;
+        public string Code;
+        public Texture2D Tex;
+        public object UserData;
+
+        public void OnLoadFinish(string url, string code, Texture2D obj, object userData)
+        {
+            Done = true;
+            Code = code;
+            Tex = obj;
+            UserData = userData;
+        }
+    }
+
+    // Serves the shipped skin picture on 127.0.0.1 and counts the requests per path; other paths give 404.
+    private sealed class PictureServer : IDisposable
+    {
+        private readonly HttpListener m_listener = new HttpListener();
+        private readonly byte[] m_png;
+        public readonly Dictionary<string, int> Hits = new Dictionary<string, int>();
+        public readonly string Root;
+
+        public PictureServer(byte[] png)
+        {
+            m_png = png;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Root = "http://127.0.0.1:" + port + "/";
+            m_listener.Prefixes.Add(Root);
+            m_listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx = m_listener.GetContext();
+                    string path = ctx.Request.Url.AbsolutePath;
+                    lock (Hits) Hits[path] = (Hits.ContainsKey(path) ? Hits[path] : 0) + 1;
+                    if (path.EndsWith(".png"))
+                    {
+                        ctx.Response.ContentType = "image/png";
+                        ctx.Response.OutputStream.Write(m_png, 0, m_png.Length);
+                    }
+                    else
+                    {
+                        ctx.Response.StatusCode = 404;
+                    }
+                    ctx.Response.Close();
+                }
+            }
+            catch (Exception) { }
+        }
+
+        public int HitsOf(string path) { lock (Hits) return Hits.ContainsKey(path) ? Hits[path] : 0; }
+
+        public void Dispose() { m_listener.Close(); }
+    }
+
+    // Downloads finish in real time, so frames are run with a short sleep between them.
+    private static bool WaitReal(Func<bool> condition)
+    {
+        DateTime until = DateTime.UtcNow.AddSeconds(10);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > until) return false;
+            TestGame.Frames(1);
+            Thread.Sleep(2);
+        }
+        return true;
+    }
+
+    [Fact]
+    public void PictureByUrlComesFromServerThenMemoryThenDiskCache()
+    {
+        TestGame.Start();
+        NetResMgrImp first = TestGame.Root.GetComponent<NetResMgrImp>();
+        using (PictureServer server = new PictureServer(File.ReadAllBytes(Application.streamingAssetsPath + "/Res/skin_1001.bytes")))
+        {
+            string path = "/head/" + Guid.NewGuid().ToString("N") + ".png";
+            string url = server.Root.TrimEnd('/') + path;
+            Picture a = new Picture();
+            NetResMgrProxy.Res.Load(url, a, "a");
+            Assert.True(WaitReal(() => a.Done));
+            Assert.Null(a.Code);
+            Assert.Equal(8, a.Tex.width);
+            Assert.Equal("a", a.UserData);
+            Assert.Equal(1, server.HitsOf(path));
+
+            Picture b = new Picture();
+            NetResMgrProxy.Res.Load(url, b);
+            Assert.False(b.Done);
+            Assert.True(TestGame.RunUntil(() => b.Done, 10));
+            Assert.Equal(4, b.Tex.height);
+            Assert.Equal(1, server.HitsOf(path));
+            Assert.Contains(url + "\t", File.ReadAllText(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt"));
+
+            // A new loader (as after a restart) has an empty memory cache and finds the picture through urlMap.txt.
+            GameObject restarted = new GameObject("RestartedNetRes");
+            restarted.AddComponent<NetResMgrImp>();
+            try
+            {
+                TestGame.Frames(1);
+                Picture c = new Picture();
+                NetResMgrProxy.Res.Load(url, c);
+                Assert.True(TestGame.RunUntil(() => c.Done, 30));
+                Assert.Equal(8, c.Tex.width);
+                Assert.Equal(1, server.HitsOf(path));
+
+                // Two callers of one URL while it downloads: one request, both get the picture.
+                string path2 = "/head/" + Guid.NewGuid().ToString("N") + ".png";
+                Picture d = new Picture(), e = new Picture();
+                NetResMgrProxy.NetResCtrl.mImp.Load(server.Root.TrimEnd('/') + path2, d, 1);
+                NetResMgrProxy.NetResCtrl.mImp.Load(server.Root.TrimEnd('/') + path2, e, 2);
+                Assert.True(WaitReal(() => d.Done && e.Done));
+                Assert.NotNull(d.Tex);
+                Assert.NotNull(e.Tex);
+                Assert.Equal(2, e.UserData);
+                Assert.Equal(1, server.HitsOf(path2));
+
+                // A failed download reports its error, and the proxy goes on with the next request.
+                Picture missing = new Picture(), after = new Picture();
+                NetResMgrProxy.Res.Load(server.Root + "missing", missing, "m");
+                NetResMgrProxy.Res.Load(url, after);
+                Assert.True(WaitReal(() => missing.Done && after.Done));
+                Assert.Equal("404 Not Found", missing.Code);
+                Assert.Null(missing.Tex);
+                Assert.Equal("m", missing.UserData);
+                Assert.NotNull(after.Tex);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(restarted);
+                NetResMgrProxy.NetResCtrl.mImp = first;
+            }
+        }
+    }
+
+    [Fact]
+    public void PerformanceRanksListedModelsAndEstimatesOthers()
+    {
+        TestGame.Start();
+        string downloaded = Application.persistentDataPath + "/Downloads/Res/android/DeviceRankList.txt";
+        try
+        {
+            SystemInfo.deviceModel = "HUAWEI P9";
+            Assert.Equal(2800, new Performance().getRank());
+            Directory.CreateDirectory(Path.GetDirectoryName(downloaded));
+            File.WriteAllText(downloaded, "HUAWEI P9=3000\n");
+            Assert.Equal(3000, new Performance().getRank());
+            File.Delete(downloaded);
+
+            SystemInfo.deviceModel = "Unlisted Phone";
+            SystemInfo.graphicsDeviceName = "Adreno (TM) 320";
+            SystemInfo.graphicsMemorySize = 300;
+            int cores = Mathf.Clamp(SystemInfo.processorCount, 1, 12);
+            int cpu = (int)(HWInfo.getCpuMaxFre() / 1024 * cores * ((cores + 3f) / (cores + 1f) / 2f));
+            int expected = (int)Math.Min(500, HWInfo.getRomTotleMemSize()) + 300 + Math.Min(cpu, 1920 / 2) + 1920;
+            Performance perf = new Performance();
+            Assert.Equal(expected, perf.getRank());
+            Assert.EndsWith(" GPU:1920", perf.getRankInString());
+
+            string[,] gpus = {
+                { "PowerVR SGX 544MP4", "3794" }, { "Mali-400 MP", "430" }, { "Mali-T760 MP8", "29333" },
+                { "NVIDIA Tegra 3", "1600" }, { "Vivante GC800 G+", "635" }, { "Null Device", "1000" } };
+            for (int i = 0; i < gpus.GetLength(0); i++)
+            {
+                SystemInfo.graphicsDeviceName = gpus[i, 0];
+                Assert.EndsWith(" GPU:" + gpus[i, 1], new Performance().getRankInString());
+            }
+            SystemInfo.graphicsPixelFillrate = 700;
+            Assert.EndsWith(" GPU:700", new Performance().getRankInString());
+        }
+        finally
+        {
+            File.Delete(downloaded);
+            SystemInfo.deviceModel = "PC";
+            SystemInfo.graphicsDeviceName = "Null Device";
+            SystemInfo.graphicsMemorySize = 0;
+            SystemInfo.graphicsPixelFillrate = -1;
+        }
+    }
+
+    [Fact]
+    public void EffectPoolHandsOutFreeOrNewItemsAndTakesThemBack()
+    {
+        TestGame.Start();
+        GameObject host = new GameObject("EffectPools");
+        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
+        GameObject scene = new GameObject("Scene");
+        GameObject prefab = new GameObject("fx_hit");
+        GameObject fading = new GameObject("fx_fade");
+        fading.AddComponent<Moba.EffectPlayer>().isFadeOut = true;
+        try
+        {
+            GameObject a = pools.GetRes(prefab, scene.transform);
+            Assert.True(ResPoolForNc.FromMe(a));
+            Assert.False(ResPoolForNc.FromMe(prefab));
+            ResPoolForNc.Resycle(a);
+            Assert.False(a.activeSelf);
+            Assert.Same(host.transform, a.transform.parent);
+            Assert.Same(a, pools.GetRes(prefab, scene.transform));
+            Assert.True(a.activeSelf);
+            GameObject b = pools.GetRes(prefab, scene.transform);
+            Assert.NotSame(a, b);
+
+            // A fading effect stays active for 0.3 s after it is recycled, unless it is asked for again first.
+            GameObject f = pools.GetRes(fading, scene.transform);
+            ResPoolForNc.Resycle(f);
+            Assert.True(f.activeSelf);
+            Assert.Same(f, pools.GetRes(fading, scene.transform));
+            ResPoolForNc.Resycle(f);
+            TestGame.Frames(5);
+            Assert.True(f.activeSelf);
+            Assert.True(ResPoolForNc.GetItem(f).bUsing);
+            TestGame.Frames(6);
+            Assert.False(f.activeSelf);
+            Assert.False(ResPoolForNc.GetItem(f).bUsing);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(host);
+            UnityEngine.Object.DestroyImmediate(scene);
+            UnityEngine.Object.DestroyImmediate(prefab);
+            UnityEngine.Object.DestroyImmediate(fading);
+        }
+    }
+
+    [Fact]
+    public void MiniMapPoolFetchesAndFreesMarkersAndAutoFreesAfterTheirTime()
+    {
+        TestGame.Start();
+        Moba.MiniMapResPool pool = new Moba.MiniMapResPool();
+        GameObject prefab = new GameObject("marker");
+        prefab.AddComponent<Moba.MiniMapPoint>();
+        GameObject root = new GameObject("MiniMap");
+        try
+        {
+            pool.PreCreateRes(prefab, root.transform, 2);
+            Assert.Equal(2, root.transform.childCount);
+            GameObject m = pool.FetchAndCreateRes(prefab);
+            Assert.False(m.activeSelf);
+            Assert.NotNull(pool.GetComponent(m));
+            pool.FreeRes(m);
+            Assert.Same(m, pool.FetchAndCreateRes(prefab));
+            GameObject other = pool.FetchAndCreateRes(prefab);
+            GameObject extra = pool.FetchAndCreateRes(prefab, root.transform);
+            Assert.Equal(3, root.transform.childCount);
+            pool.FreeRes(extra);
+            TestGame.Frames(1);
+            Assert.True(extra == null);
+            Assert.Equal(2, root.transform.childCount);
+
+            // Fetched with auto free: once active it goes back to the pool after its duration.
+            pool.FreeRes(m);
+            GameObject timed = pool.FetchAndCreateRes(prefab, null, true, 1f);
+            Assert.Same(m, timed);
+            timed.SetActive(true);
+            TestGame.Frames(25);
+            Assert.True(timed.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(timed.activeSelf);
+            Assert.Same(timed, pool.FetchAndCreateRes(prefab));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(root);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void UIEffectsAreHandedOutTakenBackAndRecycledAfterTheirDelay()
+    {
+        TestGame.Start();
+        UIEffectManager manager = UIEffectManager.Instance;
+        Assert.Same(TestGame.Root, manager.gameObject);
+        GameObject panel = new GameObject("Panel");
+        GameObject pre = new GameObject("fx_ui_star");
+        GameObject delayed = new GameObject("fx_ui_flash");
+        delayed.AddComponent<Assets.Script.SystemUI.UIEffect.UIEffectDelayRecycle>().delayTime = 0.5f;
+        delayed.SetActive(false);
+        try
+        {
+            GameObject inst = manager.Get(pre, panel);
+            Assert.Same(panel.transform, inst.transform.parent);
+            GameObject kept = inst;
+            manager.Push(ref inst);
+            Assert.Null(inst);
+            Assert.False(kept.activeSelf);
+            Assert.Same(manager.transform, kept.transform.parent);
+            Assert.Same(kept, manager.Get(pre, panel));
+            Assert.True(kept.activeSelf);
+            Assert.Null(manager.Get(pre, null));
+
+            GameObject stranger = new GameObject("stranger");
+            GameObject strangerRef = stranger;
+            manager.Push(ref stranger);
+            TestGame.Frames(1);
+            Assert.True(strangerRef == null);
+
+            GameObject flash = manager.Get(delayed, panel);
+            TestGame.Frames(10);
+            Assert.True(flash.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(flash.activeSelf);
+            Assert.Same(manager.transform, flash.transform.parent);
+            Assert.Same(flash, manager.Get(delayed, panel));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
+            UnityEngine.Object.DestroyImmediate(pre);
+            UnityEngine.Object.DestroyImmediate(delayed);
+        }
+    }
+
+    [Fact]
+    public void LoadEffectReplacesAnEarlierClone()
+    {
+        TestGame.Start();
+        GameObject prefab = new GameObject("fx_levelup");
+        Resources.Register("Prefab/ui/effects/fx_levelup", prefab);
+        GameObject parent = new GameObject("HeroIcon");
+        try
+        {
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            Transform first = parent.transform.FindChild("fx_levelup(Clone)");
+            Assert.True(first.gameObject.activeSelf);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            TestGame.Frames(1);
+            Assert.True(first == null);
+            Assert.Equal(1, parent.transform.childCount);
+            Assert.Equal("fx_levelup(Clone)", parent.transform.GetChild(0).name);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_missing");
+            Assert.Equal(1, parent.transform.childCount);
+        }
+        finally
+        {
+            Resources.Unregister("Prefab/ui/effects/fx_levelup");
+            UnityEngine.Object.DestroyImmediate(parent);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    private static Material Fadeable(GameObject go)
+    {
+        Material mat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+        mat.SetFloat("_AlphaCtrl", 1f);
+        go.AddComponent<MeshRenderer>().sharedMaterials = new Material[] { mat };
+        return go.GetComponent<Renderer>().materials[0];
+    }
+
+    [Fact]
+    public void FadeoutManagerFadesOverFramesThenPoolsOrDestroys()
+    {
+        TestGame.Start();
+        FadeoutManager fader = FadeoutManager.Instance;
+        Assert.Same(TestGame.Root, fader.gameObject);
+
+        GameObject corpse = new GameObject("corpse");
+        Material mat = Fadeable(corpse);
+        fader.DestroyObject(corpse, 1f);
+        Assert.Equal("Moba/Charater-Low Quality-Transparent", mat.shader.name);
+        TestGame.Frames(15);
+        Assert.InRange(mat.GetFloat("_AlphaCtrl"), 0.45f, 0.55f);
+        Assert.True(corpse != null);
+        TestGame.Frames(20);
+        Assert.Equal(0f, mat.GetFloat("_AlphaCtrl"));
+        Assert.True(corpse == null);
+
+        GameObject kept = new GameObject("kept");
+        Material keptMat = Fadeable(kept);
+        fader.FadeOutObject(kept, 0.5f);
+        TestGame.Frames(25);
+        Assert.Equal(0f, keptMat.GetFloat("_AlphaCtrl"));
+        Assert.True(kept != null && kept.activeSelf);
+        UnityEngine.Object.DestroyImmediate(kept);
+
+        // A pooled effect goes back to its pool once its particles are gone; the shader is put back.
+        GameObject host = new GameObject("EffectPools");
+        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
+        GameObject prefab = new GameObject("fx_death");
+        GameObject sparks = new GameObject("sparks");
+        sparks.transform.parent = prefab.transform;
+        sparks.AddComponent<ParticleSystem>();
+        Fadeable(prefab);
+        try
+        {
+            GameObject fx = pools.GetRes(prefab, null);
+            ParticleSystem ps = fx.GetComponentInChildren<ParticleSystem>();
+            ps.Play();
+            Material fxMat = fx.GetComponent<Renderer>().materials[0];
+            fader.DestroyObject(fx, 0.2f);
+            Assert.False(ps.enableEmission);
+            TestGame.Frames(10);
+            Assert.True(fx != null);
+            Assert.False(fx.activeSelf);
+            Assert.False(ResPoolForNc.GetItem(fx).bUsing);
+            Assert.Equal("Moba/Charater-Low Quality", fxMat.shader.name);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(host);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void PauseEffectPausesResumesDarkensAndGreys()
+    {
+        TestGame.Start();
+        GameObject fx = new GameObject("fx_skill");
+        GameObject child = new GameObject("child");
+        child.transform.parent = fx.transform;
+        Animation anim = child.AddComponent<Animation>();
+        anim.AddClip(new AnimationClip { name = "spin" }, "spin");
+        anim.Play("spin");
+        ParticleSystem ps = child.AddComponent<ParticleSystem>();
+        ps.Play();
+        NcCurveAnimation curve = child.AddComponent<NcCurveAnimation>();
+        Material mat = Fadeable(child);
+        UITexture icon = fx.AddComponent<UITexture>();
+        UISprite sprite = child.AddComponent<UISprite>();
+        try
+        {
+            fx.PauseGameObject();
+            Assert.Equal(0f, anim["spin"].speed);
+            Assert.True(ps.isPaused);
+            Assert.True(curve.IsAnimationPaused());
+            fx.ResumeGameObject(2f);
+            Assert.Equal(1f, anim["spin"].speed);
+            Assert.True(ps.isPlaying);
+            Assert.False(curve.IsAnimationPaused());
+
+            fx.DarkenGameObject(0.5f);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f), icon.color);
+            Assert.Equal(0.5f, mat.GetFloat("_DarkenDegree"));
+
+            fx.MakeGray(true);
+            fx.MakeGray(true);
+            Assert.True(sprite.Gray);
+            Assert.Equal(new[] { "GRAY_ON" }, mat.shaderKeywords);
+            fx.MakeGray(false);
+            Assert.False(sprite.Gray);
+            Assert.Empty(mat.shaderKeywords);
+
+            // Only skins tagged ActorMesh are darkened.
+            GameObject actor = new GameObject("actor");
+            GameObject body = new GameObject("body");
+            GameObject weapon = new GameObject("weapon");
+            body.transform.parent = actor.transform;
+            weapon.transform.parent = actor.transform;
+            body.tag = "ActorMesh";
+            Material bodyMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            Material weaponMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            body.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { bodyMat };
+            weapon.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { weaponMat };
+            MaterialTransform mt = body.AddComponent<MaterialTransform>();
+            actor.DarkenSingleGameObject(0.3f, true);
+            Assert.Equal(0.3f, bodyMat.GetFloat("_DarkenDegree"));
+            Assert.False(weaponMat.HasProperty("_DarkenDegree"));
+            Assert.Equal(0.3f, mt.darkenDegree);
+            UnityEngine.Object.DestroyImmediate(actor);
+
+            // A pooled effect is paused through the lists its EffectPlayer holds.
+            GameObject host = new GameObject("EffectPools");
+            fx.AddComponent<Moba.EffectPlayer>();
+            GameObject pooled = host.AddComponent<ResPoolForNc>().GetRes(fx, host.transform);
+            ParticleSystem pooledPs = pooled.GetComponentInChildren<ParticleSystem>();
+            pooledPs.Play();
+            pooled.PauseGameObject();
+            Assert.True(pooledPs.isPaused);
+            UnityEngine.Object.DestroyImmediate(host);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(fx);
+        }
+    }
+}
