@@ -6,6 +6,7 @@ using UnityEngine;
 using MOBAProtocol;
 using MobaResDBMeta;
 using Moba;
+using DataCenter;
 
 public class MailBoxContentCtrl : BaseUI
 {

@@ -41,6 +41,8 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			gameContext.RedDotDataCache.Init();
+			DataCenter.MailBoxDataCache.Init();
 		}
 
 		public bool IsReplaying()

@@ -9,6 +9,9 @@ namespace JALBEREN
 	public class GameContext
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
+		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
+		public ActivityInfo ActivityInfo = new ActivityInfo();
+		public MallCache MallInfo = new MallCache();
 		public LoginLogic loginLogic = new LoginLogic();
 		public bool m_IsUseNewMap;
 		public GameRole mGameRole = new GameRole();

@@ -51,6 +51,12 @@ namespace JALBEREN
 			return id.ToString();
 		}
 
+		// Text carried in a table row or a message.
+		public static string GetDBString(string text, bool bNetString = false)
+		{
+			return text ?? string.Empty;
+		}
+
 		// Text the server sends as a zero-ended UTF-8 byte array.
 		public static string GetDBString(byte[] bytes, bool trim)
 		{

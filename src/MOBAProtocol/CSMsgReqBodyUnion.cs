@@ -10,6 +10,10 @@ namespace MOBAProtocol
 		public CSClientTlogDataReq stClientTlogDataReq = new CSClientTlogDataReq();
 		public CSFinishPvpBattleReq stFinishPvpBattleReq = new CSFinishPvpBattleReq();
 		public CSAsyncArenaEnterReq stAsyncArenaEnterReq = new CSAsyncArenaEnterReq();
+		public CSGetMailListReq stGetMailListReq = new CSGetMailListReq();
+		public CSFetchMailAcceReq stFetchMailAcceReq = new CSFetchMailAcceReq();
+		public CSGetRedDotReq stGetRedDotReq = new CSGetRedDotReq();
+		public CSClearRedDotReq stClearRedDotReq = new CSClearRedDotReq();
 
 		public void construct(long selector)
 		{

@@ -27,6 +27,9 @@ namespace MOBAProtocol
 		public CSSummonerSkillNotify stSummonerSkillNotify = new CSSummonerSkillNotify();
 		public CSAsyncArenaEnterRes stAsyncArenaEnterRes = new CSAsyncArenaEnterRes();
 		public CSAsyncArenaFinishRes stAsyncArenaFinishRes = new CSAsyncArenaFinishRes();
+		public CSGetMailListRes stGetMailListRes = new CSGetMailListRes();
+		public CSFetchMailAcceRes stFetchMailAcceRes = new CSFetchMailAcceRes();
+		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();
 	}
 
 	public class CSHeartBeatRes : ProtoData

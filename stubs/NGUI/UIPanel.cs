@@ -137,5 +137,6 @@ public class UIPanel : UIRect
 
     public void Refresh() { }
     public void RebuildAllDrawCalls() { }
+    public void ForceRender(bool immediate) { }
     public void SetDirty() { }
 }

@@ -112,6 +112,8 @@ public class UILabel : UIWidget
             MarkAsChanged();
         }
     }
+    // The game's own label: sets the text as given, with no language lookup.
+    public void SetTextWithoutLanguageTranslate(string value) { text = value; }
     // The text without its colour codes ([ff0000] ... [-]) when encoding is on.
     public string processedText { get { return mEncoding ? NGUIText.StripSymbols(mText) : mText; } }
     public int fontSize { get { return mFontSize; } set { if (mFontSize != value) { mFontSize = value; MarkAsChanged(); } } }

@@ -1,0 +1,26 @@
+using MOBAProtocol;
+using UnityEngine;
+
+/// <summary>
+/// One reward or item icon: shows the count of a ware given as (id, drop type, count).
+/// </summary>
+public class BaseItemCtrl : MonoBehaviour
+{
+	public UILabel NumLabel;
+
+	public uint ItemID;
+	public MainlandDropType DropType;
+	public uint ItemNum;
+	public bool ShowTip;
+
+	public void UpdateItemByNetData(uint id, MainlandDropType dropType, uint num)
+	{
+		ItemID = id;
+		DropType = dropType;
+		ItemNum = num;
+		if (NumLabel != null)
+		{
+			NumLabel.text = num.ToString();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace DataCenter
+{
+	/// <summary>
+	/// What sign-in told the client; Flag marks an account for which the energy screens are hidden.
+	/// </summary>
+	public class LoginDataCache
+	{
+		public static bool Flag;
+
+		public static bool CheckFlag()
+		{
+			return Flag;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace MOBAProtocol
+{
+	public enum MainlandDropType
+	{
+		MainlandDropType_InValid = 0,
+		MainlandDropType_Money = 1,
+		MainlandDropType_Ware = 2,
+		MainlandDropType_Energy = 3,
+		MainlandDropType_Exp = 4,
+		MainlandDropType_Hero = 5,
+		MainlandDropType_Skin = 6,
+		MainlandDropType_LogoAndFrame = 7,
+		MainlandDrop_Money = MainlandDropType_Money,
+		MainlandDrop_Goods = MainlandDropType_Ware,
+		MainlandDrop_Energy = MainlandDropType_Energy,
+		MainlandDrop_Skin = MainlandDropType_Skin,
+	}
+
+	public enum ENUM_MARKETMONEY_TYPE
+	{
+		ENUM_MARKETMONEY_JINBI = 1,
+		ENUM_MARKETMONEY_DIAMOND = 2,
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The mall: what its shop lists.
+/// </summary>
+public class MallCache
+{
+	public ShopData ShopData = new ShopData();
+}

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public enum GoodsType
+	{
+		GoodsType_hero = 1,
+		GoodsType_skin = 2,
+	}
+}

@@ -1,0 +1,7 @@
+namespace MobaResDBMeta
+{
+	public enum IdipActType
+	{
+		IdipActType_None = 0,
+	}
+}

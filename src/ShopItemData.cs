@@ -1,0 +1,10 @@
+using MobaResDBMeta;
+
+/// <summary>
+/// One good on sale.
+/// </summary>
+public class ShopItemData
+{
+	public int ItemID;
+	public GoodsType GoodsType;
+}
