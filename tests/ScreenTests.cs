@@ -341,6 +341,27 @@ public class ScreenTests : IDisposable
     }
 
     [Fact]
+    public void PlainNoticeOffersDeleteAndARefusedClaimKeepsTheMail()
+    {
+        GiveMails(Mail(9, ROLE_MAIL_TYPE.ROLE_MAIL_SYS_NORMAL, 0));
+        RegisterMailBox();
+        UIManager.Instance.EnableInterface(MobaSystemUI.UI_MailBoxContent, new MailBoxContentShow(9, ROLE_MAIL_TYPE.ROLE_MAIL_SYS_NORMAL));
+        TestGame.Frames(1);
+        MailBoxContentCtrl content = UIManager.Instance.GetInterface("UI_MailBoxContent").GetComponent<MailBoxContentCtrl>();
+        Assert.Equal("mail 9", content.SysMailTitleLb.text);
+        Assert.Equal("删  除", content.BtnLb.text);
+        Assert.True(content.DelObj.activeSelf);
+        Assert.False(content.ConfirmObj.activeSelf);
+
+        GameServer.Instance.FailNext(CSMsgID.CSFETCH_MAIL_ACCE_REQ, ErrCodeDefine.MOBAErrCode_ParameterNotMatch);
+        int before = HandledCount(CSMsgID.CSFETCH_MAIL_ACCE_REQ);
+        Click(content.DelObj);
+        WaitForServer(CSMsgID.CSFETCH_MAIL_ACCE_REQ, before);
+        Assert.NotNull(MailBoxDataCache.GetMailOneCS(9, ROLE_MAIL_TYPE.ROLE_MAIL_TYPE_SYS));
+        Assert.Null(UIManager.Instance.GetInterface("UI_SysMailRewardTips"));
+    }
+
+    [Fact]
     public void SngGetAllFetchesEveryMailAndTheCountersFollow()
     {
         GameServer.Instance.EnergySum = 0;

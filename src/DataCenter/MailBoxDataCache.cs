@@ -139,7 +139,6 @@ namespace DataCenter
 		{
 			if (retCode != ErrCodeDefine.Err_OK)
 			{
-				TipsMgr.ShowSysTips(UIGlobalMethods.GetTipsPromptBoxString(11175));
 				return;
 			}
 			CSFetchMailAcceRes res = msgUnion.stResOK.stBody.stFetchMailAcceRes;

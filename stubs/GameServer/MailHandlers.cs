@@ -42,6 +42,11 @@ public partial class GameServer
     {
         CSFetchMailAcceReq fetch = req.Body.stFetchMailAcceReq;
         CSMsgResUnion res = new CSMsgResUnion();
+        if (req.Fail != ErrCodeDefine.Err_OK)
+        {
+            req.Reply(CSMsgID.CSFETCH_MAIL_ACCE_RES, res);
+            return;
+        }
         CSFetchMailAcceRes got = res.stResOK.stBody.stFetchMailAcceRes;
         got.bMailType = fetch.bMailType;
         got.bFetchAll = fetch.bFetchAll;
@@ -68,8 +73,8 @@ public partial class GameServer
             }
         }
         got.dwEnergySum = EnergySum;
-        ErrCodeDefine code = req.Fail;
-        if (code == ErrCodeDefine.Err_OK && got.bMailNum == 0 && fetch.bFetchAll == 0)
+        ErrCodeDefine code = ErrCodeDefine.Err_OK;
+        if (got.bMailNum == 0 && fetch.bFetchAll == 0)
         {
             code = ErrCodeDefine.MOBAErrCode_ParameterNotMatch;
         }
