@@ -49,6 +49,7 @@ public class ScreenTests : IDisposable
         }
         Resources.Register(path, go);
         m_paths.Add(path);
+        m_temps.Add(go);
         return go;
     }
 
