@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
@@ -27,6 +28,7 @@ namespace JALBEREN
 			gameContext = new GameContext();
 			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
+			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
@@ -39,6 +41,8 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			gameContext.RedDotDataCache.Init();
+			DataCenter.MailBoxDataCache.Init();
 		}
 
 		public bool IsReplaying()
