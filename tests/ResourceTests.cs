@@ -656,4 +656,59 @@ public class ResourceTests
             UnityEngine.Object.DestroyImmediate(fx);
         }
     }
+    [Fact]
+    public void SkinResMgrLoadsThroughItemResMgrAndSliderStepsItsNumber()
+    {
+        TestGame.Start();
+        List<Texture> got = new List<Texture>();
+        SkinResMgr.LoadSkinRes("Texture/Skin/Skin_1001", t => got.Add(t));
+        SkinResMgr.LoadBigSkin("Texture/Skin/Skin_1001", t => got.Add(t));
+        Assert.Empty(got);
+        Assert.True(TestGame.RunUntil(() => got.Count == 2, 10));
+        Assert.Equal(8, got[0].width);
+        Assert.Same(got[0], got[1]);
+        SkinResMgr.LoadSkinRes("Texture/Skin/Skin_1001", t => got.Add(t));
+        Assert.Same(got[0], got[2]);
+
+        GameObject panel = new GameObject("SliderPanel");
+        SliderCtrl slider = panel.AddComponent<SliderCtrl>();
+        slider.Slider = panel.AddComponent<UISlider>();
+        slider.Add = new GameObject("Add");
+        slider.Sub = new GameObject("Sub");
+        slider.Add.transform.parent = panel.transform;
+        slider.Sub.transform.parent = panel.transform;
+        List<uint> values = new List<uint>();
+        try
+        {
+            TestGame.Frames(1);
+            slider.OnShow(new SliderCtrl.SliderParam(1, 2, 4, v => values.Add(v)));
+            Assert.Equal(0.5f, slider.Slider.value);
+            slider.Add.SendMessage("OnClick");
+            Assert.Equal(3u, slider.GetCurrentValue());
+            Assert.Equal(0.75f, slider.Slider.value);
+            slider.Add.SendMessage("OnClick");
+            slider.Add.SendMessage("OnClick");
+            Assert.Equal(4u, slider.GetCurrentValue());
+            Assert.Equal(1f, slider.Slider.value);
+            for (int i = 0; i < 4; i++) slider.Sub.SendMessage("OnClick");
+            Assert.Equal(1u, slider.GetCurrentValue());
+            Assert.Equal(0.25f, slider.Slider.value);
+            Assert.Equal(new uint[] { 2, 3, 4, 3, 2, 1 }, values.ToArray());
+
+            // Held down, the plus button steps the slider by 0.1 every 0.2 s.
+            slider.Add.SendMessage("OnPress", true);
+            TestGame.Frames(9);
+            Assert.Equal(0.35f, slider.Slider.value, 3);
+            TestGame.Frames(6);
+            Assert.Equal(0.45f, slider.Slider.value, 3);
+            slider.Add.SendMessage("OnPress", false);
+            TestGame.Frames(14);
+            Assert.Equal(0.45f, slider.Slider.value, 3);
+            Assert.Equal(1u, slider.GetCurrentValue());
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
+        }
+    }
 }
