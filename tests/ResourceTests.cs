@@ -66,9 +66,15 @@ public class ResourceTests
         Assert.Equal(new Color32(200, 0, 0, 255).ToString(), ((Color32)tex.GetPixel(0, tex.height - 1)).ToString());
         Assert.True(BundleLoaded("skin_1001"));
         Assert.Same(tex, ResProxy.Res.LoadImediately<Texture2D>("Texture/Skin/Skin_1001"));
+        Loaded shop = new Loaded();
+        ResProxy.Res.Load<Texture2D>("texture/skin/skin_1001", shop, true, "ShopPanel");
+        Assert.True(TestGame.RunUntil(() => shop.Codes.Count > 0, 10));
+        Assert.Same(tex, shop.Obj);
         TestGame.Frames(120);
         Assert.True(BundleLoaded("skin_1001"));
         ResProxy.Res.ReleaseCachedAb("SkinPanel");
+        Assert.True(BundleLoaded("skin_1001"));
+        ResProxy.Res.ReleaseCachedAb("ShopPanel");
         Assert.False(BundleLoaded("skin_1001"));
 
         // Without the cache the loader's reference is dropped after the load and the bundle is unloaded 3 s later.
