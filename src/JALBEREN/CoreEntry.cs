@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static ResourceMgr resourceMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 
@@ -19,6 +20,7 @@ namespace JALBEREN
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
+			resourceMgr = new ResourceMgr();
 			gameObject.AddComponent<AppMgr>();
 		}
 

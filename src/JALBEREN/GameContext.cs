@@ -8,5 +8,8 @@ namespace JALBEREN
 	public class GameContext
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
+		public int OwnerPlayerObjID;
+		public int MobaPlayerID;
+		public BattleTeamType battleTeamType = BattleTeamType.TeamType_Blue;
 	}
 }

@@ -1,17 +1,229 @@
+using System.Collections.Generic;
+using ZennoNo;
+
 namespace Moba
 {
 	/// <summary>
-	/// One battle: its three teams, its mode and its pause state.
+	/// One battle: its three teams, the params it was created with, its timer, its events, its
+	/// mode and its pause state.
 	/// </summary>
 	public class Battle
 	{
 		public BattleTeam BlueTeam;
 		public BattleTeam RedTeam;
 		public BattleTeam WhiteTeam;
+		public BattleCreationParams mCreationParams;
 		public bool isGuideMode;
 		public bool isMobaMode;
 		public bool isPVEGameFinished;
 		public bool isPaused;
+		public bool isStarted;
+		public float AccuTime;
+		public ulong startTime;
+		public int frame;
+		public BattleActor OwnerControlledActor;
+
+		public event System.Action<Battle, BattleActor> BaseDestroyed;
+		public event System.Action<int> SurrenderResult;
+
+		private readonly MapQuadTreeMgr m_mapQuadTreeMgr;
+		private readonly BattleTimer m_battleTimer = new BattleTimer();
+		private BattleResultEvaluator m_resultEvaluator;
+		private int m_nextActorId = 1;
+
+		public Battle()
+		{
+			RedTeam = new BattleTeam(this, BattleTeamType.TeamType_Red);
+			BlueTeam = new BattleTeam(this, BattleTeamType.TeamType_Blue);
+			WhiteTeam = new BattleTeam(this, BattleTeamType.TeamType_White);
+			m_mapQuadTreeMgr = new MapQuadTreeMgr(this);
+		}
+
+		/// <summary>
+		/// Builds the battle from its params: the red and the blue team get a hero for each entry
+		/// of their heros, at its birth position, with its role's attributes at level 1.
+		/// </summary>
+		public void Create(BattleCreationParams creationParams)
+		{
+			mCreationParams = creationParams;
+			CreateTeam(RedTeam, creationParams.redTeamStateParams);
+			CreateTeam(BlueTeam, creationParams.blueTeamStateParams);
+			OwnerControlledActor = FindActor(JALBEREN.CoreEntry.gameContext.OwnerPlayerObjID);
+		}
+
+		private void CreateTeam(BattleTeam team, BattleTeamCreationParams teamParams)
+		{
+			if (teamParams.heros == null)
+			{
+				return;
+			}
+			for (int i = 0; i < teamParams.heroCount && i < teamParams.heros.Length; i++)
+			{
+				BattleHeroCreationParams heroParams = teamParams.heros[i];
+				BattleHero hero = new BattleHero();
+				hero.ActorType = (int)BattleActorType.BattleActorTypeHero;
+				hero.skinId = heroParams.skinId;
+				hero.uniqId = heroParams.uniqId;
+				hero.actorInfo.iRole = heroParams.roleId;
+				hero.actorInfo.Transform.position = heroParams.birthPos;
+				hero.actorInfo.RoleData = HeroData.CreateHero(heroParams.roleId, 1, 0, hero.actorInfo);
+				AddActor(team, hero);
+			}
+		}
+
+		/// <summary>
+		/// Puts an actor in a team of this battle and gives it the next actor id when it has none.
+		/// </summary>
+		public void AddActor(BattleTeam team, BattleActor actor)
+		{
+			if (actor.ActorId == 0)
+			{
+				actor.ActorId = m_nextActorId++;
+			}
+			else if (actor.ActorId >= m_nextActorId)
+			{
+				m_nextActorId = actor.ActorId + 1;
+			}
+			actor.OwnerBattle = this;
+			actor.Team = team;
+			team.Members.Add(actor);
+		}
+
+		/// <summary>
+		/// The server's start notice: the timer runs from here, head seconds ahead.
+		/// </summary>
+		public void StartBattle(ulong serverTime, short head)
+		{
+			startTime = serverTime;
+			isStarted = true;
+			m_battleTimer.Start(head);
+		}
+
+		/// <summary>
+		/// One fixed frame of the battle: the clock moves on and the result evaluator looks at the
+		/// state.
+		/// </summary>
+		public void FixedUpdate(float deltaTime)
+		{
+			if (isPaused || !isStarted)
+			{
+				return;
+			}
+			frame++;
+			AccuTime += deltaTime;
+			m_battleTimer.Tick(deltaTime);
+			if (m_resultEvaluator != null)
+			{
+				m_resultEvaluator.OnFixedUpdate(frame);
+			}
+		}
+
+		public void SetResultEvaluator(BattleResultEvaluator evaluator)
+		{
+			if (m_resultEvaluator != null)
+			{
+				m_resultEvaluator.OnDeInit();
+			}
+			m_resultEvaluator = evaluator;
+			if (evaluator != null)
+			{
+				evaluator.OnInit(this);
+			}
+		}
+
+		public BattleResultEvaluator GetResultEvaluator()
+		{
+			return m_resultEvaluator;
+		}
+
+		public BattleTimer GetBattleTimer()
+		{
+			return m_battleTimer;
+		}
+
+		public MapQuadTreeMgr GetMapQuadTreeMgr()
+		{
+			return m_mapQuadTreeMgr;
+		}
+
+		public void OnBaseDestroyed(BattleActor baseActor)
+		{
+			if (BaseDestroyed != null)
+			{
+				BaseDestroyed(this, baseActor);
+			}
+		}
+
+		public void OnSurrender(int teamID)
+		{
+			if (SurrenderResult != null)
+			{
+				SurrenderResult(teamID);
+			}
+		}
+
+		public BattleTeam GetBattleTeam(BattleTeamType teamType)
+		{
+			switch (teamType)
+			{
+				case BattleTeamType.TeamType_Red:
+					return RedTeam;
+				case BattleTeamType.TeamType_Blue:
+					return BlueTeam;
+				case BattleTeamType.TeamType_White:
+					return WhiteTeam;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Red and blue face each other; the white (neutral) team has no opposite.
+		/// </summary>
+		public BattleTeam GetOppositeTeam(BattleTeam team)
+		{
+			if (team == RedTeam)
+			{
+				return BlueTeam;
+			}
+			if (team == BlueTeam)
+			{
+				return RedTeam;
+			}
+			return null;
+		}
+
+		public BattleTeam GetActorTeam(ActorInfo actorInfo)
+		{
+			if (RedTeam.IsActorInTeam(actorInfo))
+			{
+				return RedTeam;
+			}
+			if (BlueTeam.IsActorInTeam(actorInfo))
+			{
+				return BlueTeam;
+			}
+			if (WhiteTeam.IsActorInTeam(actorInfo))
+			{
+				return WhiteTeam;
+			}
+			return null;
+		}
+
+		public BattleActor FindActor(int actorId)
+		{
+			BattleTeam[] teams = { RedTeam, BlueTeam, WhiteTeam };
+			for (int t = 0; t < teams.Length; t++)
+			{
+				for (int i = 0; i < teams[t].Members.Count; i++)
+				{
+					if (teams[t].Members[i].ActorId == actorId)
+					{
+						return teams[t].Members[i];
+					}
+				}
+			}
+			return null;
+		}
 
 		public bool IsGuideMode()
 		{
@@ -31,6 +243,70 @@ namespace Moba
 		public void OnBattlePause(bool pause, float reverseTime)
 		{
 			isPaused = pause;
+		}
+
+		// Role ids: heroes below 10000; creatures (monsters, summons, traps, magic fields, clones,
+		// copies) from 10000 in blocks of ten thousand and five thousand.
+		public static bool IsHero(int id)
+		{
+			return id > 0 && id < 10000;
+		}
+
+		public static bool IsMonster(int id)
+		{
+			return id >= 10000 && id < 50000;
+		}
+
+		public static bool IsSyncSummon(int id)
+		{
+			return id >= 50000 && id < 60000;
+		}
+
+		public static bool IsTrap(int id)
+		{
+			return id >= 60000 && id < 70000;
+		}
+
+		public static bool IsMagicField(int id)
+		{
+			return id >= 70000 && id < 80000;
+		}
+
+		public static bool IsClone(int id)
+		{
+			return id >= 80000 && id < 85000;
+		}
+
+		public static bool IsCopy(int id)
+		{
+			return id >= 85000 && id < 90000;
+		}
+
+		public static bool InCreatureDesc(int id)
+		{
+			return id >= 10000 && id < 90000;
+		}
+
+		// Capability slots: 10-40 the hero's own skills, 50 hidden, 60-70 common (summoner)
+		// skills, 80 and up the props' skills.
+		public static bool IsNormalSkill(int capIndex)
+		{
+			return capIndex >= 10 && capIndex < 50;
+		}
+
+		public static bool IsHideSkill(int capIndex)
+		{
+			return capIndex >= 50 && capIndex < 60;
+		}
+
+		public static bool IsCommSkill(int capIndex)
+		{
+			return capIndex >= 60 && capIndex < 80;
+		}
+
+		public static bool IsPropsSkill(int capIndex)
+		{
+			return capIndex >= 80;
 		}
 	}
 }

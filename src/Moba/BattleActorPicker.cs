@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoBuf;
 using ZennoNo;
 using MobaResDBMeta;
-using Utils;
-using Client;
 using Moba.Skill;
 
 namespace Moba
@@ -286,7 +283,7 @@ namespace Moba
 				// The halo type depends on whether the target is in the controller's team.
 				BattleIndicator.HaloType type = (controlActor.Team.IsActorInTeam(targetActor) == false)
 						? BattleIndicator.HaloType.HT_ENEMY
-						: BattleIndicator.HaloType.HT_SELF_TEAM;
+						: BattleIndicator.HaloType.HT_FRIEND;
 				BattleIndicator.InitHalo(targetActor, type);
 				HighLightTarget(targetActor, true);
 				if (false == (BattleActor.IsHeroActorType(targetActor.battleActor.ActorType)))
@@ -670,8 +667,8 @@ namespace Moba
 							for (int j = 0; j < tempMultiSearchList.Count; ++j)
 							{
 								// 搜索血量最少者
-								int curPrencent = tempMultiSearchList[j].attrib.GetAttrValue(AttrType.kAttrTypeHP);
-								int maxPrencent = tempMultiSearchList[j].attrib.GetAttrValue(AttrType.kAttrTypeHPMax);
+								int curPrencent = tempMultiSearchList[j].attrib.GetAttrValue(AttrType.kHp);
+								int maxPrencent = tempMultiSearchList[j].attrib.GetAttrValue(AttrType.kMaxHp);
 
 								// The comparison is on the value from FloatD3ToIntD4, so HP ratios
 								// that convert to the same value count as a tie.
@@ -830,8 +827,8 @@ namespace Moba
 					if (distance >= from && distance <= to)
 					{
 						// 判断是不是血量最少
-						float curPercent = target.mActorInfo.attrib.GetAttrValue(AttrType.kAttrTypeHP);
-						float maxPercent = target.mActorInfo.attrib.GetAttrValue(AttrType.kAttrTypeHPMax);
+						float curPercent = target.mActorInfo.attrib.GetAttrValue(AttrType.kHp);
+						float maxPercent = target.mActorInfo.attrib.GetAttrValue(AttrType.kMaxHp);
 						// With HPMax at 0 the ratio is infinity or NaN, which never compares below
 						// the running minimum, so that actor is never picked.
 						float targetPrecent1 = curPercent / maxPercent;

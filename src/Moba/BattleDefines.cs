@@ -313,6 +313,7 @@ namespace Moba
         PVP = 2,
         AsyncArena = 3,
         OB = 4,
+        GameType_PVC = 5,
     }
 
     public enum GankStatu

@@ -5,11 +5,26 @@ namespace Moba
 	/// </summary>
 	public class BattleGuideMgr
 	{
+		public enum GuideType
+		{
+			None = 0,
+			NewPlayer = 1,
+			Pvp5v5BattleGuide = 2,
+			OperationGuide = 3,
+			FieldOperations5V5Guide = 4,
+		}
+
 		public static BattleGuideMgr Inst;
+		public GuideType CurGuideType = GuideType.None;
 
 		public bool IsGuide()
 		{
 			return true;
+		}
+
+		public void PlayGuideById(GuideType type)
+		{
+			CurGuideType = type;
 		}
 	}
 }

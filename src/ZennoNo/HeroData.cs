@@ -1,6 +1,5 @@
 namespace ZennoNo
 {
-    using CharacterMgr;
     using JALBEREN;
     using Moba;
     using Moba.Skill;

@@ -1,0 +1,50 @@
+using JALBEREN;
+using MobaResDBMeta;
+
+/// <summary>
+/// Table lookups about roles and their skills.
+/// </summary>
+public static class ActorDataBase
+{
+	public static HeroAttrDesc GetRoleAttrDesc(int roleId)
+	{
+		return CoreEntry.dataMgr.GetGameData<HeroAttrDesc>(roleId);
+	}
+
+	public static HeroPVPAttrLevelDesc GetRoleAttrLevelDesc(int roleId)
+	{
+		return CoreEntry.dataMgr.GetGameData<HeroPVPAttrLevelDesc>(roleId);
+	}
+
+	/// <summary>
+	/// A normal skill goes up while it is below ZennoNo.HeroData.SpellLevelUPLimit and the hero
+	/// has reached level 2 * skill level + 1; the ultimate (XP) skill goes up to 3, at hero
+	/// levels 4, 8 and 12.
+	/// </summary>
+	public static bool QuerySpellCanUpLevel(uint spellLevel, uint heroLevel, bool isXP)
+	{
+		if (isXP)
+		{
+			return spellLevel < 3 && heroLevel >= 4 * (spellLevel + 1);
+		}
+		return spellLevel < ZennoNo.HeroData.SpellLevelUPLimit && heroLevel >= 2 * spellLevel + 1;
+	}
+
+	/// <summary>
+	/// The body radius (D4) of a hero or creature from its table row; 10000 when it has none.
+	/// </summary>
+	public static int GetBodyRadius(int roleId)
+	{
+		if (Moba.Battle.InCreatureDesc(roleId))
+		{
+			CreatureDescCompress creature = CoreEntry.dataMgr.GetGameData<CreatureDescCompress>(roleId);
+			if (creature != null && creature.iBodyRadius > 0)
+			{
+				return creature.iBodyRadius;
+			}
+			return 10000;
+		}
+		HeroAttrDesc desc = GetRoleAttrDesc(roleId);
+		return desc != null && desc.iBodyRadius > 0 ? desc.iBodyRadius : 10000;
+	}
+}

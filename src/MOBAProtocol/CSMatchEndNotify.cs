@@ -1,0 +1,8 @@
+namespace MOBAProtocol
+{
+	public class CSMatchEndNotify
+	{
+		public byte bWinner;
+		public int iEndReason;
+	}
+}

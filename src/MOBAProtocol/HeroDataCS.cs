@@ -1,0 +1,7 @@
+namespace MOBAProtocol
+{
+	public class HeroDataCS
+	{
+		public int iHeroID;
+	}
+}

@@ -1,0 +1,8 @@
+namespace Moba
+{
+	public struct BattleCreationParams
+	{
+		public BattleTeamCreationParams redTeamStateParams;
+		public BattleTeamCreationParams blueTeamStateParams;
+	}
+}

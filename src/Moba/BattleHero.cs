@@ -1,0 +1,11 @@
+namespace Moba
+{
+	/// <summary>
+	/// A hero in a battle, with the skin it wears.
+	/// </summary>
+	public class BattleHero : BattleActor
+	{
+		public uint skinId;
+		public ulong uniqId;
+	}
+}

@@ -1,0 +1,9 @@
+namespace MobaResDBMeta
+{
+	public class AttributeRegulate
+	{
+		public ushort wAttrid;
+		public ushort wOPtype;
+		public int iOPvalue;
+	}
+}

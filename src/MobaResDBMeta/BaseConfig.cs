@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class BaseConfig
+	{
+		public int iID;
+		public int iValue;
+	}
+}

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class BuffDescCompress
+	{
+		public int iID;
+		public int iCdtime;
+	}
+}

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class BuffEffectDescCompress
+	{
+		public int iID;
+		public byte bType;
+	}
+}

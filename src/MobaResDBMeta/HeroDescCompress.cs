@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class HeroDescCompress
+	{
+		public int iID;
+		public string szName;
+	}
+}

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class NPCQualityAttrDesc
+	{
+		public int iStar;
+		public AttributeRegulate[] astAttributeRegulate;
+	}
+}

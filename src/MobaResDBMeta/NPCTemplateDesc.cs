@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class NPCTemplateDesc
+	{
+		public int iID;
+		public AttributeRegulate[] astAttributeRegulate;
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZennoNo
+{
+	public class AddBuffAndDmgOneShot : BuffEffect
+	{
+	}
+}

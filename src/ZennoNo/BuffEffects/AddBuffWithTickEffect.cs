@@ -1,0 +1,15 @@
+namespace ZennoNo
+{
+	public class AddBuffWithTickEffect : BuffEffect
+	{
+		public static AddBuffWithTickEffect Create(bool fromNet, MobaResDBMeta.BuffEffectDescCompress desc)
+		{
+			return new AddBuffWithTickEffect();
+		}
+
+		public override bool CtrlByNet(MobaResDBMeta.BuffEffectDescCompress effDesc)
+		{
+			return false;
+		}
+	}
+}

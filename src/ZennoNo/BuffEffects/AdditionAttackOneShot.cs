@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class AdditionAttackOneShot : BuffEffect
+	{
+		public static AdditionAttackOneShot Create(Buff buff)
+		{
+			return new AdditionAttackOneShot();
+		}
+	}
+}

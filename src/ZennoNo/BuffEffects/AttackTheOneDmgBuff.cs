@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class AttackTheOneDmgBuff : BuffEffect
+	{
+		public static AttackTheOneDmgBuff Create(Buff buff)
+		{
+			return new AttackTheOneDmgBuff();
+		}
+	}
+}

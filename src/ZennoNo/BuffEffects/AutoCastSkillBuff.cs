@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class AutoCastSkillBuff : BuffEffect
+	{
+		public static AutoCastSkillBuff Create(Buff buff)
+		{
+			return new AutoCastSkillBuff();
+		}
+	}
+}

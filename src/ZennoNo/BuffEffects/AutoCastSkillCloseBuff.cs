@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class AutoCastSkillCloseBuff : BuffEffect
+	{
+		public static AutoCastSkillCloseBuff Create(Buff buff)
+		{
+			return new AutoCastSkillCloseBuff();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZennoNo
+{
+	public class BuffAdditionDmgEffect : BuffEffect
+	{
+	}
+}

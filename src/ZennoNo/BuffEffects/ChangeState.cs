@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class ChangeState : BuffEffect
+	{
+		public static ChangeState Create(Buff buff)
+		{
+			return new ChangeState();
+		}
+	}
+}

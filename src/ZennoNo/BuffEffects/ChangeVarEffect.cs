@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class ChangeVarEffect : BuffEffect
+	{
+		public static ChangeVarEffect Create(Buff buff)
+		{
+			return new ChangeVarEffect();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class CheckHeroCountAround : BuffEffect
+	{
+		public static CheckHeroCountAround Create(Buff buff)
+		{
+			return new CheckHeroCountAround();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZennoNo
+{
+	public class CombatStyleEffect : BuffEffect
+	{
+	}
+}

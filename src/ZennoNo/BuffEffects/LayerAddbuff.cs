@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class LayerAddbuff : BuffEffect
+	{
+		public static LayerAddbuff Create(Buff buff)
+		{
+			return new LayerAddbuff();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZennoNo
+{
+	public class MagicFieldBuffEffect : BuffEffect
+	{
+	}
+}

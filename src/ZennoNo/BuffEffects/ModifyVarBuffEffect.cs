@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class ModifyVarBuffEffect : BuffEffect
+	{
+		public static ModifyVarBuffEffect Create(Buff buff)
+		{
+			return new ModifyVarBuffEffect();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace ZennoNo
+{
+	public class MpAbsorbEffect : BuffEffect
+	{
+		public static MpAbsorbEffect Create(bool fromNet)
+		{
+			return new MpAbsorbEffect();
+		}
+
+		public override bool CtrlByNet(MobaResDBMeta.BuffEffectDescCompress effDesc)
+		{
+			return false;
+		}
+	}
+}

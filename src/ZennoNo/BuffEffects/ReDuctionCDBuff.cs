@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class ReDuctionCDBuff : BuffEffect
+	{
+		public static ReDuctionCDBuff Create(Buff buff)
+		{
+			return new ReDuctionCDBuff();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class RemoveBuffOneShot : BuffEffect
+	{
+		public static RemoveBuffOneShot Craete(Buff buff)
+		{
+			return new RemoveBuffOneShot();
+		}
+	}
+}

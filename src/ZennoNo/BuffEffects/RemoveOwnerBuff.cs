@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class RemoveOwnerBuff : BuffEffect
+	{
+		public static RemoveOwnerBuff Create(Buff buff)
+		{
+			return new RemoveOwnerBuff();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class ResetBuffPeriodEffect : BuffEffect
+	{
+		public static ResetBuffPeriodEffect Create(Buff buff)
+		{
+			return new ResetBuffPeriodEffect();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace ZennoNo
+{
+	public class ResetSpellCD : BuffEffect
+	{
+		public static ResetSpellCD Create(bool fromNet)
+		{
+			return new ResetSpellCD();
+		}
+
+		public override bool CtrlByNet(MobaResDBMeta.BuffEffectDescCompress effDesc)
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZennoNo
+{
+	public class TransparentEffect : BuffEffect
+	{
+	}
+}

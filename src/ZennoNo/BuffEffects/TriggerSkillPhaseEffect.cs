@@ -1,0 +1,10 @@
+namespace ZennoNo
+{
+	public class TriggerSkillPhaseEffect : BuffEffect
+	{
+		public static TriggerSkillPhaseEffect Create(Buff buff)
+		{
+			return new TriggerSkillPhaseEffect();
+		}
+	}
+}

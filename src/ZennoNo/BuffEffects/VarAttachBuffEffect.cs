@@ -1,0 +1,15 @@
+namespace ZennoNo
+{
+	public class VarAttachBuffEffect : BuffEffect
+	{
+		public static VarAttachBuffEffect Create(bool fromNet)
+		{
+			return new VarAttachBuffEffect();
+		}
+
+		public override bool CtrlByNet(MobaResDBMeta.BuffEffectDescCompress effDesc)
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,165 @@
+// Stand-in for the widget library's UIScrollView and SpringPanel: moving the view moves its transform
+// and shifts its panel's clipping the other way; momentum and springs carry on over frames.
+using UnityEngine;
+
+public class UIScrollView : MonoBehaviour
+{
+    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum DragEffect { None, Momentum, MomentumAndSpring }
+    public delegate void OnDragNotification();
+
+    public static BetterList<UIScrollView> list = new BetterList<UIScrollView>();
+
+    public Movement movement = Movement.Horizontal;
+    public DragEffect dragEffect = DragEffect.MomentumAndSpring;
+    public bool restrictWithinPanel = true;
+    public bool disableDragIfFits = false;
+    public float momentumAmount = 35f;
+    public Vector2 customMovement = new Vector2(1f, 0f);
+    public OnDragNotification onDragStarted;
+    public OnDragNotification onDragFinished;
+    public OnDragNotification onStoppedMoving;
+
+    protected Transform mTrans;
+    protected UIPanel mPanel;
+    protected Vector3 mMomentum = Vector3.zero;
+    protected bool mPressed = false;
+
+    public UIPanel panel { get { if (mPanel == null) mPanel = GetComponent<UIPanel>(); return mPanel; } }
+    public bool isDragging { get { return mPressed; } }
+    public Vector3 currentMomentum { get { return mMomentum; } set { mMomentum = value; } }
+    public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); } }
+    public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); } }
+
+    void Awake()
+    {
+        mTrans = transform;
+        mPanel = GetComponent<UIPanel>();
+    }
+
+    void OnEnable() { list.Add(this); }
+    void OnDisable() { list.Remove(this); }
+
+    public virtual void MoveRelative(Vector3 relative)
+    {
+        if (mTrans == null) mTrans = transform;
+        mTrans.localPosition += relative;
+        Vector2 co = panel.clipOffset;
+        co.x -= relative.x;
+        co.y -= relative.y;
+        panel.clipOffset = co;
+    }
+
+    public void MoveAbsolute(Vector3 absolute)
+    {
+        if (mTrans == null) mTrans = transform;
+        Vector3 a = mTrans.InverseTransformPoint(absolute);
+        Vector3 b = mTrans.InverseTransformPoint(Vector3.zero);
+        MoveRelative(a - b);
+    }
+
+    // Drags by a delta in the panel's units, along the axes it may move on.
+    public void Drag(Vector2 delta)
+    {
+        Vector3 offset = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
+        if (movement == Movement.Custom) offset = new Vector3(delta.x * customMovement.x, delta.y * customMovement.y, 0f);
+        mMomentum = Vector3.Lerp(mMomentum, mMomentum + offset * (0.01f * momentumAmount), 0.67f);
+        MoveRelative(offset);
+    }
+
+    public void Press(bool pressed)
+    {
+        mPressed = pressed;
+        if (pressed) { mMomentum = Vector3.zero; if (onDragStarted != null) onDragStarted(); }
+        else if (onDragFinished != null) onDragFinished();
+    }
+
+    public void ResetPosition()
+    {
+        mMomentum = Vector3.zero;
+        SpringPanel sp = GetComponent<SpringPanel>();
+        if (sp != null) sp.enabled = false;
+    }
+
+    void LateUpdate()
+    {
+        if (mPressed || dragEffect == DragEffect.None) return;
+        if (mMomentum.magnitude > 0.0001f)
+        {
+            MoveRelative(NGUIMath.SpringDampen(ref mMomentum, 9f, RealTime.deltaTime));
+            if (mMomentum.magnitude <= 0.0001f)
+            {
+                mMomentum = Vector3.zero;
+                if (onStoppedMoving != null) onStoppedMoving();
+            }
+        }
+    }
+}
+
+public class SpringPanel : MonoBehaviour
+{
+    public delegate void OnFinished();
+
+    public static SpringPanel current;
+
+    public Vector3 target = Vector3.zero;
+    public float strength = 10f;
+    public OnFinished onFinished;
+
+    UIPanel mPanel;
+    Transform mTrans;
+    UIScrollView mDrag;
+
+    void Start()
+    {
+        mPanel = GetComponent<UIPanel>();
+        mDrag = GetComponent<UIScrollView>();
+        mTrans = transform;
+    }
+
+    void Update() { AdvanceTowardsPosition(); }
+
+    protected virtual void AdvanceTowardsPosition()
+    {
+        if (mTrans == null) Start();
+        float delta = RealTime.deltaTime;
+        bool trigger = false;
+        Vector3 before = mTrans.localPosition;
+        Vector3 after = NGUIMath.SpringLerp(mTrans.localPosition, target, strength, delta);
+
+        if ((after - target).sqrMagnitude < 0.01f)
+        {
+            after = target;
+            enabled = false;
+            trigger = true;
+        }
+        mTrans.localPosition = after;
+
+        Vector3 offset = after - before;
+        if (mPanel != null)
+        {
+            Vector2 cr = mPanel.clipOffset;
+            cr.x -= offset.x;
+            cr.y -= offset.y;
+            mPanel.clipOffset = cr;
+        }
+
+        if (trigger && onFinished != null)
+        {
+            current = this;
+            onFinished();
+            current = null;
+        }
+    }
+
+    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
+    {
+        SpringPanel sp = go.GetComponent<SpringPanel>();
+        if (sp == null) sp = go.AddComponent<SpringPanel>();
+        sp.target = pos;
+        sp.strength = strength;
+        sp.onFinished = null;
+        sp.enabled = true;
+        return sp;
+    }
+}

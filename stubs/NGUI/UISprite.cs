@@ -1,0 +1,163 @@
+// Stand-in for the widget library's drawn widgets: UIBasicSprite (type, fill), UISprite (atlas and
+// sprite name), UIAtlas, UITexture (texture and uv rectangle) and UILabel (text). They keep what they
+// are given; nothing is drawn.
+using System.Collections.Generic;
+using UnityEngine;
+
+public abstract class UIBasicSprite : UIWidget
+{
+    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
+    public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+    public enum Flip { Nothing, Horizontally, Vertically, Both }
+
+    [SerializeField] protected Type mType = Type.Simple;
+    [SerializeField] protected FillDirection mFillDirection = FillDirection.Radial360;
+    [SerializeField] protected float mFillAmount = 1.0f;
+    [SerializeField] protected bool mInvert = false;
+    [SerializeField] protected Flip mFlip = Flip.Nothing;
+
+    public virtual Type type { get { return mType; } set { if (mType != value) { mType = value; MarkAsChanged(); } } }
+    public Flip flip { get { return mFlip; } set { if (mFlip != value) { mFlip = value; MarkAsChanged(); } } }
+    public FillDirection fillDirection { get { return mFillDirection; } set { if (mFillDirection != value) { mFillDirection = value; MarkAsChanged(); } } }
+    public float fillAmount
+    {
+        get { return mFillAmount; }
+        set { float val = Mathf.Clamp01(value); if (mFillAmount != val) { mFillAmount = val; MarkAsChanged(); } }
+    }
+    public bool invert { get { return mInvert; } set { if (mInvert != value) { mInvert = value; MarkAsChanged(); } } }
+}
+
+public class UISpriteData
+{
+    public string name = "Sprite";
+    public int x, y, width, height;
+    public int borderLeft, borderRight, borderTop, borderBottom;
+}
+
+public class UIAtlas : MonoBehaviour
+{
+    public Material spriteMaterial;
+    public List<UISpriteData> spriteList = new List<UISpriteData>();
+
+    public UISpriteData GetSprite(string name)
+    {
+        if (string.IsNullOrEmpty(name)) return null;
+        return spriteList.Find(s => s.name == name);
+    }
+}
+
+public class UISprite : UIBasicSprite
+{
+    [SerializeField] UIAtlas mAtlas;
+    [SerializeField] string mSpriteName;
+
+    public UIAtlas atlas { get { return mAtlas; } set { if (mAtlas != value) { mAtlas = value; MarkAsChanged(); } } }
+    public string spriteName
+    {
+        get { return mSpriteName; }
+        set { if (mSpriteName != value) { mSpriteName = value; MarkAsChanged(); } }
+    }
+    public bool isValid { get { return GetAtlasSprite() != null; } }
+    public UISpriteData GetAtlasSprite() { return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null; }
+
+    // Sizes the widget to its sprite in the atlas.
+    public override void MakePixelPerfect()
+    {
+        UISpriteData sp = GetAtlasSprite();
+        if (sp != null && (type == Type.Simple || type == Type.Filled)) SetDimensions(sp.width, sp.height);
+    }
+}
+
+public class UITexture : UIBasicSprite
+{
+    [SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
+    [SerializeField] Texture mTexture;
+    [SerializeField] Material mMat;
+    [SerializeField] Shader mShader;
+
+    public Texture mainTexture { get { return mTexture != null ? mTexture : (mMat != null ? mMat.mainTexture : null); } set { if (mTexture != value) { mTexture = value; MarkAsChanged(); } } }
+    public Material material { get { return mMat; } set { if (mMat != value) { mMat = value; MarkAsChanged(); } } }
+    public Shader shader { get { return mShader != null ? mShader : (mMat != null ? mMat.shader : null); } set { mShader = value; MarkAsChanged(); } }
+    public Rect uvRect { get { return mRect; } set { if (mRect != value) { mRect = value; MarkAsChanged(); } } }
+
+    // Sizes the widget to the part of its texture that the uv rectangle shows.
+    public override void MakePixelPerfect()
+    {
+        Texture tex = mainTexture;
+        if (tex != null) SetDimensions(Mathf.RoundToInt(tex.width * mRect.width), Mathf.RoundToInt(tex.height * mRect.height));
+    }
+}
+
+public class UILabel : UIWidget
+{
+    public bool applyGradient = true;
+    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
+    public enum Effect { None, Shadow, Outline, Outline8 }
+
+    [SerializeField] string mText = "";
+    [SerializeField] int mFontSize = 16;
+    [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
+    [SerializeField] Effect mEffectStyle = Effect.None;
+    [SerializeField] Color mEffectColor = Color.black;
+    [SerializeField] int mMaxLineCount = 0;
+    [SerializeField] bool mEncoding = true;
+
+    public string text
+    {
+        get { return mText; }
+        set
+        {
+            string v = value ?? "";
+            if (mText == v) return;
+            mText = v;
+            MarkAsChanged();
+        }
+    }
+    // The text without its colour codes ([ff0000] ... [-]) when encoding is on.
+    public string processedText { get { return mEncoding ? NGUIText.StripSymbols(mText) : mText; } }
+    public int fontSize { get { return mFontSize; } set { if (mFontSize != value) { mFontSize = value; MarkAsChanged(); } } }
+    public Overflow overflowMethod { get { return mOverflow; } set { if (mOverflow != value) { mOverflow = value; MarkAsChanged(); } } }
+    public Effect effectStyle { get { return mEffectStyle; } set { mEffectStyle = value; MarkAsChanged(); } }
+    public Color effectColor { get { return mEffectColor; } set { mEffectColor = value; MarkAsChanged(); } }
+    public int maxLineCount { get { return mMaxLineCount; } set { mMaxLineCount = value; MarkAsChanged(); } }
+    public bool supportEncoding { get { return mEncoding; } set { mEncoding = value; MarkAsChanged(); } }
+}
+
+public static class NGUIText
+{
+    // Removes [rrggbb], [-], [b], [i], [u], [s], [sub], [sup], [url=..] style codes.
+    public static string StripSymbols(string text)
+    {
+        if (string.IsNullOrEmpty(text)) return text;
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(text.Length);
+        for (int i = 0; i < text.Length; )
+        {
+            if (text[i] == '[')
+            {
+                int close = text.IndexOf(']', i);
+                if (close > i && IsSymbol(text.Substring(i + 1, close - i - 1)))
+                {
+                    i = close + 1;
+                    continue;
+                }
+            }
+            sb.Append(text[i]);
+            i++;
+        }
+        return sb.ToString();
+    }
+
+    static bool IsSymbol(string s)
+    {
+        switch (s)
+        {
+            case "-": case "b": case "/b": case "i": case "/i": case "u": case "/u": case "s": case "/s":
+            case "sub": case "/sub": case "sup": case "/sup": case "/url": case "c": case "/c":
+                return true;
+        }
+        if (s.StartsWith("url=")) return true;
+        if (s.Length != 6 && s.Length != 8) return false;
+        foreach (char ch in s) if (!System.Uri.IsHexDigit(ch)) return false;
+        return true;
+    }
+}

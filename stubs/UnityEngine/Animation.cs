@@ -1,0 +1,187 @@
+// Stand-in for the engine's animation and particle components. Nothing is posed or drawn: a playing
+// state's time follows Time.time at its speed, so playing, pausing (speed 0) and stopping read back.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+    public class AnimationClip : Object
+    {
+        public float length = 1f;
+        public float frameRate = 30f;
+        public WrapMode wrapMode = WrapMode.Default;
+        public bool legacy = true;
+    }
+
+    public class AnimationState
+    {
+        private float m_time;
+        private float m_stamp;
+        private float m_speed = 1f;
+        internal bool m_playing;
+
+        public AnimationClip clip;
+        public string name;
+        public WrapMode wrapMode;
+        public float weight = 1f;
+        public bool enabled { get { return m_playing; } set { Rebase(); m_playing = value; } }
+
+        private void Rebase()
+        {
+            if (m_playing) m_time += (Time.time - m_stamp) * m_speed;
+            m_stamp = Time.time;
+        }
+
+        public float time { get { return m_playing ? m_time + (Time.time - m_stamp) * m_speed : m_time; } set { m_time = value; m_stamp = Time.time; } }
+        public float speed { get { return m_speed; } set { Rebase(); m_speed = value; } }
+        public float length { get { return clip != null ? clip.length : 0f; } }
+        public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
+        internal bool Finished { get { return wrapMode != WrapMode.Loop && wrapMode != WrapMode.PingPong && wrapMode != WrapMode.ClampForever && (time >= length || time < 0f); } }
+    }
+
+    public class Animation : Behaviour, IEnumerable
+    {
+        private readonly List<AnimationState> m_states = new List<AnimationState>();
+
+        public AnimationClip clip;
+        public bool playAutomatically = true;
+        public WrapMode wrapMode = WrapMode.Default;
+
+        public AnimationState this[string name] { get { return m_states.Find(s => s.name == name); } }
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            RemoveClip(newName);
+            m_states.Add(new AnimationState { clip = clip, name = newName, wrapMode = clip.wrapMode != WrapMode.Default ? clip.wrapMode : wrapMode });
+            if (this.clip == null) this.clip = clip;
+        }
+        public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
+        public int GetClipCount() { return m_states.Count; }
+
+        public bool Play() { return clip != null && Play(clip.name); }
+        public bool Play(string animation)
+        {
+            if (this[animation] == null && clip != null && clip.name == animation) AddClip(clip, animation);
+            AnimationState state = this[animation];
+            if (state == null) return false;
+            foreach (AnimationState s in m_states) if (s != state) s.enabled = false;
+            state.time = 0f;
+            state.enabled = true;
+            return true;
+        }
+        public bool CrossFade(string animation) { return Play(animation); }
+        public bool CrossFade(string animation, float fadeLength) { return Play(animation); }
+        public void Stop() { foreach (AnimationState s in m_states) { s.enabled = false; s.time = 0f; } }
+        public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
+        public void Sample() { }
+        public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.m_playing && !s.Finished; }
+        public bool isPlaying { get { return m_states.Exists(s => s.m_playing && !s.Finished); } }
+
+        public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states).GetEnumerator(); }
+    }
+
+    public class Animator : Behaviour
+    {
+        private readonly Dictionary<string, object> m_params = new Dictionary<string, object>();
+
+        public float speed = 1f;
+        public bool applyRootMotion;
+        public string currentState { get; private set; }
+
+        public void Play(string stateName) { Play(stateName, -1, 0f); }
+        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
+        public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; }
+        public void CrossFade(string stateName, float transitionDuration) { currentState = stateName; }
+        public void SetTrigger(string name) { m_params[name] = true; }
+        public void ResetTrigger(string name) { m_params[name] = false; }
+        public void SetBool(string name, bool value) { m_params[name] = value; }
+        public bool GetBool(string name) { object v; return m_params.TryGetValue(name, out v) && v is bool && (bool)v; }
+        public void SetFloat(string name, float value) { m_params[name] = value; }
+        public float GetFloat(string name) { object v; return m_params.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
+        public void SetInteger(string name, int value) { m_params[name] = value; }
+        public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int ? (int)v : 0; }
+        public void Rebind() { m_params.Clear(); currentState = null; }
+    }
+
+    public struct Keyframe
+    {
+        public float time, value, inTangent, outTangent;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
+        public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
+    }
+
+    // Evaluated as the engine does: cubic Hermite between keys, clamped outside them.
+    [Serializable]
+    public class AnimationCurve
+    {
+        public Keyframe[] keys;
+
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
+        public int length { get { return keys.Length; } }
+        public Keyframe this[int index] { get { return keys[index]; } }
+        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            float t = (valueEnd - valueStart) / (timeEnd - timeStart);
+            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, t), new Keyframe(timeEnd, valueEnd, t, 0f));
+        }
+        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+        }
+
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0f;
+            if (time <= keys[0].time) return keys[0].value;
+            if (time >= keys[keys.Length - 1].time) return keys[keys.Length - 1].value;
+            int i = 0;
+            while (time > keys[i + 1].time) i++;
+            Keyframe a = keys[i], b = keys[i + 1];
+            float dt = b.time - a.time;
+            float t = (time - a.time) / dt;
+            float t2 = t * t, t3 = t2 * t;
+            return (2f * t3 - 3f * t2 + 1f) * a.value + (t3 - 2f * t2 + t) * dt * a.outTangent + (-2f * t3 + 3f * t2) * b.value + (t3 - t2) * dt * b.inTangent;
+        }
+    }
+
+    // Emits nothing; play, pause and stop states and the emission switch are kept.
+    public class ParticleSystem : Component
+    {
+        private float m_playStart = -1f;
+        private bool m_paused;
+
+        public float duration = 5f;
+        public bool loop = true;
+        public float startDelay;
+        public float playbackSpeed = 1f;
+        public bool enableEmission = true;
+        public bool playOnAwake = true;
+
+        public bool isPlaying { get { return m_playStart >= 0f && !m_paused && (loop || Time.time - m_playStart < startDelay + duration); } }
+        public bool isPaused { get { return m_paused; } }
+        public bool isStopped { get { return !isPlaying && !m_paused; } }
+        public int particleCount { get { return isPlaying && enableEmission ? 1 : 0; } }
+
+        public void Play() { Play(true); }
+        public void Play(bool withChildren)
+        {
+            foreach (ParticleSystem ps in Systems(withChildren))
+            {
+                if (!ps.m_paused || ps.m_playStart < 0f) ps.m_playStart = Time.time;
+                ps.m_paused = false;
+            }
+        }
+        public void Pause() { Pause(true); }
+        public void Pause(bool withChildren) { foreach (ParticleSystem ps in Systems(withChildren)) ps.m_paused = true; }
+        public void Stop() { Stop(true); }
+        public void Stop(bool withChildren) { foreach (ParticleSystem ps in Systems(withChildren)) { ps.m_playStart = -1f; ps.m_paused = false; } }
+        public void Clear() { }
+        public void Clear(bool withChildren) { }
+        public void Simulate(float t) { }
+
+        private ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
+    }
+}

@@ -1,0 +1,239 @@
+// Stand-in for the engine's cameras, renderers, materials and shaders. Nothing is drawn: each keeps
+// the state it is given (aspect, render queue, shader, properties, keywords) and gives it back.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+    public class Camera : Behaviour
+    {
+        private static readonly List<Camera> s_cameras = new List<Camera>();
+        private float m_aspect = -1f;
+
+        public float fieldOfView = 60f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
+        public bool orthographic;
+        public float orthographicSize = 5f;
+        public float depth;
+        public int cullingMask = -1;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public Color backgroundColor = Color.black;
+        public Rect rect = new Rect(0, 0, 1, 1);
+
+        public Camera() { s_cameras.Add(this); }
+
+        // The first enabled, active camera tagged "MainCamera".
+        public static Camera main
+        {
+            get
+            {
+                s_cameras.RemoveAll(c => c.m_destroyed);
+                foreach (Camera c in s_cameras)
+                    if (c.gameObject != null && c.isActiveAndEnabled && c.CompareTag("MainCamera")) return c;
+                return null;
+            }
+        }
+        public static Camera current { get { return main; } }
+        public static Camera[] allCameras
+        {
+            get
+            {
+                s_cameras.RemoveAll(c => c.m_destroyed);
+                return s_cameras.FindAll(c => c.gameObject != null && c.isActiveAndEnabled).ToArray();
+            }
+        }
+        public static int allCamerasCount { get { return allCameras.Length; } }
+
+        // Follows the screen until set; ResetAspect goes back to following it.
+        public float aspect
+        {
+            get { return m_aspect > 0f ? m_aspect : (float)pixelWidth / pixelHeight; }
+            set { m_aspect = value; }
+        }
+        public void ResetAspect() { m_aspect = -1f; }
+        public int pixelWidth { get { return Mathf.RoundToInt(Screen.width * rect.width); } }
+        public int pixelHeight { get { return Mathf.RoundToInt(Screen.height * rect.height); } }
+
+        public Vector3 WorldToViewportPoint(Vector3 p)
+        {
+            Vector3 v = transform.InverseTransformPoint(p);
+            float h = orthographic ? orthographicSize : Mathf.Max(v.z, 1e-5f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return new Vector3(0.5f + v.x / (2f * h * aspect), 0.5f + v.y / (2f * h), v.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            float h = orthographic ? orthographicSize : v.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return transform.TransformPoint(new Vector3((v.x - 0.5f) * 2f * h * aspect, (v.y - 0.5f) * 2f * h, v.z));
+        }
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 v = WorldToViewportPoint(p);
+            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(ScreenToViewportPoint(s)); }
+        public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z); }
+        public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z); }
+    }
+
+    public class Shader : Object
+    {
+        private int m_renderQueue = 2000;
+
+        public static Shader Find(string name)
+        {
+            Shader s = new Shader();
+            s.name = name;
+            if (name.Contains("Transparent") || name.Contains("Particles") || name.Contains("Unlit/Transparent")) s.m_renderQueue = 3000;
+            return s;
+        }
+        public int renderQueue { get { return m_renderQueue; } }
+        public bool isSupported { get { return true; } }
+    }
+
+    public class Material : Object
+    {
+        private readonly Dictionary<string, object> m_props = new Dictionary<string, object>();
+        private readonly List<string> m_keywords = new List<string>();
+        private int m_renderQueue = -1;
+
+        public Shader shader;
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            name = shader != null ? shader.name : string.Empty;
+            m_props["_Color"] = Color.white;
+            m_props["_MainTex"] = null;
+        }
+        public Material(Material source)
+        {
+            CopyPropertiesFromMaterial(source);
+            shader = source.shader;
+            name = source.name;
+        }
+
+        // -1 means the shader's own queue.
+        public int renderQueue
+        {
+            get { return m_renderQueue >= 0 ? m_renderQueue : (shader != null ? shader.renderQueue : 2000); }
+            set { m_renderQueue = value; }
+        }
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public string[] shaderKeywords { get { return m_keywords.ToArray(); } set { m_keywords.Clear(); m_keywords.AddRange(value); } }
+
+        public bool HasProperty(string prop) { return m_props.ContainsKey(prop); }
+        public void SetFloat(string prop, float value) { m_props[prop] = value; }
+        public float GetFloat(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is float ? (float)v : 0f; }
+        public void SetInt(string prop, int value) { SetFloat(prop, value); }
+        public int GetInt(string prop) { return (int)GetFloat(prop); }
+        public void SetColor(string prop, Color value) { m_props[prop] = value; }
+        public Color GetColor(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is Color ? (Color)v : Color.clear; }
+        public void SetVector(string prop, Vector4 value) { m_props[prop] = value; }
+        public Vector4 GetVector(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is Vector4 ? (Vector4)v : Vector4.zero; }
+        public void SetTexture(string prop, Texture value) { m_props[prop] = value; }
+        public Texture GetTexture(string prop) { object v; return m_props.TryGetValue(prop, out v) ? v as Texture : null; }
+        public void EnableKeyword(string keyword) { if (!m_keywords.Contains(keyword)) m_keywords.Add(keyword); }
+        public void DisableKeyword(string keyword) { m_keywords.Remove(keyword); }
+        public bool IsKeywordEnabled(string keyword) { return m_keywords.Contains(keyword); }
+        public void CopyPropertiesFromMaterial(Material source)
+        {
+            m_props.Clear();
+            foreach (KeyValuePair<string, object> kv in source.m_props) m_props[kv.Key] = kv.Value;
+            m_keywords.Clear();
+            m_keywords.AddRange(source.m_keywords);
+            m_renderQueue = source.m_renderQueue;
+        }
+    }
+
+    public struct Bounds
+    {
+        public Vector3 center;
+        public Vector3 extents;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
+        public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
+        public Vector3 min { get { return center - extents; } }
+        public Vector3 max { get { return center + extents; } }
+        public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z; }
+        public void Encapsulate(Vector3 p)
+        {
+            Vector3 a = Vector3.Min(min, p), b = Vector3.Max(max, p);
+            center = (a + b) * 0.5f;
+            extents = (b - a) * 0.5f;
+        }
+    }
+
+    // Renderer.material and .materials hand out per-renderer copies of the shared materials on first use.
+    public class Renderer : Component
+    {
+        private Material[] m_shared = new Material[0];
+        private bool m_instanced;
+        private bool m_enabled = true;
+
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        public bool receiveShadows = true;
+
+        public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
+        public bool isVisible { get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; } }
+        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+
+        public Material sharedMaterial
+        {
+            get { return m_shared.Length > 0 ? m_shared[0] : null; }
+            set { if (m_shared.Length == 0) m_shared = new Material[1]; m_shared[0] = value; }
+        }
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])m_shared.Clone(); }
+            set { m_shared = value != null ? (Material[])value.Clone() : new Material[0]; m_instanced = false; }
+        }
+        public Material material
+        {
+            get { Instance(); return sharedMaterial; }
+            set { sharedMaterial = value; }
+        }
+        public Material[] materials
+        {
+            get { Instance(); return (Material[])m_shared.Clone(); }
+            set { sharedMaterials = value; m_instanced = true; }
+        }
+
+        private void Instance()
+        {
+            if (m_instanced) return;
+            for (int i = 0; i < m_shared.Length; i++)
+            {
+                if (m_shared[i] == null) continue;
+                Material copy = new Material(m_shared[i]);
+                copy.name = m_shared[i].name + " (Instance)";
+                m_shared[i] = copy;
+            }
+            m_instanced = true;
+        }
+    }
+
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { }
+
+    // Forces one of its levels or leaves the choice to the engine (-1).
+    public class LODGroup : Component
+    {
+        private int m_forced = -1;
+        public bool enabled = true;
+        public int lodCount = 3;
+        public int forcedLOD { get { return m_forced; } }
+        public void ForceLOD(int index) { m_forced = index; }
+    }
+
+    public struct LayerMask
+    {
+        private int m_Mask;
+        public int value { get { return m_Mask; } set { m_Mask = value; } }
+        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
+        public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
+        public static int NameToLayer(string layerName) { return System.Array.IndexOf(LayerNames.names, layerName); }
+    }
+}
