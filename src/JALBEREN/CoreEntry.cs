@@ -28,5 +28,10 @@ namespace JALBEREN
 		{
 			Motor.DefaultMotor.drive();
 		}
+
+		void FixedUpdate()
+		{
+			Moba.BattleDriver.Instance.FixedUpdate(Time.deltaTime);
+		}
 	}
 }

@@ -68,6 +68,7 @@ namespace Moba
 				hero.actorInfo.Transform.position = heroParams.birthPos;
 				hero.actorInfo.RoleData = HeroData.CreateHero(heroParams.roleId, 1, 0, hero.actorInfo);
 				AddActor(team, hero);
+				CreateSceneObj(hero);
 			}
 		}
 
@@ -87,6 +88,23 @@ namespace Moba
 			actor.OwnerBattle = this;
 			actor.Team = team;
 			team.Members.Add(actor);
+		}
+
+		/// <summary>
+		/// Gives an actor its scene object: on the Character layer, with a box to be tapped and the
+		/// ActorMovement that leads back to it.
+		/// </summary>
+		public void CreateSceneObj(BattleActor actor)
+		{
+			UnityEngine.GameObject go = new UnityEngine.GameObject("Actor_" + actor.ActorId);
+			go.layer = UnityEngine.LayerMask.NameToLayer("Character");
+			go.AddComponent<UnityEngine.BoxCollider>();
+			ActorMovement movement = go.AddComponent<ActorMovement>();
+			movement.actorInfo = actor.actorInfo;
+			movement.actorEffect = new ActorEffect();
+			movement.actorEffect.root = go.transform;
+			actor.actorInfo.behavior.actorMovement = movement;
+			actor.actorInfo.SetSceneObj(go);
 		}
 
 		/// <summary>

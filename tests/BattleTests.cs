@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using JALBEREN;
+using Moba;
+using Moba.Skill;
+using MobaResDBMeta;
+using UnityEngine;
+using Xunit;
+using ZennoNo;
+
+// Battle rules: battles are created through the battle model's own creation code, then the jobs
+// run in the program's player loop.
+public class BattleTests : IDisposable
+{
+    private static readonly string[] s_indicatorPrefabs =
+    {
+        "Prefab/DLDEffect/HeroSelect01", "Prefab/DLDEffect/HeroSelect02", "Prefab/DLDEffect/HeroSelect03",
+        "Prefab/DLDEffect/HeroSelect06", "Prefab/DLDEffect/HeroSelect09_new", "Prefab/DLDEffect/HeroSelect08_new",
+        "Prefab/DLDEffect/SelectRound03_new",
+    };
+
+    public BattleTests()
+    {
+        TestGame.Start();
+        foreach (string path in s_indicatorPrefabs)
+        {
+            Resources.Register(path, new GameObject(path.Substring(path.LastIndexOf('/') + 1)));
+        }
+    }
+
+    public void Dispose()
+    {
+        BattleDriver.Instance.DestroyBattle();
+        foreach (string path in s_indicatorPrefabs)
+        {
+            Resources.Unregister(path);
+        }
+        CoreEntry.gameContext.OwnerPlayerObjID = 0;
+        MobaGameType.gameType = GameType.SINGLE;
+        MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_None;
+    }
+
+    private static BattleHeroCreationParams Hero(int roleId, int x, int z)
+    {
+        return new BattleHeroCreationParams { roleId = roleId, birthPos = new LogicVector3(x, 0, z) };
+    }
+
+    // Red: the player (actor 1) at the origin. Blue: heroes at 3, 6 and 20 units.
+    private static Battle CreateBattle()
+    {
+        CoreEntry.gameContext.OwnerPlayerObjID = 1;
+        BattleCreationParams p = new BattleCreationParams();
+        p.redTeamStateParams = new BattleTeamCreationParams { teamType = BattleTeamType.TeamType_Red, heroCount = 1, heros = new[] { Hero(105, 0, 0) } };
+        p.blueTeamStateParams = new BattleTeamCreationParams { teamType = BattleTeamType.TeamType_Blue, heroCount = 3, heros = new[] { Hero(106, 30000, 0), Hero(106, 0, 60000), Hero(106, 200000, 0) } };
+        Battle battle = BattleDriver.Instance.CreateBattle(p);
+        TestGame.Frames(25);
+        return battle;
+    }
+
+    private static MobaSkill GiveSkill(BattleActor actor, int skillId, int capIndex, int dist, MobaSkillData.TargetType target, MobaSkillData.RangeType range)
+    {
+        MobaSkillData data = new MobaSkillData { iSkillId = skillId, iCapIndex = capIndex, iDist = dist, targetType = target };
+        data.skillPhase[0].rangeType = range;
+        MobaSkill skill = new MobaSkill(actor, data);
+        actor.actorInfo.behavior.mobaSkills.Add(skill);
+        return skill;
+    }
+
+    [Fact]
+    public void BattleIsCreatedWithTwoTeamsOfHeroes()
+    {
+        Battle battle = CreateBattle();
+        Assert.Single(battle.RedTeam.Members);
+        Assert.Equal(3, battle.BlueTeam.GetMembers<BattleHero>().Count);
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        Assert.Same(battle.RedTeam.Members[0], player);
+        Assert.Equal(3000, player.actorInfo.attrib.GetAttrValue(AttrType.kHp));
+        Assert.Same(battle.BlueTeam, battle.GetOppositeTeam(battle.RedTeam));
+        Assert.Same(battle.BlueTeam, battle.GetActorTeam(battle.BlueTeam.Members[2].actorInfo));
+
+        battle.StartBattle(0, 2);
+        TestGame.Frames(100);
+        Assert.True(battle.AccuTime > 3.2f);
+        Assert.Equal(1, battle.GetBattleTimer().GetPassSeconds());
+    }
+
+    [Fact]
+    public void PickerTargetsNearestEnemyWithHaloAndClearsIt()
+    {
+        Battle battle = CreateBattle();
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        GiveSkill(player, 10500, 10, 80000, MobaSkillData.TargetType.Actor, MobaSkillData.RangeType.None);
+        List<ActorInfo> selected = new List<ActorInfo>();
+        Callback<ActorInfo, ActorInfo> onSelect = (c, t) => selected.Add(t);
+        Messenger.AddListener("SelectTarget", onSelect);
+        try
+        {
+            BattleActorPicker.NormalAttackLockEnemy(player, BattleActorPicker.TargetSelectType.TST_ALL);
+            BattleActor near = battle.BlueTeam.Members[0];
+            Assert.Same(near, player.curAim);
+            Assert.Same(near.actorInfo, selected[0]);
+            GameObject halo = GameObject.Find("HeroSelect06(Clone)");
+            Assert.True(halo.activeSelf);
+            Assert.Same(near.actorInfo.sceneObjTransform, halo.transform.parent);
+            Assert.True(near.actorInfo.behavior.actorMovement.actorEffect.outLight);
+            Assert.Equal(2, player.mTargetList.Count);
+
+            BattleActorPicker.SetTarget(player, null, true);
+            Assert.Null(player.curAim);
+            Assert.Null(selected[1]);
+            Assert.False(near.actorInfo.behavior.actorMovement.actorEffect.outLight);
+            BattleActorPicker.SetTarget(player, null, true);
+            Assert.Equal(2, selected.Count);
+        }
+        finally
+        {
+            Messenger.RemoveListener("SelectTarget", onSelect);
+        }
+    }
+
+    [Fact]
+    public void PickerRulesByHpDistanceAndChain()
+    {
+        Battle battle = CreateBattle();
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        BattleActor near = battle.BlueTeam.Members[0];
+        BattleActor far = battle.BlueTeam.Members[1];
+        far.actorInfo.attrib.SetAttrValue(AttrType.kHp, 1000);
+        BattleActorPicker.FindPriorityRule B = BattleActorPicker.FindPriorityRule.Blood, D = BattleActorPicker.FindPriorityRule.Distance;
+        BattleActorPicker.TargetSelectType all = BattleActorPicker.TargetSelectType.TST_ALL;
+
+        Assert.Same(far, BattleActorPicker.GetEnemy(player, B, all, false));
+        Assert.Same(near, BattleActorPicker.GetEnemy(player, D, all, false));
+        // Without a reset the used flags step to the next candidate, then none is left.
+        Assert.Same(far, BattleActorPicker.GetEnemy(player, D, all, false, false));
+        Assert.Null(BattleActorPicker.GetEnemy(player, D, all, false, false));
+        // Out of range (20 units) and unselectable actors are never picked.
+        Assert.Null(BattleActorPicker.GetEnemy(player, D, BattleActorPicker.TargetSelectType.TST_TOWER, false));
+
+        Assert.Same(far, BattleActorPicker.MultiSearch(player, new[] { B, D }, all, -1, false));
+        far.actorInfo.attrib.SetAttrValue(AttrType.kHp, 2600);
+        Assert.Same(near, BattleActorPicker.MultiSearch(player, new[] { B, D }, all, -1, false));
+        Assert.Same(near, BattleActorPicker.MultiSearch(player, null, all, -1, false));
+        Assert.Null(BattleActorPicker.MultiSearch(player, new[] { D }, all, 20000, false));
+
+        near.bCanBeSelect = false;
+        Assert.Same(far, BattleActorPicker.GetEnemy(player, D, all, false));
+        // A dead controller clears but takes no new target.
+        player.actorInfo.attrib.bIsDead = true;
+        BattleActorPicker.SetTarget(player, far.actorInfo, true);
+        Assert.Null(player.curAim);
+    }
+
+    [Fact]
+    public void IndicatorsPreloadShowOnFingerDownAndHaloFollows()
+    {
+        Battle battle = CreateBattle();
+        Transform root = GameObject.Find("IndicatorRoot").transform;
+        Assert.True(root.childCount >= 6);
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        MobaSkill area = GiveSkill(player, 10520, 30, 50000, MobaSkillData.TargetType.Nothing, MobaSkillData.RangeType.Circle);
+        MobaSkill rect = GiveSkill(player, 10530, 40, 50000, MobaSkillData.TargetType.Nothing, MobaSkillData.RangeType.AABB);
+        area.skillData.skillPhase[0].iRange = 30000;
+
+        BattleIndicator.ShowFingerDownIndicator(area);
+        GameObject circle = GameObject.Find("HeroSelect09_new(Clone)");
+        Assert.True(circle.activeSelf);
+        BattleIndicator.ShowFingerDownIndicator(rect);
+        Assert.True(GameObject.Find("HeroSelect08_new(Clone)").activeSelf);
+        BattleIndicator.HideAllIndicator();
+        Assert.False(circle.activeSelf);
+
+        // A non-hero enemy gets the follow halo, which stays on it as it moves.
+        BattleActor dog = new BattleActor { ActorType = (int)BattleActorType.BattleActorTypeDogface };
+        dog.actorInfo.iRole = 10001;
+        dog.actorInfo.attrib.SetAttrValue(AttrType.kMaxHp, 100);
+        dog.actorInfo.attrib.SetAttrValue(AttrType.kHp, 100);
+        dog.actorInfo.Transform.position = new LogicVector3(10000, 0, 10000);
+        battle.AddActor(battle.BlueTeam, dog);
+        battle.CreateSceneObj(dog);
+        BattleActorPicker.SetTarget(player, dog.actorInfo, true);
+        GameObject halo = GameObject.Find("HeroSelect02(Clone)");
+        Assert.True(halo.activeSelf);
+        Assert.Equal(1.2f, halo.transform.localScale.x, 3);
+        dog.actorInfo.sceneObjTransform.position = new Vector3(2f, 0f, 3f);
+        TestGame.Frames(1);
+        Assert.Equal(new Vector3(2f, 0f, 3f), halo.transform.position);
+        // When the controlled hero dies every halo goes and the selection is cleared.
+        player.actorInfo.behavior.logicMovement.state.stateId = ActorStateId.Dead;
+        TestGame.Frames(1);
+        Assert.False(halo.activeSelf);
+        Assert.Null(player.curAim);
+    }
+
+    [Fact]
+    public void HeroDataCreatesHeroesAndMonstersFromTables()
+    {
+        ActorInfo hero = new BattleActor().actorInfo;
+        HeroData data = HeroData.CreateHero(105, 5, 0, hero);
+        Assert.Equal(210, hero.attrib.GetAttrValue(AttrType.kATK));
+        Assert.Equal(100, hero.attrib.GetAttrValue(AttrType.kDef));
+        Assert.Equal(3800, hero.attrib.GetAttrValue(AttrType.kMaxHp));
+        Assert.Equal(3800, hero.attrib.GetAttrValue(AttrType.kHp));
+        Assert.Equal(10000, hero.attrib.GetAttrBase(AttrType.kAtkSpeedBase));
+        Assert.Equal(200, hero.attrib.GetAttrBase(AttrType.kAtkSpeedBaseLv));
+        Assert.Null(HeroData.CreateHero(10001, 1, 0, hero));
+        Assert.Equal(10520, HeroData.GetRoleSkillID(105, 30));
+        Assert.Equal(10510, HeroData.GetRoleSkillID(10001, 20));
+        Assert.Equal(0, HeroData.GetRoleSkillID(105, 50));
+
+        ActorInfo monster = new BattleActor().actorInfo;
+        HeroData mdata = HeroData.CreateMonster(10001, 3, 0, monster);
+        Assert.Equal(150, monster.attrib.GetAttrValue(AttrType.kATK));
+        Assert.Equal(30, monster.attrib.GetAttrValue(AttrType.kDef));
+        Assert.Equal(2400, monster.attrib.GetAttrValue(AttrType.kMaxHp));
+        Assert.Equal(2400, monster.attrib.GetAttrValue(AttrType.kHp));
+        Assert.Equal(2, mdata.Star);
+        Assert.Equal(10530, mdata.Spell[3].ID);
+        HeroData.CreateMonster(10001, 3, 5000, monster);
+        Assert.Equal(5000, monster.attrib.GetAttrValue(AttrType.kHp));
+        Assert.Null(HeroData.CreateMonster(105, 1, 0, monster));
+
+        // Summons: a positive rpnHp fixes max HP and skips HP growth.
+        ActorInfo summon = new BattleActor().actorInfo;
+        HeroData sdata = new HeroData(summon) { ID = 105, Level = 5 };
+        sdata.InitSummonedHeroDataAttibute(summon, 900);
+        Assert.Equal(900, summon.attrib.GetAttrValue(AttrType.kHp));
+        Assert.Equal(10510, sdata.Spell[1].ID);
+    }
+
+    [Fact]
+    public void HeroDataSpellPointsStopAtLevelSix()
+    {
+        HeroData data = HeroData.CreateHero(105, 12, 0, new BattleActor().actorInfo);
+        data.Spells.Add(new HeroSpellInfo { ID = 10510, Level = 4, capIndex = 20 });
+        data.CommonSpells.Add(new HeroSpellInfo { ID = 60100, Level = 1, capIndex = 60 });
+        int changes = 0;
+        Callback onChange = () => changes++;
+        Messenger.AddListener("PlayerSpellPointChanged", onChange);
+        try
+        {
+            data.AddSpellPoint(3, true);
+            data.AddSpellPoint(1);
+            Assert.Equal(4u, data.SpellPoint);
+            data.UseSpellPoint(3, 10599, true);
+            Assert.Equal(6, data.Spells[0].Level);
+            Assert.Equal(2u, data.SpellPoint);
+            data.UseSpellPoint(1, 10510, true);
+            Assert.Equal(6, data.Spells[0].Level);
+            Assert.Equal(2u, data.SpellPoint);
+            Assert.Equal(3, changes);
+        }
+        finally
+        {
+            Messenger.RemoveListener("PlayerSpellPointChanged", onChange);
+        }
+        Assert.Equal(10510, data.GetSpellIDForSkillUpLevel(25));
+        Assert.Equal(60100, data.GetSpellIDForSkillUpLevel(61));
+        Assert.Equal(6, data.GetSpellLevelCap(27));
+        Assert.Equal(1, data.GetSpellLevelCap(55));
+        Assert.Equal(1, data.GetSpellLevelCap(60));
+        Assert.Equal(0, data.GetSpellLevelCap(90));
+    }
+
+    [Fact]
+    public void BuffEffectFactoryGivesEachTypeAndDropsNetControlled()
+    {
+        Buff local = new Buff();
+        Buff net = new Buff { fromNet = true };
+        Func<BuffEffectType, Buff, BuffEffect> create = (t, b) => BuffEffect.CreateBuffEffect(new BuffEffectDescCompress { bType = (byte)t }, b);
+
+        Assert.IsType<DmgEffect>(create(BuffEffectType.BET_DMG, local));
+        Assert.IsType<ShieldEffect>(create(BuffEffectType.BET_SHIELD, local));
+        Assert.Equal(ChangeActorStateBuff.TYPE.Vertigo, ((ChangeActorStateBuff)create(BuffEffectType.BET_FIVE_BLANK, local)).stateType);
+        Assert.IsType<AddNewBuffOneShot>(create(BuffEffectType.BET_ADD_BUFF, local));
+        Assert.IsType<AddBuffWithTickEffect>(create(BuffEffectType.BET_ADD_BUFF, new Buff { desc = new BuffDescCompress { iCdtime = 500 } }));
+        Assert.Null(create(BuffEffectType.BT_INVALID, local));
+        Assert.Null(BuffEffect.CreateBuffEffect(new BuffEffectDescCompress { bType = 250 }, local));
+
+        Assert.Null(create(BuffEffectType.BET_DMG, net));
+        Assert.IsType<PullBuffEffect>(create(BuffEffectType.Bet_KuangGhost_Pull, net));
+        Assert.IsType<MpAbsorbEffect>(create(BuffEffectType.Bet_MpAbsorb, net));
+
+        BuffEffect effect = create(BuffEffectType.Bet_Cure, local);
+        Assert.Equal(BuffEffectType.BT_INVALID, effect.GetEffectType());
+        effect.StaticVarInit(new BuffEffectDescCompress { bType = (byte)BuffEffectType.Bet_Cure }, local);
+        Assert.Equal(BuffEffectType.Bet_Cure, effect.GetEffectType());
+        effect.OnTimeOut();
+        Assert.True(effect.IsFinished());
+        effect.Init(null, null);
+        Assert.False(effect.IsFinished());
+    }
+
+    [Fact]
+    public void GameUIUtilPlayerTeamAndMinionChecks()
+    {
+        Battle battle = CreateBattle();
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        BattleActor enemy = battle.BlueTeam.Members[0];
+        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Red;
+        Assert.True(GameUIUtil.isPlayer(player.actorInfo));
+        Assert.False(GameUIUtil.isPlayer(enemy.actorInfo));
+        Assert.False(GameUIUtil.isPlayer(null));
+        Assert.True(GameUIUtil.isMyTeam(player.actorInfo));
+        Assert.False(GameUIUtil.isMyTeam(enemy.actorInfo));
+        Assert.False(GameUIUtil.isMyTeam(new ActorInfo()));
+        CoreEntry.gameContext.MobaPlayerID = 7;
+        Assert.True(GameUIUtil.isSelfPlayer(7, BattleTeamType.TeamType_Red));
+        Assert.False(GameUIUtil.isSelfPlayer(7, BattleTeamType.TeamType_Blue));
+        Assert.True(GameUIUtil.isDogface((int)ActorType.RedSideAssistant));
+        Assert.False(GameUIUtil.isDogface((int)ActorType.Player));
+
+        // Without a controlled actor the owner's object id decides.
+        battle.OwnerControlledActor = null;
+        Assert.True(GameUIUtil.isPlayer(player.actorInfo));
+        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
+    }
+}
