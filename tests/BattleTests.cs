@@ -315,4 +315,179 @@ public class BattleTests : IDisposable
         Assert.True(GameUIUtil.isPlayer(player.actorInfo));
         CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
     }
+
+    [Fact]
+    public void BattleTipPanelsShowTextAndGoAway()
+    {
+        GameObject itemGo = new GameObject("BattleTipsItemPanel");
+        itemGo.SetActive(false);
+        BubbleItemPanelCtrl item = itemGo.AddComponent<BubbleItemPanelCtrl>();
+        item.itemText = itemGo.AddComponent<UILabel>();
+        TweenAlpha fade = itemGo.AddComponent<TweenAlpha>();
+        fade.duration = 0.5f;
+        fade.enabled = false;
+        itemGo.SetActive(true);
+        Assert.Contains(item, BattleTips.itemTipsList);
+        item.UpdateLog("+1 item");
+        item.Show();
+        Assert.Equal("+1 item", item.itemText.text);
+        TestGame.Frames(20);
+        Assert.True(item == null);
+        Assert.DoesNotContain(item, BattleTips.itemTipsList);
+
+        GameObject colorGo = new GameObject("BattleTipsColorTextPanel");
+        BubbleColorTextPanel color = colorGo.AddComponent<BubbleColorTextPanel>();
+        color.itemText = colorGo.AddComponent<UILabel>();
+        TweenPosition move = colorGo.AddComponent<TweenPosition>();
+        move.duration = 0.3f;
+        color.UpdateLog("First blood", Color.red, Color.yellow, Color.black);
+        color.Show();
+        Assert.Equal(Color.yellow, color.itemText.gradientBottom);
+        Assert.Contains(color, BattleTips.colorTextTipsList);
+        color.Hide();
+        TestGame.Frames(15);
+        Assert.True(color == null);
+
+        GameObject goldGo = new GameObject("BubblePanel");
+        BubblePanelCtrl gold = goldGo.AddComponent<BubblePanelCtrl>();
+        gold.jinbiTxt = goldGo.AddComponent<UILabel>();
+        gold.baojiTxt = new GameObject("crit").AddComponent<UILabel>();
+        gold.UpdateLog("120:2");
+        Assert.Equal("120", gold.jinbiTxt.text);
+        Assert.EndsWith("2", gold.baojiTxt.text);
+        gold.UpdateLog("80:1");
+        Assert.Equal("", gold.baojiTxt.text);
+        gold.UpdateLog("bad");
+        Assert.Equal("", gold.jinbiTxt.text);
+        UnityEngine.Object.Destroy(goldGo);
+        UnityEngine.Object.Destroy(gold.baojiTxt.gameObject);
+    }
+
+    [Fact]
+    public void ObstacleCtrlSwitchesItsTargetOnItsEvent()
+    {
+        GameObject wall = new GameObject("wall");
+        GameObject go = new GameObject("ObstacleCtrl");
+        go.SetActive(false);
+        ObstacleCtrl ctrl = go.AddComponent<ObstacleCtrl>();
+        ctrl.m_Elements = new[]
+        {
+            new CtrlElement { eventName = "OpenGate", behavior = CtrlBehavior.Disable, target = wall },
+            new CtrlElement { eventName = "CloseGate", behavior = CtrlBehavior.Enable, target = wall },
+        };
+        go.SetActive(true);
+        Messenger.Broadcast("OpenGate");
+        Assert.False(wall.activeSelf);
+        Messenger.Broadcast("CloseGate");
+        Assert.True(wall.activeSelf);
+        UnityEngine.Object.Destroy(go);
+        TestGame.Frames(1);
+        Messenger.Broadcast("OpenGate");
+        Assert.True(wall.activeSelf);
+        UnityEngine.Object.Destroy(wall);
+    }
+
+    private static void RenderImage(BloodEffect blood)
+    {
+        typeof(BloodEffect).GetMethod("OnRenderImage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(blood, new object[] { null, null });
+    }
+
+    [Fact]
+    public void BloodEffectFlashesWhenThePlayerIsHit()
+    {
+        SystemInfo.supportsImageEffects = true;
+        GameObject cam = new GameObject("BattleCamera");
+        BloodEffect blood = cam.AddComponent<BloodEffect>();
+        blood.curShader = Shader.Find("Hidden/BloodEffect");
+        try
+        {
+            TestGame.Frames(1);
+            Messenger.Broadcast<float>("PlayerBehitPostEvent", 0.6f);
+            TweenIntensify tween = cam.GetComponent<TweenIntensify>();
+            Assert.True(tween.enabled);
+            TestGame.Frames(15);
+            RenderImage(blood);
+            float mid = blood.material.GetFloat("_Intensify");
+            Assert.InRange(mid, 0.1f, 0.5f);
+            TestGame.Frames(30);
+            Assert.False(tween.enabled);
+            RenderImage(blood);
+            Assert.Equal(0f, blood.material.GetFloat("_Intensify"), 3);
+            Assert.Same(blood.material, Graphics.lastBlitMaterial);
+        }
+        finally
+        {
+            SystemInfo.supportsImageEffects = false;
+            UnityEngine.Object.Destroy(cam);
+        }
+    }
+
+    [Fact]
+    public void MapPointMarksTheCellsItIsClickedOn()
+    {
+        GameObject cell = new GameObject("GUIPlanePath");
+        cell.AddComponent<GUIPlane>();
+        Resources.Register("moba/Map/prefab/GUIPlanePath", cell);
+        Resources.Register("moba/Map/prefab/PathPointFree", new GameObject("PathPointFree"));
+        Resources.Register("moba/Map/prefab/PathPointNoFree", new GameObject("PathPointNoFree"));
+        GameObject ground = new GameObject("ground") { tag = "Plane" };
+        ground.AddComponent<BoxCollider>().size = new Vector3(5f, 0.01f, 4f);
+        ground.transform.position = new Vector3(2.5f, 0f, 2f);
+        GameObject camGo = new GameObject("Main Camera") { tag = "MainCamera" };
+        camGo.AddComponent<Camera>();
+        camGo.transform.position = new Vector3(2.5f, 10f, 2f);
+        camGo.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+        GameObject mapGo = new GameObject("MapPoint");
+        MapPoint map = mapGo.AddComponent<MapPoint>();
+        map.MapFilePath = "Map/MapMask.txt";
+        try
+        {
+            TestGame.Frames(1);
+            Assert.Equal(20, mapGo.GetComponentsInChildren<GUIPlane>().Length);
+            GUIPlane blocked = mapGo.GetComponentsInChildren<GUIPlane>()[6];
+            Assert.Equal(1, blocked.maskFlag);
+            Assert.Equal(1, blocked.areaIndex);
+
+            Camera cam = camGo.GetComponent<Camera>();
+            Input.mousePosition = cam.WorldToScreenPoint(new Vector3(0.4f, 0f, 0.3f));
+            Input.mouseButtonDown[0] = true;
+            TestGame.Frames(1);
+            Input.mouseButtonDown[0] = false;
+            Input.mousePosition = cam.WorldToScreenPoint(new Vector3(4.6f, 0f, 3.5f));
+            Input.mouseButtonDown[1] = true;
+            TestGame.Frames(1);
+            Input.mouseButtonDown[1] = false;
+            Transform start = mapGo.transform.Find("PathPointFree(Clone)");
+            Transform end = mapGo.transform.Find("PathPointNoFree(Clone)");
+            Assert.Equal(new Vector3(0.5f, 0f, 0.5f), start.position);
+            Assert.Equal(new Vector3(4.5f, 0f, 3.5f), end.position);
+
+            List<LogicVector3> path = new List<LogicVector3>();
+            Assert.True(map.Map.GetGoodPath(new LogicVector3(5000, 0, 5000), new LogicVector3(35000, 0, 35000), ref path, true));
+            foreach (LogicVector3 p in path)
+            {
+                Assert.True(map.Map.GetCellByMapPos(p).IsFree());
+            }
+            Assert.False(map.Map.GetGoodPath(new LogicVector3(5000, 0, 5000), new LogicVector3(15000, 0, 15000), ref path, true));
+            Assert.Same(map.Map.GetCell(1, 0), map.Map.MapOper.FindCorrectSecondPos(new LogicVector3(5000, 0, 15000), new LogicVector3(15000, 0, 15000), true));
+        }
+        finally
+        {
+            foreach (string p in new[] { "GUIPlanePath", "PathPointFree", "PathPointNoFree" })
+            {
+                Resources.Unregister("moba/Map/prefab/" + p);
+            }
+            UnityEngine.Object.Destroy(mapGo);
+            UnityEngine.Object.Destroy(ground);
+            UnityEngine.Object.Destroy(camGo);
+        }
+    }
+
+    [Fact]
+    public void UIGlobalConstantFillsItsTables()
+    {
+        Assert.Equal(UIGlobalConstant.UI_XinShouLoading02, UIGlobalConstant.s_GuideTypeToLoadingPngDict[BattleGuideMgr.GuideType.FieldOperations5V5Guide]);
+        Assert.Equal(2, UIGlobalConstant.s_ActiveTaskDailyAwardToIndexDict[UIGlobalConstant.g_ActiveTaskDailyAward_90]);
+        Assert.Equal(150, UIGlobalConstant.s_ActiveTaskDailyAwardFromIndexDict[4]);
+    }
 }

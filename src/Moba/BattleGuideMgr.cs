@@ -22,6 +22,16 @@ namespace Moba
 			return true;
 		}
 
+		public bool IsOperationGuide()
+		{
+			return CurGuideType == GuideType.OperationGuide;
+		}
+
+		public bool IsFieldOperations5V5Guide(bool running)
+		{
+			return CurGuideType == GuideType.FieldOperations5V5Guide;
+		}
+
 		public void PlayGuideById(GuideType type)
 		{
 			CurGuideType = type;

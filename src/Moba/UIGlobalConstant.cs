@@ -78,12 +78,6 @@ namespace Moba
         public const string UI_PURPLE_COLOR_NAME = "FF00FF";
         public const string UI_ORANGE_COLOR_NAME = "ff6100";
 
-        /// <summary>
-        /// Must come after the dictionary initialisers above it, and runs before the daily award
-        /// dictionaries further down are created.
-        /// </summary>
-        static UIGlobalConstant s_instance = new UIGlobalConstant();
-
         public static Dictionary<BattleGuideMgr.GuideType, string> s_GuideTypeToLoadingPngDict = new Dictionary<BattleGuideMgr.GuideType, string>();
         public static Dictionary<string, string> s_NextLoadingPngDict = new Dictionary<string, string>();
         private UIGlobalConstant()
@@ -96,8 +90,6 @@ namespace Moba
             s_NextLoadingPngDict[UI_XinShouLoading01] = UI_XinShouLoading02;
 
 
-            // These two tables are created after s_instance in textual order, so they are still
-            // null when the constructor writes to them here.
             s_ActiveTaskDailyAwardToIndexDict[g_ActiveTaskDailyAward_30] =  0;
             s_ActiveTaskDailyAwardToIndexDict[g_ActiveTaskDailyAward_60] =  1;
             s_ActiveTaskDailyAwardToIndexDict[g_ActiveTaskDailyAward_90] =  2;
@@ -123,6 +115,11 @@ namespace Moba
 
         public static Dictionary<int, int> s_ActiveTaskDailyAwardToIndexDict    = new Dictionary<int, int>();
         public static Dictionary<int, int> s_ActiveTaskDailyAwardFromIndexDict  = new Dictionary<int, int>();
+
+        /// <summary>
+        /// Must come after the dictionary initialisers above it, which the constructor fills.
+        /// </summary>
+        static UIGlobalConstant s_instance = new UIGlobalConstant();
 
         /// <summary>
         /// Example: (1 &lt;&lt; 24) - 1 is 16777215, the largest value that fits in 24 bits.

@@ -91,6 +91,8 @@ public class UITexture : UIBasicSprite
 public class UILabel : UIWidget
 {
     public bool applyGradient = true;
+    public Color gradientTop = Color.white;
+    public Color gradientBottom = new Color(0.7f, 0.7f, 0.7f);
     public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
     public enum Effect { None, Shadow, Outline, Outline8 }
 

@@ -154,7 +154,7 @@ namespace UnityEngine
         public static string graphicsDeviceVendor { get { return string.Empty; } }
         public static string graphicsDeviceVersion { get { return "NULL 1.0 [1.0]"; } }
         public static int graphicsShaderLevel { get { return 0; } }
-        public static bool supportsImageEffects { get { return false; } }
+        public static bool supportsImageEffects { get; set; } // no graphics device: false unless a test sets it
         public static bool supportsRenderTextures { get { return false; } }
         public static int maxTextureSize { get { return 0; } }
     }
@@ -192,7 +192,8 @@ namespace UnityEngine
         public static Touch[] touches { get { return new Touch[0]; } }
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
         public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
+        public static readonly bool[] mouseButtonDown = new bool[3]; // set by a test for the frames it presses
+        public static bool GetMouseButtonDown(int button) { return button >= 0 && button < mouseButtonDown.Length && mouseButtonDown[button]; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
