@@ -22,6 +22,9 @@ namespace JALBEREN
 			gameContext = new GameContext();
 			resourceMgr = new ResourceMgr();
 			gameObject.AddComponent<AppMgr>();
+			gameObject.AddComponent<ResMgr>();
+			ResProxy.Res.Init();
+			gameObject.AddComponent<NetResMgrImp>();
 		}
 
 		void Update()
