@@ -311,9 +311,9 @@ public class BattleTests : IDisposable
         Assert.False(GameUIUtil.isDogface((int)ActorType.Player));
 
         // Without a controlled actor the owner's object id decides.
-        battle.OwnerControlledActor = null;
+        battle.ownerControlledActor = null;
         Assert.True(GameUIUtil.isPlayer(player.actorInfo));
-        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
+        CoreEntry.gameContext.battleTeamType = default(BattleTeamType);
     }
 
     [Fact]

@@ -12,8 +12,14 @@ namespace JALBEREN
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
 		public static ResourceMgr resourceMgr;
+		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
+		public static TransActionMgr transActionMgr;
+		public static NetConnect NetConnect;
+		public static BuyMgr buyMgr;
+		public EGameType gameType = EGameType.NormalType;
+		public bool isReplaying;
 
 		void Awake()
 		{
@@ -21,15 +27,29 @@ namespace JALBEREN
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
 			resourceMgr = new ResourceMgr();
+			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
+			transActionMgr = new TransActionMgr();
+			gameObject.AddComponent<ReConnectProcess>();
+			gameObject.AddComponent<ServerErrorCodeProcess>();
+			buyMgr = new BuyMgr();
+			buyMgr.Init();
+			NetConnect = new NetConnect();
+			NetConnect.Init();
+		}
+
+		public bool IsReplaying()
+		{
+			return isReplaying;
 		}
 
 		void Update()
 		{
 			Motor.DefaultMotor.drive();
+			NetConnect.Update();
 		}
 
 		void FixedUpdate()

@@ -19,6 +19,7 @@ namespace Moba
 	public class ActorAIVisual
 	{
 		private BattleActor m_target;
+		public BattleActor netTarget;
 		public AILockTargetType lockType;
 		public AITargetInputType inputType;
 
@@ -27,6 +28,14 @@ namespace Moba
 			m_target = target;
 			lockType = type;
 			inputType = input;
+		}
+
+		/// <summary>
+		/// The target the battle server says this actor's AI has.
+		/// </summary>
+		public void OnUpdateNetTarget(BattleActor target)
+		{
+			netTarget = target;
 		}
 
 		public BattleActor GetTarget()

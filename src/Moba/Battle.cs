@@ -18,17 +18,28 @@ namespace Moba
 		public bool isPVEGameFinished;
 		public bool isPaused;
 		public bool isStarted;
+		public bool isEnded;
 		public float AccuTime;
-		public ulong startTime;
+		public uint startTime;
+		public short headStart;
 		public int frame;
-		public BattleActor OwnerControlledActor;
+		public BattleActor ownerControlledActor;
+		public MeshFrame mMeshFrame = new MeshFrame();
+		public BattleCreator Creator = new BattleCreator();
+		private BattleSkillPtSystem m_skillPtSystem = new BattleSkillPtSystem();
+		private BattlePropsSystem m_propsSystem = new BattlePropsSystem();
+		private BattleActorEventDispatch m_actorEventDispatch = new BattleActorEventDispatch();
+		private BattleEventTriggerMgr m_eventTriggerMgr = new BattleEventTriggerMgr();
+		private BattleRecordSystem m_recordSystem = new BattleRecordSystem();
+		private BattleRatingPointSystem m_ratingPointSystem = new BattleRatingPointSystem();
+		public List<killingAnnouncerInfo> killingAnnouncerInfos = new List<killingAnnouncerInfo>();
 
 		public event System.Action<Battle, BattleActor> BaseDestroyed;
 		public event System.Action<int> SurrenderResult;
 
 		private readonly MapQuadTreeMgr m_mapQuadTreeMgr;
 		private readonly BattleTimer m_battleTimer = new BattleTimer();
-		private BattleResultEvaluator m_resultEvaluator;
+		private BattleResultEvaluator m_resultEvaluator = new BattleResultEvaluator();
 		private int m_nextActorId = 1;
 
 		public Battle()
@@ -48,7 +59,7 @@ namespace Moba
 			mCreationParams = creationParams;
 			CreateTeam(RedTeam, creationParams.redTeamStateParams);
 			CreateTeam(BlueTeam, creationParams.blueTeamStateParams);
-			OwnerControlledActor = FindActor(JALBEREN.CoreEntry.gameContext.OwnerPlayerObjID);
+			ownerControlledActor = FindActor(JALBEREN.CoreEntry.gameContext.OwnerPlayerObjID);
 		}
 
 		private void CreateTeam(BattleTeam team, BattleTeamCreationParams teamParams)
@@ -110,9 +121,10 @@ namespace Moba
 		/// <summary>
 		/// The server's start notice: the timer runs from here, head seconds ahead.
 		/// </summary>
-		public void StartBattle(ulong serverTime, short head)
+		public void StartBattle(uint serverTime, short head)
 		{
 			startTime = serverTime;
+			headStart = head;
 			isStarted = true;
 			m_battleTimer.Start(head);
 		}
@@ -152,6 +164,41 @@ namespace Moba
 		public BattleResultEvaluator GetResultEvaluator()
 		{
 			return m_resultEvaluator;
+		}
+
+		public BattleSkillPtSystem GetBattleSkillPtSystem()
+		{
+			return m_skillPtSystem;
+		}
+
+		public BattlePropsSystem GetBattlePropsSystem()
+		{
+			return m_propsSystem;
+		}
+
+		public BattleActorEventDispatch GetBattleActorEventDispatch()
+		{
+			return m_actorEventDispatch;
+		}
+
+		public BattleEventTriggerMgr GetBattleEventTriggerMgr()
+		{
+			return m_eventTriggerMgr;
+		}
+
+		public BattleRecordSystem BattleRecordSystem()
+		{
+			return m_recordSystem;
+		}
+
+		public BattleRatingPointSystem GetBattleRatingPointSystem()
+		{
+			return m_ratingPointSystem;
+		}
+
+		public void AddKillingAnnouncerInfo(BattleActor killer, BattleActor victim, killingAnnouncerInfo info, int index)
+		{
+			killingAnnouncerInfos.Add(info);
 		}
 
 		public BattleTimer GetBattleTimer()

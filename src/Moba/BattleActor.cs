@@ -26,6 +26,7 @@ namespace Moba
 		public int ActorId;
 		public int ActorType;
 		public bool IsInvalid;
+		public RunBehavior mRunBehavior = new RunBehavior();
 		public bool bCanBeSelect = true;
 		public float radius;
 		public BattleTeam Team;

@@ -5,27 +5,44 @@ using ZennoNo;
 namespace Moba
 {
 	/// <summary>
-	/// The battle behaviour of an actor: its object id on the battle server, its skills, its
-	/// movement component and its logic state.
+	/// The battle behaviour of an actor: its object id on the battle server, its command executor,
+	/// its skills, its movement component and its logic state.
 	/// </summary>
 	public class BattleActorBehavior
 	{
 		public int objID;
-		public List<MobaSkill> mobaSkills = new List<MobaSkill>();
-		public ActorMovement actorMovement;
+		public ActorCmdExecute mCmdExecute = new ActorCmdExecute();
 		public LogicMovement logicMovement = new LogicMovement();
+		public SkillContainer container = new SkillContainer();
+		public SkillContainer containerArray;
+		// Virtual roles whose skills were given to the actor during the battle.
+		public List<int> dynamicSkillRoles = new List<int>();
+		public ActorMovement actorMovement;
 		public bool destructed;
+
+		public BattleActorBehavior()
+		{
+			containerArray = container;
+		}
+
+		public List<MobaSkill> mobaSkills
+		{
+			get { return container.mobaSkills; }
+		}
 
 		public MobaSkill FindMobaSkillById(int skillId)
 		{
-			for (int i = 0; i < mobaSkills.Count; i++)
-			{
-				if (mobaSkills[i].skillData.iSkillId == skillId)
-				{
-					return mobaSkills[i];
-				}
-			}
-			return null;
+			return container.FindMobaSkillInfoById(skillId);
+		}
+
+		public void DynamicLoadSkill(int virtualRoleId)
+		{
+			dynamicSkillRoles.Add(virtualRoleId);
+		}
+
+		public void DynamicUnLoadSkill(int virtualRoleId)
+		{
+			dynamicSkillRoles.Remove(virtualRoleId);
 		}
 
 		/// <summary>
@@ -36,23 +53,5 @@ namespace Moba
 			destructed = true;
 			logicMovement.state.stateId = ActorStateId.Dead;
 		}
-	}
-
-	public class LogicMovement
-	{
-		public ActorState state = new ActorState();
-	}
-
-	public class ActorState
-	{
-		public ActorStateId stateId = ActorStateId.Idle;
-	}
-
-	public enum ActorStateId
-	{
-		Idle = 0,
-		Move = 1,
-		Attack = 2,
-		Dead = 3,
 	}
 }

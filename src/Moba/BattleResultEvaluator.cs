@@ -13,6 +13,7 @@ namespace Moba
 		protected Battle mBattle;
 		protected int mNeedKillCount;
 		public bool finished;
+		public CSMatchEndNotify endNotify;
 
 		public virtual void OnInit(Battle battle)
 		{
@@ -43,6 +44,7 @@ namespace Moba
 
 		public virtual void OnRspBattleSVREnd(CSMatchEndNotify data)
 		{
+			endNotify = data;
 		}
 
 		/// <summary>

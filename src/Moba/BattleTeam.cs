@@ -55,8 +55,15 @@ namespace Moba
 			return list;
 		}
 
+		/// <summary>
+		/// Adds the members of the given type to list, which is created when it is null.
+		/// </summary>
 		public void GetMembersByType(BattleActorType type, ref List<BattleActor> list)
 		{
+			if (list == null)
+			{
+				list = new List<BattleActor>();
+			}
 			for (int i = 0; i < Members.Count; i++)
 			{
 				if (Members[i].ActorType == (int)type)

@@ -19,7 +19,7 @@ namespace Moba
 		public static BattleActor GetOwnerControlledActor()
 		{
 			Battle battle = CurrentBattle;
-			return battle != null ? battle.OwnerControlledActor : null;
+			return battle != null ? battle.ownerControlledActor : null;
 		}
 
 		public static bool isPlayer(BattleActor actor)

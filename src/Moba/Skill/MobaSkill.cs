@@ -8,6 +8,7 @@ namespace Moba.Skill
 		public MobaSkillData skillData = new MobaSkillData();
 		public BattleActor owner;
 		public bool isPlaying;
+		public int iRestCoolDownFrames;
 
 		public MobaSkill()
 		{

@@ -1,4 +1,4 @@
-namespace ZennoNo
+namespace Moba
 {
 	/// <summary>
 	/// A battle unit's attributes; table attribute ids are these values.

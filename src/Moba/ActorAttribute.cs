@@ -1,4 +1,4 @@
-namespace ZennoNo
+namespace Moba
 {
 	/// <summary>
 	/// A unit's attributes: a base part and an added part per AttrType. The value of an attribute

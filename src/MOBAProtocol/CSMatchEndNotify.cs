@@ -1,8 +1,0 @@
-namespace MOBAProtocol
-{
-	public class CSMatchEndNotify
-	{
-		public byte bWinner;
-		public int iEndReason;
-	}
-}
