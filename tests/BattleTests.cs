@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using JALBEREN;
+using MOBAProtocol;
 using Moba;
 using Moba.Skill;
 using MobaResDBMeta;
@@ -36,6 +37,7 @@ public class BattleTests : IDisposable
             Resources.Unregister(path);
         }
         CoreEntry.gameContext.OwnerPlayerObjID = 0;
+        CoreEntry.gameContext.battleTeamType = default(BattleTeamType);
         MobaGameType.gameType = GameType.SINGLE;
         MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_None;
     }
@@ -82,6 +84,54 @@ public class BattleTests : IDisposable
         TestGame.Frames(100);
         Assert.True(battle.AccuTime > 3.2f);
         Assert.Equal(1, battle.GetBattleTimer().GetPassSeconds());
+    }
+
+    // Signed in to the game-server stand-in, with the room's teams as the team query leaves them.
+    private static void EnterMatchWithTeams(int heroes)
+    {
+        TestGame.Start();
+        GameServer.Instance.Online = true;
+        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
+        {
+            CoreEntry.NetConnect.ReLoginSuccess();
+        }
+        Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
+        TestGame.Frames(2);
+        if (MessageBox.IsShowing) MessageBox.Press(false);
+        BattleDriver.Instance.DestroyBattle();
+        CoreEntry.gameContext.mGameRole.PlayerId = 9001;
+        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Red;
+        CSTeam mine = new CSTeam { bPlayerNum = (byte)heroes };
+        CSTeam enemy = new CSTeam { bPlayerNum = (byte)heroes };
+        for (int i = 0; i < heroes; i++)
+        {
+            mine.astPlayerList[i].ullRoleID = (ulong)(9001 + i);
+            mine.astPlayerList[i].iHeroID = 105;
+            enemy.astPlayerList[i].ullRoleID = (ulong)(9101 + i);
+            enemy.astPlayerList[i].iHeroID = 106;
+        }
+        CoreEntry.gameContext.InitByPVPTeam(mine, enemy);
+        bool started = false;
+        Callback<ulong> onStart = time => started = true;
+        Messenger.AddListener("Event_CSMatchStartNotify", onStart);
+        NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
+        Assert.True(TestGame.RunUntil(() => started, 10));
+        Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
+        CoreEntry.gameContext.InitByPVPTeam(null, null);
+    }
+
+    [Fact]
+    public void MatchStartCreatesAndStartsTheBattleFromTheTeams()
+    {
+        EnterMatchWithTeams(2);
+        Battle battle = BattleUitls.CurrentBattle;
+        Assert.True(battle.isStarted);
+        Assert.Equal(2, battle.RedTeam.Members.Count);
+        Assert.Equal(106, battle.BlueTeam.Members[1].actorInfo.iRole);
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        Assert.Same(battle.RedTeam.Members[0], player);
+        Assert.Same(battle.BlueTeam.Members[0], ActorContainerImp.GetInst().FindActor(battle.BlueTeam.Members[0].ActorId));
+        Assert.Equal(2600, battle.BlueTeam.Members[0].actorInfo.attrib.GetAttrValue(AttrType.kHp));
     }
 
     [Fact]

@@ -3,6 +3,8 @@ namespace MOBAProtocol
 	public class CSTeamPlayer : ProtoData
 	{
 		public ulong ullRoleID;
+		public int iHeroID;
+		public uint dwSkinID;
 	}
 
 	public class CSTeam : ProtoData

@@ -13,6 +13,74 @@ namespace Moba
 
 		public SkillFlowMgr skillFlowMgr = new SkillFlowMgr();
 
+		public BattleDriver()
+		{
+			Messenger.AddListener<ulong>("Event_CSMatchStartNotify", OnMatchStart);
+		}
+
+		/// <summary>
+		/// At the match start a battle that is not built yet is built from the room's two teams,
+		/// so the start notice that follows starts it.
+		/// </summary>
+		private void OnMatchStart(ulong syncTime)
+		{
+			JALBEREN.GameContext context = JALBEREN.CoreEntry.gameContext;
+			if (CurrentBattle != null || context == null || context.myTeam == null || context.enemyTeam == null)
+			{
+				return;
+			}
+			BattleTeamType myType = context.battleTeamType;
+			BattleTeamType enemyType = myType == BattleTeamType.TeamType_Red ? BattleTeamType.TeamType_Blue : BattleTeamType.TeamType_Red;
+			BattleCreationParams creationParams = new BattleCreationParams();
+			BattleTeamCreationParams mine = TeamParams(myType, context.myTeam);
+			BattleTeamCreationParams enemy = TeamParams(enemyType, context.enemyTeam);
+			creationParams.redTeamStateParams = myType == BattleTeamType.TeamType_Red ? mine : enemy;
+			creationParams.blueTeamStateParams = myType == BattleTeamType.TeamType_Red ? enemy : mine;
+			// Actor ids follow creation order, red first; the local player's hero is the one it controls.
+			context.OwnerPlayerObjID = 0;
+			BattleTeamCreationParams[] order = { creationParams.redTeamStateParams, creationParams.blueTeamStateParams };
+			int actorId = 0;
+			for (int t = 0; t < order.Length; t++)
+			{
+				for (int i = 0; i < order[t].heroCount; i++)
+				{
+					actorId++;
+					if (order[t].heros[i].uniqId == context.mGameRole.PlayerId)
+					{
+						context.OwnerPlayerObjID = actorId;
+					}
+				}
+			}
+			Battle battle = CreateBattle(creationParams);
+			ActorContainerImp container = ActorContainerImp.Create();
+			BattleTeam[] teams = { battle.RedTeam, battle.BlueTeam };
+			for (int t = 0; t < teams.Length; t++)
+			{
+				for (int i = 0; i < teams[t].Members.Count; i++)
+				{
+					container.AddActor(teams[t].Members[i]);
+				}
+			}
+		}
+
+		// The heroes of one team stand in a row at their side's base: red at -z, blue at +z.
+		private static BattleTeamCreationParams TeamParams(BattleTeamType type, MOBAProtocol.CSTeam team)
+		{
+			BattleTeamCreationParams p = new BattleTeamCreationParams();
+			p.teamType = type;
+			p.heroCount = team.bPlayerNum;
+			p.heros = new BattleHeroCreationParams[team.bPlayerNum];
+			int z = type == BattleTeamType.TeamType_Red ? -100000 : 100000;
+			for (int i = 0; i < team.bPlayerNum; i++)
+			{
+				p.heros[i].uniqId = team.astPlayerList[i].ullRoleID;
+				p.heros[i].roleId = team.astPlayerList[i].iHeroID;
+				p.heros[i].skinId = team.astPlayerList[i].dwSkinID;
+				p.heros[i].birthPos = new ZennoNo.LogicVector3((i - team.bPlayerNum / 2) * 20000, 0, z);
+			}
+			return p;
+		}
+
 		/// <summary>
 		/// Creates the battle from its params and makes it the current one; the indicators are
 		/// loaded over the next frames.
@@ -61,6 +129,7 @@ namespace Moba
 				}
 			}
 			CurrentBattle = null;
+			ActorContainerImp.Destroy();
 		}
 	}
 }
