@@ -47,4 +47,14 @@ public static class ActorDataBase
 		HeroAttrDesc desc = GetRoleAttrDesc(roleId);
 		return desc != null && desc.iBodyRadius > 0 ? desc.iBodyRadius : 10000;
 	}
+
+	public static CreatureDescCompress GetCreatureDescDesc(int roleId)
+	{
+		return CoreEntry.dataMgr.GetGameData<CreatureDescCompress>(roleId);
+	}
+
+	public static SkinSummonReplaceDescCompress GetSkinSummonReplaceData(int skinId, int roleId)
+	{
+		return CoreEntry.dataMgr.GetGameData<SkinSummonReplaceDescCompress>(skinId, roleId);
+	}
 }

@@ -540,4 +540,41 @@ public class BattleTests : IDisposable
         Assert.Equal(2, UIGlobalConstant.s_ActiveTaskDailyAwardToIndexDict[UIGlobalConstant.g_ActiveTaskDailyAward_90]);
         Assert.Equal(150, UIGlobalConstant.s_ActiveTaskDailyAwardFromIndexDict[4]);
     }
+
+    [Fact]
+    public void ActorDisplayGivesModelPathsAndSkinReplacements()
+    {
+        Assert.Equal("Prefab/Role/Hero105", ActorDisplayCtrl.GetRolePath(105));
+        Assert.Equal("Prefab/Role/Creature10001", ActorDisplayCtrl.GetRolePath(10001));
+        Assert.Equal("Prefab/DLDEffect/Buff_jiaxue_fu", ActorDisplayCtrl.GetRolePath(1000000));
+        Assert.Equal("", ActorDisplayCtrl.GetRolePath(1000002));
+        ActorDisplayCtrl.IsLowRoleModel = true;
+        try
+        {
+            Assert.Equal("Prefab/Role/Hero105_low", ActorDisplayCtrl.GetRolePath(105));
+            Assert.Equal("Prefab/Role/Hero106", ActorDisplayCtrl.GetRolePath(106));
+        }
+        finally
+        {
+            ActorDisplayCtrl.IsLowRoleModel = false;
+        }
+
+        BattleHero hero = new BattleHero { skinId = 10501 };
+        BattleActor summon = new BattleActor { caller = hero };
+        Assert.Equal("Prefab/Role/Hero105_skin1", ActorDisplayCtrl.GetReplaceSkinRoleModelPath(105, "src", hero));
+        Assert.Equal("src", ActorDisplayCtrl.GetReplaceSkinRoleModelPath(105, "src", new BattleHero()));
+        Assert.Equal("Prefab/Role/Summon10001_skin1", ActorDisplayCtrl.GetReplaceSkinRoleModelPath(10001, "src", summon));
+        Assert.Equal("src", ActorDisplayCtrl.GetReplaceSummonDieEffectPath(10001, "src", summon));
+        Assert.Equal("Prefab/Skill/10520_skin1", ActorDisplayCtrl.GetReplaceSkinSkillPath(10501, 10520, "x"));
+        Assert.Equal("x", ActorDisplayCtrl.GetReplaceSkinSkillPath(0, 10520, "x"));
+        Assert.Equal("Prefab/Buff/300_end_skin1", ActorDisplayCtrl.GetReplaceSkinBuffFinishedActionPath(10501, 300, "x"));
+
+        ActorDisplayCtrl display = new ActorDisplayCtrl();
+        display.InitSkin(10501, 105);
+        Assert.Equal("Prefab/Skill/10520_skin1", display.GetReplaceSkill(10520));
+        Assert.Null(display.GetReplaceSkill(10510));
+        Assert.Equal("Prefab/Buff/300_skin1", display.GetReplaceBuffAction(300));
+        display.InitSkin(0, 105);
+        Assert.Null(display.GetReplaceBuffFinishAction(300));
+    }
 }

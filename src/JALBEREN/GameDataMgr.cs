@@ -63,6 +63,13 @@ namespace JALBEREN
 			return trim ? text.Trim() : text;
 		}
 
+		// Text fields of the rows (byte arrays, as the tables hold them) are written as text in
+		// the JSON files.
+		static GameDataMgr()
+		{
+			LitJson.JsonMapper.RegisterImporter<string, byte[]>(s => System.Text.Encoding.UTF8.GetBytes(s));
+		}
+
 		private static T[] LoadRows<T>()
 		{
 			string path = Application.dataPath + "/Table/" + typeof(T).Name + ".json";
@@ -80,21 +87,21 @@ namespace JALBEREN
 			return Convert.ToInt64(fields[index].GetValue(row));
 		}
 
-		public GameDataTable<K, T> GetGameData<K, T>() where T : class
+		public GameData<K, T> GetGameData<K, T>() where T : class
 		{
 			object table;
-			if (!m_tables.TryGetValue(typeof(GameDataTable<K, T>), out table))
+			if (!m_tables.TryGetValue(typeof(GameData<K, T>), out table))
 			{
-				GameDataTable<K, T> t = new GameDataTable<K, T>();
+				GameData<K, T> t = new GameData<K, T>();
 				foreach (T row in LoadRows<T>())
 				{
 					object key = typeof(K) == typeof(DataKey2) ? (object)new DataKey2(KeyOf(row, 0), KeyOf(row, 1)) : new DataKey1(KeyOf(row, 0));
 					t.dataTable[(K)key] = row;
 				}
 				table = t;
-				m_tables[typeof(GameDataTable<K, T>)] = table;
+				m_tables[typeof(GameData<K, T>)] = table;
 			}
-			return (GameDataTable<K, T>)table;
+			return (GameData<K, T>)table;
 		}
 
 		public T GetGameData<T>(long key) where T : class
@@ -112,7 +119,7 @@ namespace JALBEREN
 		}
 	}
 
-	public class GameDataTable<K, T>
+	public class GameData<K, T>
 	{
 		public Dictionary<K, T> dataTable = new Dictionary<K, T>();
 	}

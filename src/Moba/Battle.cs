@@ -73,7 +73,7 @@ namespace Moba
 				BattleHeroCreationParams heroParams = teamParams.heros[i];
 				BattleHero hero = new BattleHero();
 				hero.ActorType = (int)BattleActorType.BattleActorTypeHero;
-				hero.skinId = heroParams.skinId;
+				hero.skinId = (int)heroParams.skinId;
 				hero.uniqId = heroParams.uniqId;
 				hero.actorInfo.iRole = heroParams.roleId;
 				hero.actorInfo.Transform.position = heroParams.birthPos;
@@ -310,8 +310,8 @@ namespace Moba
 			isPaused = pause;
 		}
 
-		// Role ids: heroes below 10000; creatures (monsters, summons, traps, magic fields, clones,
-		// copies) from 10000 in blocks of ten thousand and five thousand.
+		// Role ids: heroes below 10000; creatures (monsters, summons, traps, clones, copies) from
+		// 10000 in blocks of ten thousand and five thousand; magic fields from 1000000.
 		public static bool IsHero(int id)
 		{
 			return id > 0 && id < 10000;
@@ -334,7 +334,7 @@ namespace Moba
 
 		public static bool IsMagicField(int id)
 		{
-			return id >= 70000 && id < 80000;
+			return id >= 1000000 && id < 1100000;
 		}
 
 		public static bool IsClone(int id)

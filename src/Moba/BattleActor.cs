@@ -38,6 +38,7 @@ namespace Moba
 		public BattleActor curAim;
 		public BattleActor LastSelAim;
 		public BattleActor statisticsActor;
+		public BattleActor caller;
 		public List<TargetInfo> mTargetList = new List<TargetInfo>();
 
 		public BattleActor()
@@ -79,6 +80,14 @@ namespace Moba
 		public BattleActor GetStatisticsActor()
 		{
 			return statisticsActor;
+		}
+
+		/// <summary>
+		/// The unit that summoned this one; null for a unit nobody summoned.
+		/// </summary>
+		public BattleActor GetCaller()
+		{
+			return caller;
 		}
 
 		public Vector3 GetActorPosition()

@@ -5,7 +5,7 @@ namespace Moba
 	/// </summary>
 	public class BattleHero : BattleActor
 	{
-		public uint skinId;
+		public int skinId;
 		public ulong uniqId;
 	}
 }

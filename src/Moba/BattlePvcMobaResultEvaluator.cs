@@ -1,16 +1,10 @@
 using System.Collections.Generic;
-using com.tencent.pandora;
 using JALBEREN;
 using ZennoNo;
-using MobaHeroConfig;
 using UnityEngine;
 using MobaResDBMeta;
-using MobaMessage;
 using Moba.Skill;
-using Binding;
 using MOBAProtocol;
-using Moba.Skill.Speel;
-using Moba.Battle.Service;
 
 namespace Moba
 {

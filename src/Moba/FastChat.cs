@@ -1,5 +1,4 @@
 using JALBEREN;
-using UI;
 using UnityEngine;
 
 namespace Moba

@@ -1,11 +1,13 @@
 namespace MobaResDBMeta
 {
-	public class CreatureDescCompress
+	public class CreatureDescCompress : DescBase
 	{
 		public int iID;
 		public int iRefHero;
 		public int iNPCTemplateID;
 		public int iNPCStar;
 		public int iBodyRadius;
+		public byte[] szModel;
+		public byte[] szLowModel;
 	}
 }
