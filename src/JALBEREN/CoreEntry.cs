@@ -12,6 +12,7 @@ namespace JALBEREN
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
 		public static ResourceMgr resourceMgr;
+		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
@@ -29,9 +30,12 @@ namespace JALBEREN
 			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
+			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
+			gameObject.AddComponent<UIEffectManager>();
+			gameObject.AddComponent<FadeoutManager>();
 			transActionMgr = new TransActionMgr();
 			gameObject.AddComponent<ReConnectProcess>();
 			gameObject.AddComponent<ServerErrorCodeProcess>();
@@ -39,6 +43,8 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			gameContext.RedDotDataCache.Init();
+			DataCenter.MailBoxDataCache.Init();
 		}
 
 		public bool IsReplaying()

@@ -11,6 +11,9 @@ namespace JALBEREN
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
 		public int OwnerPlayerObjID;
 		public int MobaPlayerID;
+		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
+		public ActivityInfo ActivityInfo = new ActivityInfo();
+		public MallCache MallInfo = new MallCache();
 		public LoginLogic loginLogic = new LoginLogic();
 		public bool m_IsUseNewMap;
 		public GameRole mGameRole = new GameRole();

@@ -2,7 +2,8 @@ namespace MobaResDBMeta
 {
 	public class BaseConfig
 	{
-		public int iID;
+		public int dwID;
 		public int iValue;
+		public string szValueStr;
 	}
 }

@@ -1,24 +1,9 @@
-// Stand-in for the engine's physics queries: a camera turns a screen point into a ray through its
-// view, and Physics.Raycast tests rays against the axis-aligned boxes
+// Stand-in for the engine's physics queries: Physics.Raycast tests rays against the axis-aligned boxes
 // of the active BoxColliders in the scene (no rigid bodies, no simulation).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public struct Ray
-    {
-        public Vector3 origin;
-        public Vector3 direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction.normalized;
-        }
-
-        public Vector3 GetPoint(float distance) { return origin + direction * distance; }
-    }
-
     public struct RaycastHit
     {
         public Vector3 point;
@@ -111,25 +96,6 @@ namespace UnityEngine
             }
             dist = tmin;
             return true;
-        }
-    }
-
-    public static class CameraRays
-    {
-        // A ray from the camera through a screen point, through its perspective (or orthographic) view.
-        public static Ray ScreenPointToRay(this Camera camera, Vector3 pos)
-        {
-            float nx = pos.x / camera.pixelWidth * 2f - 1f;
-            float ny = pos.y / camera.pixelHeight * 2f - 1f;
-            Transform t = camera.transform;
-            if (camera.orthographic)
-            {
-                Vector3 o = t.position + t.right * (nx * camera.orthographicSize * camera.aspect) + t.up * (ny * camera.orthographicSize);
-                return new Ray(o, t.forward);
-            }
-            float h = Mathf.Tan(camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
-            Vector3 dir = t.forward + t.right * (nx * h * camera.aspect) + t.up * (ny * h);
-            return new Ray(t.position, dir);
         }
     }
 }
