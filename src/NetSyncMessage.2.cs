@@ -154,7 +154,7 @@ public partial class NetSyncMessage
 			}
 			battleActor.mRunBehavior.OnSpeedChanged(iSpeed);
 			// The role type is 1 for heroes and 0 for everything else.
-			CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.ActorType == Moba.BattleActorType.BattleActorTypeHero) ? 1 : 0);
+			CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.ActorType == (int)Moba.BattleActorType.BattleActorTypeHero) ? 1 : 0);
 			CNetMsgInfo.AddMsgInfo(role_type, CNetMsgInfo.ACT_TYPE.ATYPE_SKILL, false);
 		}
 	}
@@ -195,7 +195,7 @@ public partial class NetSyncMessage
 				// so it keeps its order with the other synced commands.
 				Moba.BreakSkillSyncCmd value = Moba.BreakSkillSyncCmd.CreateCmd(battleActor.behavior.logicMovement, playingFlowBySeqId, false);
 				Moba.SyncCmdProxy.Inst.mSyncCmd.NetPushCmd(value);
-				CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.actorInfo.battleActor.ActorType == Moba.BattleActorType.BattleActorTypeHero) ? 1 : 0);
+				CNetMsgInfo.ROLE_TYPE role_type = (CNetMsgInfo.ROLE_TYPE)((battleActor.actorInfo.battleActor.ActorType == (int)Moba.BattleActorType.BattleActorTypeHero) ? 1 : 0);
 				CNetMsgInfo.AddMsgInfo(role_type, CNetMsgInfo.ACT_TYPE.ATYPE_SKILL, false);
 			}
 		}

@@ -316,7 +316,7 @@ public partial class NetSyncMessage
 
         // Actors whose ATTR_CUR_HUD is zero or below ignore the notice before the move sequence is
         // updated.
-        if (pActor.actorInfo.attrib.GetAttrValue(AttrType.ATTR_CUR_HUD) <= 0)
+        if (pActor.actorInfo.attrib.GetAttrValue(AttrType.kHp) <= 0)
         {
             return;
         }
@@ -489,7 +489,7 @@ public partial class NetSyncMessage
             pActor.behavior.mCmdExecute.MoveSeqChangeNotify(notify.iSeq);
         }
 
-        if (pActor.actorInfo.attrib.GetAttrValue(AttrType.ATTR_CUR_HUD) <= 0)
+        if (pActor.actorInfo.attrib.GetAttrValue(AttrType.kHp) <= 0)
         {
             return;
         }

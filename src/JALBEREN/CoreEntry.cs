@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static ResourceMgr resourceMgr;
 		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
@@ -26,6 +27,7 @@ namespace JALBEREN
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
+			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
 			uiMgr = gameObject.AddComponent<UIManager>();
@@ -54,6 +56,11 @@ namespace JALBEREN
 		{
 			Motor.DefaultMotor.drive();
 			NetConnect.Update();
+		}
+
+		void FixedUpdate()
+		{
+			Moba.BattleDriver.Instance.FixedUpdate(Time.deltaTime);
 		}
 	}
 }

@@ -3,10 +3,20 @@ namespace Moba
 	/// <summary>
 	/// The kinds of battle actor, as the values BattleActor.ActorType holds.
 	/// </summary>
-	public static class BattleActorType
+	public enum BattleActorType
 	{
-		public const int BattleActorTypeHero = 0;
-		public const int BattleActorTypeDogface = 2;
-		public const int BattleActorTypeMonster = 5;
+		BattleActorTypeHero = 0,
+		BattleActorTypeRBTDevil = 1,
+		BattleActorTypeDogface = 2,
+		BattleActorTypeCrystal = 3,
+		BattleActorTypeTower_1 = 4,
+		BattleActorTypeMonster = 5,
+		BattleActorTypeBaseTower = 6,
+		BattleActorTypeTower_2 = 7,
+		BattleActorTypeTower_3 = 8,
+		BattleActorTypeBoss = 9,
+		BattleActorTypeRBTBlueBuff = 10,
+		BattleActorTypeRBTClump = 11,
+		BattleActorTypeRBTBoss = 12,
 	}
 }
