@@ -11,7 +11,7 @@ public static class Program
             System.Console.Error.WriteLine("usage: start [frames]   (no frame count: run until Application.Quit)");
             return 2;
         }
-        GameObject root = new GameObject("CoreEntry");
+        GameObject root = new GameObject("CoreRoot");
         root.AddComponent<JALBEREN.CoreEntry>();
         int ran = PlayerLoop.Run(frames);
         Debug.Log("Player loop ended after " + ran + " frames.");

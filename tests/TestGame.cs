@@ -14,7 +14,7 @@ public static class TestGame
         {
             if (s_root == null)
             {
-                s_root = new GameObject("CoreEntry");
+                s_root = new GameObject("CoreRoot");
                 s_root.AddComponent<CoreEntry>();
                 PlayerLoop.Step();
             }
