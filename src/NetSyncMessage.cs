@@ -314,7 +314,7 @@ public partial class NetSyncMessage
             return;
         }
 
-        // Actors whose ATTR_CUR_HUD is zero or below ignore the notice before the move sequence is
+        // Actors whose kHp is zero or below ignore the notice before the move sequence is
         // updated.
         if (pActor.actorInfo.attrib.GetAttrValue(AttrType.kHp) <= 0)
         {
@@ -482,7 +482,7 @@ public partial class NetSyncMessage
             return;
         }
 
-        // Here the move sequence is updated even for actors that fail the ATTR_CUR_HUD check
+        // Here the move sequence is updated even for actors that fail the kHp check
         // below.
         if (pActor.behavior != null)
         {

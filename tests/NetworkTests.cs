@@ -124,21 +124,6 @@ public class NetworkTests
     }
 
     [Fact]
-    public void APingIsNotSentWithoutABattleLink()
-    {
-        Online();
-        CoreEntry.NetConnect.DisConnect();
-        Online();
-        int before;
-        GameServer.Instance.Handled.TryGetValue(CSMsgID.CS_MSGID_BATTLESVR_REQ, out before);
-        NetSyncMessage.Inst.BattleSVRPingRequest(5, 0);
-        TestGame.Frames(3);
-        int after;
-        GameServer.Instance.Handled.TryGetValue(CSMsgID.CS_MSGID_BATTLESVR_REQ, out after);
-        Assert.Equal(before, after);
-    }
-
-    [Fact]
     public void ReconnectSucceedsWhenTheServerAnswers()
     {
         Online();

@@ -66,7 +66,12 @@ public class SkillTests
 		PVCGuideAims aims = new PVCGuideAims { mDirEffect = "Fx/Dir" };
 		flow.nodes.AddRange(new SkillNode[] { hurt, new ActorCopy(), chain, aims });
 
-		Assert.Equal(new[] { "fx/hit", "fx/hit", "a/one", "b/two", "b/two" }, flow.FindRes());
+		List<string> found = new List<string>();
+		foreach (SkillNode node in flow.nodes)
+		{
+			found.AddRange((string[])NodeCloneHelper.FindRes((dynamic)node));
+		}
+		Assert.Equal(new[] { "fx/hit", "fx/hit", "a/one", "b/two", "b/two" }, found);
 		Assert.Equal("fx/dir", aims.mDirEffect);
 	}
 

@@ -19,7 +19,7 @@ namespace Moba
 
 		public bool IsGuide()
 		{
-			return true;
+			return CurGuideType != GuideType.None;
 		}
 
 		public bool IsOperationGuide()

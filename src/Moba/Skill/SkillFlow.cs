@@ -45,18 +45,5 @@ namespace Moba.Skill
 			m_cacheNodes.TryGetValue(src, out node);
 			return node;
 		}
-
-		/// <summary>
-		/// The effect files the flow's nodes preload, node by node in flow order.
-		/// </summary>
-		public List<string> FindRes()
-		{
-			List<string> resList = new List<string>();
-			for (int i = 0; i < nodes.Count; ++i)
-			{
-				resList.AddRange((string[])NodeCloneHelper.FindRes((dynamic)nodes[i]));
-			}
-			return resList;
-		}
 	}
 }
