@@ -57,4 +57,18 @@ public static class ActorDataBase
 	{
 		return CoreEntry.dataMgr.GetGameData<SkinSummonReplaceDescCompress>(skinId, roleId);
 	}
+
+	/// <summary>
+	/// The head picture id of a hero or creature; 0 when its row has none.
+	/// </summary>
+	public static int GetRoleIconID(int roleId)
+	{
+		if (Moba.Battle.InCreatureDesc(roleId))
+		{
+			CreatureDescCompress creature = GetCreatureDescDesc(roleId);
+			return creature != null ? creature.iIconID : 0;
+		}
+		HeroDisplayInfo display = CoreEntry.dataMgr.GetGameData<HeroDisplayInfo>(roleId);
+		return display != null ? display.iIconID : 0;
+	}
 }

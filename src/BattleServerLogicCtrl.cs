@@ -12,6 +12,7 @@ public class BattleServerLogicCtrl
 	public static MATCH_TYPE matchType;
 	public static object teamInfoData;
 	public static CSAsyncArenaFinishRes finishAsyncBattleRes;
+	public static ShareRankInfo shareRankInfo = new ShareRankInfo();
 
 	public static bool IsInTeamA(ulong roleId)
 	{

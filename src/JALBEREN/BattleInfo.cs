@@ -9,6 +9,12 @@ namespace JALBEREN
 	{
 		public List<int> unlockedSummonerSkills = new List<int>();
 		private int m_buyArmCheckSeq;
+		public bool m_bIsOpenTalentSkill;
+		public Dictionary<int, List<MOBAProtocol.CSArmDataOne>> armData = new Dictionary<int, List<MOBAProtocol.CSArmDataOne>>();
+		public MOBAProtocol.PvpBattleStatistic pvcBattleStatistic;
+		public Moba.BattleResult matchResult;
+		public MOBAProtocol.PvpBattleStatistic matchStatistic;
+		public bool inPVP = true;
 
 		public void UnlockSummonerSkill(byte skillNum, int[] skillIds)
 		{
@@ -24,6 +30,32 @@ namespace JALBEREN
 		public int GetBuyArmCheckSeq()
 		{
 			return ++m_buyArmCheckSeq;
+		}
+	
+		/// <summary>
+		/// The items a unit bought in this battle, by its actor id; null when none.
+		/// </summary>
+		public List<MOBAProtocol.CSArmDataOne> GetArmDataByObjectID(int objectId)
+		{
+			List<MOBAProtocol.CSArmDataOne> list;
+			armData.TryGetValue(objectId, out list);
+			return list;
+		}
+
+		public void SetPVCBattleStatistic(MOBAProtocol.PvpBattleStatistic statistic)
+		{
+			pvcBattleStatistic = statistic;
+		}
+
+		public void EndBattleMatch(Moba.BattleResult result, MOBAProtocol.PvpBattleStatistic statistic)
+		{
+			matchResult = result;
+			matchStatistic = statistic;
+		}
+
+		public void EndPVP()
+		{
+			inPVP = false;
 		}
 	}
 }

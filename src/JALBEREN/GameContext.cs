@@ -10,6 +10,7 @@ namespace JALBEREN
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
 		public int OwnerPlayerObjID;
+		public RoleInfo roleInfo = new RoleInfo();
 		public int MobaPlayerID;
 		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
 		public ActivityInfo ActivityInfo = new ActivityInfo();

@@ -331,7 +331,7 @@ namespace JALBEREN
 			if (actorInfo != null)
 			{
 				// A max HP of zero or less would divide by zero, so the bar keeps its last value.
-				if (actorInfo.attrib.GetAttrValue(AttrType.PropCode_MaxHp) <= 0)
+				if (actorInfo.attrib.GetAttrValue(AttrType.kMaxHp) <= 0)
 				{
 					return;
 				}
@@ -340,7 +340,7 @@ namespace JALBEREN
                     PVEHeroHP = 0;
                     return;
                 }
-				PVEHeroHP = (float)actorInfo.attrib.GetAttrValue(AttrType.PropCode_Hp) / actorInfo.attrib.GetAttrValue(AttrType.PropCode_MaxHp);
+				PVEHeroHP = (float)actorInfo.attrib.GetAttrValue(AttrType.kHp) / actorInfo.attrib.GetAttrValue(AttrType.kMaxHp);
 			}
 		}
 

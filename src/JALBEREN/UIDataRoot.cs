@@ -11,5 +11,6 @@ namespace JALBEREN
 	public class GamePlayData
 	{
 		public int HDWaveTimeOffset;
+		public float BattleTimeSec;
 	}
 }

@@ -13,6 +13,7 @@ namespace JALBEREN
 		private static UIManager s_instance;
 		private Dictionary<string, UIInterface> m_interfaces = new Dictionary<string, UIInterface>();
 		public UIDataRoot DataRoot = new UIDataRoot();
+		public UICamera uiCamera;
 
 		public static UIManager Instance
 		{

@@ -69,6 +69,7 @@ namespace MOBAProtocol
 	{
 		public byte bWinner;
 		public int iEndReason;
+		public PvpBattleStatistic stBattleStatistic = new PvpBattleStatistic();
 	}
 
 	public class CSReportIDSwitchNotify : ProtoData

@@ -53,6 +53,15 @@ namespace Moba
 	public class AISystem
 	{
 		public InputOpMgr m_InputOpMgr = new InputOpMgr();
+		public bool inBattle;
+
+		/// <summary>
+		/// True while the unit's AI is fighting.
+		/// </summary>
+		public bool IsInBattle()
+		{
+			return inBattle;
+		}
 	}
 
 	public class InputOpMgr

@@ -24,6 +24,8 @@ namespace Moba
 		public short headStart;
 		public int frame;
 		public BattleActor ownerControlledActor;
+		public FateMode mFateMode;
+		public BattlePlayer controlPlayer;
 		public MeshFrame mMeshFrame = new MeshFrame();
 		public BattleCreator Creator = new BattleCreator();
 		private BattleSkillPtSystem m_skillPtSystem = new BattleSkillPtSystem();
@@ -127,6 +129,7 @@ namespace Moba
 			headStart = head;
 			isStarted = true;
 			m_battleTimer.Start(head);
+			m_battleTimer.SyncStartTime = serverTime;
 		}
 
 		/// <summary>
@@ -303,6 +306,19 @@ namespace Moba
 		public bool IsMobaMode()
 		{
 			return isMobaMode;
+		}
+
+		/// <summary>
+		/// Hands the player's control to another of the heroes it leads.
+		/// </summary>
+		public void ChangeRole(int index)
+		{
+			if (controlPlayer == null || index < 0 || index >= controlPlayer.actorList.Count)
+			{
+				return;
+			}
+			controlPlayer.ControlRoleIndex = index;
+			ownerControlledActor = controlPlayer.actorList[index];
 		}
 
 		public void OnBattlePause(bool pause, float reverseTime)

@@ -39,6 +39,7 @@ namespace Moba
 		public BattleActor LastSelAim;
 		public BattleActor statisticsActor;
 		public BattleActor caller;
+		public HideController m_HideController;
 		public List<TargetInfo> mTargetList = new List<TargetInfo>();
 
 		public BattleActor()
@@ -46,6 +47,7 @@ namespace Moba
 			actorInfo = new ActorInfo();
 			actorInfo.battleActor = this;
 			currOperation.owner = this;
+			m_HideController = new HideController(this);
 		}
 
 		public BattleActorBehavior behavior

@@ -287,7 +287,7 @@ namespace Moba
                 {
                 }
             }
-            else if (Result.ResultType == BattleResultType.Invalid)
+            else if (Result.ResultType == BattleResultType.Unknown)
             {
             }
         }
@@ -298,7 +298,7 @@ namespace Moba
         /// </summary>
         public override void OnRspBattleSVREnd(CSMatchEndNotify data)
         {
-            if (MobaGameType.gameType == MobaResDBMeta.GameType.GameType_PVC)
+            if (MobaGameType.gameType == GameType.GameType_PVC)
             {
                 // PVC模式不处理
                 return;

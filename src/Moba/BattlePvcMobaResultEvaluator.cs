@@ -81,7 +81,7 @@ namespace Moba
         void OnBaseDestroyed(Battle battle, BattleActor baseActor)
         {
             // A result is already set, so a later base loss is ignored.
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 return;
             }
@@ -116,7 +116,7 @@ namespace Moba
 
         void OnSurrenderResult(int teamID)
         {
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 return;
             }
@@ -194,7 +194,7 @@ namespace Moba
         /// </summary>
         void OnKillHeroCnt()
         {
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 return;
             }
@@ -273,7 +273,7 @@ namespace Moba
                 Result.ResultType = BattleResultType.BlueWin;
             }
 
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 Result.BattleWinType = BattleWinType.KILL_HEROCNT;
                 // Score is the threshold reached, not the actual kill total.
@@ -723,7 +723,7 @@ namespace Moba
                     LOGHelper.Log("OnSendBattleSVREndRequest 我是蓝方,我上报 我胜利，胜利类型：", winType.ToString());
                 }
             }
-            else if (Result.ResultType == BattleResultType.Invalid)
+            else if (Result.ResultType == BattleResultType.Unknown)
             {
 
             }
@@ -735,7 +735,7 @@ namespace Moba
         /// </summary>
         public override void OnRspBattleSVREnd(CSMatchEndNotify data)
         {
-            if (MobaGameType.gameType == MobaResDBMeta.GameType.GameType_PVC)
+            if (MobaGameType.gameType == GameType.GameType_PVC)
             {
                 // PVC模式不处理
                 return;

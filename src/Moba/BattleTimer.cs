@@ -8,6 +8,7 @@ namespace Moba
 		public float headTime;
 		public float passTime;
 		public bool running;
+		public long SyncStartTime;
 
 		public void Start(float head)
 		{

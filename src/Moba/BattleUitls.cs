@@ -22,6 +22,12 @@ namespace Moba
 			return battle != null ? battle.ownerControlledActor : null;
 		}
 
+		public static BattlePlayer GetControlPlayer()
+		{
+			Battle battle = CurrentBattle;
+			return battle != null ? battle.controlPlayer : null;
+		}
+
 		public static bool isPlayer(BattleActor actor)
 		{
 			return actor != null && actor == GetOwnerControlledActor();

@@ -5,6 +5,16 @@ namespace Moba
 	/// </summary>
 	public static class BattleUtils
 	{
+		public static bool resultShowed;
+
+		/// <summary>
+		/// The result screen of the battle has been shown.
+		/// </summary>
+		public static void ResultShowed()
+		{
+			resultShowed = true;
+		}
+
 		public static void BattleEnd()
 		{
 			if (BattleUitls.CurrentBattle != null)

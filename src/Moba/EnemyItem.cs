@@ -220,13 +220,13 @@ namespace Moba
 
                 // Zero or negative HP is clamped to an empty bar; the division below assumes max
                 // HP is non-zero while HP is positive.
-                if(actorInfo.attrib.GetAttrValue(AttrType.XLXG_ATR_HP) <= 0)
+                if(actorInfo.attrib.GetAttrValue(AttrType.kHp) <= 0)
                 {
                     blood.fillAmount = 0f;
                 }
                 else
                 {
-                    blood.fillAmount = (float)actorInfo.attrib.GetAttrValue(AttrType.XLXG_ATR_HP) / (float)actorInfo.attrib.GetAttrValue(AttrType.XLXG_ATR_MAXHP);
+                    blood.fillAmount = (float)actorInfo.attrib.GetAttrValue(AttrType.kHp) / (float)actorInfo.attrib.GetAttrValue(AttrType.kMaxHp);
                 }
 
                 if(highlight.enabled)

@@ -11,5 +11,13 @@ namespace Moba
 		{
 			Normal = 0,
 		}
+
+		public enum GamePlayUILayout
+		{
+			RightModuleLayout = 0,
+			LeftModuleLayout = 1,
+		}
+
+		public static GamePlayUILayout InitUIMode = GamePlayUILayout.RightModuleLayout;
 	}
 }

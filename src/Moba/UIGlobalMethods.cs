@@ -11,5 +11,15 @@ namespace Moba
 		{
 			return CoreEntry.dataMgr.GetString(id);
 		}
+
+		/// <summary>
+		/// The screen point of a world position as the given camera sees it; false when it lies
+		/// behind the camera.
+		/// </summary>
+		public static bool WorldToScreenPoint(UnityEngine.Camera cam, UnityEngine.Vector3 worldPos, out UnityEngine.Vector3 screenPos)
+		{
+			screenPos = cam.WorldToScreenPoint(worldPos);
+			return screenPos.z > 0f;
+		}
 	}
 }

@@ -7,6 +7,7 @@ namespace MobaResDBMeta
 		public int iNPCTemplateID;
 		public int iNPCStar;
 		public int iBodyRadius;
+		public int iIconID;
 		public byte[] szModel;
 		public byte[] szLowModel;
 	}

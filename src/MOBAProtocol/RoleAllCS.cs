@@ -1,0 +1,17 @@
+namespace MOBAProtocol
+{
+	/// <summary>
+	/// Everything the game server holds about the player's role.
+	/// </summary>
+	public class RoleAllCS : ProtoData
+	{
+		public CSRoleBase stRoleBase = new CSRoleBase();
+	}
+
+	public class CSRoleBase : ProtoData
+	{
+		public ulong ullRoleID;
+		public ushort wLevel;
+		public byte[] szName = new byte[0];
+	}
+}

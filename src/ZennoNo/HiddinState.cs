@@ -1,0 +1,8 @@
+namespace ZennoNo
+{
+	public enum HiddinState
+	{
+		Visible = 0,
+		Hiddin = 1,
+	}
+}
