@@ -577,4 +577,389 @@ public class BattleTests : IDisposable
         display.InitSkin(0, 105);
         Assert.Null(display.GetReplaceBuffFinishAction(300));
     }
+
+    private static T Widget<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    private static int BattleRequests()
+    {
+        int count;
+        GameServer.Instance.Handled.TryGetValue(CSMsgID.CS_MSGID_BATTLESVR_REQ, out count);
+        return count;
+    }
+
+    [Fact]
+    public void FastChatWheelSendsASignalAndTheNoticeShowsItsBubble()
+    {
+        GameObject bubblePrefab = new GameObject("FastChatBubble");
+        FastChatBubble bubbleCtrl = bubblePrefab.AddComponent<FastChatBubble>();
+        bubbleCtrl.bubble = new GameObject("bubble");
+        bubbleCtrl.bubble.transform.parent = bubblePrefab.transform;
+        bubbleCtrl.icon = Widget<UISprite>(bubbleCtrl.bubble, "icon");
+        Resources.Register(Battle.FastChatBubblePath, bubblePrefab);
+        GameObject wheelGo = new GameObject("FastChat");
+        try
+        {
+            EnterMatchWithTeams(2);
+            MobaGameType.gameType = GameType.PVP;
+            BattleActor player = BattleUitls.GetOwnerControlledActor();
+            FastChatBubble bubble = player.actorInfo.headInfo.fastChatBubble;
+            Assert.False(bubble.bubble.activeSelf);
+
+            wheelGo.SetActive(false);
+            FastChat wheel = wheelGo.AddComponent<FastChat>();
+            wheel.chatBtn = new GameObject("chatBtn");
+            wheel.chatBtn.transform.parent = wheelGo.transform;
+            wheel.expand = new GameObject("expand");
+            wheel.expand.transform.parent = wheelGo.transform;
+            wheel.point = new GameObject("point");
+            wheel.point.transform.parent = wheelGo.transform;
+            FastChatItem item = Widget<FastChatItem>(wheel.expand, "attack");
+            item.id = 22;
+            item.highlight = Widget<UISprite>(item.gameObject, "highlight");
+            item.name = new GameObject("label");
+            wheel.items = new[] { item };
+            wheel.expand.SetActive(false);
+            wheelGo.SetActive(true);
+
+            UICamera.Notify(wheel.chatBtn, "OnPress", true);
+            Assert.True(wheel.expand.activeSelf);
+            UICamera.Notify(wheel.chatBtn, "OnDrag", new Vector2(-30f, 0f));
+            Assert.Equal(90f, wheel.point.transform.localRotation.eulerAngles.z, 1);
+            UICamera.Notify(item.gameObject, "OnDragOver", wheel.chatBtn);
+            Assert.True(item.highlight.enabled);
+            int sent = BattleRequests();
+            UICamera.Notify(item.gameObject, "OnDrop", wheel.chatBtn);
+            UICamera.Notify(wheel.chatBtn, "OnPress", false);
+            Assert.True(TestGame.RunUntil(() => bubble.bubble.activeSelf, 10));
+            Assert.False(wheel.expand.activeSelf);
+            Assert.Equal("signal_attack", bubble.icon.spriteName);
+            Assert.Equal(sent + 1, BattleRequests());
+
+            // Within the 5 s cooldown a second signal is refused with a tip.
+            UICamera.Notify(wheel.chatBtn, "OnPress", true);
+            UICamera.Notify(item.gameObject, "OnDrop", wheel.chatBtn);
+            TestGame.Frames(5);
+            Assert.Equal(sent + 1, BattleRequests());
+            Assert.Equal(CoreEntry.dataMgr.GetString(11032), TipsMgr.CurrentTransParentTips);
+            Assert.True(TestGame.RunUntil(() => !bubble.bubble.activeSelf, 120));
+            TestGame.Frames(60);
+            UICamera.Notify(item.gameObject, "OnDrop", wheel.chatBtn);
+            UICamera.Notify(wheel.chatBtn, "OnPress", false);
+            Assert.True(TestGame.RunUntil(() => bubble.bubble.activeSelf, 10));
+
+            Assert.Equal("撤退", FastChatSignalTable.QuerySignalString(23));
+            Assert.Equal("Sound/signal_warning", FastChatSignalTable.QuerySignalSoundPath(24));
+            Assert.Null(FastChatSignalTable.QuerySignalSpriteName(99));
+        }
+        finally
+        {
+            Resources.Unregister(Battle.FastChatBubblePath);
+            UnityEngine.Object.Destroy(bubblePrefab);
+            UnityEngine.Object.Destroy(wheelGo);
+        }
+    }
+
+    [Fact]
+    public void EnemyListShowsEnemiesAndATapTargetsAndClears()
+    {
+        Battle battle = CreateBattle();
+        BattleActor player = BattleUitls.GetOwnerControlledActor();
+        battle.BlueTeam.Members[0].actorInfo.attrib.SetAttrValue(AttrType.kHp, 1300);
+        GameObject listGo = new GameObject("EnemyList");
+        EnemyListCtrl list = listGo.AddComponent<EnemyListCtrl>();
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject go = new GameObject("Enemy" + i);
+            go.transform.parent = listGo.transform;
+            go.SetActive(false);
+            EnemyItem item = go.AddComponent<EnemyItem>();
+            item.icon = Widget<UITexture>(go, "icon");
+            item.blood = Widget<UISprite>(go, "blood");
+            item.highlight = Widget<UISprite>(go, "highlight");
+            item.back = Widget<UISprite>(go, "back");
+            item.dir = Widget<UISprite>(go, "dir");
+            item.line = Widget<UITexture>(go, "line");
+            item.slot = i;
+            go.SetActive(true);
+            list.Enemies[i] = item;
+        }
+        try
+        {
+            TestGame.Frames(2);
+            Assert.Equal(3, list.EnemyActorInfoList.Count);
+            EnemyItem first = list.Enemies[0];
+            Assert.True(first.gameObject.activeSelf);
+            Assert.Equal(0.5f, first.blood.fillAmount, 3);
+            Assert.False(list.Enemies[2].gameObject.activeSelf);
+            Assert.False(list.Enemies[3].gameObject.activeSelf);
+
+            UICamera.Notify(list.Enemies[1].gameObject, "OnClick", null);
+            Assert.Same(battle.BlueTeam.Members[1], player.curAim);
+            Assert.True(list.Enemies[1].highlight.enabled);
+            Assert.Same(player, BattleActorPicker.ClickSelectedActor);
+            TestGame.Frames(1);
+            UICamera.Notify(first.gameObject, "OnClick", null);
+            Assert.Same(battle.BlueTeam.Members[0], player.curAim);
+            Assert.False(list.Enemies[1].highlight.enabled);
+            UICamera.Notify(first.gameObject, "OnClick", null);
+            Assert.Null(player.curAim);
+            Assert.False(first.highlight.enabled);
+
+            SystemSetingsDataCache.GetSystemSetingsData().IsEnemyIconToggle = false;
+            Messenger.Broadcast("UI_EnemyIconToggle");
+            Assert.False(first.gameObject.activeSelf);
+        }
+        finally
+        {
+            SystemSetingsDataCache.GetSystemSetingsData().IsEnemyIconToggle = true;
+            UnityEngine.Object.Destroy(listGo);
+        }
+    }
+
+    private static BattleBase AddBase(Battle battle, BattleTeam team, int z)
+    {
+        BattleBase building = new BattleBase { ActorType = (int)BattleActorType.BattleActorTypeBaseTower };
+        building.actorInfo.Transform.position = new LogicVector3(0, 0, z);
+        battle.AddActor(team, building);
+        return building;
+    }
+
+    [Fact]
+    public void BotBattleEndsOnBaseSurrenderAndKillsWithKdaAndMvp()
+    {
+        Battle battle = CreateBattle();
+        battle.StartBattle(ServerTime.CurrentTime, 0);
+        MobaGameType.gameType = GameType.GameType_PVC;
+        MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_5vsAI;
+        BattleBase redBase = AddBase(battle, battle.RedTeam, -150000);
+        BattleBase blueBase = AddBase(battle, battle.BlueTeam, 150000);
+        HeroData red = battle.RedTeam.Members[0].actorInfo.RoleData;
+        red.KillHeroNum = 4; red.AssistNum = 5; red.DeathNum = 2;
+        battle.BlueTeam.Members[1].actorInfo.RoleData.KillHeroNum = 2;
+        battle.BlueTeam.Members[2].actorInfo.RoleData.KillHeroNum = 2;
+        battle.BlueTeam.Members[2].actorInfo.AllMoney = 500;
+
+        BattlePvcMobaResultEvaluator ev = new BattlePvcMobaResultEvaluator();
+        battle.SetResultEvaluator(ev);
+        battle.OnBaseDestroyed(blueBase);
+        Assert.Equal(BattleResultType.RedWin, ev.Result.ResultType);
+        Assert.Equal(BattleWinType.KILL_BASE, ev.Result.BattleWinType);
+        Assert.True(blueBase.behavior.destructed);
+        Assert.False(redBase.behavior.destructed);
+        Assert.Equal(blueBase.actorInfo.Transform.position.ToFloat(), BattleCamera.Instance.lookAt);
+        Assert.Equal(13, battle.RedTeam.Members[0].actorInfo.KDAScore);
+        Assert.True(battle.RedTeam.Members[0].actorInfo.MVP);
+        PvpBattleStatistic stat = CoreEntry.gameContext.battleInfo.pvcBattleStatistic;
+        Assert.Equal(2, stat.iWinCamp);
+        Assert.Equal((int)PvpPlayType.PvpPlayType_5vsAI, stat.iPvpType);
+        Assert.Equal(4, stat.astCampStatistic[0].astPlayerStatistic[0].StatisticData[(int)DataName.DataName_Kill]);
+        // The losing side's top scorer: equal KDA, so the first one.
+        Assert.Equal(1, stat.astCampStatistic[1].astPlayerStatistic[1].StatisticData[(int)DataName.DataName_HeroSoul]);
+        battle.OnBaseDestroyed(redBase);
+        Assert.Equal(BattleResultType.RedWin, ev.Result.ResultType);
+
+        BattlePvcMobaResultEvaluator surrender = new BattlePvcMobaResultEvaluator();
+        battle.SetResultEvaluator(surrender);
+        battle.OnSurrender(2);
+        Assert.Equal(BattleResultType.BlueWin, surrender.Result.ResultType);
+        Assert.Equal(BattleWinType.SURRENDER, surrender.Result.BattleWinType);
+        Assert.True(redBase.behavior.destructed);
+
+        // In 5VIOB the kill win is 3 below the scaled count: 3 * (1 + 3) / 2 - 3 = 3.
+        MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_5VIOB;
+        red.KillHeroNum = 0;
+        battle.BlueTeam.Members[1].actorInfo.RoleData.KillHeroNum = 0;
+        battle.BlueTeam.Members[2].actorInfo.RoleData.KillHeroNum = 2;
+        BattlePvcMobaResultEvaluator kills = new BattlePvcMobaResultEvaluator();
+        battle.SetResultEvaluator(kills);
+        player().m_AISystem = new AISystem();
+        TestGame.Frames(2);
+        Assert.Equal(BattleResultType.Unknown, kills.Result.ResultType);
+        battle.BlueTeam.Members[0].actorInfo.RoleData.KillHeroNum = 1;
+        TestGame.Frames(2);
+        Assert.Equal(BattleResultType.BlueWin, kills.Result.ResultType);
+        Assert.Equal(BattleWinType.KILL_HEROCNT, kills.Result.BattleWinType);
+        Assert.Equal(3, kills.Result.Score);
+        Assert.Null(player().m_AISystem);
+    }
+
+    private static BattleActor player()
+    {
+        return BattleUitls.GetOwnerControlledActor();
+    }
+
+    [Fact]
+    public void WinningClientSendsTheEndRequestAndAppliesTheServerVerdict()
+    {
+        try
+        {
+            EnterMatchWithTeams(2);
+            GameServer.Instance.PlayerCamp = 2;
+            MobaGameType.gameType = GameType.PVP;
+            Battle battle = BattleUitls.CurrentBattle;
+            BattleBase blueBase = AddBase(battle, battle.BlueTeam, 150000);
+            AddBase(battle, battle.RedTeam, -150000);
+
+            // A loss is not reported by this client.
+            BattlePvcMobaResultEvaluator lost = new BattlePvcMobaResultEvaluator();
+            battle.SetResultEvaluator(lost);
+            int before = BattleRequests();
+            CoreEntry.gameContext.battleInfo.pvcBattleStatistic = null;
+            battle.OnSurrender(2);
+            TestGame.Frames(5);
+            Assert.Equal(before, BattleRequests());
+            Assert.False(battle.isEnded);
+
+            BattlePvcMobaResultEvaluator ev = new BattlePvcMobaResultEvaluator();
+            battle.SetResultEvaluator(ev);
+            battle.OnBaseDestroyed(blueBase);
+            Assert.False(blueBase.behavior.destructed);
+            Assert.Null(CoreEntry.gameContext.battleInfo.pvcBattleStatistic);
+            Assert.True(TestGame.RunUntil(() => battle.isEnded, 10));
+            Assert.Equal(before + 1, BattleRequests());
+            Assert.Equal(BattleResultType.RedWin, ev.Result.ResultType);
+            Assert.Equal(BattleWinType.KILL_BASE, ev.Result.BattleWinType);
+            Assert.True(blueBase.behavior.destructed);
+            Assert.Equal(2, CoreEntry.gameContext.battleInfo.pvcBattleStatistic.iWinCamp);
+        }
+        finally
+        {
+            GameServer.Instance.PlayerCamp = 1;
+        }
+    }
+
+    [Fact]
+    public void SpectatorEvaluatorShowsNearWinTipAndResultScreen()
+    {
+        GameObject frame = new GameObject("OBResultFrame");
+        frame.SetActive(false);
+        Resources.Register(MobaSystemUI.UI_OBResultFramePrefabPath, frame);
+        try
+        {
+            Battle battle = CreateBattle();
+            battle.StartBattle(ServerTime.CurrentTime, 0);
+            MobaGameType.gameType = GameType.OB;
+            MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_5VIOB;
+            BattleOBMobaResultEvaluator ev = new BattleOBMobaResultEvaluator();
+            battle.SetResultEvaluator(ev);
+            TipsMgr.CurrentBattleTips = null;
+            battle.RedTeam.Members[0].actorInfo.RoleData.KillHeroNum = 11;
+            TestGame.Frames(2);
+            Assert.Null(TipsMgr.CurrentBattleTips);
+            battle.RedTeam.Members[0].actorInfo.RoleData.KillHeroNum = 12;
+            TestGame.Frames(2);
+            Assert.Equal(CoreEntry.dataMgr.GetString(11020), TipsMgr.CurrentBattleTips);
+            TipsMgr.CurrentBattleTips = null;
+            TestGame.Frames(2);
+            Assert.Null(TipsMgr.CurrentBattleTips);
+
+            ev.OnRspBattleSVREnd(new CSMatchEndNotify { bWinner = 1, iEndReason = (int)BattleWinType.KILL_HEROCNT });
+            Assert.Equal(BattleResultType.BlueWin, ev.Result.ResultType);
+            Assert.Equal(15, ev.Result.Score);
+            Assert.Same(ev.Result, CoreEntry.gameContext.battleInfo.matchResult);
+            Assert.True(BattleUtils.resultShowed);
+            Assert.True(TestGame.RunUntil(() => CoreEntry.uiMgr.GetInterface(MobaSystemUI.UI_OBResultFrame) != null && CoreEntry.uiMgr.GetInterface(MobaSystemUI.UI_OBResultFrame).activeSelf, 30));
+        }
+        finally
+        {
+            CoreEntry.uiMgr.DisableInterface(MobaSystemUI.UI_OBResultFrame);
+            Resources.Unregister(MobaSystemUI.UI_OBResultFramePrefabPath);
+            UnityEngine.Object.Destroy(frame);
+            BattleUtils.resultShowed = false;
+        }
+    }
+
+    [Fact]
+    public void ResourceModeInfoShowsBothSidesAndCountsDown()
+    {
+        Battle battle = CreateBattle();
+        battle.StartBattle(ServerTime.CurrentTime, 0);
+        battle.mFateMode = new FateMode();
+        battle.mFateMode.RedVo.resTowerCount = 2;
+        battle.mFateMode.RedVo.resPointCount = 400;
+        battle.mFateMode.BlueVo.resTowerCount = 1;
+        battle.mFateMode.BlueVo.resPointCount = 100;
+        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
+        GameObject go = new GameObject("FatalFieldBattleInfo");
+        go.SetActive(false);
+        FatalFieldBattleInfoCtl info = go.AddComponent<FatalFieldBattleInfoCtl>();
+        info.blueTimeRemain = Widget<UILabel>(go, "blueTime");
+        info.redTimeRemain = Widget<UILabel>(go, "redTime");
+        info.battleTime = Widget<UILabel>(go, "battleTime");
+        info.blueProcess = Widget<UIProgressBar>(go, "blue");
+        info.redProcess = Widget<UIProgressBar>(go, "red");
+        go.SetActive(true);
+        try
+        {
+            TestGame.Frames(2);
+            Assert.Matches("^(10:00|09:59)$", info.battleTime.text);
+            Messenger.Broadcast("FateModeDataRefresh");
+            Assert.Equal(1, info.myPoint);
+            Assert.Equal("8m", info.blueTimeRemain.text);
+            Assert.Equal("4m", info.redTimeRemain.text);
+            Assert.Equal(0.1f, info.blueProcess.value, 3);
+            Assert.Equal(0.4f, info.redProcess.value, 3);
+            battle.mFateMode.BlueVo.resTowerCount = 0;
+            battle.mFateMode.RedVo.resPointCount = 970;
+            Messenger.Broadcast("FateModeDataRefresh");
+            Assert.Equal("∞", info.blueTimeRemain.text);
+            Assert.Equal("10s", info.redTimeRemain.text);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    [Fact]
+    public void PveHeroSlotFollowsHpAndReviveAndItsClickRevivesOrSwitches()
+    {
+        EnterMatchWithTeams(2);
+        Battle battle = BattleUitls.CurrentBattle;
+        battle.controlPlayer = new BattlePlayer();
+        battle.controlPlayer.actorList.AddRange(battle.RedTeam.Members);
+        BattleActor second = battle.RedTeam.Members[1];
+        PVEModeHeroItem slot = new PVEModeHeroItem { Index = 1 };
+        int hpChanges = 0;
+        slot.PVEHeroHPValue.OnValueChanged += () => hpChanges++;
+
+        second.actorInfo.attrib.SetAttrValue(AttrType.kHp, 1500);
+        slot.OnRefreshHP();
+        Assert.Equal(0.5f, slot.PVEHeroHP, 3);
+        slot.OnRefreshHP();
+        Assert.Equal(1, hpChanges);
+
+        // Alive: a click hands control to this hero.
+        slot.OnClick();
+        Assert.Same(second, BattleUitls.GetOwnerControlledActor());
+        slot.OnRefreshSelect(false);
+        Assert.Equal(Vector3.one * 0.85f, slot.PVEHeroScale);
+
+        second.actorInfo.attrib.bIsDead = true;
+        second.actorInfo.lastDeadTime = Time.realtimeSinceStartup - 4.6f;
+        slot.RefreshStatus();
+        Assert.Equal("10", slot.PVEHeroStatusText);
+        Assert.Equal(0.69f, slot.PVEReviveCD, 2);
+        Assert.Equal(0f, slot.PVEHeroHP);
+        int before = BattleRequests();
+        slot.OnClick();
+        second.actorInfo.lastDeadTime = Time.realtimeSinceStartup - 20f;
+        second.m_AISystem = new AISystem { inBattle = true };
+        slot.RefreshStatus();
+        Assert.Equal(Localization.Get("Text_MobaGamePlayData_17"), slot.PVEHeroStatusText);
+        battle.RedTeam.Members[0].m_AISystem = new AISystem { inBattle = true };
+        Assert.False(slot.CanRevive());
+        slot.OnClick();
+        TestGame.Frames(2);
+        Assert.Equal(before, BattleRequests());
+        battle.RedTeam.Members[0].m_AISystem.inBattle = false;
+        slot.OnClick();
+        TestGame.Frames(2);
+        Assert.Equal(before + 1, BattleRequests());
+    }
 }

@@ -13,7 +13,25 @@ namespace JALBEREN
 		private static UIManager s_instance;
 		private Dictionary<string, UIInterface> m_interfaces = new Dictionary<string, UIInterface>();
 		public UIDataRoot DataRoot = new UIDataRoot();
-		public UICamera uiCamera;
+		private UICamera m_uiCamera;
+
+		// The camera the screens are drawn with; made under this object when first asked for.
+		public UICamera uiCamera
+		{
+			get
+			{
+				if (m_uiCamera == null)
+				{
+					GameObject go = new GameObject("UICamera");
+					go.transform.parent = transform;
+					Camera cam = go.AddComponent<Camera>();
+					cam.orthographic = true;
+					cam.orthographicSize = 1f;
+					m_uiCamera = go.AddComponent<UICamera>();
+				}
+				return m_uiCamera;
+			}
+		}
 
 		public static UIManager Instance
 		{

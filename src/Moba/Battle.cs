@@ -36,6 +36,9 @@ namespace Moba
 		private BattleRatingPointSystem m_ratingPointSystem = new BattleRatingPointSystem();
 		public List<killingAnnouncerInfo> killingAnnouncerInfos = new List<killingAnnouncerInfo>();
 
+		public const string FastChatBubblePath = "moba/Prefabs/UI/GamePlay/FastChatBubble";
+		public const float FastChatBubbleTime = 3f;
+
 		public event System.Action<Battle, BattleActor> BaseDestroyed;
 		public event System.Action<int> SurrenderResult;
 
@@ -118,6 +121,15 @@ namespace Moba
 			movement.actorEffect.root = go.transform;
 			actor.actorInfo.behavior.actorMovement = movement;
 			actor.actorInfo.SetSceneObj(go);
+			actor.actorInfo.headInfo = new HeadInfo();
+			UnityEngine.GameObject bubblePrefab = UnityEngine.Resources.Load<UnityEngine.GameObject>(FastChatBubblePath);
+			if (bubblePrefab != null)
+			{
+				UnityEngine.GameObject bubble = UnityEngine.Object.Instantiate(bubblePrefab) as UnityEngine.GameObject;
+				bubble.transform.parent = go.transform;
+				actor.actorInfo.headInfo.fastChatBubble = bubble.GetComponent<FastChatBubble>();
+				actor.actorInfo.headInfo.fastChatBubble.Init();
+			}
 		}
 
 		/// <summary>

@@ -16,6 +16,18 @@ namespace Moba
 		public BattleDriver()
 		{
 			Messenger.AddListener<ulong>("Event_CSMatchStartNotify", OnMatchStart);
+			Messenger.AddListener<BattleActor, BattleActor, int, int>("AddPlayerSignal", OnPlayerSignal);
+		}
+
+		/// <summary>
+		/// A player's signal shows in the bubble over the sender's head for a while.
+		/// </summary>
+		private void OnPlayerSignal(BattleActor from, BattleActor to, int signalType, int targetId)
+		{
+			if (from != null && from.actorInfo.headInfo != null && from.actorInfo.headInfo.fastChatBubble != null)
+			{
+				from.actorInfo.headInfo.fastChatBubble.Show(signalType, Battle.FastChatBubbleTime);
+			}
 		}
 
 		/// <summary>
@@ -89,6 +101,16 @@ namespace Moba
 		{
 			Battle battle = new Battle();
 			CurrentBattle = battle;
+			if (BattleCamera.Instance == null)
+			{
+				UnityEngine.GameObject cameraObj = new UnityEngine.GameObject("BattleCamera");
+				cameraObj.AddComponent<UnityEngine.Camera>();
+				cameraObj.AddComponent<BattleCamera>();
+			}
+			if (BattleGuideMgr.Inst == null)
+			{
+				BattleGuideMgr.Inst = new BattleGuideMgr();
+			}
 			battle.Create(creationParams);
 			if (JALBEREN.CoreEntry.instance != null)
 			{
@@ -129,7 +151,14 @@ namespace Moba
 				}
 			}
 			CurrentBattle = null;
+			BattleGuideMgr.Inst = null;
 			ActorContainerImp.Destroy();
+			if (BattleCamera.Instance != null)
+			{
+				BattleCamera battleCamera = BattleCamera.Instance;
+				BattleCamera.Instance = null;
+				UnityEngine.Object.Destroy(battleCamera.gameObject);
+			}
 		}
 	}
 }

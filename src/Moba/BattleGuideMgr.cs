@@ -1,7 +1,8 @@
 namespace Moba
 {
 	/// <summary>
-	/// The battle tutorial; Inst is set while a guided battle runs.
+	/// The battle tutorial; Inst is set while a battle runs, and CurGuideType says which guide (if
+	/// any) it plays.
 	/// </summary>
 	public class BattleGuideMgr
 	{
@@ -19,7 +20,7 @@ namespace Moba
 
 		public bool IsGuide()
 		{
-			return true;
+			return CurGuideType != GuideType.None;
 		}
 
 		public bool IsOperationGuide()

@@ -11,6 +11,7 @@ namespace Moba
 	{
 		public PopEmitter popEmitter = new PopEmitter();
 		public bool focused;
+		public FastChatBubble fastChatBubble;
 
 		public void SetFocus(bool focus)
 		{
