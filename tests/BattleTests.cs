@@ -777,7 +777,7 @@ public class BattleTests : IDisposable
         battle.BlueTeam.Members[2].actorInfo.RoleData.KillHeroNum = 2;
         BattlePvcMobaResultEvaluator kills = new BattlePvcMobaResultEvaluator();
         battle.SetResultEvaluator(kills);
-        player().m_AISystem = new AISystem();
+        Player().m_AISystem = new AISystem();
         TestGame.Frames(2);
         Assert.Equal(BattleResultType.Unknown, kills.Result.ResultType);
         battle.BlueTeam.Members[0].actorInfo.RoleData.KillHeroNum = 1;
@@ -785,10 +785,10 @@ public class BattleTests : IDisposable
         Assert.Equal(BattleResultType.BlueWin, kills.Result.ResultType);
         Assert.Equal(BattleWinType.KILL_HEROCNT, kills.Result.BattleWinType);
         Assert.Equal(3, kills.Result.Score);
-        Assert.Null(player().m_AISystem);
+        Assert.Null(Player().m_AISystem);
     }
 
-    private static BattleActor player()
+    private static BattleActor Player()
     {
         return BattleUitls.GetOwnerControlledActor();
     }
@@ -909,6 +909,9 @@ public class BattleTests : IDisposable
             Messenger.Broadcast("FateModeDataRefresh");
             Assert.Equal("∞", info.blueTimeRemain.text);
             Assert.Equal("10s", info.redTimeRemain.text);
+            battle.GetBattleTimer().SyncStartTime -= 125;
+            TestGame.Frames(1);
+            Assert.Matches("^(07:55|07:54)$", info.battleTime.text);
         }
         finally
         {
