@@ -66,9 +66,15 @@ public class ResourceTests
         Assert.Equal(new Color32(200, 0, 0, 255).ToString(), ((Color32)tex.GetPixel(0, tex.height - 1)).ToString());
         Assert.True(BundleLoaded("skin_1001"));
         Assert.Same(tex, ResProxy.Res.LoadImediately<Texture2D>("Texture/Skin/Skin_1001"));
+        Loaded shop = new Loaded();
+        ResProxy.Res.Load<Texture2D>("texture/skin/skin_1001", shop, true, "ShopPanel");
+        Assert.True(TestGame.RunUntil(() => shop.Codes.Count > 0, 10));
+        Assert.Same(tex, shop.Obj);
         TestGame.Frames(120);
         Assert.True(BundleLoaded("skin_1001"));
         ResProxy.Res.ReleaseCachedAb("SkinPanel");
+        Assert.True(BundleLoaded("skin_1001"));
+        ResProxy.Res.ReleaseCachedAb("ShopPanel");
         Assert.False(BundleLoaded("skin_1001"));
 
         // Without the cache the loader's reference is dropped after the load and the bundle is unloaded 3 s later.
@@ -81,6 +87,22 @@ public class ResourceTests
         Assert.True(BundleLoaded("skin_1001"));
         TestGame.Frames(60);
         Assert.False(BundleLoaded("skin_1001"));
+
+        // A downloaded bundle in the external folder is taken before the one shipped inside.
+        string downloaded = AppMgr.Instance.ExtAssetBunldePath + "skin_1001.bytes";
+        File.WriteAllBytes(downloaded, new Texture2D(2, 2).EncodeToPNG());
+        try
+        {
+            Loaded fresh = new Loaded();
+            ResProxy.Res.Load("Texture/Skin/Skin_1001", fresh);
+            Assert.True(TestGame.RunUntil(() => fresh.Codes.Count > 0, 10));
+            Assert.Equal(2, ((Texture2D)fresh.Obj).width);
+        }
+        finally
+        {
+            File.Delete(downloaded);
+            TestGame.Frames(100);
+        }
     }
 
     [Fact]
@@ -131,7 +153,10 @@ public class ResourceTests
         }
     }
 
-    // Serves the shipped skin picture on 127.0.0.1 and counts the requests per path; other paths give 404.
+    // A 3x2 GIF: blue at its top-left and bottom-right pixels, red elsewhere.
+    private const string Gif3x2 = "R0lGODlhAwACAIEAAP8AAAAA/wAAAAAAACwAAAAAAwACAAACBAwIECkAOw==";
+
+    // Serves the shipped skin picture (and the GIF) on 127.0.0.1 and counts the requests per path; other paths give 404.
     private sealed class PictureServer : IDisposable
     {
         private readonly HttpListener m_listener = new HttpListener();
@@ -161,7 +186,13 @@ public class ResourceTests
                     HttpListenerContext ctx = m_listener.GetContext();
                     string path = ctx.Request.Url.AbsolutePath;
                     lock (Hits) Hits[path] = (Hits.ContainsKey(path) ? Hits[path] : 0) + 1;
-                    if (path.EndsWith(".png"))
+                    if (path.EndsWith(".gif"))
+                    {
+                        byte[] gif = Convert.FromBase64String(Gif3x2);
+                        ctx.Response.ContentType = "image/gif";
+                        ctx.Response.OutputStream.Write(gif, 0, gif.Length);
+                    }
+                    else if (path.EndsWith(".png"))
                     {
                         ctx.Response.ContentType = "image/png";
                         ctx.Response.OutputStream.Write(m_png, 0, m_png.Length);
@@ -251,13 +282,42 @@ public class ResourceTests
                 Assert.Null(missing.Tex);
                 Assert.Equal("m", missing.UserData);
                 Assert.NotNull(after.Tex);
+
+                // A GIF is kept in the disk cache as a PNG of its first frame.
+                Picture gif = new Picture();
+                NetResMgrProxy.Res.Load(server.Root + "anim/" + Guid.NewGuid().ToString("N") + ".gif", gif);
+                Assert.True(WaitReal(() => gif.Done));
+                Assert.Equal(3, gif.Tex.width);
+                Assert.Equal(Color.blue, gif.Tex.GetPixel(0, 1));
+                Assert.Equal(Color.red, gif.Tex.GetPixel(1, 1));
+                Assert.Equal(Color.blue, gif.Tex.GetPixel(2, 0));
             }
             finally
             {
                 UnityEngine.Object.DestroyImmediate(restarted);
                 NetResMgrProxy.NetResCtrl.mImp = first;
+                File.Delete(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt");
             }
         }
+    }
+
+    [Fact]
+    public void NamesThatAreNoUrlLoadBundledHeadPictures()
+    {
+        TestGame.Start();
+        Picture none = new Picture(), npc = new Picture(), missing = new Picture();
+        NetResMgrProxy.Res.Load(null, none);
+        NetResMgrProxy.Res.Load("7", npc);
+        NetResMgrProxy.Res.Load("99", missing);
+        Assert.True(TestGame.RunUntil(() => none.Done && npc.Done && missing.Done, 30));
+        Assert.Equal(16, none.Tex.width);
+        Color left = none.Tex.GetPixel(2, 4), right = none.Tex.GetPixel(13, 4);
+        Assert.True(left.g > 0.5f && left.r < 0.2f && right.r > 0.8f && right.b > 0.8f);
+        Color red = npc.Tex.GetPixel(4, 4);
+        Assert.Equal(8, npc.Tex.height);
+        Assert.True(red.r > 0.7f && red.g < 0.2f);
+        Assert.StartsWith("Couldn't open file", missing.Code);
+        Assert.Null(missing.Tex);
     }
 
     [Fact]
@@ -347,6 +407,314 @@ public class ResourceTests
             UnityEngine.Object.DestroyImmediate(scene);
             UnityEngine.Object.DestroyImmediate(prefab);
             UnityEngine.Object.DestroyImmediate(fading);
+        }
+    }
+
+    [Fact]
+    public void MiniMapPoolFetchesAndFreesMarkersAndAutoFreesAfterTheirTime()
+    {
+        TestGame.Start();
+        Moba.MiniMapResPool pool = new Moba.MiniMapResPool();
+        GameObject prefab = new GameObject("marker");
+        prefab.AddComponent<Moba.MiniMapPoint>();
+        GameObject root = new GameObject("MiniMap");
+        try
+        {
+            pool.PreCreateRes(prefab, root.transform, 2);
+            Assert.Equal(2, root.transform.childCount);
+            GameObject m = pool.FetchAndCreateRes(prefab);
+            Assert.False(m.activeSelf);
+            Assert.NotNull(pool.GetComponent(m));
+            pool.FreeRes(m);
+            Assert.Same(m, pool.FetchAndCreateRes(prefab));
+            GameObject other = pool.FetchAndCreateRes(prefab);
+            GameObject extra = pool.FetchAndCreateRes(prefab, root.transform);
+            Assert.Equal(3, root.transform.childCount);
+            pool.FreeRes(extra);
+            TestGame.Frames(1);
+            Assert.True(extra == null);
+            Assert.Equal(2, root.transform.childCount);
+
+            // Fetched with auto free: once active it goes back to the pool after its duration.
+            pool.FreeRes(m);
+            GameObject timed = pool.FetchAndCreateRes(prefab, null, true, 1f);
+            Assert.Same(m, timed);
+            timed.SetActive(true);
+            TestGame.Frames(25);
+            Assert.True(timed.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(timed.activeSelf);
+            Assert.Same(timed, pool.FetchAndCreateRes(prefab));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(root);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void UIEffectsAreHandedOutTakenBackAndRecycledAfterTheirDelay()
+    {
+        TestGame.Start();
+        UIEffectManager manager = UIEffectManager.Instance;
+        Assert.Same(TestGame.Root, manager.gameObject);
+        GameObject panel = new GameObject("Panel");
+        GameObject pre = new GameObject("fx_ui_star");
+        GameObject delayed = new GameObject("fx_ui_flash");
+        delayed.AddComponent<Assets.Script.SystemUI.UIEffect.UIEffectDelayRecycle>().delayTime = 0.5f;
+        delayed.SetActive(false);
+        try
+        {
+            GameObject inst = manager.Get(pre, panel);
+            Assert.Same(panel.transform, inst.transform.parent);
+            GameObject kept = inst;
+            manager.Push(ref inst);
+            Assert.Null(inst);
+            Assert.False(kept.activeSelf);
+            Assert.Same(manager.transform, kept.transform.parent);
+            Assert.Same(kept, manager.Get(pre, panel));
+            Assert.True(kept.activeSelf);
+            Assert.Null(manager.Get(pre, null));
+
+            GameObject stranger = new GameObject("stranger");
+            GameObject strangerRef = stranger;
+            manager.Push(ref stranger);
+            TestGame.Frames(1);
+            Assert.True(strangerRef == null);
+
+            GameObject flash = manager.Get(delayed, panel);
+            TestGame.Frames(10);
+            Assert.True(flash.activeSelf);
+            TestGame.Frames(10);
+            Assert.False(flash.activeSelf);
+            Assert.Same(manager.transform, flash.transform.parent);
+            Assert.Same(flash, manager.Get(delayed, panel));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
+            UnityEngine.Object.DestroyImmediate(pre);
+            UnityEngine.Object.DestroyImmediate(delayed);
+        }
+    }
+
+    [Fact]
+    public void LoadEffectReplacesAnEarlierClone()
+    {
+        TestGame.Start();
+        GameObject prefab = new GameObject("fx_levelup");
+        Resources.Register("Prefab/ui/effects/fx_levelup", prefab);
+        GameObject parent = new GameObject("HeroIcon");
+        try
+        {
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            Transform first = parent.transform.FindChild("fx_levelup(Clone)");
+            Assert.True(first.gameObject.activeSelf);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_levelup");
+            TestGame.Frames(1);
+            Assert.True(first == null);
+            Assert.Equal(1, parent.transform.childCount);
+            Assert.Equal("fx_levelup(Clone)", parent.transform.GetChild(0).name);
+            JALBEREN.EffectInterface.LoadEffect(parent, "fx_missing");
+            Assert.Equal(1, parent.transform.childCount);
+        }
+        finally
+        {
+            Resources.Unregister("Prefab/ui/effects/fx_levelup");
+            UnityEngine.Object.DestroyImmediate(parent);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    private static Material Fadeable(GameObject go)
+    {
+        Material mat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+        mat.SetFloat("_AlphaCtrl", 1f);
+        go.AddComponent<MeshRenderer>().sharedMaterials = new Material[] { mat };
+        return go.GetComponent<Renderer>().materials[0];
+    }
+
+    [Fact]
+    public void FadeoutManagerFadesOverFramesThenPoolsOrDestroys()
+    {
+        TestGame.Start();
+        FadeoutManager fader = FadeoutManager.Instance;
+        Assert.Same(TestGame.Root, fader.gameObject);
+
+        GameObject corpse = new GameObject("corpse");
+        Material mat = Fadeable(corpse);
+        fader.DestroyObject(corpse, 1f);
+        Assert.Equal("Moba/Charater-Low Quality-Transparent", mat.shader.name);
+        TestGame.Frames(15);
+        Assert.InRange(mat.GetFloat("_AlphaCtrl"), 0.45f, 0.55f);
+        Assert.True(corpse != null);
+        TestGame.Frames(20);
+        Assert.Equal(0f, mat.GetFloat("_AlphaCtrl"));
+        Assert.True(corpse == null);
+
+        GameObject kept = new GameObject("kept");
+        Material keptMat = Fadeable(kept);
+        fader.FadeOutObject(kept, 0.5f);
+        TestGame.Frames(25);
+        Assert.Equal(0f, keptMat.GetFloat("_AlphaCtrl"));
+        Assert.True(kept != null && kept.activeSelf);
+        UnityEngine.Object.DestroyImmediate(kept);
+
+        // A pooled effect goes back to its pool once its particles are gone; the shader is put back.
+        GameObject host = new GameObject("EffectPools");
+        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
+        GameObject prefab = new GameObject("fx_death");
+        GameObject sparks = new GameObject("sparks");
+        sparks.transform.parent = prefab.transform;
+        sparks.AddComponent<ParticleSystem>();
+        Fadeable(prefab);
+        try
+        {
+            GameObject fx = pools.GetRes(prefab, null);
+            ParticleSystem ps = fx.GetComponentInChildren<ParticleSystem>();
+            ps.Play();
+            Material fxMat = fx.GetComponent<Renderer>().materials[0];
+            fader.DestroyObject(fx, 0.2f);
+            Assert.False(ps.enableEmission);
+            TestGame.Frames(10);
+            Assert.True(fx != null);
+            Assert.False(fx.activeSelf);
+            Assert.False(ResPoolForNc.GetItem(fx).bUsing);
+            Assert.Equal("Moba/Charater-Low Quality", fxMat.shader.name);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(host);
+            UnityEngine.Object.DestroyImmediate(prefab);
+        }
+    }
+
+    [Fact]
+    public void PauseEffectPausesResumesDarkensAndGreys()
+    {
+        TestGame.Start();
+        GameObject fx = new GameObject("fx_skill");
+        GameObject child = new GameObject("child");
+        child.transform.parent = fx.transform;
+        Animation anim = child.AddComponent<Animation>();
+        anim.AddClip(new AnimationClip { name = "spin" }, "spin");
+        anim.Play("spin");
+        ParticleSystem ps = child.AddComponent<ParticleSystem>();
+        ps.Play();
+        NcCurveAnimation curve = child.AddComponent<NcCurveAnimation>();
+        Material mat = Fadeable(child);
+        UITexture icon = fx.AddComponent<UITexture>();
+        UISprite sprite = child.AddComponent<UISprite>();
+        try
+        {
+            fx.PauseGameObject();
+            Assert.Equal(0f, anim["spin"].speed);
+            Assert.True(ps.isPaused);
+            Assert.True(curve.IsAnimationPaused());
+            fx.ResumeGameObject(2f);
+            Assert.Equal(1f, anim["spin"].speed);
+            Assert.True(ps.isPlaying);
+            Assert.False(curve.IsAnimationPaused());
+
+            fx.DarkenGameObject(0.5f);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f), icon.color);
+            Assert.Equal(0.5f, mat.GetFloat("_DarkenDegree"));
+
+            fx.MakeGray(true);
+            fx.MakeGray(true);
+            Assert.True(sprite.Gray);
+            Assert.Equal(new[] { "GRAY_ON" }, mat.shaderKeywords);
+            fx.MakeGray(false);
+            Assert.False(sprite.Gray);
+            Assert.Empty(mat.shaderKeywords);
+
+            // Only skins tagged ActorMesh are darkened.
+            GameObject actor = new GameObject("actor");
+            GameObject body = new GameObject("body");
+            GameObject weapon = new GameObject("weapon");
+            body.transform.parent = actor.transform;
+            weapon.transform.parent = actor.transform;
+            body.tag = "ActorMesh";
+            Material bodyMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            Material weaponMat = new Material(Shader.Find("Moba/Charater-Low Quality"));
+            body.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { bodyMat };
+            weapon.AddComponent<SkinnedMeshRenderer>().sharedMaterials = new[] { weaponMat };
+            MaterialTransform mt = body.AddComponent<MaterialTransform>();
+            actor.DarkenSingleGameObject(0.3f, true);
+            Assert.Equal(0.3f, bodyMat.GetFloat("_DarkenDegree"));
+            Assert.False(weaponMat.HasProperty("_DarkenDegree"));
+            Assert.Equal(0.3f, mt.darkenDegree);
+            UnityEngine.Object.DestroyImmediate(actor);
+
+            // A pooled effect is paused through the lists its EffectPlayer holds.
+            GameObject host = new GameObject("EffectPools");
+            fx.AddComponent<Moba.EffectPlayer>();
+            GameObject pooled = host.AddComponent<ResPoolForNc>().GetRes(fx, host.transform);
+            ParticleSystem pooledPs = pooled.GetComponentInChildren<ParticleSystem>();
+            pooledPs.Play();
+            pooled.PauseGameObject();
+            Assert.True(pooledPs.isPaused);
+            UnityEngine.Object.DestroyImmediate(host);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(fx);
+        }
+    }
+    [Fact]
+    public void SkinResMgrLoadsThroughItemResMgrAndSliderStepsItsNumber()
+    {
+        TestGame.Start();
+        List<Texture> got = new List<Texture>();
+        SkinResMgr.LoadSkinRes("Texture/Skin/Skin_1001", t => got.Add(t));
+        SkinResMgr.LoadBigSkin("Texture/Skin/Skin_1001", t => got.Add(t));
+        Assert.Empty(got);
+        Assert.True(TestGame.RunUntil(() => got.Count == 2, 10));
+        Assert.Equal(8, got[0].width);
+        Assert.Same(got[0], got[1]);
+        SkinResMgr.LoadSkinRes("Texture/Skin/Skin_1001", t => got.Add(t));
+        Assert.Same(got[0], got[2]);
+
+        GameObject panel = new GameObject("SliderPanel");
+        SliderCtrl slider = panel.AddComponent<SliderCtrl>();
+        slider.Slider = panel.AddComponent<UISlider>();
+        slider.Add = new GameObject("Add");
+        slider.Sub = new GameObject("Sub");
+        slider.Add.transform.parent = panel.transform;
+        slider.Sub.transform.parent = panel.transform;
+        List<uint> values = new List<uint>();
+        try
+        {
+            TestGame.Frames(1);
+            slider.OnShow(new SliderCtrl.SliderParam(1, 2, 4, v => values.Add(v)));
+            Assert.Equal(0.5f, slider.Slider.value);
+            slider.Add.SendMessage("OnClick");
+            Assert.Equal(3u, slider.GetCurrentValue());
+            Assert.Equal(0.75f, slider.Slider.value);
+            slider.Add.SendMessage("OnClick");
+            slider.Add.SendMessage("OnClick");
+            Assert.Equal(4u, slider.GetCurrentValue());
+            Assert.Equal(1f, slider.Slider.value);
+            for (int i = 0; i < 4; i++) slider.Sub.SendMessage("OnClick");
+            Assert.Equal(1u, slider.GetCurrentValue());
+            Assert.Equal(0.25f, slider.Slider.value);
+            Assert.Equal(new uint[] { 2, 3, 4, 3, 2, 1 }, values.ToArray());
+
+            // Held down, the plus button steps the slider by 0.1 every 0.2 s.
+            slider.Add.SendMessage("OnPress", true);
+            TestGame.Frames(9);
+            Assert.Equal(0.35f, slider.Slider.value, 3);
+            TestGame.Frames(6);
+            Assert.Equal(0.45f, slider.Slider.value, 3);
+            slider.Add.SendMessage("OnPress", false);
+            TestGame.Frames(14);
+            Assert.Equal(0.45f, slider.Slider.value, 3);
+            Assert.Equal(1u, slider.GetCurrentValue());
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
         }
     }
 }

@@ -433,8 +433,8 @@ public class VendorTests
         using (LocalServer server = new LocalServer(url => state == null ? null : "GlowPackCallback({\"retCode\":\"0\",\"state\":\"" + state + "\"})"))
         {
             MobaResDBMeta.BaseConfig row = CoreEntry.dataMgr.GetGameData<MobaResDBMeta.BaseConfig>(202);
-            byte[] shipped = row.szValueStr;
-            row.szValueStr = System.Text.Encoding.UTF8.GetBytes("http://" + server.Address + "/tws/flowpackage/QueryOrderRelation");
+            string shipped = row.szValueStr;
+            row.szValueStr = "http://" + server.Address + "/tws/flowpackage/QueryOrderRelation";
             CoreEntry.g_isDebugConfig = true;
             CoreEntry.configMgr.AuthPlatform = ApolloPlatform.Wechat;
             CoreEntry.configMgr.OpenID = "free-openid";

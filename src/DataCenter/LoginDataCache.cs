@@ -1,16 +1,15 @@
 namespace DataCenter
 {
 	/// <summary>
-	/// What the sign-in left for the rest of the session: the check flag, set for a build that is
-	/// under review, hides the store-facing features.
+	/// What sign-in told the client; Flag marks an account for which the energy screens are hidden.
 	/// </summary>
 	public class LoginDataCache
 	{
-		public static bool s_checkFlag = false;
+		public static bool Flag;
 
 		public static bool CheckFlag()
 		{
-			return s_checkFlag;
+			return Flag;
 		}
 	}
 }

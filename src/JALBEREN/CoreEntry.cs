@@ -11,6 +11,8 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static ResourceMgr resourceMgr;
+		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static MemoryServerMgr memoryServerMgr;
 		public static bool AllFunctionOpen = false;
@@ -26,12 +28,16 @@ namespace JALBEREN
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
+			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
 			memoryServerMgr = new MemoryServerMgr();
 			gameObject.AddComponent<AppMgr>();
+			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
+			gameObject.AddComponent<UIEffectManager>();
+			gameObject.AddComponent<FadeoutManager>();
 			transActionMgr = new TransActionMgr();
 			gameObject.AddComponent<ReConnectProcess>();
 			gameObject.AddComponent<ServerErrorCodeProcess>();
@@ -39,6 +45,8 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			gameContext.RedDotDataCache.Init();
+			DataCenter.MailBoxDataCache.Init();
 			gameObject.AddComponent<ApolloMgr>();
 		}
 
@@ -51,6 +59,11 @@ namespace JALBEREN
 		{
 			Motor.DefaultMotor.drive();
 			NetConnect.Update();
+		}
+
+		void FixedUpdate()
+		{
+			Moba.BattleDriver.Instance.FixedUpdate(Time.deltaTime);
 		}
 	}
 }

@@ -9,6 +9,12 @@ namespace JALBEREN
 	public class GameContext
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
+		public int OwnerPlayerObjID;
+		public RoleInfo roleInfo = new RoleInfo();
+		public int MobaPlayerID;
+		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
+		public ActivityInfo ActivityInfo = new ActivityInfo();
+		public MallCache MallInfo = new MallCache();
 		public LoginLogic loginLogic = new LoginLogic();
 		public bool m_IsUseNewMap;
 		public GameRole mGameRole = new GameRole();

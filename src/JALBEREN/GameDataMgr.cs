@@ -15,12 +15,6 @@ namespace JALBEREN
 		private static Dictionary<int, string> m_strings;
 		private static readonly Dictionary<Type, object> m_tables = new Dictionary<Type, object>();
 
-		// A row's text field (a byte array in the tables) is written as a string in the table files.
-		static GameDataMgr()
-		{
-			LitJson.JsonMapper.RegisterImporter<string, byte[]>(text => System.Text.Encoding.UTF8.GetBytes(text));
-		}
-
 		private static Dictionary<int, string> Strings
 		{
 			get
@@ -57,8 +51,14 @@ namespace JALBEREN
 			return id.ToString();
 		}
 
+		// Text carried in a table row or a message.
+		public static string GetDBString(string text, bool bNetString = false)
+		{
+			return text ?? string.Empty;
+		}
+
 		// Text the server sends as a zero-ended UTF-8 byte array.
-		public static string GetDBString(byte[] bytes, bool trim = false)
+		public static string GetDBString(byte[] bytes, bool trim)
 		{
 			if (bytes == null)
 			{
@@ -67,6 +67,13 @@ namespace JALBEREN
 			int length = Array.IndexOf(bytes, (byte)0);
 			string text = System.Text.Encoding.UTF8.GetString(bytes, 0, length < 0 ? bytes.Length : length);
 			return trim ? text.Trim() : text;
+		}
+
+		// Text fields of the rows (byte arrays, as the tables hold them) are written as text in
+		// the JSON files.
+		static GameDataMgr()
+		{
+			LitJson.JsonMapper.RegisterImporter<string, byte[]>(s => System.Text.Encoding.UTF8.GetBytes(s));
 		}
 
 		private static T[] LoadRows<T>()
@@ -86,21 +93,21 @@ namespace JALBEREN
 			return Convert.ToInt64(fields[index].GetValue(row));
 		}
 
-		public GameDataTable<K, T> GetGameData<K, T>() where T : class
+		public GameData<K, T> GetGameData<K, T>() where T : class
 		{
 			object table;
-			if (!m_tables.TryGetValue(typeof(GameDataTable<K, T>), out table))
+			if (!m_tables.TryGetValue(typeof(GameData<K, T>), out table))
 			{
-				GameDataTable<K, T> t = new GameDataTable<K, T>();
+				GameData<K, T> t = new GameData<K, T>();
 				foreach (T row in LoadRows<T>())
 				{
 					object key = typeof(K) == typeof(DataKey2) ? (object)new DataKey2(KeyOf(row, 0), KeyOf(row, 1)) : new DataKey1(KeyOf(row, 0));
 					t.dataTable[(K)key] = row;
 				}
 				table = t;
-				m_tables[typeof(GameDataTable<K, T>)] = table;
+				m_tables[typeof(GameData<K, T>)] = table;
 			}
-			return (GameDataTable<K, T>)table;
+			return (GameData<K, T>)table;
 		}
 
 		public T GetGameData<T>(long key) where T : class
@@ -118,7 +125,7 @@ namespace JALBEREN
 		}
 	}
 
-	public class GameDataTable<K, T>
+	public class GameData<K, T>
 	{
 		public Dictionary<K, T> dataTable = new Dictionary<K, T>();
 	}

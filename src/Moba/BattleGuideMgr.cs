@@ -1,15 +1,41 @@
 namespace Moba
 {
 	/// <summary>
-	/// The battle tutorial; Inst is set while a guided battle runs.
+	/// The battle tutorial; Inst is set while a battle runs, and CurGuideType says which guide (if
+	/// any) it plays.
 	/// </summary>
 	public class BattleGuideMgr
 	{
+		public enum GuideType
+		{
+			None = 0,
+			NewPlayer = 1,
+			Pvp5v5BattleGuide = 2,
+			OperationGuide = 3,
+			FieldOperations5V5Guide = 4,
+		}
+
 		public static BattleGuideMgr Inst;
+		public GuideType CurGuideType = GuideType.None;
 
 		public bool IsGuide()
 		{
-			return true;
+			return CurGuideType != GuideType.None;
+		}
+
+		public bool IsOperationGuide()
+		{
+			return CurGuideType == GuideType.OperationGuide;
+		}
+
+		public bool IsFieldOperations5V5Guide(bool running)
+		{
+			return CurGuideType == GuideType.FieldOperations5V5Guide;
+		}
+
+		public void PlayGuideById(GuideType type)
+		{
+			CurGuideType = type;
 		}
 	}
 }

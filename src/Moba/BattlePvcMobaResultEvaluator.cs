@@ -1,16 +1,10 @@
 using System.Collections.Generic;
-using com.tencent.pandora;
 using JALBEREN;
 using ZennoNo;
-using MobaHeroConfig;
 using UnityEngine;
 using MobaResDBMeta;
-using MobaMessage;
 using Moba.Skill;
-using Binding;
 using MOBAProtocol;
-using Moba.Skill.Speel;
-using Moba.Battle.Service;
 
 namespace Moba
 {
@@ -87,7 +81,7 @@ namespace Moba
         void OnBaseDestroyed(Battle battle, BattleActor baseActor)
         {
             // A result is already set, so a later base loss is ignored.
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 return;
             }
@@ -122,7 +116,7 @@ namespace Moba
 
         void OnSurrenderResult(int teamID)
         {
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 return;
             }
@@ -200,7 +194,7 @@ namespace Moba
         /// </summary>
         void OnKillHeroCnt()
         {
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 return;
             }
@@ -279,7 +273,7 @@ namespace Moba
                 Result.ResultType = BattleResultType.BlueWin;
             }
 
-            if (Result.ResultType != BattleResultType.Invalid)
+            if (Result.ResultType != BattleResultType.Unknown)
             {
                 Result.BattleWinType = BattleWinType.KILL_HEROCNT;
                 // Score is the threshold reached, not the actual kill total.
@@ -314,7 +308,7 @@ namespace Moba
                 {
                     for (int i = 0; i < blueTeamBases.Count; i++)
                     {
-                        if (blueTeamBases[i].ActorType == BattleActorType.BattleActorTypeBaseTower)
+                        if (blueTeamBases[i].ActorType == (int)BattleActorType.BattleActorTypeBaseTower)
                         {
                             BattleCamera.Instance.MoveToPostion(blueTeamBases[i].actorInfo.Transform.position.ToFloat());
                             blueTeamBases[i].behavior.Destruct();
@@ -329,7 +323,7 @@ namespace Moba
                 {
                     for (int i = 0; i < redTeamBases.Count; i++)
                     {
-                        if (redTeamBases[i].ActorType == BattleActorType.BattleActorTypeBaseTower)
+                        if (redTeamBases[i].ActorType == (int)BattleActorType.BattleActorTypeBaseTower)
                         {
                             BattleCamera.Instance.MoveToPostion(redTeamBases[i].actorInfo.Transform.position.ToFloat());
                             redTeamBases[i].behavior.Destruct();
@@ -729,7 +723,7 @@ namespace Moba
                     LOGHelper.Log("OnSendBattleSVREndRequest 我是蓝方,我上报 我胜利，胜利类型：", winType.ToString());
                 }
             }
-            else if (Result.ResultType == BattleResultType.Invalid)
+            else if (Result.ResultType == BattleResultType.Unknown)
             {
 
             }
@@ -741,7 +735,7 @@ namespace Moba
         /// </summary>
         public override void OnRspBattleSVREnd(CSMatchEndNotify data)
         {
-            if (MobaGameType.gameType == MobaResDBMeta.GameType.GameType_PVC)
+            if (MobaGameType.gameType == GameType.GameType_PVC)
             {
                 // PVC模式不处理
                 return;

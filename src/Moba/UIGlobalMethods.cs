@@ -1,16 +1,31 @@
-using UnityEngine;
+using JALBEREN;
 
 namespace Moba
 {
 	/// <summary>
-	/// Helpers the UI screens share.
+	/// Helpers the screens share.
 	/// </summary>
 	public class UIGlobalMethods
 	{
 		// The folder where the game keeps its own documents.
 		public static string GetDocumentPath()
 		{
-			return Application.persistentDataPath;
+			return UnityEngine.Application.persistentDataPath;
+		}
+
+		public static string GetTipsPromptBoxString(int id)
+		{
+			return CoreEntry.dataMgr.GetString(id);
+		}
+
+		/// <summary>
+		/// The screen point of a world position as the given camera sees it; false when it lies
+		/// behind the camera.
+		/// </summary>
+		public static bool WorldToScreenPoint(UnityEngine.Camera cam, UnityEngine.Vector3 worldPos, out UnityEngine.Vector3 screenPos)
+		{
+			screenPos = cam.WorldToScreenPoint(worldPos);
+			return screenPos.z > 0f;
 		}
 	}
 }

@@ -1,12 +1,9 @@
 namespace MobaResDBMeta
 {
-	/// <summary>
-	/// A row of the base settings table: a number or a text by setting id.
-	/// </summary>
 	public class BaseConfig
 	{
-		public uint dwConfID;
+		public int dwID;
 		public int iValue;
-		public byte[] szValueStr;
+		public string szValueStr;
 	}
 }

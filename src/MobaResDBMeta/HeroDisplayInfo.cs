@@ -1,0 +1,10 @@
+namespace MobaResDBMeta
+{
+	public class HeroDisplayInfo
+	{
+		public int iID;
+		public int iIconID;
+		public byte[] szModel;
+		public byte[] szLowModel;
+	}
+}
