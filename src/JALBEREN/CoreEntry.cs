@@ -15,6 +15,7 @@ namespace JALBEREN
 		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static MemoryServerMgr memoryServerMgr;
+		public static VoiceManager voiceManager;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 		public static TransActionMgr transActionMgr;
@@ -48,6 +49,8 @@ namespace JALBEREN
 			gameContext.RedDotDataCache.Init();
 			DataCenter.MailBoxDataCache.Init();
 			gameObject.AddComponent<ApolloMgr>();
+			voiceManager = gameObject.AddComponent<VoiceManager>();
+			VoiceMsgProcess.Init();
 		}
 
 		public bool IsReplaying()

@@ -25,6 +25,11 @@ namespace JALBEREN
 		public CSTeam myTeam;
 		public CSTeam enemyTeam;
 
+		public ulong playerRoleId
+		{
+			get { return mGameRole.PlayerId; }
+		}
+
 		// The player's own team first, then the other.
 		public void InitByPVPTeam(CSTeam selfTeam, CSTeam otherTeam)
 		{

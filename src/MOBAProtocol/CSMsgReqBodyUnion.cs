@@ -14,6 +14,8 @@ namespace MOBAProtocol
 		public CSFetchMailAcceReq stFetchMailAcceReq = new CSFetchMailAcceReq();
 		public CSGetRedDotReq stGetRedDotReq = new CSGetRedDotReq();
 		public CSClearRedDotReq stClearRedDotReq = new CSClearRedDotReq();
+		public CSJoinVoipRoomReq stJoinVoipRoomReq = new CSJoinVoipRoomReq();
+		public CSReportVoipInfoReq stReportVoipInfoReq = new CSReportVoipInfoReq();
 
 		public void construct(long selector)
 		{

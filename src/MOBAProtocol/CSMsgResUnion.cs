@@ -30,6 +30,8 @@ namespace MOBAProtocol
 		public CSGetMailListRes stGetMailListRes = new CSGetMailListRes();
 		public CSFetchMailAcceRes stFetchMailAcceRes = new CSFetchMailAcceRes();
 		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();
+		public CSJoinVoipRoomRes stJoinVoipRoomRes = new CSJoinVoipRoomRes();
+		public CSTeamInfoNotify stTeamInfoNotify = new CSTeamInfoNotify();
 	}
 
 	public class CSHeartBeatRes : ProtoData

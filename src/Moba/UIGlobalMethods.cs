@@ -18,6 +18,16 @@ namespace Moba
 			return CoreEntry.dataMgr.GetString(id);
 		}
 
+		public static void ShowPromptMessageBox(int id)
+		{
+			MessageBox.ShowSingle(GetTipsPromptBoxString(id));
+		}
+
+		public static void ShowPromptTips(int id)
+		{
+			TipsMgr.ShowSysTips(GetTipsPromptBoxString(id));
+		}
+
 		/// <summary>
 		/// The screen point of a world position as the given camera sees it; false when it lies
 		/// behind the camera.
