@@ -430,7 +430,7 @@ public class VoiceManager : MonoBehaviour
         //先关闭麦克风 
         if (m_isCalling)
         {
-            EndVoice();
+            RealEndVoice();
         }
 
         if (m_CurrentState != VoiceState.None)

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 using Apollo;
 using JALBEREN;
+using Moba;
 using Tencent.iMSDK;
 using Xunit;
 
@@ -494,6 +495,172 @@ public class VendorTests
                 row.szValueStr = shipped;
                 FreeTrafficMgr.InitURL();
             }
+        }
+    }
+
+    // Signed in to the SDK and to the game server, the account's open id kept for the session as
+    // the login flow keeps it.
+    private static void OnlineForVoice()
+    {
+        SignIn(ApolloPlatform.Facebook);
+        GameServer.Instance.Online = true;
+        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
+        {
+            CoreEntry.NetConnect.ReLoginSuccess();
+        }
+        Assert.True(Until(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected && CoreEntry.gameContext.playerRoleId != 0));
+        CoreEntry.gameContext.roleInfo.PlayerOpenID = ApolloMgr.GetOpenID();
+        CoreEntry.memoryServerMgr.OpenId = ApolloMgr.GetOpenID();
+    }
+
+    private static ApolloVoice_lib JoinVoice(ulong roomId)
+    {
+        VoiceManager voice = CoreEntry.voiceManager;
+        VoiceMsgProcess.JoinVoipRoomReq(roomId);
+        Assert.True(Until(() => voice.IsInVoiceRoom && ApolloVoice_lib.Last.RoomId == (long)roomId + 900000));
+        return ApolloVoice_lib.Last;
+    }
+
+    [Fact]
+    public void Voice_SwitchFromConfig_JoinFromTheServer_SpeakerAndMic_RestoredAfterRejoin()
+    {
+        TestGame.Start();
+        string ini = UnityEngine.Application.persistentDataPath + "/Config.ini";
+        File.WriteAllText(ini, "[VoiceSwitch]\nOpen=0\n");
+        UnityEngine.GameObject off = new UnityEngine.GameObject("VoiceOff");
+        try
+        {
+            Assert.False(off.AddComponent<VoiceManager>().VOICE_MODE_SWITCH);
+        }
+        finally
+        {
+            File.Delete(ini);
+            UnityEngine.Object.DestroyImmediate(off);
+        }
+        Assert.True(CoreEntry.voiceManager.VOICE_MODE_SWITCH);
+
+        OnlineForVoice();
+        VoiceManager voice = CoreEntry.voiceManager;
+        ApolloVoice_lib lib = JoinVoice(77);
+        Assert.Equal(new[] { "udp://127.0.0.1:10010" }, lib.JoinedUrls);
+        Assert.True(Until(() => voice.GetRoleIDByMemberID(voice.MemberIDSelf) == CoreEntry.gameContext.playerRoleId));
+        ulong role = CoreEntry.gameContext.playerRoleId;
+
+        Assert.True(voice.OpenSpeaker());
+        Assert.True(lib.SpeakerOn);
+        Assert.True(voice.StartVoice());
+        Assert.True(lib.MicOn);
+        Assert.True(Until(() => voice.GetMemberStateByRoleId(role)));
+        Assert.True(Until(() => GameServer.Instance.VoipStatus.ContainsKey(role) && GameServer.Instance.VoipStatus[role].Key == 1));
+
+        // A rejoin to another room restores the speaker and the mic the player had on.
+        lib = JoinVoice(78);
+        Assert.True(voice.IsOpenSpeaker);
+        Assert.True(voice.IsCalling);
+        Assert.True(lib.SpeakerOn && lib.MicOn);
+
+        voice.EndVoice();
+        Assert.False(lib.MicOn);
+        Assert.True(voice.CloseSpeaker());
+        Assert.False(lib.SpeakerOn);
+        Assert.True(Until(() => GameServer.Instance.VoipStatus[role].Key == 0));
+        // What the player turned off stays off after the next rejoin.
+        lib = JoinVoice(79);
+        Assert.False(voice.IsOpenSpeaker || voice.IsCalling);
+
+        // Without a microphone the mic does not open.
+        voice.OpenSpeaker();
+        ApolloVoice_lib.MicAvailable = false;
+        try
+        {
+            Assert.False(voice.StartVoice());
+            Assert.False(voice.IsCalling);
+        }
+        finally
+        {
+            ApolloVoice_lib.MicAvailable = true;
+            voice.CloseSpeaker();
+        }
+    }
+
+    private static T Widget<T>(UnityEngine.GameObject parent, string name) where T : UnityEngine.Component
+    {
+        UnityEngine.GameObject go = new UnityEngine.GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    [Fact]
+    public void VoiceButtons_TalkWithTheirChecksAndHints_ToggleFollowsTheSpeaker_VolumeMovesItsFill()
+    {
+        OnlineForVoice();
+        VoiceManager voice = CoreEntry.voiceManager;
+        foreach (string key in new[] { "VoiceTips1401", "VoiceTips1402", "VoiceTips1403" }) UnityEngine.PlayerPrefs.DeleteKey(key);
+        voice.CloseSpeaker();
+        voice.ClearVoice();
+        UnityEngine.GameObject root = new UnityEngine.GameObject("VoiceButtons");
+        root.SetActive(false);
+        try
+        {
+            UnityEngine.GameObject talkGo = new UnityEngine.GameObject("Talk");
+            talkGo.transform.parent = root.transform;
+            VoiceButton talk = talkGo.AddComponent<VoiceButton>();
+            talk.SpriteDisable = Widget<UISprite>(talkGo, "Disable");
+            talk.LabelVoiceTips = Widget<UILabel>(talkGo, "Tips");
+            talk.goVoiceTips = talk.LabelVoiceTips.gameObject;
+            UnityEngine.GameObject toggleGo = new UnityEngine.GameObject("Speaker");
+            toggleGo.transform.parent = root.transform;
+            VoiceToggleButton toggle = toggleGo.AddComponent<VoiceToggleButton>();
+            toggle.SpriteDisable = Widget<UISprite>(toggleGo, "Disable");
+            UISprite meter = Widget<UISprite>(root, "Volume");
+            meter.gameObject.AddComponent<VoiceVolume>();
+            root.SetActive(true);
+            TestGame.Frames(2);
+
+            // Outside the room a click only tells the player to rejoin.
+            talkGo.SendMessage("OnClick");
+            Assert.Equal(CoreEntry.dataMgr.GetString(11381), TipsMgr.CurrentSysTips);
+            Assert.Equal(1f, toggle.SpriteDisable.alpha);
+
+            JoinVoice(80);
+            Assert.True(talkGo.activeSelf && toggleGo.activeSelf);
+            talkGo.SendMessage("OnClick");
+            Assert.Equal(CoreEntry.dataMgr.GetString(11382), TipsMgr.CurrentSysTips);
+            Assert.False(voice.IsCalling);
+
+            // The toggle opens the speaker and its overlay follows; the first time, a hint shows.
+            toggleGo.SendMessage("OnClick");
+            Assert.True(voice.IsOpenSpeaker);
+            Assert.Equal(0f, toggle.SpriteDisable.alpha);
+            Assert.True(talk.goVoiceTips.activeSelf);
+            Assert.Equal(CoreEntry.dataMgr.GetString(11402), talk.LabelVoiceTips.text);
+            TestGame.Frames(4 * 30);
+            Assert.False(talk.goVoiceTips.activeSelf);
+
+            talkGo.SendMessage("OnClick");
+            Assert.True(voice.IsCalling);
+            Assert.Equal(0f, talk.SpriteDisable.alpha);
+            talkGo.SendMessage("OnClick");
+            Assert.False(voice.IsCalling);
+            Assert.Equal(1f, talk.SpriteDisable.alpha);
+
+            toggleGo.SendMessage("OnClick");
+            Assert.False(voice.IsOpenSpeaker);
+            Assert.Equal(1f, toggle.SpriteDisable.alpha);
+
+            // The meter starts full and moves toward a level between 0.4 and 1 each interval.
+            Assert.Equal(UISprite.Type.Filled, meter.type);
+            Assert.Equal(UISprite.FillDirection.Vertical, meter.fillDirection);
+            List<float> fills = new List<float>();
+            for (int i = 0; i < 10; i++) { TestGame.Frames(6); fills.Add(meter.fillAmount); }
+            Assert.All(fills, f => Assert.InRange(f, 0.4f, 1f));
+            Assert.True(fills.FindAll(f => f < 0.999f).Count > 0);
+            Assert.True(new HashSet<float>(fills).Count > 1);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(root);
+            voice.ClearVoice();
         }
     }
 }
