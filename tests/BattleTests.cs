@@ -89,15 +89,7 @@ public class BattleTests : IDisposable
     // Signed in to the game-server stand-in, with the room's teams as the team query leaves them.
     private static void EnterMatchWithTeams(int heroes)
     {
-        TestGame.Start();
-        GameServer.Instance.Online = true;
-        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-        {
-            CoreEntry.NetConnect.ReLoginSuccess();
-        }
-        Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
-        TestGame.Frames(2);
-        if (MessageBox.IsShowing) MessageBox.Press(false);
+        TestGame.Online();
         BattleDriver.Instance.DestroyBattle();
         CoreEntry.gameContext.mGameRole.PlayerId = 9001;
         CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Red;

@@ -17,19 +17,9 @@ public class NetworkTests
         get { return TestGame.Root.GetComponent<ServerErrorCodeProcess>(); }
     }
 
-    // The client signed in to a server that is up, with no dialog or tip left over.
     private static void Online()
     {
-        TestGame.Start();
-        GameServer.Instance.Online = true;
-        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-        {
-            CoreEntry.NetConnect.ReLoginSuccess();
-        }
-        Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
-        TestGame.Frames(2);
-        if (MessageBox.IsShowing) MessageBox.Press(false);
-        TipsMgr.CurrentSysTips = null;
+        TestGame.Online();
     }
 
     // Enters an async arena match: the battle link connects and the match start comes back.
@@ -39,12 +29,7 @@ public class NetworkTests
         BattleDriver.Instance.CurrentBattle = null;
         ActorContainerImp.Destroy();
         CoreEntry.gameContext.pvpLoginLogic.RoomStep = RoomStepType.ROOMSTEP_NONE;
-        bool started = false;
-        Callback<ulong> onStart = time => started = true;
-        Messenger.AddListener("Event_CSMatchStartNotify", onStart);
-        NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
-        Assert.True(TestGame.RunUntil(() => started, 10));
-        Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
+        TestGame.EnterArenaMatch();
     }
 
     [Fact]

@@ -98,19 +98,8 @@ public class SkillTests
 	// Signed in, the battle link up and a battle with these actors running.
 	private static void EnterBattle(params BattleActor[] actors)
 	{
-		TestGame.Start();
-		GameServer.Instance.Online = true;
-		if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-		{
-			CoreEntry.NetConnect.ReLoginSuccess();
-		}
-		Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
-		bool started = false;
-		Callback<ulong> onStart = time => started = true;
-		Messenger.AddListener("Event_CSMatchStartNotify", onStart);
-		NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
-		Assert.True(TestGame.RunUntil(() => started, 10));
-		Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
+		TestGame.Online();
+		TestGame.EnterArenaMatch();
 		BattleDriver.Instance.CurrentBattle = new Battle();
 		ActorContainerImp.Create();
 		foreach (BattleActor actor in actors)

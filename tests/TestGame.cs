@@ -1,6 +1,7 @@
 using System;
 using JALBEREN;
 using UnityEngine;
+using Xunit;
 
 // Starts the program once per test run as start/Program.cs does (root object with CoreEntry),
 // and runs the engine stand-in's player loop for the tests.
@@ -37,5 +38,31 @@ public static class TestGame
     {
         Start();
         return PlayerLoop.RunUntil(condition, maxFrames);
+    }
+
+    // Signs in to the game-server stand-in, with no dialog or tip left over.
+    public static void Online()
+    {
+        Start();
+        GameServer.Instance.Online = true;
+        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
+        {
+            CoreEntry.NetConnect.ReLoginSuccess();
+        }
+        Assert.True(RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
+        Frames(2);
+        if (MessageBox.IsShowing) MessageBox.Press(false);
+        TipsMgr.CurrentSysTips = null;
+    }
+
+    // Enters an async arena match: the battle link connects and the match start comes back.
+    public static void EnterArenaMatch()
+    {
+        bool started = false;
+        Callback<ulong> onStart = time => started = true;
+        Messenger.AddListener("Event_CSMatchStartNotify", onStart);
+        NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
+        Assert.True(RunUntil(() => started, 10));
+        Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
     }
 }
