@@ -112,7 +112,7 @@ public class VendorTests
         ApolloMgr.DirEvent += handler;
         try
         {
-            Assert.True(Until(() => { ApolloMgr.QueryTDir(openId); return got != null; }));
+            Assert.True(Until(() => { if (got == null) ApolloMgr.QueryTDir(openId); return got != null; }));
         }
         finally
         {
@@ -173,7 +173,7 @@ public class VendorTests
         Assert.Equal((int)TdirTreeNodeStatus.Crown, nodes[3].status);
         Assert.Null(nodes[2].userRoleInfo);
         TdirUserRoleInfo role = leaf.userRoleInfo[0];
-        Assert.Equal(12345678901UL, role.roleID);
+        Assert.Equal(12345678901L, role.roleID);
         Assert.Equal("30", role.roleLevel);
         Assert.Equal(1u, role.appLen);
         Assert.Equal(2, role.appBuff.Length);
@@ -186,7 +186,7 @@ public class VendorTests
             List<TdirTreeNode> cached = QueryDir("dir-openid");
             Assert.Equal(4, cached.Count);
             Assert.Equal("Server 1", cached[1].name);
-            Assert.Equal(12345678901UL, cached[1].userRoleInfo[0].roleID);
+            Assert.Equal(12345678901L, cached[1].userRoleInfo[0].roleID);
             Assert.Equal(role.appBuff, cached[1].userRoleInfo[0].appBuff);
 
             // Without a cache a failed query ends in the error box.

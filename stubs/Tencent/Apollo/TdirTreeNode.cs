@@ -42,7 +42,7 @@ namespace Apollo
     public class TdirUserRoleInfo
     {
         public int zoneID;
-        public ulong roleID;
+        public long roleID;
         public uint lastLoginTime;
         public string roleName;
         public string roleLevel;

@@ -134,7 +134,7 @@ namespace GCloud
                             JsonData r = roles[j];
                             TDirRoleInfo role = new TDirRoleInfo();
                             role.LeafId = Int(r, "leafId");
-                            role.RoleId = (ulong)Long(r, "roleId");
+                            role.RoleId = Long(r, "roleId");
                             role.RoleName = Str(r, "roleName");
                             role.RoleLevel = Int(r, "roleLevel");
                             role.LastLoginTime = Long(r, "lastLoginTime");

@@ -69,7 +69,7 @@ namespace GCloud
     public class TDirRoleInfo
     {
         public int LeafId;
-        public ulong RoleId;
+        public long RoleId;
         public string RoleName;
         public int RoleLevel;
         public long LastLoginTime;
@@ -132,7 +132,7 @@ namespace GCloud
     public class TdirUserRoleInfo
     {
         public int zoneID;
-        public ulong roleID;
+        public long roleID;
         public uint lastLoginTime;
         public string roleName;
         public string roleLevel;
