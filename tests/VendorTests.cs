@@ -137,6 +137,13 @@ public class VendorTests
     [Fact]
     public void SignIn_GivesTheAccount_AndLogoutClearsIt()
     {
+        // The start brought up the SDKs: Apollo with its services, GCloud, Bugly.
+        TestGame.Start();
+        Assert.True(IApollo.Instance.IsInitialized);
+        Assert.NotNull(IApollo.Instance.GetService(ApolloServiceType.Pay));
+        Assert.NotNull(GCloud.IGCloud.Instance.Info);
+        Assert.True(BuglyAgent.IsInitialized);
+
         SignIn(ApolloPlatform.Facebook);
         Assert.Equal("test-facebook-openid", ApolloMgr.GetOpenID());
         Assert.Equal("test-facebook-access-token", ApolloMgr.GetAccessToken());
