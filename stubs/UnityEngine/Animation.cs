@@ -11,9 +11,7 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length = 1f;
-        public float frameRate = 30f;
         public WrapMode wrapMode = WrapMode.Default;
-        public bool legacy = true;
     }
 
     public class AnimationState
@@ -47,7 +45,6 @@ namespace UnityEngine
         private readonly List<AnimationState> m_states = new List<AnimationState>();
 
         public AnimationClip clip;
-        public bool playAutomatically = true;
         public WrapMode wrapMode = WrapMode.Default;
 
         public AnimationState this[string name] { get { return m_states.Find(s => s.name == name); } }
@@ -59,7 +56,6 @@ namespace UnityEngine
             if (this.clip == null) this.clip = clip;
         }
         public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
-        public int GetClipCount() { return m_states.Count; }
 
         public bool Play() { return clip != null && Play(clip.name); }
         public bool Play(string animation)
@@ -72,8 +68,6 @@ namespace UnityEngine
             state.enabled = true;
             return true;
         }
-        public bool CrossFade(string animation) { return Play(animation); }
-        public bool CrossFade(string animation, float fadeLength) { return Play(animation); }
         public void Stop() { foreach (AnimationState s in m_states) { s.enabled = false; s.time = 0f; } }
         public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
         public void Sample() { }
@@ -81,29 +75,6 @@ namespace UnityEngine
         public bool isPlaying { get { return m_states.Exists(s => s.m_playing && !s.Finished); } }
 
         public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states).GetEnumerator(); }
-    }
-
-    public class Animator : Behaviour
-    {
-        private readonly Dictionary<string, object> m_params = new Dictionary<string, object>();
-
-        public float speed = 1f;
-        public bool applyRootMotion;
-        public string currentState { get; private set; }
-
-        public void Play(string stateName) { Play(stateName, -1, 0f); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
-        public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; }
-        public void CrossFade(string stateName, float transitionDuration) { currentState = stateName; }
-        public void SetTrigger(string name) { m_params[name] = true; }
-        public void ResetTrigger(string name) { m_params[name] = false; }
-        public void SetBool(string name, bool value) { m_params[name] = value; }
-        public bool GetBool(string name) { object v; return m_params.TryGetValue(name, out v) && v is bool && (bool)v; }
-        public void SetFloat(string name, float value) { m_params[name] = value; }
-        public float GetFloat(string name) { object v; return m_params.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-        public void SetInteger(string name, int value) { m_params[name] = value; }
-        public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-        public void Rebind() { m_params.Clear(); currentState = null; }
     }
 
     public struct Keyframe
@@ -156,13 +127,10 @@ namespace UnityEngine
         public float duration = 5f;
         public bool loop = true;
         public float startDelay;
-        public float playbackSpeed = 1f;
         public bool enableEmission = true;
-        public bool playOnAwake = true;
 
         public bool isPlaying { get { return m_playStart >= 0f && !m_paused && (loop || Time.time - m_playStart < startDelay + duration); } }
         public bool isPaused { get { return m_paused; } }
-        public bool isStopped { get { return !isPlaying && !m_paused; } }
         public int particleCount { get { return isPlaying && enableEmission ? 1 : 0; } }
 
         public void Play() { Play(true); }
@@ -180,7 +148,6 @@ namespace UnityEngine
         public void Stop(bool withChildren) { foreach (ParticleSystem ps in Systems(withChildren)) { ps.m_playStart = -1f; ps.m_paused = false; } }
         public void Clear() { }
         public void Clear(bool withChildren) { }
-        public void Simulate(float t) { }
 
         private ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
     }

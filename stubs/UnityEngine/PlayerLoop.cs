@@ -15,15 +15,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private readonly float m_until;
-        public WaitForSecondsRealtime(float time) { m_until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_until; } }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -38,7 +30,6 @@ namespace UnityEngine
         public bool isDone { get; internal set; }
         public float progress { get { return isDone ? 1f : 0f; } }
         public int priority { get; set; }
-        public bool allowSceneActivation { get; set; }
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -272,12 +263,6 @@ namespace UnityEngine
             }
             return condition();
         }
-
-        // Sends OnApplicationPause to every live behaviour, as the engine does when the app is paused or resumed.
-        public static void SendApplicationPause(bool paused)
-        {
-            foreach (MonoBehaviour mb in Live()) CallMessage(mb, "OnApplicationPause", paused);
-        }
     }
 
     public static class Time
@@ -288,10 +273,7 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime { get { return time; } }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get { return s_timeScale; } set { s_timeScale = value; } }
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
@@ -13,13 +13,9 @@ namespace UnityEngine
 
         public float fieldOfView = 60f;
         public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
         public bool orthographic;
         public float orthographicSize = 5f;
         public float depth;
-        public int cullingMask = -1;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        public Color backgroundColor = Color.black;
         public Rect rect = new Rect(0, 0, 1, 1);
 
         public Camera() { s_cameras.Add(this); }
@@ -44,7 +40,6 @@ namespace UnityEngine
                 return s_cameras.FindAll(c => c.gameObject != null && c.isActiveAndEnabled).ToArray();
             }
         }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         // Follows the screen until set; ResetAspect goes back to following it.
         public float aspect
@@ -74,7 +69,6 @@ namespace UnityEngine
         }
         public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(ScreenToViewportPoint(s)); }
         public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z); }
-        public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z); }
         public Ray ScreenPointToRay(Vector3 s)
         {
             if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane)), transform.forward);
@@ -137,7 +131,6 @@ namespace UnityEngine
         public void SetColor(string prop, Color value) { m_props[prop] = value; }
         public Color GetColor(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is Color ? (Color)v : Color.clear; }
         public void SetVector(string prop, Vector4 value) { m_props[prop] = value; }
-        public Vector4 GetVector(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is Vector4 ? (Vector4)v : Vector4.zero; }
         public void SetTexture(string prop, Texture value) { m_props[prop] = value; }
         public Texture GetTexture(string prop) { object v; return m_props.TryGetValue(prop, out v) ? v as Texture : null; }
         public void EnableKeyword(string keyword) { if (!m_keywords.Contains(keyword)) m_keywords.Add(keyword); }
@@ -172,12 +165,6 @@ namespace UnityEngine
         public Vector3 min { get { return center - extents; } }
         public Vector3 max { get { return center + extents; } }
         public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z; }
-        public void Encapsulate(Vector3 p)
-        {
-            Vector3 a = Vector3.Min(min, p), b = Vector3.Max(max, p);
-            center = (a + b) * 0.5f;
-            extents = (b - a) * 0.5f;
-        }
     }
 
     // Renderer.material and .materials hand out per-renderer copies of the shared materials on first use.
@@ -186,10 +173,6 @@ namespace UnityEngine
         private Material[] m_shared = new Material[0];
         private bool m_instanced;
         private bool m_enabled = true;
-
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public bool receiveShadows = true;
 
         public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
         public bool isVisible { get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; } }
@@ -238,7 +221,6 @@ namespace UnityEngine
     {
         private int m_forced = -1;
         public bool enabled = true;
-        public int lodCount = 3;
         public int forcedLOD { get { return m_forced; } }
         public void ForceLOD(int index) { m_forced = index; }
     }

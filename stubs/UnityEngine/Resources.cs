@@ -64,15 +64,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            return new ResourceRequest { asset = Load(path, type), isDone = true };
-        }
-
-        public static void UnloadAsset(Object asset) { }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             UnloadedCount++;
@@ -90,7 +81,6 @@ namespace UnityEngine
         public static bool ready { get { return true; } }
         public static bool enabled { get; set; } = true;
         public static long maximumAvailableDiskSpace { get; set; } = 4L * 1024 * 1024 * 1024;
-        public static int expirationDelay { get; set; } = 150 * 24 * 3600;
         public static long spaceOccupied
         {
             get
@@ -117,7 +107,6 @@ namespace UnityEngine
     public class GUIStyle
     {
         public GUIStyleState normal = new GUIStyleState();
-        public int fontSize;
     }
 
     // Immediate-mode GUI draws nothing here: there is no renderer.

@@ -77,8 +77,6 @@ namespace UnityEngine
                 return bytes.Length > 0 && tex.LoadImage(bytes) ? tex : null;
             }
         }
-
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
         public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         public void Dispose() { }
