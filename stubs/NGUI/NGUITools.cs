@@ -44,12 +44,6 @@ public static class NGUITools
     {
         if (go != null) go.SetActive(state);
     }
-    public static void SetActiveSelf(GameObject go, bool state) { if (go != null) go.SetActive(state); }
-    public static void SetActiveChildren(GameObject go, bool state)
-    {
-        Transform t = go.transform;
-        for (int i = 0; i < t.childCount; ++i) t.GetChild(i).gameObject.SetActive(state);
-    }
 
     public static bool GetActive(Behaviour mb) { return mb != null && mb.enabled && mb.gameObject.activeInHierarchy; }
     public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
@@ -69,18 +63,6 @@ public static class NGUITools
         return go.GetComponentInParent<T>();
     }
     public static T FindInParents<T>(Transform trans) where T : Component { return trans != null ? FindInParents<T>(trans.gameObject) : null; }
-
-    public static void SetLayer(GameObject go, int layer)
-    {
-        go.layer = layer;
-        Transform t = go.transform;
-        for (int i = 0, imax = t.childCount; i < imax; ++i) SetLayer(t.GetChild(i).gameObject, layer);
-    }
-
-    public static void MarkParentAsChanged(GameObject go)
-    {
-        foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>()) w.MarkAsChanged();
-    }
 }
 
 public static class NGUIMath

@@ -19,7 +19,6 @@ public class UIButtonColor : UIWidgetContainer
     protected UIWidget mWidget;
 
     public State state { get { return mState; } set { SetState(value, false); } }
-    public Color defaultColor { get { Init(); return mDefaultColor; } set { Init(); mDefaultColor = value; } }
     public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
 
     protected void Init()
@@ -56,25 +55,12 @@ public class UIButtonColor : UIWidgetContainer
 public class UIButton : UIButtonColor
 {
     public static UIButton current;
-
-    public bool dragHighlight = false;
     public string hoverSprite;
     public string pressedSprite;
     public string disabledSprite;
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
     [SerializeField] protected string mNormalSprite;
-
-    public string normalSprite
-    {
-        get { return mNormalSprite; }
-        set
-        {
-            mNormalSprite = value;
-            UISprite sp = (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UISprite>();
-            if (sp != null && mState == State.Normal) sp.spriteName = value;
-        }
-    }
 
     public override bool isEnabled
     {
@@ -124,17 +110,6 @@ public class UIToggle : UIWidgetContainer
             if (!mStarted) startsActive = value;
             else if (group == 0 || value || optionCanBeNone || !mStarted) Set(value);
         }
-    }
-    public bool isChecked { get { return value; } set { this.value = value; } }
-
-    public static UIToggle GetActiveToggle(int group)
-    {
-        for (int i = 0; i < list.size; ++i)
-        {
-            UIToggle toggle = list[i];
-            if (toggle != null && toggle.group == group && toggle.mIsActive) return toggle;
-        }
-        return null;
     }
 
     void OnEnable() { list.Add(this); }

@@ -8,52 +8,26 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
-        public Vector2 lastPos;
         public Vector2 delta;
         public Vector2 totalDelta;
         public GameObject current;
         public GameObject pressed;
         public GameObject dragged;
-        public float pressTime = 0f;
-        public bool dragStarted = false;
-        public int clickCount = 0;
     }
 
     public static BetterList<UICamera> list = new BetterList<UICamera>();
     public static UICamera current;
     public static Camera currentCamera;
     public static MouseOrTouch currentTouch = new MouseOrTouch();
-    public static int currentTouchID = -1;
-    public static GameObject hoveredObject;
     public static GameObject genericEventHandler;
     // While set, no event reaches the interface (the game sets it during purchases).
     public static bool ProhibitUI = false;
 
     static readonly List<GameObject> s_pressed = new List<GameObject>();
-    static GameObject s_selected;
-
-    public LayerMask eventReceiverMask = -1;
-    public bool useMouse = true;
-    public bool useTouch = true;
 
     Camera mCam;
 
     public Camera cachedCamera { get { if (mCam == null) mCam = GetComponent<Camera>(); return mCam; } }
-    public static UICamera eventHandler { get { return list.size > 0 ? list[0] : null; } }
-    public static bool isDragging { get { return currentTouch != null && currentTouch.dragStarted; } }
-    public static int touchCount { get { return s_pressed.Count; } }
-
-    public static GameObject selectedObject
-    {
-        get { return s_selected; }
-        set
-        {
-            if (s_selected == value) return;
-            if (s_selected != null) Notify(s_selected, "OnSelect", false);
-            s_selected = value;
-            if (s_selected != null) Notify(s_selected, "OnSelect", true);
-        }
-    }
 
     void Awake()
     {

@@ -12,8 +12,6 @@ public class UIEventListener : MonoBehaviour
     public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
 
     [System.NonSerialized] public object parameter;
-
-    [System.NonSerialized] public VoidDelegate onSubmit;
     [System.NonSerialized] public VoidDelegate onClick;
     [System.NonSerialized] public VoidDelegate onDoubleClick;
     [System.NonSerialized] public BoolDelegate onHover;
@@ -27,8 +25,6 @@ public class UIEventListener : MonoBehaviour
     [System.NonSerialized] public VoidDelegate onDragEnd;
     [System.NonSerialized] public ObjectDelegate onDrop;
     [System.NonSerialized] public KeyCodeDelegate onKey;
-
-    void OnSubmit() { if (onSubmit != null) onSubmit(gameObject); }
     void OnClick() { if (onClick != null) onClick(gameObject); }
     void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
     void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }

@@ -8,7 +8,7 @@ public class UIGrid : UIWidgetContainer
     public delegate void OnReposition();
 
     public enum Arrangement { Horizontal, Vertical, CellSnap }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
+    public enum Sorting { None, Alphabetic, Horizontal, Vertical }
 
     public Arrangement arrangement = Arrangement.Horizontal;
     public Sorting sorting = Sorting.None;
@@ -16,15 +16,11 @@ public class UIGrid : UIWidgetContainer
     public int maxPerLine = 0;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool animateSmoothly = false;
     public bool hideInactive = false;
-    public bool keepWithinPanel = false;
     [System.NonSerialized] public OnReposition onReposition;
     [System.NonSerialized] public System.Comparison<Transform> onCustomSort;
 
     protected bool mReposition = false;
-
-    public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
 
     public List<Transform> GetChildList()
     {
@@ -58,8 +54,6 @@ public class UIGrid : UIWidgetContainer
         return index < list.Count ? list[index] : null;
     }
 
-    public int GetIndex(Transform trans) { return GetChildList().IndexOf(trans); }
-
     public void AddChild(Transform trans) { AddChild(trans, true); }
     public void AddChild(Transform trans, bool sort)
     {
@@ -68,17 +62,6 @@ public class UIGrid : UIWidgetContainer
             trans.parent = transform;
             ResetPosition(GetChildList());
         }
-    }
-
-    public bool RemoveChild(Transform t)
-    {
-        List<Transform> list = GetChildList();
-        if (list.Remove(t))
-        {
-            ResetPosition(list);
-            return true;
-        }
-        return false;
     }
 
     protected virtual void Start()

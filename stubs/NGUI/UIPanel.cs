@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class UIDrawCall
 {
-    public enum Clipping { None = 0, TextureMask = 1, SoftClip = 3, ConstrainButDontClip = 4 }
+    public enum Clipping { None = 0, TextureMask = 1, SoftClip = 3 }
 }
 
 public class UIPanel : UIRect
@@ -17,12 +17,10 @@ public class UIPanel : UIRect
 
     [System.NonSerialized] public OnClippingMoved onClipMove;
     public RenderQueue renderQueue = RenderQueue.Automatic;
-    public int sortingOrder = 0;
 
     [SerializeField] float mAlpha = 1f;
     [SerializeField] UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
     [SerializeField] Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
-    [SerializeField] Vector2 mClipSoftness = new Vector2(4f, 4f);
     [SerializeField] int mDepth = 0;
     [SerializeField] int mStartingRenderQueue = 3000;
     [SerializeField] Vector2 mClipOffset = Vector2.zero;
@@ -42,7 +40,6 @@ public class UIPanel : UIRect
     public UIDrawCall.Clipping clipping { get { return mClipping; } set { mClipping = value; } }
     public bool hasClipping { get { return mClipping == UIDrawCall.Clipping.SoftClip || mClipping == UIDrawCall.Clipping.TextureMask; } }
     public Vector4 baseClipRegion { get { return mClipRange; } set { mClipRange = value; } }
-    public Vector2 clipSoftness { get { return mClipSoftness; } set { mClipSoftness = value; } }
     public Vector4 finalClipRegion { get { return new Vector4(mClipRange.x + mClipOffset.x, mClipRange.y + mClipOffset.y, mClipRange.z, mClipRange.w); } }
     public float width { get { return GetViewSize().x; } }
     public float height { get { return GetViewSize().y; } }
@@ -138,5 +135,4 @@ public class UIPanel : UIRect
     public void Refresh() { }
     public void RebuildAllDrawCalls() { }
     public void ForceRender(bool force) { }
-    public void SetDirty() { }
 }

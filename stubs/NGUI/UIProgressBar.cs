@@ -23,7 +23,6 @@ public class UIProgressBar : UIWidgetContainer
     protected Transform mTrans;
 
     public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
-    public UIWidget backgroundWidget { get { return mBG; } set { mBG = value; } }
     public UIWidget foregroundWidget { get { return mFG; } set { mFG = value; } }
     public FillDirection fillDirection { get { return mFill; } set { if (mFill != value) { mFill = value; ForceUpdate(); } } }
 
@@ -146,5 +145,4 @@ public class UIProgressBar : UIWidgetContainer
 
 public class UISlider : UIProgressBar
 {
-    public float sliderValue { get { return value; } set { this.value = value; } }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIRoot : MonoBehaviour
 {
-    public enum Scaling { Flexible = 0, Constrained = 1, ConstrainedOnMobiles = 2, PixelPerfect = 0, FixedSize = 1, FixedSizeOnMobiles = 2 }
+    public enum Scaling { Flexible = 0, Constrained = 1, ConstrainedOnMobiles = 2 }
 
     public static List<UIRoot> list = new List<UIRoot>();
 
@@ -16,8 +16,6 @@ public class UIRoot : MonoBehaviour
     public int maximumHeight = 1536;
     public bool fitWidth = false;
     public bool fitHeight = true;
-    public bool adjustByDPI = false;
-    public bool shrinkPortraitUI = false;
 
     Transform mTrans;
 

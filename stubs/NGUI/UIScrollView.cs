@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical }
     public enum DragEffect { None, Momentum, MomentumAndSpring }
     public delegate void OnDragNotification();
 
@@ -12,10 +12,6 @@ public class UIScrollView : MonoBehaviour
 
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public bool restrictWithinPanel = true;
-    public bool disableDragIfFits = false;
-    public float momentumAmount = 35f;
-    public Vector2 customMovement = new Vector2(1f, 0f);
     [System.NonSerialized] public OnDragNotification onDragStarted;
     [System.NonSerialized] public OnDragNotification onDragFinished;
     [System.NonSerialized] public OnDragNotification onStoppedMoving;
@@ -26,10 +22,7 @@ public class UIScrollView : MonoBehaviour
     protected bool mPressed = false;
 
     public UIPanel panel { get { if (mPanel == null) mPanel = GetComponent<UIPanel>(); return mPanel; } }
-    public bool isDragging { get { return mPressed; } }
     public Vector3 currentMomentum { get { return mMomentum; } set { mMomentum = value; } }
-    public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); } }
-    public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); } }
 
     void Awake()
     {
@@ -48,23 +41,6 @@ public class UIScrollView : MonoBehaviour
         co.x -= relative.x;
         co.y -= relative.y;
         panel.clipOffset = co;
-    }
-
-    public void MoveAbsolute(Vector3 absolute)
-    {
-        if (mTrans == null) mTrans = transform;
-        Vector3 a = mTrans.InverseTransformPoint(absolute);
-        Vector3 b = mTrans.InverseTransformPoint(Vector3.zero);
-        MoveRelative(a - b);
-    }
-
-    // Drags by a delta in the panel's units, along the axes it may move on.
-    public void Drag(Vector2 delta)
-    {
-        Vector3 offset = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
-        if (movement == Movement.Custom) offset = new Vector3(delta.x * customMovement.x, delta.y * customMovement.y, 0f);
-        mMomentum = Vector3.Lerp(mMomentum, mMomentum + offset * (0.01f * momentumAmount), 0.67f);
-        MoveRelative(offset);
     }
 
     public void Press(bool pressed)

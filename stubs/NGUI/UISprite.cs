@@ -6,18 +6,15 @@ using UnityEngine;
 
 public abstract class UIBasicSprite : UIWidget
 {
-    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
+    public enum Type { Simple, Sliced, Tiled, Filled }
     public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-    public enum Flip { Nothing, Horizontally, Vertically, Both }
 
     [SerializeField] protected Type mType = Type.Simple;
     [SerializeField] protected FillDirection mFillDirection = FillDirection.Radial360;
     [SerializeField] protected float mFillAmount = 1.0f;
     [SerializeField] protected bool mInvert = false;
-    [SerializeField] protected Flip mFlip = Flip.Nothing;
 
     public virtual Type type { get { return mType; } set { if (mType != value) { mType = value; MarkAsChanged(); } } }
-    public Flip flip { get { return mFlip; } set { if (mFlip != value) { mFlip = value; MarkAsChanged(); } } }
     public FillDirection fillDirection { get { return mFillDirection; } set { if (mFillDirection != value) { mFillDirection = value; MarkAsChanged(); } } }
     public float fillAmount
     {
@@ -31,12 +28,10 @@ public class UISpriteData
 {
     public string name = "Sprite";
     public int x, y, width, height;
-    public int borderLeft, borderRight, borderTop, borderBottom;
 }
 
 public class UIAtlas : MonoBehaviour
 {
-    public Material spriteMaterial;
     public List<UISpriteData> spriteList = new List<UISpriteData>();
 
     public UISpriteData GetSprite(string name)
@@ -90,16 +85,12 @@ public class UITexture : UIBasicSprite
 
 public class UILabel : UIWidget
 {
-    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
-    public enum Effect { None, Shadow, Outline, Outline8 }
+    public enum Overflow { ShrinkContent }
+    public enum Effect { None }
 
     [SerializeField] string mText = "";
-    [SerializeField] int mFontSize = 16;
     [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
-    [SerializeField] Effect mEffectStyle = Effect.None;
     [SerializeField] Color mEffectColor = Color.black;
-    [SerializeField] int mMaxLineCount = 0;
-    [SerializeField] bool mEncoding = true;
     [SerializeField] bool mTranslated = true;
     [SerializeField] bool mApplyGradient = false;
     [SerializeField] Color mGradientTop = Color.white;
@@ -125,51 +116,6 @@ public class UILabel : UIWidget
     public bool applyGradient { get { return mApplyGradient; } set { mApplyGradient = value; MarkAsChanged(); } }
     public Color gradientTop { get { return mGradientTop; } set { mGradientTop = value; MarkAsChanged(); } }
     public Color gradientBottom { get { return mGradientBottom; } set { mGradientBottom = value; MarkAsChanged(); } }
-    // The text without its colour codes ([ff0000] ... [-]) when encoding is on.
-    public string processedText { get { return mEncoding ? NGUIText.StripSymbols(mText) : mText; } }
-    public int fontSize { get { return mFontSize; } set { if (mFontSize != value) { mFontSize = value; MarkAsChanged(); } } }
     public Overflow overflowMethod { get { return mOverflow; } set { if (mOverflow != value) { mOverflow = value; MarkAsChanged(); } } }
-    public Effect effectStyle { get { return mEffectStyle; } set { mEffectStyle = value; MarkAsChanged(); } }
     public Color effectColor { get { return mEffectColor; } set { mEffectColor = value; MarkAsChanged(); } }
-    public int maxLineCount { get { return mMaxLineCount; } set { mMaxLineCount = value; MarkAsChanged(); } }
-    public bool supportEncoding { get { return mEncoding; } set { mEncoding = value; MarkAsChanged(); } }
-}
-
-public static class NGUIText
-{
-    // Removes [rrggbb], [-], [b], [i], [u], [s], [sub], [sup], [url=..] style codes.
-    public static string StripSymbols(string text)
-    {
-        if (string.IsNullOrEmpty(text)) return text;
-        System.Text.StringBuilder sb = new System.Text.StringBuilder(text.Length);
-        for (int i = 0; i < text.Length; )
-        {
-            if (text[i] == '[')
-            {
-                int close = text.IndexOf(']', i);
-                if (close > i && IsSymbol(text.Substring(i + 1, close - i - 1)))
-                {
-                    i = close + 1;
-                    continue;
-                }
-            }
-            sb.Append(text[i]);
-            i++;
-        }
-        return sb.ToString();
-    }
-
-    static bool IsSymbol(string s)
-    {
-        switch (s)
-        {
-            case "-": case "b": case "/b": case "i": case "/i": case "u": case "/u": case "s": case "/s":
-            case "sub": case "/sub": case "sup": case "/sup": case "/url": case "c": case "/c":
-                return true;
-        }
-        if (s.StartsWith("url=")) return true;
-        if (s.Length != 6 && s.Length != 8) return false;
-        foreach (char ch in s) if (!System.Uri.IsHexDigit(ch)) return false;
-        return true;
-    }
 }

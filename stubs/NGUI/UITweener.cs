@@ -46,7 +46,6 @@ public abstract class UITweener : MonoBehaviour
             return mAmountPerDelta;
         }
     }
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
     public AnimationOrTween.Direction direction { get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; } }
 
     protected virtual void Start() { Update(); }
@@ -115,9 +114,6 @@ public abstract class UITweener : MonoBehaviour
 
     public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
     public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
-    public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
-    public void AddOnFinished(EventDelegate del) { EventDelegate.Add(onFinished, del); }
-    public void RemoveOnFinished(EventDelegate del) { if (onFinished != null) onFinished.Remove(del); }
 
     void OnDisable() { mStarted = false; }
 
@@ -168,7 +164,6 @@ public abstract class UITweener : MonoBehaviour
 
     public void Play() { Play(true); }
     public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
 
     public void Play(bool forward)
     {
@@ -259,7 +254,6 @@ public class TweenScale : UITweener
 {
     public Vector3 from = Vector3.one;
     public Vector3 to = Vector3.one;
-    public bool updateTable = false;
 
     Transform mTrans;
     public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
@@ -278,30 +272,6 @@ public class TweenScale : UITweener
 
     public override void SetStartToCurrentValue() { from = value; }
     public override void SetEndToCurrentValue() { to = value; }
-}
-
-public class TweenRotation : UITweener
-{
-    public Vector3 from;
-    public Vector3 to;
-
-    Transform mTrans;
-    public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
-    public Quaternion value { get { return cachedTransform.localRotation; } set { cachedTransform.localRotation = value; } }
-
-    protected override void OnUpdate(float factor, bool isFinished)
-    {
-        value = Quaternion.Euler(new Vector3(Mathf.LerpUnclamped(from.x, to.x, factor), Mathf.LerpUnclamped(from.y, to.y, factor), Mathf.LerpUnclamped(from.z, to.z, factor)));
-    }
-
-    public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-    {
-        TweenRotation comp = UITweener.Begin<TweenRotation>(go, duration);
-        comp.from = comp.value.eulerAngles;
-        comp.to = rot.eulerAngles;
-        if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-        return comp;
-    }
 }
 
 // Fades the widget or panel on its object, or else its renderer's material.
@@ -348,33 +318,6 @@ public class TweenAlpha : UITweener
         TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
         comp.from = comp.value;
         comp.to = alpha;
-        if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-        return comp;
-    }
-
-    public override void SetStartToCurrentValue() { from = value; }
-    public override void SetEndToCurrentValue() { to = value; }
-}
-
-public class TweenColor : UITweener
-{
-    public Color from = Color.white;
-    public Color to = Color.white;
-
-    UIWidget mWidget;
-    public Color value
-    {
-        get { if (mWidget == null) mWidget = GetComponent<UIWidget>(); return mWidget != null ? mWidget.color : Color.black; }
-        set { if (mWidget == null) mWidget = GetComponent<UIWidget>(); if (mWidget != null) mWidget.color = value; }
-    }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
-
-    public static TweenColor Begin(GameObject go, float duration, Color color)
-    {
-        TweenColor comp = UITweener.Begin<TweenColor>(go, duration);
-        comp.from = comp.value;
-        comp.to = color;
         if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
         return comp;
     }

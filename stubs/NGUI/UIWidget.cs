@@ -5,10 +5,8 @@ using UnityEngine;
 public abstract class UIRect : MonoBehaviour
 {
     protected Transform mTrans;
-    protected GameObject mGo;
 
     public Transform cachedTransform { get { if (mTrans == null) mTrans = transform; return mTrans; } }
-    public GameObject cachedGameObject { get { if (mGo == null) mGo = gameObject; return mGo; } }
 
     public abstract float alpha { get; set; }
     public abstract float CalculateFinalAlpha(int frameID);
@@ -54,7 +52,6 @@ public class UIWidget : UIRect
         get { return mHeight; }
         set { int v = Mathf.Max(value, minHeight); if (mHeight != v) { mHeight = v; MarkAsChanged(); } }
     }
-    public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
     public void SetDimensions(int w, int h) { width = w; height = h; }
 
     public Color color { get { return mColor; } set { if (mColor != value) { mColor = value; MarkAsChanged(); } } }
@@ -69,7 +66,6 @@ public class UIWidget : UIRect
     }
 
     public int depth { get { return mDepth; } set { if (mDepth != value) { mDepth = value; MarkAsChanged(); } } }
-    public int raycastDepth { get { UIPanel p = panel; return p != null ? p.depth * 1000 + mDepth : mDepth; } }
 
     // Changing the pivot keeps the widget where it is drawn, moving its transform instead.
     public Pivot pivot
@@ -120,17 +116,6 @@ public class UIWidget : UIRect
             Transform t = cachedTransform;
             for (int i = 0; i < 4; i++) c[i] = t.TransformPoint(c[i]);
             return c;
-        }
-    }
-    public Vector4 drawingDimensions
-    {
-        get
-        {
-            Vector2 offset = pivotOffset;
-            float x0 = -offset.x * mWidth;
-            float y0 = -offset.y * mHeight;
-            return new Vector4(Mathf.Lerp(x0, x0 + mWidth, drawRegion.x), Mathf.Lerp(y0, y0 + mHeight, drawRegion.y),
-                Mathf.Lerp(x0, x0 + mWidth, drawRegion.z), Mathf.Lerp(y0, y0 + mHeight, drawRegion.w));
         }
     }
 
