@@ -23,8 +23,6 @@ public class NcEffectAniBehaviour : NcEffectBehaviour
     protected float m_fElapsedTime = 0f;
     protected bool m_bAnimationPaused = false;
 
-    public float GetElapsedTime() { return m_fElapsedTime; }
-
     // Time into the animation proper, after its delay; -1 while still delayed.
     public float GetAnimationTime()
     {
@@ -108,15 +106,6 @@ public class NcUvAnimation : NcEffectAniBehaviour
 // Steps through its frames at its frame rate.
 public class NcSpriteAnimation : NcEffectAniBehaviour
 {
-    public int m_nFrameCount = 1;
-    public float m_fFps = 20f;
-
-    public int GetShowIndex()
-    {
-        float t = Mathf.Max(0f, m_fElapsedTime - m_fDelayTime);
-        int index = Mathf.FloorToInt(t * m_fFps);
-        return m_bLoop ? index % Mathf.Max(1, m_nFrameCount) : Mathf.Min(index, m_nFrameCount - 1);
-    }
 }
 
 public static class NsEffectManager
