@@ -9,8 +9,6 @@ namespace Apollo
         None = 0,
         Wechat = 1,
         QQ = 2,
-        WTLogin = 3,
-        QQHD = 4,
         Guest = 5,
         Facebook = 6,
         GooglePlay = 7,

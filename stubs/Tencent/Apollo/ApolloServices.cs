@@ -4,10 +4,7 @@ namespace Apollo
     public enum SystemPermission
     {
         Camera = 0,
-        RecordAudio = 1,
         Location = 2,
-        Storage = 3,
-        PhoneState = 4,
     }
 
     public enum ApolloLanguage

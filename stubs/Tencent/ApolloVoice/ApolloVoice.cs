@@ -25,9 +25,7 @@ namespace Apollo
 
     public enum ApolloVoiceRegion
     {
-        REGION_CHINA = 0,
         REGION_TAIWAN = 1,
-        REGION_OVERSEA = 2,
     }
 
     public interface IApolloVoice
@@ -77,7 +75,6 @@ namespace Apollo
         public long RoomId { get { return m_roomId; } }
         public bool SpeakerOn { get { return m_speaker; } }
         public bool MicOn { get { return m_mic; } }
-        public bool Paused { get { return m_paused; } }
 
         public ApolloVoice_lib()
         {

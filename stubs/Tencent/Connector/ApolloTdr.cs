@@ -14,9 +14,6 @@ namespace ApolloTdr
     {
         public enum ErrorType
         {
-            TDR_NO_ERROR = 0,
-            TDR_ERR_SHORT_BUF_FOR_WRITE = -1,
-            TDR_ERR_SHORT_BUF_FOR_READ = -2,
         }
     }
 

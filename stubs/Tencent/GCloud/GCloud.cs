@@ -7,8 +7,6 @@ namespace GCloud
         InnerError = 1,
         NetworkException = 2,
         Timeout = 3,
-        InvalidArgument = 4,
-        NotInitialized = 5,
     }
 
     public class Result

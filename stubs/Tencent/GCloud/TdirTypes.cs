@@ -29,7 +29,6 @@ namespace GCloud
         Fine = 1,
         Heavy = 2,
         Crown = 4,
-        Unavailable = 8,
     }
 
     public enum TreeNodeTag

@@ -9,7 +9,6 @@ namespace iMSDKAdapter
     {
         public string OpenId;
         public string NickName;
-        public string PictureUrl;
         public int Gender;
         public int FriendNums;
     }
@@ -132,7 +131,6 @@ namespace iMSDKAdapter
 
     public class IMSDKExpansionInitInfo
     {
-        public string PublicKey;
     }
 
     public class IMSDKKakaoButtonPosition
@@ -155,19 +153,16 @@ namespace iMSDKAdapter
 
     public class IMSDKChatListInfo
     {
-        public List<string> ChatIds = new List<string>();
     }
 
     public class IMSDKIGAWUserInfo
     {
         public string UserId;
-        public int Age;
         public string Gender;
     }
 
     public class IMSDKIGAWRewardInfo
     {
-        public string RewardKey;
         public string Name;
         public int Quantity;
     }

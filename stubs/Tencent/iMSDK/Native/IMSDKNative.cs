@@ -12,8 +12,6 @@ namespace Tencent.iMSDK
         private static IMSDKNative s_instance;
         private static readonly List<Action> s_pending = new List<Action>();
 
-        public static bool Installed { get { return s_instance != null; } }
-
         public static void Install()
         {
             if (s_instance != null)

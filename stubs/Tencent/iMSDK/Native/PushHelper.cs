@@ -22,7 +22,6 @@ namespace Tencent.iMSDK
 
         public static bool Registered { get { return s_account != null; } }
         public static List<string> Tags { get { return new List<string>(s_tags); } }
-        public static int LocalNotificationCount { get { return s_local.Count; } }
 
         public static void Register()
         {
