@@ -36,7 +36,6 @@ namespace UnityEngine
         public float time { get { return m_playing ? m_time + (Time.time - m_stamp) * m_speed : m_time; } set { m_time = value; m_stamp = Time.time; } }
         public float speed { get { return m_speed; } set { Rebase(); m_speed = value; } }
         public float length { get { return clip != null ? clip.length : 0f; } }
-        public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
         internal bool Finished { get { return wrapMode != WrapMode.Loop && wrapMode != WrapMode.PingPong && wrapMode != WrapMode.ClampForever && (time >= length || time < 0f); } }
     }
 

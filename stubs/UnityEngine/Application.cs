@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
     public enum NetworkReachability { ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, Unknown = 42 }
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
     public enum DeviceType { Unknown = 0, Console = 2, Desktop = 3 }
 
@@ -30,7 +29,6 @@ namespace UnityEngine
         public static bool isPlaying { get { return true; } }
         public static bool isMobilePlatform { get { return false; } }
         public static string version { get { return "1.0"; } }
-        public static string identifier { get { return "com.game.client"; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static void Quit() { quitRequested = true; }
@@ -147,7 +145,7 @@ namespace UnityEngine
     }
 
     public enum TouchPhase { }
-    public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32, A = 97, F1 = 282 }
+    public enum KeyCode { None = 0, Return = 13, Escape = 27, A = 97, F1 = 282 }
 
     public struct Touch
     {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
@@ -32,14 +31,6 @@ namespace UnityEngine
             }
         }
         public static Camera current { get { return main; } }
-        public static Camera[] allCameras
-        {
-            get
-            {
-                s_cameras.RemoveAll(c => c.m_destroyed);
-                return s_cameras.FindAll(c => c.gameObject != null && c.isActiveAndEnabled).ToArray();
-            }
-        }
 
         // Follows the screen until set; ResetAspect goes back to following it.
         public float aspect
