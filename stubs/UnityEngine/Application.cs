@@ -49,7 +49,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-
         private static void Write(LogType type, object message)
         {
             string text = message == null ? "Null" : message.ToString();

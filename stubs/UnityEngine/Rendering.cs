@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-
     public class Camera : Behaviour
     {
         private static readonly List<Camera> s_cameras = new List<Camera>();
