@@ -1,10 +1,5 @@
 namespace MOBAProtocol
 {
-	public class CSGetMailListReq
-	{
-		public byte bReserve;
-	}
-
 	public class CSGetMailListRes
 	{
 		public ushort wMailNum;

@@ -4,13 +4,11 @@ namespace MOBAProtocol
 	{
 		public long iSelector;
 		public CSHeartBeatReq stHeartBeatReq = new CSHeartBeatReq();
-		public CSLoginReq stLoginReq = new CSLoginReq();
 		public CSBattlesvrReq stBattlesvrReq = new CSBattlesvrReq();
 		public CSReportCheatReq stReportCheatReq = new CSReportCheatReq();
 		public CSClientTlogDataReq stClientTlogDataReq = new CSClientTlogDataReq();
 		public CSFinishPvpBattleReq stFinishPvpBattleReq = new CSFinishPvpBattleReq();
 		public CSAsyncArenaEnterReq stAsyncArenaEnterReq = new CSAsyncArenaEnterReq();
-		public CSGetMailListReq stGetMailListReq = new CSGetMailListReq();
 		public CSFetchMailAcceReq stFetchMailAcceReq = new CSFetchMailAcceReq();
 		public CSGetRedDotReq stGetRedDotReq = new CSGetRedDotReq();
 		public CSClearRedDotReq stClearRedDotReq = new CSClearRedDotReq();
@@ -27,10 +25,6 @@ namespace MOBAProtocol
 	public class CSHeartBeatReq : ProtoData
 	{
 		public uint dwClientTime;
-	}
-
-	public class CSLoginReq : ProtoData
-	{
 	}
 
 	public class CSReportCheatReq : ProtoData

@@ -10,12 +10,10 @@ namespace MOBAProtocol
 
 	public enum MATCH_TYPE
 	{
-		CS_MATCH_NONE = 0,
 		CS_MATCH_QUALIFYING_3V3 = 3,
 	}
 
 	public enum BattleEventType
 	{
-		BATTLE_EVENT_NONE = 0,
 	}
 }
