@@ -8,6 +8,5 @@ namespace Moba
 		Player = 0,
 		BlueSideAssistant = 1,
 		RedSideAssistant = 2,
-		Neutral = 3,
 	}
 }

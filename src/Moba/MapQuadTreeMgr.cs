@@ -10,7 +10,6 @@ namespace Moba
 	{
 		public const int RANGE_SELF_TEAM = 1;
 		public const int RANGE_OTHER_TEAMS = 2;
-		public const int RANGE_ALL = 3;
 
 		private readonly Battle m_battle;
 

@@ -11,10 +11,5 @@ namespace Moba
 		{
 			return s_data;
 		}
-
-		public static void SetSystemSetingsData(SystemSetingsData data)
-		{
-			s_data = data;
-		}
 	}
 }

@@ -10,7 +10,6 @@ namespace Moba.Skill
 			Nothing = 0,
 			Actor = 1,
 			Dir = 2,
-			Pos = 3,
 		}
 
 		public enum RangeType

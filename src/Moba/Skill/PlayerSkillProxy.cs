@@ -10,17 +10,6 @@ namespace Moba.Skill
 		public static PlayerSkillProxy Inst = new PlayerSkillProxy();
 		private readonly Dictionary<BattleActor, Dictionary<SpellSlot, int>> m_slots = new Dictionary<BattleActor, Dictionary<SpellSlot, int>>();
 
-		public void SetPlayerSkillVirtualRoleId(BattleActor actor, SpellSlot slot, int virtualRoleId)
-		{
-			Dictionary<SpellSlot, int> slots;
-			if (!m_slots.TryGetValue(actor, out slots))
-			{
-				slots = new Dictionary<SpellSlot, int>();
-				m_slots[actor] = slots;
-			}
-			slots[slot] = virtualRoleId;
-		}
-
 		/// <summary>
 		/// 0 when the slot holds no skill.
 		/// </summary>

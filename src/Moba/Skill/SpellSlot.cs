@@ -6,9 +6,6 @@ namespace Moba.Skill
 	public enum SpellSlot
 	{
 		Attack = 0,
-		Skill1 = 1,
-		Skill2 = 2,
-		Skill3 = 3,
 		TalentD = 4,
 		TalentF = 5,
 	}
