@@ -9,7 +9,6 @@ public enum MESSAGEBOXTYPE
 public enum MessageBoxType
 {
 	MBT_OK = 0,
-	MBT_OKCANCEL = 1,
 }
 
 /// <summary>

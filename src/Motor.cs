@@ -44,13 +44,4 @@ public class Motor
 			}
 		}
 	}
-
-	public void shutdown()
-	{
-		foreach (IMotivated machine in m_machines.ToArray())
-		{
-			machine.onShutdown();
-		}
-		m_machines.Clear();
-	}
 }

@@ -10,7 +10,6 @@ public class ResCollector
 	{
 		Prefab = 0,
 		Texture = 1,
-		Audio = 2,
 	}
 
 	public class ResInfo
