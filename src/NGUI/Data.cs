@@ -1,9 +1,7 @@
-using System.Collections.Generic;
-
 namespace NGUI
 {
 	/// <summary>
-	/// A view model the UI binds to; its bindings are told when it changes.
+	/// A view model the UI binds to.
 	/// </summary>
 	public class Data
 	{
