@@ -21,21 +21,8 @@ public class EventDelegate
     public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
 
     public MonoBehaviour target { get { return mTarget; } set { mTarget = value; mCachedCallback = null; } }
-    public string methodName { get { return mMethodName; } set { mMethodName = value; mCachedCallback = null; } }
 
     public bool isValid { get { return mCachedCallback != null || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); } }
-    public bool isEnabled
-    {
-        get
-        {
-            if (mCachedCallback != null)
-            {
-                MonoBehaviour mb = mCachedCallback.Target as MonoBehaviour;
-                return ReferenceEquals(mb, null) || mb.enabled;
-            }
-            return mTarget != null && mTarget.enabled;
-        }
-    }
 
     void Set(Callback call)
     {

@@ -46,7 +46,6 @@ public static class NGUITools
     }
 
     public static bool GetActive(Behaviour mb) { return mb != null && mb.enabled && mb.gameObject.activeInHierarchy; }
-    public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
 
     public static void Destroy(Object obj)
     {
@@ -62,7 +61,6 @@ public static class NGUITools
         if (go == null) return null;
         return go.GetComponentInParent<T>();
     }
-    public static T FindInParents<T>(Transform trans) where T : Component { return trans != null ? FindInParents<T>(trans.gameObject) : null; }
 }
 
 public static class NGUIMath
@@ -90,7 +88,6 @@ public static class NGUIMath
         for (int i = 0; i < ms; ++i) cumulative = Mathf.Lerp(cumulative, 1f, deltaTime);
         return cumulative;
     }
-    public static float SpringLerp(float from, float to, float strength, float deltaTime) { return Mathf.Lerp(from, to, SpringLerp(strength, deltaTime)); }
     public static Vector3 SpringLerp(Vector3 from, Vector3 to, float strength, float deltaTime) { return Vector3.Lerp(from, to, SpringLerp(strength, deltaTime)); }
 
     // Slows the velocity down and gives the distance it covers in the time.

@@ -107,7 +107,6 @@ public class UIPanel : UIRect
         Vector3[] c = w.worldCorners;
         return IsVisible(c[0], c[1], c[2], c[3]);
     }
-    public bool IsVisible(Vector3 worldPos) { return IsVisible(worldPos, worldPos, worldPos, worldPos); }
 
     // Automatic panels take queues in depth order from 3000, one per widget they hold; StartAt and
     // Explicit panels use their own value.

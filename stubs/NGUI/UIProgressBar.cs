@@ -6,11 +6,8 @@ using UnityEngine;
 public class UIProgressBar : UIWidgetContainer
 {
     public enum FillDirection { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-    public delegate void OnDragFinished();
 
     public static UIProgressBar current;
-
-    [System.NonSerialized] public OnDragFinished onDragFinished;
     public Transform thumb;
     public int numberOfSteps = 0;
     public List<EventDelegate> onChange = new List<EventDelegate>();

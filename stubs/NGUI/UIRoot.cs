@@ -47,22 +47,6 @@ public class UIRoot : MonoBehaviour
         }
     }
 
-    public float pixelSizeAdjustment { get { return GetPixelSizeAdjustment(Screen.height); } }
-    public float GetPixelSizeAdjustment(int height)
-    {
-        height = Mathf.Max(2, height);
-        if (activeScaling == Scaling.Constrained) return (float)activeHeight / height;
-        if (height < minimumHeight) return (float)minimumHeight / height;
-        if (height > maximumHeight) return (float)maximumHeight / height;
-        return 1f;
-    }
-
-    public static float GetPixelSizeAdjustment(GameObject go)
-    {
-        UIRoot root = NGUITools.FindInParents<UIRoot>(go);
-        return root != null ? root.pixelSizeAdjustment : 1f;
-    }
-
     void Awake() { mTrans = transform; }
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }

@@ -50,13 +50,6 @@ public class UIScrollView : MonoBehaviour
         else if (onDragFinished != null) onDragFinished();
     }
 
-    public void ResetPosition()
-    {
-        mMomentum = Vector3.zero;
-        SpringPanel sp = GetComponent<SpringPanel>();
-        if (sp != null) sp.enabled = false;
-    }
-
     void LateUpdate()
     {
         if (mPressed || dragEffect == DragEffect.None) return;

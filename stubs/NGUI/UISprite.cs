@@ -68,11 +68,9 @@ public class UITexture : UIBasicSprite
     [SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
     [SerializeField] Texture mTexture;
     [SerializeField] Material mMat;
-    [SerializeField] Shader mShader;
 
     public Texture mainTexture { get { return mTexture != null ? mTexture : (mMat != null ? mMat.mainTexture : null); } set { if (mTexture != value) { mTexture = value; MarkAsChanged(); } } }
     public Material material { get { return mMat; } set { if (mMat != value) { mMat = value; MarkAsChanged(); } } }
-    public Shader shader { get { return mShader != null ? mShader : (mMat != null ? mMat.shader : null); } set { mShader = value; MarkAsChanged(); } }
     public Rect uvRect { get { return mRect; } set { if (mRect != value) { mRect = value; MarkAsChanged(); } } }
 
     // Sizes the widget to the part of its texture that the uv rectangle shows.
@@ -86,7 +84,6 @@ public class UITexture : UIBasicSprite
 public class UILabel : UIWidget
 {
     public enum Overflow { ShrinkContent }
-    public enum Effect { None }
 
     [SerializeField] string mText = "";
     [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
