@@ -6,8 +6,6 @@ using UnityEngine;
 public class NcEffectBehaviour : MonoBehaviour
 {
     protected bool m_bPaused = false;
-
-    public bool IsPaused() { return m_bPaused; }
     public virtual void SetPaused(bool bPause) { m_bPaused = bPause; }
 
     // Called by NsEffectManager when the effect is played again.
