@@ -8,8 +8,6 @@ namespace Apollo
     {
         None = 0,
         Info = 1,
-        Debug = 2,
-        Warning = 3,
         Error = 4,
     }
 
@@ -48,7 +46,6 @@ namespace Apollo
         public enum LogPriority
         {
             Info = 0,
-            Warning = 1,
             Error = 2,
         }
 

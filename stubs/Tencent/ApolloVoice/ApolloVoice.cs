@@ -71,7 +71,6 @@ namespace Apollo
         public readonly List<string> JoinedUrls = new List<string>();
         public int SpeakerVolume { get; private set; }
         public int MemberCount { get; private set; }
-        public bool InRoom { get { return m_inRoom; } }
         public long RoomId { get { return m_roomId; } }
         public bool SpeakerOn { get { return m_speaker; } }
         public bool MicOn { get { return m_mic; } }

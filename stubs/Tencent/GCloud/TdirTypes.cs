@@ -34,11 +34,7 @@ namespace GCloud
     public enum TreeNodeTag
     {
         None = 0,
-        Hot = 1,
-        Recommend = 2,
         New = 4,
-        Limited = 8,
-        Experience = 16,
     }
 
     public class TdirInitInfo

@@ -5,9 +5,7 @@ namespace Tencent.iMSDK
     {
         public enum Level
         {
-            Off = 0,
             Error = 1,
-            Warning = 2,
             Debug = 3,
         }
 

@@ -9,7 +9,6 @@ namespace iMSDKAdapter
     {
         public string OpenId;
         public string NickName;
-        public int Gender;
         public int FriendNums;
     }
 
@@ -135,8 +134,6 @@ namespace iMSDKAdapter
 
     public class IMSDKKakaoButtonPosition
     {
-        public int X;
-        public int Y;
     }
 
     public class IMSDKKakaoUserInfo
@@ -158,24 +155,20 @@ namespace iMSDKAdapter
     public class IMSDKIGAWUserInfo
     {
         public string UserId;
-        public string Gender;
     }
 
     public class IMSDKIGAWRewardInfo
     {
         public string Name;
-        public int Quantity;
     }
 
     public class IMSDKIGAWCouponInfo
     {
-        public string Code;
         public string Description;
     }
 
     public class IMSDKToyFriends
     {
-        public List<string> FriendIds = new List<string>();
     }
 
     public class IMSDKPlateParams
@@ -189,7 +182,6 @@ namespace iMSDKAdapter
         public string Key;
         public string Title;
         public string Content;
-        public long FireTime;
     }
 
     public class IMSDKPayInitInfo : ApolloBufferBase
