@@ -64,7 +64,6 @@ namespace UnityEngine
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
-        public static void LogException(Exception exception, Object context) { Write(LogType.Exception, exception); }
     }
 
     // Keeps its values in a file in the persistent data folder.
@@ -98,16 +97,8 @@ namespace UnityEngine
         private static string Get(string key) { string v; return Values.TryGetValue(key, out v) ? v : null; }
 
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(Get(key), out v) ? v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            float v;
-            return float.TryParse(Get(key), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-        }
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue) { return Get(key) ?? defaultValue; }
         public static void DeleteKey(string key) { Values.Remove(key); Save(); }
@@ -144,7 +135,7 @@ namespace UnityEngine
     }
 
     public enum TouchPhase { }
-    public enum KeyCode { None = 0, Return = 13, Escape = 27, A = 97, F1 = 282 }
+    public enum KeyCode { None = 0, Return = 13, A = 97, F1 = 282 }
 
     public struct Touch
     {
@@ -159,6 +150,5 @@ namespace UnityEngine
         public static Touch[] touches { get { return new Touch[0]; } }
         public static readonly bool[] mouseButtonDown = new bool[3]; // set by a test for the frames it presses
         public static bool GetMouseButtonDown(int button) { return button >= 0 && button < mouseButtonDown.Length && mouseButtonDown[button]; }
-        public static bool GetKey(KeyCode key) { return false; }
     }
 }

@@ -6,12 +6,6 @@ namespace UnityEngine
     {
         public int width;
         public int height;
-
-        public RenderTexture(int width, int height, int depth)
-        {
-            this.width = width;
-            this.height = height;
-        }
     }
 
     public static class Graphics

@@ -29,7 +29,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public int priority { get; set; }
     }
 
     public sealed class Coroutine : YieldInstruction

@@ -13,7 +13,6 @@ namespace UnityEngine
         public float nearClipPlane = 0.3f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float depth;
         public Rect rect = new Rect(0, 0, 1, 1);
 
         public Camera() { s_cameras.Add(this); }
@@ -31,13 +30,12 @@ namespace UnityEngine
         }
         public static Camera current { get { return main; } }
 
-        // Follows the screen until set; ResetAspect goes back to following it.
+        // Follows the screen until set.
         public float aspect
         {
             get { return m_aspect > 0f ? m_aspect : (float)pixelWidth / pixelHeight; }
             set { m_aspect = value; }
         }
-        public void ResetAspect() { m_aspect = -1f; }
         public int pixelWidth { get { return Mathf.RoundToInt(Screen.width * rect.width); } }
         public int pixelHeight { get { return Mathf.RoundToInt(Screen.height * rect.height); } }
 
@@ -116,8 +114,6 @@ namespace UnityEngine
         public bool HasProperty(string prop) { return m_props.ContainsKey(prop); }
         public void SetFloat(string prop, float value) { m_props[prop] = value; }
         public float GetFloat(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is float ? (float)v : 0f; }
-        public void SetInt(string prop, int value) { SetFloat(prop, value); }
-        public int GetInt(string prop) { return (int)GetFloat(prop); }
         public void SetColor(string prop, Color value) { m_props[prop] = value; }
         public Color GetColor(string prop) { object v; return m_props.TryGetValue(prop, out v) && v is Color ? (Color)v : Color.clear; }
         public void SetVector(string prop, Vector4 value) { m_props[prop] = value; }
@@ -165,7 +161,6 @@ namespace UnityEngine
         private bool m_enabled = true;
 
         public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
-        public bool isVisible { get { return m_enabled && gameObject != null && gameObject.activeInHierarchy; } }
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 
         public Material sharedMaterial

@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         private readonly byte[] m_bytes;
         public TextAsset(byte[] bytes) { m_bytes = bytes; }
-        public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text); }
         public byte[] bytes { get { return m_bytes; } }
         public string text
         {
