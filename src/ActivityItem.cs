@@ -5,6 +5,5 @@ using MobaResDBMeta;
 /// </summary>
 public class ActivityItem
 {
-	public uint ActID;
 	public IdipActType ActType;
 }

@@ -4,7 +4,6 @@
 public enum UILayer
 {
 	Normal = 0,
-	Top = 200,
 }
 
 public enum UIMemoryUsage

@@ -24,9 +24,4 @@ public class UIVisibleHelper
         else if (!m_hidden.Contains(go))
             m_hidden.Add(go);
     }
-
-    public bool IsVisible(GameObject go)
-    {
-        return go != null && !m_hidden.Contains(go);
-    }
 }

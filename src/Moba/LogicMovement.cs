@@ -16,7 +16,6 @@ namespace Moba
 	public enum ActorStateId
 	{
 		Idle = 0,
-		Move = 1,
 		Attack = 2,
 		Dead = 3,
 	}

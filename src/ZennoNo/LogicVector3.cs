@@ -39,11 +39,6 @@ namespace ZennoNo
 			get { return (int)System.Math.Sqrt(magnitudeSq); }
 		}
 
-		public int magnitude
-		{
-			get { return magnitudeD4; }
-		}
-
 		/// <summary>
 		/// Compares the length with len: negative when shorter, 0 when equal, positive when longer.
 		/// </summary>
