@@ -1,7 +1,6 @@
 using MOBAProtocol;
 using JALBEREN;
 using MobaResDBMeta;
-using SGame;
 
 /// <summary>
 /// A money type with an unsigned amount, so it can never be negative.

@@ -17,6 +17,8 @@ namespace JALBEREN
 		public static TransActionMgr transActionMgr;
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
+		public static UIManager uiMgr;
+		public static Moba.MallMsgProcess mallMsgProcess;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
 
@@ -39,6 +41,9 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			uiMgr = UIManager.Instance;
+			mallMsgProcess = new Moba.MallMsgProcess();
+			mallMsgProcess.Init();
 		}
 
 		public bool IsReplaying()

@@ -18,6 +18,12 @@ namespace JALBEREN
 		public BattleTeamType battleTeamType;
 		public CSTeam myTeam;
 		public CSTeam enemyTeam;
+		public MallCache MallInfo = new MallCache();
+
+		public ulong playerRoleId
+		{
+			get { return mGameRole.PlayerId; }
+		}
 
 		// The player's own team first, then the other.
 		public void InitByPVPTeam(CSTeam selfTeam, CSTeam otherTeam)

@@ -51,6 +51,12 @@ namespace JALBEREN
 			return id.ToString();
 		}
 
+		// Text by name, from the localization file.
+		public string GetString(string key)
+		{
+			return Localization.Get(key);
+		}
+
 		// Text the server sends as a zero-ended UTF-8 byte array.
 		public static string GetDBString(byte[] bytes, bool trim)
 		{
@@ -65,6 +71,8 @@ namespace JALBEREN
 
 		private static T[] LoadRows<T>()
 		{
+			// Text fields a row holds as bytes are written as plain strings in the table files.
+			LitJson.JsonMapper.RegisterImporter<string, byte[]>(text => System.Text.Encoding.UTF8.GetBytes(text));
 			string path = Application.dataPath + "/Table/" + typeof(T).Name + ".json";
 			if (!System.IO.File.Exists(path))
 			{

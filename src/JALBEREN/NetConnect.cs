@@ -123,6 +123,7 @@ namespace JALBEREN
 			m_pvpQueue.Clear();
 			m_loggedIn = false;
 			m_pvpState = NETSTATE.ns_Disconnected;
+			CoreEntry.gameContext.loginLogic.LoginStatus = LOGINSTATUS.LoginNone;
 			SetState(NETSTATE.ns_Disconnected);
 		}
 
@@ -231,6 +232,7 @@ namespace JALBEREN
 				Moba.RoleInfoCache.playerBase.ullRoleID = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 				CoreEntry.gameContext.mGameRole.PlayerId = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 			}
+			CoreEntry.gameContext.loginLogic.LoginStatus = retCode == ErrCodeDefine.Err_OK ? LOGINSTATUS.LoginSuccess : LOGINSTATUS.LoginFail;
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);
 			if (retCode != ErrCodeDefine.Err_OK)
 			{
@@ -241,6 +243,7 @@ namespace JALBEREN
 		private void OnDisconnected(ApolloResult result)
 		{
 			m_loggedIn = false;
+			CoreEntry.gameContext.loginLogic.LoginStatus = LOGINSTATUS.LoginNone;
 			SetState(NETSTATE.ns_Disconnected);
 			ReConnectProcess reconnect = GetReConnect();
 			if (reconnect != null)

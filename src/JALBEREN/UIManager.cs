@@ -11,6 +11,12 @@ namespace JALBEREN
 		public UIDataRoot DataRoot = new UIDataRoot();
 		public HashSet<string> disabledInterfaces = new HashSet<string>();
 
+		public void EnableInterface(string name, object param = null, bool isReloadIn = false)
+		{
+			disabledInterfaces.Remove(name);
+			LOGHelper.Log("[UIManager] show ", name);
+		}
+
 		public void DisableInterface(string name, bool destroy = false)
 		{
 			disabledInterfaces.Add(name);
@@ -20,6 +26,7 @@ namespace JALBEREN
 	public class UIDataRoot
 	{
 		public GamePlayData gamePlayData = new GamePlayData();
+		public AwardBoxInfo AwardBoxInfo = new AwardBoxInfo();
 	}
 
 	public class GamePlayData

@@ -10,6 +10,9 @@ namespace MOBAProtocol
 		public CSClientTlogDataReq stClientTlogDataReq = new CSClientTlogDataReq();
 		public CSFinishPvpBattleReq stFinishPvpBattleReq = new CSFinishPvpBattleReq();
 		public CSAsyncArenaEnterReq stAsyncArenaEnterReq = new CSAsyncArenaEnterReq();
+		public CSAwardBoxDrawReq stAwardBoxDrawReq = new CSAwardBoxDrawReq();
+		public CSShopMallBuyWareReq stBuyWareReq = new CSShopMallBuyWareReq();
+		public CSOpenRandomValueGiftReq stOpenRandomValueGiftReq = new CSOpenRandomValueGiftReq();
 
 		public void construct(long selector)
 		{

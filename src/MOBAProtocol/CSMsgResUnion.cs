@@ -27,6 +27,11 @@ namespace MOBAProtocol
 		public CSSummonerSkillNotify stSummonerSkillNotify = new CSSummonerSkillNotify();
 		public CSAsyncArenaEnterRes stAsyncArenaEnterRes = new CSAsyncArenaEnterRes();
 		public CSAsyncArenaFinishRes stAsyncArenaFinishRes = new CSAsyncArenaFinishRes();
+		public DrawPriceInfoRes stAwardBoxInfoRes = new DrawPriceInfoRes();
+		public CSDrawAwardBoxResultRes stAwardBoxDrawRes = new CSDrawAwardBoxResultRes();
+		public CSGetShopMallListRes stGetShopMallListRes = new CSGetShopMallListRes();
+		public CSShopMallBuyWareRes stShopMallBuyWareRes = new CSShopMallBuyWareRes();
+		public CSOpenRandomValueGiftRes stOpenRandomValueGiftRes = new CSOpenRandomValueGiftRes();
 	}
 
 	public class CSHeartBeatRes : ProtoData

@@ -3,6 +3,7 @@ namespace MOBAProtocol
 	public enum ErrCodeDefine
 	{
 		Err_OK = 0,
+		ERR_SUCCESS = 0,
 
 		MOBAErrCode_AccountNotFound = 101,
 		MOBAErrCode_Login_Passwork = 102,

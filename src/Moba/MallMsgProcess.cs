@@ -2,15 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using JALBEREN;
-using MobaMessage;
-using MobaResDB;
-using MobaCommonData;
 
 using MobaResDBMeta;
-using MobaProtocolData;
-using MobaProtocol.Data;
-using MobaProtocol;
-using LibNet;
+using MOBAProtocol;
 
 namespace Moba
 {

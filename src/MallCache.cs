@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using JALBEREN;
+using Moba;
+using MobaResDBMeta;
+using MOBAProtocol;
+
+/// <summary>
+/// The mall: what its shop lists, the buy on its way and what the last buy brought.
+/// </summary>
+public class MallCache
+{
+	public ShopData ShopData = new ShopData();
+	public bool IsBuying;
+	public int LastBuyResult;
+	public List<CommAwardInfo> LastBuyAwards = new List<CommAwardInfo>();
+
+	public static uint GetHeroIDByShopItemData(ShopItemData data)
+	{
+		return HeroCache.GetRealHeroIDBy(data.ItemId);
+	}
+
+	public void OnMallGoodsRes(CSGetShopMallListRes res)
+	{
+		ShopData.ItemList.Clear();
+		ShopData.heroSkinHeroItemList.Clear();
+		for (int i = 0; i < res.wGoodsNum && i < res.astGoodsList.Length; i++)
+		{
+			ShopMallGoodsCS goods = res.astGoodsList[i];
+			ShopItemData item = new ShopItemData();
+			item.BuyID = goods.wBuyID;
+			item.ItemId = goods.dwItemID;
+			item.GoodsType = (GoodsType)goods.bGoodsType;
+			item.listID = goods.wListID;
+			for (int j = 0; j < goods.bPriceNum && j < goods.astPriceList.Length; j++)
+			{
+				GoodsSinglePrice price = new GoodsSinglePrice();
+				price.MoneyType = (MoneyType)goods.astPriceList[j].bMoneyType;
+				price.Price = goods.astPriceList[j].dwPrice;
+				item.GoodsPrice.GoodsSinglePriceList.Add(price);
+			}
+			if (item.GoodsType == GoodsType.GoodsType_hero)
+			{
+				item.isHas = HeroSkinMgr.HasHeroById((int)GetHeroIDByShopItemData(item));
+				ShopData.heroSkinHeroItemList.Add(item);
+			}
+			ShopData.ItemList.Add(item);
+		}
+		Messenger.Broadcast("UI_ShopMallListUpdate");
+	}
+
+	/// <summary>
+	/// Sends the buy only when the good is priced in this money, the total fits and the player
+	/// holds that much; one buy at a time.
+	/// </summary>
+	public bool BuyGoods(ShopItemData item, MoneyType moneyType, int num)
+	{
+		if (IsBuying || item == null || num <= 0)
+		{
+			return false;
+		}
+		GoodsSinglePrice price = item.GoodsPrice.GoodsSinglePriceList.Find(p => p.MoneyType == moneyType);
+		if (price == null)
+		{
+			TipsMgr.ShowSysTips(Localization.Get("Text_MallCache_1"));
+			return false;
+		}
+		ulong total = (ulong)price.Price * (ulong)num;
+		if (total > uint.MaxValue || BagCache.GetMoneyNum(moneyType) < total)
+		{
+			TipsMgr.ShowSysTips(Localization.Get("Text_MallCache_2"));
+			return false;
+		}
+		CoreEntry.mallMsgProcess.BuyWareItemReq(Shop.Shop_Mall, item.ItemId, item.BuyID, item.ItemId, num, moneyType, (uint)total);
+		IsBuying = CoreEntry.gameContext.loginLogic.LoginStatus == LOGINSTATUS.LoginSuccess;
+		return IsBuying;
+	}
+
+	public void OnBuyResponse(CSShopMallBuyWareRes res)
+	{
+		BagCache.SetMoneyNum((MoneyType)res.bMoneyType, res.dwMoneyValue);
+		LastBuyAwards.Clear();
+		for (int i = 0; i < res.bAcceNum && i < res.astAcceList.Length; i++)
+		{
+			AcceWareOneCS acce = res.astAcceList[i];
+			LastBuyAwards.Add(CommAwardInfo.ConvertNetDataToLocalData(CommAwardInfo.AcceWareOneCSToDropDataOne(acce)));
+			if ((MainlandDropType)acce.bWareType == MainlandDropType.MainlandDropType_Ware)
+			{
+				BagCache.SetBagWareNum(acce.dwWareID, BagCache.GetBagWareNum(acce.dwWareID) + acce.dwWareNum);
+			}
+			else if ((MainlandDropType)acce.bWareType == MainlandDropType.MainlandDropType_Hero)
+			{
+				HeroCache.m_ownHeroes.Add((int)HeroCache.GetRealHeroIDBy(acce.dwWareID));
+				Messenger.Broadcast<int>("Event_CSHeroChangedRes", (int)acce.dwWareID);
+			}
+		}
+	}
+
+	public void EndBuyGoods(int retCode)
+	{
+		IsBuying = false;
+		LastBuyResult = retCode;
+		Messenger.Broadcast<int>("UI_BuyGoodsEnd", retCode);
+	}
+}

@@ -1,0 +1,8 @@
+namespace Moba
+{
+	public class AwardItem
+	{
+		public int ItemID;
+		public string ItemNum;
+	}
+}

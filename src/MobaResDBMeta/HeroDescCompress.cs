@@ -1,0 +1,11 @@
+namespace MobaResDBMeta
+{
+	public class HeroDescCompress
+	{
+		public int iID;
+		public string szName;
+		public string szDesc;
+		public string szIcon;
+		public byte bDefaultColor;
+	}
+}

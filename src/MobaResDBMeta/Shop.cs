@@ -1,0 +1,7 @@
+namespace MobaResDBMeta
+{
+	public enum Shop
+	{
+		Shop_Mall = 1,
+	}
+}

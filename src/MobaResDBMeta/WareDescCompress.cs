@@ -1,0 +1,12 @@
+namespace MobaResDBMeta
+{
+	public class WareDescCompress
+	{
+		public uint dwID;
+		public byte bType;
+		public byte bQuality;
+		public byte[] szName;
+		public byte[] szDesc;
+		public byte[] szIcon;
+	}
+}

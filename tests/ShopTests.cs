@@ -1,0 +1,298 @@
+using System.Collections.Generic;
+using JALBEREN;
+using Moba;
+using MobaResDBMeta;
+using MOBAProtocol;
+using UnityEngine;
+using Xunit;
+
+// The shop, award boxes, gifts and awards, from the program's start, against the game-server
+// stand-in.
+public class ShopTests
+{
+    // Signed in to a server that is up.
+    private static void Online()
+    {
+        TestGame.Start();
+        GameServer.Instance.Online = true;
+        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
+        {
+            CoreEntry.NetConnect.ReLoginSuccess();
+        }
+        Assert.True(TestGame.RunUntil(() => CoreEntry.gameContext.loginLogic.LoginStatus == LOGINSTATUS.LoginSuccess));
+        TipsMgr.CurrentSysTips = null;
+    }
+
+    private static int Handled(CSMsgID msgId)
+    {
+        int count;
+        GameServer.Instance.Handled.TryGetValue(msgId, out count);
+        return count;
+    }
+
+    private static DropDataOne Drop(MainlandDropType type, uint id, uint num)
+    {
+        AcceWareOneCS acce = new AcceWareOneCS();
+        acce.bWareType = (byte)type;
+        acce.dwWareID = id;
+        acce.dwWareNum = num;
+        return CommAwardInfo.AcceWareOneCSToDropDataOne(acce);
+    }
+
+    // A shop selling hero 102 for 300 tickets, a skin and, hero 101 for 500 diamonds.
+    private static void StockShop()
+    {
+        GameServer server = GameServer.Instance;
+        server.Goods.Clear();
+        server.AddGoods(1, (byte)GoodsType.GoodsType_hero, 101, 2, (byte)MoneyType.MONEYTYPE_Diamond, 500);
+        server.AddGoods(2, (byte)GoodsType.GoodsType_hero, 102, 1, (byte)MoneyType.MONEYTYPE_ExchangeTicket, 300);
+        server.AddGoods(3, (byte)GoodsType.GoodsType_ware, 2001, 0, (byte)MoneyType.MONEYTYPE_Jinbi, 20);
+    }
+
+    private static void LoadShop()
+    {
+        StockShop();
+        CoreEntry.mallMsgProcess.Uninit();
+        CoreEntry.mallMsgProcess.Init();
+        int lists = Handled(CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ);
+        CoreEntry.mallMsgProcess.ShopMallListReq();
+        Assert.True(TestGame.RunUntil(() => Handled(CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ) > lists, 10));
+        TestGame.Frames(2);
+    }
+
+    [Fact]
+    public void ShopListIsAskedForAtMostOnceInTenSeconds()
+    {
+        Online();
+        LoadShop();
+        ShopData shop = CoreEntry.gameContext.MallInfo.ShopData;
+        Assert.Equal(3, shop.ItemList.Count);
+        Assert.Equal(2, shop.heroSkinHeroItemList.Count);
+        Assert.Equal(300u, shop.GetItemDataByItemIDAndGoodsType(102, GoodsType.GoodsType_hero).GoodsPrice.GoodsSinglePriceList[0].Price);
+
+        int lists = Handled(CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ);
+        CoreEntry.mallMsgProcess.ShopMallListReq();
+        TestGame.Frames(3);
+        Assert.Equal(lists, Handled(CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ));
+        Assert.False(MallMsgProcess.IsRefreshShopMallList());
+    }
+
+    [Fact]
+    public void ABuyThatPassesItsChecksIsPaidAndGiven()
+    {
+        Online();
+        LoadShop();
+        MallCache mall = CoreEntry.gameContext.MallInfo;
+        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Jinbi] = 100;
+        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Jinbi, 100);
+        BagCache.SetBagWareNum(2001, 0);
+        ShopItemData stone = mall.ShopData.GetItemDataByItemIDAndGoodsType(2001, GoodsType.GoodsType_ware);
+
+        Assert.True(mall.BuyGoods(stone, MoneyType.MONEYTYPE_Jinbi, 3));
+        Assert.True(TestGame.RunUntil(() => !mall.IsBuying, 10));
+        Assert.Equal(0, mall.LastBuyResult);
+        Assert.Equal(40u, BagCache.GetMoneyNum(MoneyType.MONEYTYPE_Jinbi));
+        Assert.Equal(40u, GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Jinbi]);
+        Assert.Equal(3u, BagCache.GetBagWareNum(2001));
+        Assert.Equal(MoneyType.MONEYTYPE_Jinbi, ShopCache.curBuyMoneyType);
+        Assert.Equal("铁卫魂石", mall.LastBuyAwards[0].awardName);
+
+        // A hero bought with tickets is owned and its change is told.
+        int changed = 0;
+        Callback<int> onChanged = id => changed = id;
+        Messenger.AddListener("Event_CSHeroChangedRes", onChanged);
+        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_ExchangeTicket] = 300;
+        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_ExchangeTicket, 300);
+        Assert.True(mall.BuyGoods(mall.ShopData.GetItemDataByItemIDAndGoodsType(102, GoodsType.GoodsType_hero), MoneyType.MONEYTYPE_ExchangeTicket, 1));
+        Assert.True(TestGame.RunUntil(() => !mall.IsBuying, 10));
+        Messenger.RemoveListener("Event_CSHeroChangedRes", onChanged);
+        Assert.Equal(102, changed);
+        Assert.True(HeroSkinMgr.HasHeroById(102));
+        HeroCache.m_ownHeroes.Remove(102);
+    }
+
+    [Fact]
+    public void ABuyThatFailsItsChecksSendsNothing()
+    {
+        Online();
+        LoadShop();
+        MallCache mall = CoreEntry.gameContext.MallInfo;
+        ShopItemData hero = mall.ShopData.GetItemDataByItemIDAndGoodsType(101, GoodsType.GoodsType_hero);
+        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 499);
+        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Jinbi, 100000);
+        int buys = Handled(CSMsgID.MSGID_CS_SHOP_MALL_BUY_WARE_REQ);
+
+        // Not priced in gold; not enough diamonds; no count.
+        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Jinbi, 1));
+        Assert.Equal("该商品不能用这种货币购买", TipsMgr.CurrentSysTips);
+        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Diamond, 1));
+        Assert.Equal("货币不足", TipsMgr.CurrentSysTips);
+        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Diamond, 0));
+
+        // Signed out: a tip and no request.
+        CoreEntry.gameContext.loginLogic.LoginStatus = LOGINSTATUS.LoginNone;
+        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 500);
+        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Diamond, 1));
+        Assert.Equal("网络异常，请稍后再试", TipsMgr.CurrentSysTips);
+        CoreEntry.gameContext.loginLogic.LoginStatus = LOGINSTATUS.LoginSuccess;
+        TestGame.Frames(3);
+        Assert.Equal(buys, Handled(CSMsgID.MSGID_CS_SHOP_MALL_BUY_WARE_REQ));
+    }
+
+    [Fact]
+    public void TheServerRefusesAWrongTotalOrTooLittleMoney()
+    {
+        Online();
+        LoadShop();
+        MallCache mall = CoreEntry.gameContext.MallInfo;
+        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Diamond] = 100;
+        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 100);
+        int ended = -1;
+        Callback<int> onEnd = code => ended = code;
+        Messenger.AddListener("UI_BuyGoodsEnd", onEnd);
+        try
+        {
+            // The client's total does not match the server's price.
+            CoreEntry.mallMsgProcess.BuyWareItemReq(Shop.Shop_Mall, 101, 1, 101, 1, MoneyType.MONEYTYPE_Diamond, 100);
+            Assert.True(TestGame.RunUntil(() => ended >= 0, 10));
+            Assert.Equal((int)ErrCodeDefine.MOBAErrCode_ParameterNotMatch, ended);
+
+            // The right total, but the server holds less money than the client thinks.
+            BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 500);
+            ended = -1;
+            Assert.True(mall.BuyGoods(mall.ShopData.GetItemDataByItemIDAndGoodsType(101, GoodsType.GoodsType_hero), MoneyType.MONEYTYPE_Diamond, 1));
+            Assert.True(TestGame.RunUntil(() => ended >= 0, 10));
+            Assert.Equal((int)ErrCodeDefine.Err_GameImp_NotEnough_Money, ended);
+            Assert.Equal(100u, GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Diamond]);
+            Assert.False(HeroSkinMgr.HasHeroById(101));
+            Assert.False(mall.IsBuying);
+        }
+        finally
+        {
+            Messenger.RemoveListener("UI_BuyGoodsEnd", onEnd);
+        }
+    }
+
+    [Fact]
+    public void AwardBoxInfoAndDrawComeBackToTheBoxScreen()
+    {
+        Online();
+        GameServer server = GameServer.Instance;
+        server.BoxPrices.Clear();
+        server.BoxPrices.AddRange(new uint[] { 25, 250 });
+        server.BoxAwards[3] = new List<DropDataOne> { Drop(MainlandDropType.MainlandDropType_Ware, 2001, 2), Drop(MainlandDropType.MainlandDropType_Money, 2, 50) };
+        AwardBoxInfo screen = CoreEntry.uiMgr.DataRoot.AwardBoxInfo;
+
+        CoreEntry.mallMsgProcess.AwardBoxInfoReq();
+        Assert.True(TestGame.RunUntil(() => screen.Prices.Count == 2, 10));
+        Assert.Equal(250u, screen.Prices[1]);
+
+        int drawn = 0;
+        Callback onDrawn = () => drawn++;
+        Messenger.AddListener("UI_DrawAwardBoxSuccess", onDrawn);
+        try
+        {
+            CoreEntry.mallMsgProcess.DrawAwardBoxReq(3, 2, 0, 250);
+            Assert.True(TestGame.RunUntil(() => drawn == 1, 10));
+            Assert.Equal(2, screen.AwardList.Count);
+            Assert.Equal("铁卫魂石", screen.AwardList[0].awardName);
+            Assert.Equal(50u, screen.AwardList[1].awardNum);
+            PlayerAwardBoxInfoOneCS slot = System.Array.Find(AwardBoxInterface.awardBoxInfo.astInfoList, s => s.bID == 3);
+            Assert.Equal(1, slot.bDrawTimes);
+            Assert.Equal(1, slot.bPayDrawTimes);
+
+            // A box the server does not have is not drawn.
+            CoreEntry.mallMsgProcess.DrawAwardBoxReq(9, 1, 0, 0);
+            TestGame.Frames(4);
+            Assert.Equal(1, drawn);
+        }
+        finally
+        {
+            Messenger.RemoveListener("UI_DrawAwardBoxSuccess", onDrawn);
+        }
+    }
+
+    [Fact]
+    public void ARandomGiftOpensAndItsReplyIsKept()
+    {
+        Online();
+        GameServer.Instance.Wares[3001] = 1;
+        GameServer.Instance.GiftDrops[3001] = new List<DropDataOne> { Drop(MainlandDropType.MainlandDropType_Hero, 103, 1) };
+        RandomGiftOpParam param = new RandomGiftOpParam { opType = 1, itemId = 3001, itemNum = 1, system = RandomGiftOpParam.OpRandomGiftSys.ShopSystem };
+        CoreEntry.mallMsgProcess.OpSaleRandomGiftReq(param);
+        Assert.Same(param, CoreEntry.mallMsgProcess.OpRandomGiftParam);
+        Assert.True(TestGame.RunUntil(() => param.result != null, 10));
+        Assert.Equal(1, param.result.bDropNum);
+        Assert.Equal("飞羽", CommAwardInfo.ConvertNetDataToLocalData(param.result.astDropList[0]).awardName);
+        Assert.Null(CoreEntry.mallMsgProcess.OpRandomGiftParam);
+        Assert.Equal(0u, GameServer.Instance.Wares[3001]);
+    }
+
+    [Fact]
+    public void TableAwardsOfEachKindGetTheirIconBorderNameAndText()
+    {
+        TestGame.Start();
+        CommAwardInfo money = CommAwardInfo.ConvertTableDataToLocalData(1, AwardType.锝, 100);
+        Assert.Equal(new[] { "money_1", "tongyong", "金币", "金币可以在商城购买英雄和道具", "货币" }, new[] { money.awardIcon, money.awardBorder, money.awardName, money.dec, money.typeName });
+        CommAwardInfo ware = CommAwardInfo.ConvertTableDataToLocalData(new CommAward { bAwardType = (byte)AwardType.足, dwAwardParam = 2001, dwAwardNum = 5 });
+        Assert.Equal(new[] { "hunshi_2001", "purple", "铁卫魂石", "集齐后可合成英雄", "魂石" }, new[] { ware.awardIcon, ware.awardBorder, ware.awardName, ware.dec, ware.typeName });
+        Assert.Equal(5u, ware.awardNum);
+        // A limited-time hero is looked up by its real id.
+        CommAwardInfo hero = CommAwardInfo.ConvertTableDataToLocalData(HeroCache.LIMIT_HERO_FLAG + 102, AwardType.赑);
+        Assert.True(hero.IsLimitHero);
+        Assert.Equal(new[] { "hero_102", "orange", "灵狐", "魅惑的法师" }, new[] { hero.awardIcon, hero.awardBorder, hero.awardName, hero.dec });
+        Assert.Equal("120点经验", CommAwardInfo.ConvertTableDataToLocalData(0, AwardType.赒, 120).dec);
+        CommAwardInfo skin = CommAwardInfo.ConvertTableDataToLocalData(10101, AwardType.赕);
+        Assert.Equal(new[] { "skin_10101", "kuang", "暗夜铁卫", "铁卫的皮肤" }, new[] { skin.awardIcon, skin.awardBorder, skin.awardName, skin.dec });
+        CommAwardInfo border = CommAwardInfo.ConvertTableDataToLocalData(501, AwardType.赖);
+        Assert.Equal(new[] { "", "border_501", "黄金边框", "排位赛奖励" }, new[] { border.awardIcon, border.awardBorder, border.awardName, border.dec });
+        // A border the table lacks keeps an empty text.
+        Assert.Equal(new[] { "green", "" }, new[] { CommAwardInfo.ConvertTableDataToLocalData(999, AwardType.赖).awardBorder, CommAwardInfo.ConvertTableDataToLocalData(999, AwardType.赖).dec });
+    }
+
+    [Fact]
+    public void NetworkAwardsOfEachKindComeFromTheirPayload()
+    {
+        TestGame.Start();
+        CommAwardInfo money = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Money, 2, 50));
+        Assert.Equal(new object[] { AwardType.锝, 2u, 50u, "钻石", "用于购买商城道具" }, new object[] { money.itemType, money.itemID, money.awardNum, money.awardName, money.dec });
+        CommAwardInfo ware = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Ware, 2001, 70000));
+        Assert.Equal(new object[] { AwardType.足, 4464u, "铁卫魂石" }, new object[] { ware.itemType, ware.awardNum, ware.awardName });
+        CommAwardInfo hero = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Hero, 101, 7));
+        Assert.Equal(new object[] { AwardType.赑, 1u, 101u, "铁卫", "purple", "英雄" }, new object[] { hero.itemType, hero.awardNum, hero.realHeroID, hero.awardName, hero.awardBorder, hero.typeName });
+        CommAwardInfo exp = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Exp, 0, 30));
+        Assert.Equal(new object[] { AwardType.赒, 0u, "30点经验" }, new object[] { exp.itemType, exp.itemID, exp.dec });
+        CommAwardInfo skin = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Skin, 10101, 1));
+        Assert.Equal(new object[] { AwardType.赕, "暗夜铁卫", "皮肤" }, new object[] { skin.itemType, skin.awardName, skin.typeName });
+        CommAwardInfo frame = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_LogoAndFrame, 501, 1));
+        Assert.Equal(new object[] { AwardType.赖, "border_501", "黄金边框", "头像框" }, new object[] { frame.itemType, frame.awardBorder, frame.awardName, frame.typeName });
+        // The table-to-net map has no border entry; it falls back to money.
+        Assert.Equal(MainlandDropType.MainlandDropType_Money, CommAwardInfo.ConvertTableItemTypeToNet(AwardType.赖));
+        Assert.Equal(AwardType.赕, CommAwardInfo.ConvertShopWareTypeToTable(ShopWareType.英雄皮肤));
+    }
+
+    [Fact]
+    public void ItemDataTakesItsConfigFromTheWareTableOnFirstUse()
+    {
+        TestGame.Start();
+        ItemData byId = ItemData.CreateItemDataById(3001);
+        Assert.Equal("随机礼包", GameDataMgr.GetDBString(byId.ItemConfig.szName, false));
+        Assert.Null(ItemData.CreateItemDataById(4242).ItemConfig);
+
+        WareOneCS server = new WareOneCS { dwID = 2001, wNum = 9 };
+        ItemData fromServer = ItemData.CreateItemDataBySeverData(server);
+        fromServer.itemNum = 1;
+        Assert.Equal(9u, fromServer.itemNum);
+        Assert.Equal(2001u, fromServer.ItemConfig.dwID);
+
+        ItemData fromAward = ItemData.CreateItemDataByAwardList(new AwardItem { ItemID = 3001, ItemNum = "4" });
+        Assert.Equal(4u, fromAward.itemNum);
+        Assert.Equal(3001u, fromAward.ItemConfig.dwID);
+
+        BagCache.SetBagWareNum(3001, 6);
+        Assert.Equal(6u, BagCache.GetBagWareNum(3001));
+        Assert.Equal(0u, BagCache.GetBagWareNum(4242));
+        Assert.Equal("libao_3001", BagCache.GetWareIconName(3001));
+        Assert.Equal("道具", BagCache.GetWareTypeName(BagCache.GetWareTypeById(3001)));
+    }
+}
