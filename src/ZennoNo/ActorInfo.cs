@@ -3,8 +3,8 @@ using Moba;
 namespace ZennoNo
 {
 	/// <summary>
-	/// What the battle knows of one actor: the actor itself, its attributes, behaviour and head
-	/// display.
+	/// What the battle knows of one actor: the actor itself, its attributes, behaviour, head
+	/// display and logic transform.
 	/// </summary>
 	public class ActorInfo
 	{
@@ -12,5 +12,6 @@ namespace ZennoNo
 		public ActorAttribute attrib = new ActorAttribute();
 		public BattleActorBehavior behavior;
 		public HeadInfo headInfo;
+		public LogicTransform Transform = new LogicTransform();
 	}
 }
