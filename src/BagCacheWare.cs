@@ -7,27 +7,24 @@ using MobaResDBMeta;
 /// </summary>
 public partial class BagCache
 {
-	public static Dictionary<uint, uint> m_wareNum = new Dictionary<uint, uint>();
 	public static Dictionary<MoneyType, uint> m_moneyNum = new Dictionary<MoneyType, uint>();
 	private static readonly string[] s_qualityBorders = { "green", "green", "blue", "purple", "orange" };
-
-	public static uint GetBagWareNum(uint wareID)
-	{
-		uint num;
-		return m_wareNum.TryGetValue(wareID, out num) ? num : 0;
-	}
 
 	public static void SetBagWareNum(uint wareID, uint num)
 	{
 		m_wareNum[wareID] = num;
 	}
 
-	// Diamonds are the bag's own count; other money is kept by type.
+	// Gold and diamonds are the bag's own counts; other money is kept by type.
 	public static uint GetMoneyNum(MoneyType moneyType)
 	{
 		if (moneyType == MoneyType.MONEYTYPE_Diamond)
 		{
 			return m_diamondNum;
+		}
+		if (moneyType == MoneyType.MONEYTYPE_Jinbi)
+		{
+			return m_jinbiNum;
 		}
 		uint num;
 		return m_moneyNum.TryGetValue(moneyType, out num) ? num : 0;
@@ -38,6 +35,10 @@ public partial class BagCache
 		if (moneyType == MoneyType.MONEYTYPE_Diamond)
 		{
 			m_diamondNum = num;
+		}
+		if (moneyType == MoneyType.MONEYTYPE_Jinbi)
+		{
+			m_jinbiNum = num;
 		}
 		m_moneyNum[moneyType] = num;
 	}

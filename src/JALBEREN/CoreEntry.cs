@@ -11,13 +11,13 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 		public static TransActionMgr transActionMgr;
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
-		public static UIManager uiMgr;
 		public static Moba.MallMsgProcess mallMsgProcess;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
@@ -29,6 +29,7 @@ namespace JALBEREN
 			gameContext = new GameContext();
 			configMgr = new ConfigMgr();
 			gameObject.AddComponent<AppMgr>();
+			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
@@ -41,9 +42,10 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
-			uiMgr = UIManager.Instance;
 			mallMsgProcess = new Moba.MallMsgProcess();
 			mallMsgProcess.Init();
+			gameContext.RedDotDataCache.Init();
+			DataCenter.MailBoxDataCache.Init();
 		}
 
 		public bool IsReplaying()

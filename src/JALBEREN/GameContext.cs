@@ -9,6 +9,9 @@ namespace JALBEREN
 	public class GameContext
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
+		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
+		public ActivityInfo ActivityInfo = new ActivityInfo();
+		public MallCache MallInfo = new MallCache();
 		public LoginLogic loginLogic = new LoginLogic();
 		public bool m_IsUseNewMap;
 		public GameRole mGameRole = new GameRole();
@@ -18,7 +21,6 @@ namespace JALBEREN
 		public BattleTeamType battleTeamType;
 		public CSTeam myTeam;
 		public CSTeam enemyTeam;
-		public MallCache MallInfo = new MallCache();
 
 		public ulong playerRoleId
 		{

@@ -13,6 +13,10 @@ namespace MOBAProtocol
 		public CSAwardBoxDrawReq stAwardBoxDrawReq = new CSAwardBoxDrawReq();
 		public CSShopMallBuyWareReq stBuyWareReq = new CSShopMallBuyWareReq();
 		public CSOpenRandomValueGiftReq stOpenRandomValueGiftReq = new CSOpenRandomValueGiftReq();
+		public CSGetMailListReq stGetMailListReq = new CSGetMailListReq();
+		public CSFetchMailAcceReq stFetchMailAcceReq = new CSFetchMailAcceReq();
+		public CSGetRedDotReq stGetRedDotReq = new CSGetRedDotReq();
+		public CSClearRedDotReq stClearRedDotReq = new CSClearRedDotReq();
 
 		public void construct(long selector)
 		{

@@ -32,6 +32,9 @@ namespace MOBAProtocol
 		public CSGetShopMallListRes stGetShopMallListRes = new CSGetShopMallListRes();
 		public CSShopMallBuyWareRes stShopMallBuyWareRes = new CSShopMallBuyWareRes();
 		public CSOpenRandomValueGiftRes stOpenRandomValueGiftRes = new CSOpenRandomValueGiftRes();
+		public CSGetMailListRes stGetMailListRes = new CSGetMailListRes();
+		public CSFetchMailAcceRes stFetchMailAcceRes = new CSFetchMailAcceRes();
+		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();
 	}
 
 	public class CSHeartBeatRes : ProtoData
