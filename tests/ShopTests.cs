@@ -212,20 +212,67 @@ public class ShopTests
         }
     }
 
+    // A screen's controller that keeps what it was shown with.
+    private class ParamScreen : BaseUI
+    {
+        public object Param;
+
+        public override void OnShow(object param = null)
+        {
+            Param = param;
+            base.OnShow(param);
+        }
+    }
+
+    private static ParamScreen Shown(string name)
+    {
+        GameObject go = UIManager.Instance.GetInterface(name);
+        return go != null && go.activeSelf ? go.GetComponent<ParamScreen>() : null;
+    }
+
+    // A gift with drops opens the shop's gift screen with the whole operation; one without opens
+    // the item tips with the inner param.
     [Fact]
-    public void ARandomGiftOpensAndItsReplyIsKept()
+    public void ARandomGiftOpensItsScreen()
     {
         Online();
-        GameServer.Instance.Wares[3001] = 1;
-        GameServer.Instance.GiftDrops[3001] = new List<DropDataOne> { Drop(MainlandDropType.MainlandDropType_Hero, 103, 1) };
-        RandomGiftOpParam param = new RandomGiftOpParam { opType = 1, itemId = 3001, itemNum = 1, system = RandomGiftOpParam.OpRandomGiftSys.ShopSystem };
-        CoreEntry.mallMsgProcess.OpSaleRandomGiftReq(param);
-        Assert.Same(param, CoreEntry.mallMsgProcess.OpRandomGiftParam);
-        Assert.True(TestGame.RunUntil(() => param.result != null, 10));
-        Assert.Equal(1, param.result.bDropNum);
-        Assert.Equal("飞羽", CommAwardInfo.ConvertNetDataToLocalData(param.result.astDropList[0]).awardName);
-        Assert.Null(CoreEntry.mallMsgProcess.OpRandomGiftParam);
-        Assert.Equal(0u, GameServer.Instance.Wares[3001]);
+        string[] paths = { "moba/Prefabs/UI01/StoreSystem/BuyDlg/BuySpringTreasureDlgTips", "moba/Prefabs/UI01/StoreSystem/BuyDlg/BuyItemDlgTips" };
+        foreach (string path in paths)
+        {
+            GameObject prefab = new GameObject(path);
+            prefab.SetActive(false);
+            prefab.AddComponent<ParamScreen>();
+            Resources.Register(path, prefab);
+        }
+        try
+        {
+            GameServer.Instance.Wares[3001] = 2;
+            GameServer.Instance.GiftDrops[3001] = new List<DropDataOne> { Drop(MainlandDropType.MainlandDropType_Hero, 103, 1) };
+            RandomGiftOpParam param = new RandomGiftOpParam { opType = 1, itemId = 3001, itemNum = 1, system = RandomGiftOpParam.OpRandomGiftSys.ShopSystem };
+            CoreEntry.mallMsgProcess.OpSaleRandomGiftReq(param);
+            Assert.Same(param, CoreEntry.mallMsgProcess.OpRandomGiftParam);
+            Assert.True(TestGame.RunUntil(() => Shown("SpringTreasureBoxTips") != null, 10));
+            Assert.Same(param, Shown("SpringTreasureBoxTips").Param);
+            Assert.Equal("飞羽", CommAwardInfo.ConvertNetDataToLocalData(param.result.astDropList[0]).awardName);
+            Assert.Null(CoreEntry.mallMsgProcess.OpRandomGiftParam);
+            Assert.Equal(1u, GameServer.Instance.Wares[3001]);
+
+            GameServer.Instance.GiftDrops.Remove(3001);
+            object inner = new object();
+            CoreEntry.mallMsgProcess.OpSaleRandomGiftReq(new RandomGiftOpParam { opType = 1, itemId = 3001, itemNum = 1, param = inner });
+            Assert.True(TestGame.RunUntil(() => Shown("MallItemTips") != null, 10));
+            Assert.Same(inner, Shown("MallItemTips").Param);
+        }
+        finally
+        {
+            UIManager.Instance.DestroyInterface("SpringTreasureBoxTips");
+            UIManager.Instance.DestroyInterface("MallItemTips");
+            foreach (string path in paths)
+            {
+                UnityEngine.Object.Destroy((GameObject)Resources.Load(path));
+                Resources.Unregister(path);
+            }
+        }
     }
 
     [Fact]
