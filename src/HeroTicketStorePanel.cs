@@ -43,7 +43,7 @@ public class HeroTicketStorePanel : MonoBehaviour
     private void UpdateAllData()
     {
         m_datas.Clear();
-        List<ShopItemData> itemList = CoreEntry.gameContext.MallInfo.ShopData.heroSkinHeroItemList;
+        List<ShopItemData> itemList = JALBEREN.CoreEntry.gameContext.MallInfo.ShopData.heroSkinHeroItemList;
 
         for( int i = 0, iLen = itemList.Count; i < iLen; i++ )
         {

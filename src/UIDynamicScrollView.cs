@@ -71,4 +71,13 @@ public class UIDynamicScrollView : MonoBehaviour
 			m_dataList = null;
 		}
 	}
+
+	// Runs the init callback again for the row at index, with its data.
+	public void Refresh(int index)
+	{
+		if (index >= 0 && index < m_items.Count && m_onItemInit != null)
+		{
+			m_onItemInit(m_items[index], m_items[index].Data);
+		}
+	}
 }

@@ -39,7 +39,8 @@ public class ShopTests
         return CommAwardInfo.AcceWareOneCSToDropDataOne(acce);
     }
 
-    // A shop selling hero 102 for 300 tickets, a skin and, hero 101 for 500 diamonds.
+    // A shop selling heroes for diamonds or tickets (one of them for a limited time, one in both
+    // moneys, one the hero table lacks) and a soul stone for gold.
     private static void StockShop()
     {
         GameServer server = GameServer.Instance;
@@ -47,6 +48,13 @@ public class ShopTests
         server.AddGoods(1, (byte)GoodsType.GoodsType_hero, 101, 2, (byte)MoneyType.MONEYTYPE_Diamond, 500);
         server.AddGoods(2, (byte)GoodsType.GoodsType_hero, 102, 1, (byte)MoneyType.MONEYTYPE_ExchangeTicket, 300);
         server.AddGoods(3, (byte)GoodsType.GoodsType_ware, 2001, 0, (byte)MoneyType.MONEYTYPE_Jinbi, 20);
+        server.AddGoods(4, (byte)GoodsType.GoodsType_hero, 103, 3, (byte)MoneyType.MONEYTYPE_ExchangeTicket, 200);
+        server.AddGoods(5, (byte)GoodsType.GoodsType_hero, 104, 4, (byte)MoneyType.MONEYTYPE_ExchangeTicket, 200);
+        server.AddGoods(6, (byte)GoodsType.GoodsType_hero, HeroCache.LIMIT_HERO_FLAG + 101, 5, (byte)MoneyType.MONEYTYPE_ExchangeTicket, 100);
+        ShopMallGoodsCS both = server.AddGoods(7, (byte)GoodsType.GoodsType_hero, HeroCache.LIMIT_HERO_FLAG + 102, 6, (byte)MoneyType.MONEYTYPE_ExchangeTicket, 100);
+        both.bPriceNum = 2;
+        both.astPriceList[1].bMoneyType = (byte)MoneyType.MONEYTYPE_Diamond;
+        both.astPriceList[1].dwPrice = 100;
     }
 
     private static void LoadShop()
@@ -66,8 +74,8 @@ public class ShopTests
         Online();
         LoadShop();
         ShopData shop = CoreEntry.gameContext.MallInfo.ShopData;
-        Assert.Equal(3, shop.ItemList.Count);
-        Assert.Equal(2, shop.heroSkinHeroItemList.Count);
+        Assert.Equal(7, shop.ItemList.Count);
+        Assert.Equal(6, shop.heroSkinHeroItemList.Count);
         Assert.Equal(300u, shop.GetItemDataByItemIDAndGoodsType(102, GoodsType.GoodsType_hero).GoodsPrice.GoodsSinglePriceList[0].Price);
 
         int lists = Handled(CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ);
@@ -109,6 +117,82 @@ public class ShopTests
         Assert.Equal(102, changed);
         Assert.True(HeroSkinMgr.HasHeroById(102));
         HeroCache.m_ownHeroes.Remove(102);
+    }
+
+    private static T Add<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    // The ticket store: tabs switch pages; the hero page lists the ticket-priced heroes the
+    // table has, unowned first, and a bought hero's row shows it owned.
+    [Fact]
+    public void TicketStoreSwitchesPagesAndListsTicketHeroesUnownedFirst()
+    {
+        Online();
+        LoadShop();
+        HeroCache.m_ownHeroes.Add(103);
+        GameObject store = new GameObject("DianQuan");
+        store.SetActive(false);
+        try
+        {
+            DianQuanCtrl ctrl = store.AddComponent<DianQuanCtrl>();
+            ctrl.pageSkin = Add<SkinTicketStorePanel>(store, "Skin");
+            ctrl.pageHero = Add<HeroTicketStorePanel>(store, "Hero");
+            ctrl.Tabs.Add(Add<UIToggle>(store, "SkinTab"));
+            ctrl.Tabs.Add(Add<UIToggle>(store, "HeroTab"));
+            ctrl.pageHero.noDataObj = new GameObject("NoData");
+            ctrl.pageHero.noDataObj.transform.parent = ctrl.pageHero.transform;
+            ctrl.pageHero.NoView = Add<UIDynamicScrollView>(ctrl.pageHero.gameObject, "View");
+            GameObject row = new GameObject("Row");
+            row.SetActive(false);
+            row.AddComponent<UIWidget>();
+            StoreMallHeroSkinItemCtrl rowCtrl = row.AddComponent<StoreMallHeroSkinItemCtrl>();
+            rowCtrl.nameLb = Add<UILabel>(row, "Name");
+            rowCtrl.hasObj = new GameObject("Has");
+            rowCtrl.hasObj.transform.parent = row.transform;
+            row.transform.parent = store.transform;
+            ctrl.pageHero.NoView.ItemPrefab = row;
+            store.SetActive(true);
+
+            ctrl.Show(null);
+            Assert.True(ctrl.pageSkin.gameObject.activeSelf);
+            Assert.False(ctrl.pageHero.gameObject.activeSelf);
+            ctrl.Tabs[1].gameObject.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+            Assert.Equal(DianQuanCtrl.StorePageEnum.eStorePageEnum_Hero, ctrl.currentTab);
+            Assert.False(ctrl.pageSkin.gameObject.activeSelf);
+            Assert.True(ctrl.Tabs[1].value);
+
+            // Heroes 101 (limited, list 5) and 102 (list 1) unowned, then 103 owned; 104 is not in
+            // the table, the two-money hero is left out.
+            Assert.Equal(new List<int> { 101, 102, 103 }, HeroCache.CurHeroList);
+            List<DynamicData> rows = ctrl.pageHero.NoView.DataList;
+            Assert.Equal(3, rows.Count);
+            Assert.False(ctrl.pageHero.noDataObj.activeSelf);
+            StoreMallHeroSkinItemCtrl second = ctrl.pageHero.NoView.transform.GetChild(1).GetComponent<StoreMallHeroSkinItemCtrl>();
+            Assert.Equal("灵狐", second.nameLb.text);
+            Assert.False(second.hasObj.activeSelf);
+
+            GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_ExchangeTicket] = 300;
+            BagCache.SetMoneyNum(MoneyType.MONEYTYPE_ExchangeTicket, 300);
+            MallCache mall = CoreEntry.gameContext.MallInfo;
+            Assert.True(mall.BuyGoods(second.ItemData, MoneyType.MONEYTYPE_ExchangeTicket, 1));
+            Assert.True(TestGame.RunUntil(() => !mall.IsBuying, 10));
+            Assert.True(second.hasObj.activeSelf);
+
+            ctrl.Tabs[0].gameObject.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+            Assert.True(ctrl.pageSkin.gameObject.activeSelf);
+            Assert.False(ctrl.pageHero.gameObject.activeSelf);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(store);
+            HeroCache.m_ownHeroes.Remove(102);
+            HeroCache.m_ownHeroes.Remove(103);
+            TestGame.Frames(1);
+        }
     }
 
     [Fact]
