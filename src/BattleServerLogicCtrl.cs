@@ -29,6 +29,20 @@ public class BattleServerLogicCtrl
 		return false;
 	}
 
+	// The highest rank whose experience the given experience reaches.
+	public static MobaResDBMeta.PVPRankDesc GetCurRankDesc(int rankExp)
+	{
+		MobaResDBMeta.PVPRankDesc cur = null;
+		foreach (MobaResDBMeta.PVPRankDesc desc in JALBEREN.CoreEntry.dataMgr.GetGameData<JALBEREN.DataKey1, MobaResDBMeta.PVPRankDesc>().dataTable.Values)
+		{
+			if (desc.iRankExp <= rankExp && (cur == null || desc.iRankExp > cur.iRankExp))
+			{
+				cur = desc;
+			}
+		}
+		return cur;
+	}
+
 	public static void InitMatchNameTable()
 	{
 	}

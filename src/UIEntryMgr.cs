@@ -32,6 +32,9 @@ public class UIEntryMgr
 		{
 			case UIEntryFun.MAILBOX_ENTRY:
 				return new MailBoxEntryLogic(entryFun);
+			case UIEntryFun.PVP_BATTLE_ENTRY:
+			case UIEntryFun.QUALIFYING_ENTRY:
+				return new UIEntryLogic(entryFun);
 		}
 		return null;
 	}

@@ -426,4 +426,229 @@ public class ShopTests
         Assert.Equal("libao_3001", BagCache.GetWareIconName(3001));
         Assert.Equal("道具", BagCache.GetWareTypeName(BagCache.GetWareTypeById(3001)));
     }
+
+    // An activity row of type T, built inactive (as an asset is) and then shown.
+    private static T Row<T>(GameObject parent) where T : ActivityItemCtrl
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        go.transform.parent = parent.transform;
+        T row = go.AddComponent<T>();
+        row.targetLb = Add<UILabel>(go, "Target");
+        row.progressLb = Add<UILabel>(go, "Progress");
+        row.awardListGrid = Add<UIGrid>(go, "Awards");
+        row.unFinishedObj = Add<UIWidget>(go, "Go").gameObject;
+        if (row is BuyReturnActivityItemCtrl)
+        {
+            ((BuyReturnActivityItemCtrl)(object)row).buyItem = Add<BaseItemCtrl>(go, "Return");
+        }
+        go.SetActive(true);
+        return row;
+    }
+
+    private static ActivityItem Act(IdipActType type, int target, params int[] param)
+    {
+        return new ActivityItem { ActID = (uint)type * 100, ActType = type, iTargetAmount = target, paramList = new List<int>(param) };
+    }
+
+    private static void Click(GameObject go)
+    {
+        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    // A row shows its activity's name, tag and red dot; a click selects it, tells the detail to
+    // refresh, clears the red dot (also on the server) and keeps the seen activity ids.
+    [Fact]
+    public void ActivityToggleShowsItsActivityAndAClickClearsTheRedDot()
+    {
+        Online();
+        ActivityInfo info = CoreEntry.gameContext.ActivityInfo;
+        info.Activities.Add(Act(IdipActType.IdipActType_Recharge, 600));
+        GameServer.Instance.RedDots[(int)RedDotType.RedDotType_ActRecharge] = 1;
+        CoreEntry.gameContext.RedDotDataCache.SendHandleGetRedDotReq();
+        Assert.True(TestGame.RunUntil(() => RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_ActRecharge) != null, 10));
+
+        GameObject go = new GameObject("Toggle");
+        go.SetActive(false);
+        ActivityTypeInfo selected = null;
+        Callback<ActivityTypeInfo> onSelect = t => selected = t;
+        Messenger.AddListener("UIEvent_Refresh_Activity_Detail", onSelect);
+        try
+        {
+            ActivityToggleCtrl toggle = go.AddComponent<ActivityToggleCtrl>();
+            toggle.title = Add<UILabel>(go, "Title");
+            toggle.title2 = Add<UILabel>(go, "Title2");
+            toggle.toggle = Add<UIToggle>(go, "Toggle");
+            toggle.TagLabel = Add<UILabel>(go, "Tag");
+            toggle.TagSprite = Add<UISprite>(go, "TagBg");
+            toggle.redCtrl = Add<RedDotCustomItemCtrl>(go, "Red");
+            go.SetActive(true);
+            ActivityTypeInfo typeInfo = new ActivityTypeInfo { ActType = IdipActType.IdipActType_Recharge, TagType = 3 };
+            toggle.Show(typeInfo);
+            Assert.Equal("累计充值", toggle.title2.text);
+            Assert.Equal(new[] { "HOT", "hongsebiaoqian_huodong" }, new[] { toggle.TagLabel.text, toggle.TagSprite.spriteName });
+            Assert.True(toggle.redCtrl.gameObject.activeSelf);
+
+            Click(go);
+            Assert.Same(typeInfo, selected);
+            Assert.True(toggle.toggle.value);
+            Assert.False(toggle.redCtrl.gameObject.activeSelf);
+            Assert.Equal("100", info.GetMemoryIDs(IdipActType.IdipActType_Recharge));
+            Assert.True(TestGame.RunUntil(() => GameServer.Instance.RedDots[(int)RedDotType.RedDotType_ActRecharge] == 0, 10));
+
+            // Type 1 shows no tag, 2 the permanent one.
+            toggle.Show(new ActivityTypeInfo { ActType = IdipActType.IdipActType_Battle, TagType = 1 });
+            Assert.False(toggle.TagLabel.gameObject.activeSelf);
+            toggle.Show(new ActivityTypeInfo { ActType = IdipActType.IdipActType_Battle, TagType = 2 });
+            Assert.Equal("常驻", toggle.TagLabel.text);
+        }
+        finally
+        {
+            Messenger.RemoveListener("UIEvent_Refresh_Activity_Detail", onSelect);
+            info.Activities.Clear();
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    // Each row type builds its goal text from its parameters.
+    [Fact]
+    public void ActivityRowsShowTheirGoalText()
+    {
+        TestGame.Start();
+        GameObject root = new GameObject("Acts");
+        string slot = "moba/Prefabs/UI01/Bag/ItemSlot";
+        GameObject slotPrefab = new GameObject("ItemSlot");
+        slotPrefab.SetActive(false);
+        slotPrefab.AddComponent<BaseItemCtrl>();
+        Resources.Register(slot, slotPrefab);
+        try
+        {
+            RechargeActivityItemCtrl recharge = Row<RechargeActivityItemCtrl>(root);
+            ActivityItem rechargeAct = Act(IdipActType.IdipActType_Recharge, 600);
+            rechargeAct.iCount = 900;
+            recharge.UpdateItem(rechargeAct);
+            Assert.Equal(new[] { "累计充值600钻", "600/600" }, new[] { recharge.targetLb.text, recharge.progressLb.text });
+            Assert.False(recharge.unFinishedObj.activeSelf);
+
+            ConsumeActivityItemCtrl consume = Row<ConsumeActivityItemCtrl>(root);
+            consume.UpdateItem(Act(IdipActType.IdipActType_Consume, 300));
+            Assert.Equal("累计消费300钻", consume.targetLb.text);
+            InviteFriendActivityItemCtrl invite = Row<InviteFriendActivityItemCtrl>(root);
+            invite.UpdateItem(Act(IdipActType.IdipActType_InviteFriend, 5));
+            Assert.Equal("邀请5个好友", invite.targetLb.text);
+
+            SingleRechargeActivityItemCtrl single = Row<SingleRechargeActivityItemCtrl>(root);
+            ActivityItem singleAct = Act(IdipActType.IdipActType_SingleRecharge, 98, 1);
+            singleAct.startTime = new System.DateTime(2026, 3, 1, 9, 5, 0);
+            singleAct.endTime = new System.DateTime(2026, 3, 7, 23, 59, 0);
+            single.UpdateItem(singleAct);
+            Assert.Equal("3月1日9:5-3月7日23:59 单笔充值98钻石", single.targetLb.text);
+
+            BattleActivityItemCtrl battle = Row<BattleActivityItemCtrl>(root);
+            battle.UpdateItem(Act(IdipActType.IdipActType_Battle, 5, 0, 1, 14, 5, 1, 2, 0));
+            Assert.Equal("组队参与任意模式（人机除外）5场，并取得胜利", battle.targetLb.text);
+            battle.UpdateItem(Act(IdipActType.IdipActType_Battle, 3, 0, 0, 3, 3, 0, 2, 0));
+            Assert.Equal("参与5V5对战3场", battle.targetLb.text);
+
+            // A single-count goal is one match whatever its rounds; kills come before assists.
+            AssignHeroActivityItemCtrl assign = Row<AssignHeroActivityItemCtrl>(root);
+            assign.UpdateItem(Act(IdipActType.IdipActType_AssignHero, 1, 1, 3, 101, 0, 0, 5, 3, 2, 0));
+            Assert.Equal("使用铁卫，在1场排位赛中击杀3人", assign.targetLb.text);
+            assign.UpdateItem(Act(IdipActType.IdipActType_AssignHero, 4, 2, 14, 102, 1, 1, 4, 0, 0, 0));
+            Assert.Equal("使用灵狐，参与任意模式4场，并取得胜利", assign.targetLb.text);
+            assign.UpdateItem(Act(IdipActType.IdipActType_AssignHero, 1, 2, 3, 103, 1, 0, 0, 0, 6, 0));
+            Assert.Equal("使用飞羽，在5V5对战中助攻6次", assign.targetLb.text);
+
+            BuyReturnActivityItemCtrl buyReturn = Row<BuyReturnActivityItemCtrl>(root);
+            ActivityItem returnAct = Act(IdipActType.IdipActType_BuyReturn, 2, 2001, 4, (int)AwardType.足);
+            returnAct.startTime = new System.DateTime(2026, 5, 1);
+            returnAct.endTime = new System.DateTime(2026, 5, 3);
+            buyReturn.UpdateItem(returnAct);
+            Assert.Equal("5月1日至5月3日累计购买2次，返还铁卫魂石（放入背包）", buyReturn.targetLb.text);
+            Assert.Equal(4u, buyReturn.buyItem.ItemNum);
+
+            DuanWeiActivityItem duanWei = Row<DuanWeiActivityItem>(root);
+            duanWei.UpdateItem(Act(IdipActType.IdipActType_DuanWei, 1200));
+            Assert.Equal("达到黄金", duanWei.targetLb.text);
+            duanWei.UpdateItem(Act(IdipActType.IdipActType_DuanWei, -1));
+            Assert.Equal("", duanWei.targetLb.text);
+
+            // The exchange row shows what is given and what is got, in slots reused on refresh,
+            // and greys its button while the bag holds too few.
+            BagCache.SetBagWareNum(2001, 2);
+            GoodsExchangeActivityItemCtrl exchange = Row<GoodsExchangeActivityItemCtrl>(root);
+            exchange.UpdateItem(Act(IdipActType.IdipActType_GoodsExchange, 1, 1, 0));
+            exchange.UpdateItem(Act(IdipActType.IdipActType_GoodsExchange, 1, 1, 0));
+            Assert.Equal(2, exchange.awardListGrid.transform.childCount);
+            BaseItemCtrl give = exchange.awardListGrid.GetChild(0).GetComponent<BaseItemCtrl>();
+            BaseItemCtrl get = exchange.awardListGrid.GetChild(1).GetComponent<BaseItemCtrl>();
+            Assert.Equal(new[] { 2001u, 3u, 3001u, 1u }, new[] { give.ItemID, give.ItemNum, get.ItemID, get.ItemNum });
+            Assert.Equal("兑换限制次数 0/1", exchange.progressLb.text);
+            Assert.True(exchange.unFinishedObj.GetComponent<UIWidget>().Gray);
+        }
+        finally
+        {
+            Resources.Unregister(slot);
+            UnityEngine.Object.Destroy(slotPrefab);
+            UnityEngine.Object.Destroy(root);
+        }
+    }
+
+    // The unfinished button leads to ranked or PVP play, to the activity's entry screen, or to
+    // the exchange request (only when the bag holds enough).
+    [Fact]
+    public void UnfinishedActivityButtonsGoWhereTheirRowSends()
+    {
+        Online();
+        GameObject root = new GameObject("Acts");
+        int blurs = 0;
+        Callback onBlur = () => blurs++;
+        Messenger.AddListener("UI_StartBlur", onBlur);
+        try
+        {
+            BattleActivityItemCtrl battle = Row<BattleActivityItemCtrl>(root);
+            battle.UpdateItem(Act(IdipActType.IdipActType_Battle, 3, 0, 0, 3, 3, 0, 2, 0));
+            Click(battle.unFinishedObj);
+            Assert.Equal(UIEntryFun.PVP_BATTLE_ENTRY, UIEntryMgr.Instance.CurrentEntryLogic.EntryFun);
+            AssignHeroActivityItemCtrl assign = Row<AssignHeroActivityItemCtrl>(root);
+            assign.UpdateItem(Act(IdipActType.IdipActType_AssignHero, 1, 4, 3, 101, 0, 0, 5, 3, 2, 0));
+            Click(assign.unFinishedObj);
+            Assert.Equal(UIEntryFun.QUALIFYING_ENTRY, UIEntryMgr.Instance.CurrentEntryLogic.EntryFun);
+            UIEntryMgr.Instance.Exit(true);
+
+            SingleRechargeActivityItemCtrl single = Row<SingleRechargeActivityItemCtrl>(root);
+            ActivityItem none = Act(IdipActType.IdipActType_SingleRecharge, 98, 1);
+            single.UpdateItem(none);
+            Click(single.unFinishedObj);
+            Assert.Null(UIEntryMgr.Instance.CurrentEntryLogic);
+            ActivityItem toMail = Act(IdipActType.IdipActType_SingleRecharge, 98, 1);
+            toMail.gotoEntry = UIEntryFun.MAILBOX_ENTRY;
+            single.UpdateItem(toMail);
+            Click(single.unFinishedObj);
+            Assert.IsType<MailBoxEntryLogic>(UIEntryMgr.Instance.CurrentEntryLogic);
+            Assert.Equal(1, blurs);
+            UIEntryMgr.Instance.Exit(true);
+
+            GameServer.Instance.Transfers[1] = CoreEntry.dataMgr.GetGameData<WareTransferDesc>(1);
+            GameServer.Instance.Wares[2001] = 3;
+            GameServer.Instance.Wares[3001] = 0;
+            BagCache.SetBagWareNum(2001, 2);
+            GoodsExchangeActivityItemCtrl exchange = Row<GoodsExchangeActivityItemCtrl>(root);
+            exchange.UpdateItem(Act(IdipActType.IdipActType_GoodsExchange, 1, 1));
+            int sent = Handled(CSMsgID.CS_MSGID_GOODS_EXCHANGE_REQ);
+            Click(exchange.unFinishedObj);
+            TestGame.Frames(3);
+            Assert.Equal(sent, Handled(CSMsgID.CS_MSGID_GOODS_EXCHANGE_REQ));
+            BagCache.SetBagWareNum(2001, 3);
+            Click(exchange.unFinishedObj);
+            Assert.True(TestGame.RunUntil(() => BagCache.GetBagWareNum(3001) == 1, 10));
+            Assert.Equal(0u, BagCache.GetBagWareNum(2001));
+        }
+        finally
+        {
+            Messenger.RemoveListener("UI_StartBlur", onBlur);
+            UIEntryMgr.Instance.Exit(true);
+            UnityEngine.Object.Destroy(root);
+        }
+    }
 }

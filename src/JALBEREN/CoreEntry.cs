@@ -44,6 +44,7 @@ namespace JALBEREN
 			NetConnect.Init();
 			mallMsgProcess = new Moba.MallMsgProcess();
 			mallMsgProcess.Init();
+			gameContext.ActivityInfo.Init();
 			gameContext.RedDotDataCache.Init();
 			DataCenter.MailBoxDataCache.Init();
 		}

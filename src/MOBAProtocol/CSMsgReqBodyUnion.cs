@@ -13,6 +13,7 @@ namespace MOBAProtocol
 		public CSAwardBoxDrawReq stAwardBoxDrawReq = new CSAwardBoxDrawReq();
 		public CSShopMallBuyWareReq stBuyWareReq = new CSShopMallBuyWareReq();
 		public CSOpenRandomValueGiftReq stOpenRandomValueGiftReq = new CSOpenRandomValueGiftReq();
+		public CSGoodsExchangeReq stGoodsExchangeReq = new CSGoodsExchangeReq();
 		public CSGetMailListReq stGetMailListReq = new CSGetMailListReq();
 		public CSFetchMailAcceReq stFetchMailAcceReq = new CSFetchMailAcceReq();
 		public CSGetRedDotReq stGetRedDotReq = new CSGetRedDotReq();

@@ -32,6 +32,7 @@ namespace MOBAProtocol
 		public CSGetShopMallListRes stGetShopMallListRes = new CSGetShopMallListRes();
 		public CSShopMallBuyWareRes stShopMallBuyWareRes = new CSShopMallBuyWareRes();
 		public CSOpenRandomValueGiftRes stOpenRandomValueGiftRes = new CSOpenRandomValueGiftRes();
+		public CSGoodsExchangeRes stGoodsExchangeRes = new CSGoodsExchangeRes();
 		public CSGetMailListRes stGetMailListRes = new CSGetMailListRes();
 		public CSFetchMailAcceRes stFetchMailAcceRes = new CSFetchMailAcceRes();
 		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();

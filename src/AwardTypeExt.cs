@@ -1,0 +1,6 @@
+public enum AwardTypeExt
+{
+	MONEY = 1,
+	ITEM = 2,
+	HERO = 3,
+}

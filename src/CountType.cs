@@ -1,0 +1,5 @@
+public enum CountType
+{
+	single = 0,
+	accumulate = 1,
+}
