@@ -10,7 +10,7 @@ public class HeroSkinMgr
 	public static int GetHeroIdBySkinId(int skinID)
 	{
 		HeroSkinDesc skin = CoreEntry.dataMgr.GetGameData<HeroSkinDesc>(skinID);
-		return skin != null ? skin.wHeroID : 0;
+		return skin != null ? skin.iHeroID : 0;
 	}
 
 	public static string GetSkinNameByID(int skinID)

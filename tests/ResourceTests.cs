@@ -66,9 +66,15 @@ public class ResourceTests
         Assert.Equal(new Color32(200, 0, 0, 255).ToString(), ((Color32)tex.GetPixel(0, tex.height - 1)).ToString());
         Assert.True(BundleLoaded("skin_1001"));
         Assert.Same(tex, ResProxy.Res.LoadImediately<Texture2D>("Texture/Skin/Skin_1001"));
+        Loaded shop = new Loaded();
+        ResProxy.Res.Load<Texture2D>("texture/skin/skin_1001", shop, true, "ShopPanel");
+        Assert.True(TestGame.RunUntil(() => shop.Codes.Count > 0, 10));
+        Assert.Same(tex, shop.Obj);
         TestGame.Frames(120);
         Assert.True(BundleLoaded("skin_1001"));
         ResProxy.Res.ReleaseCachedAb("SkinPanel");
+        Assert.True(BundleLoaded("skin_1001"));
+        ResProxy.Res.ReleaseCachedAb("ShopPanel");
         Assert.False(BundleLoaded("skin_1001"));
 
         // Without the cache the loader's reference is dropped after the load and the bundle is unloaded 3 s later.
@@ -654,6 +660,61 @@ public class ResourceTests
         finally
         {
             UnityEngine.Object.DestroyImmediate(fx);
+        }
+    }
+    [Fact]
+    public void SkinResMgrLoadsThroughItemResMgrAndSliderStepsItsNumber()
+    {
+        TestGame.Start();
+        List<Texture> got = new List<Texture>();
+        SkinResMgr.LoadSkinRes("Texture/Skin/Skin_1001", t => got.Add(t));
+        SkinResMgr.LoadBigSkin("Texture/Skin/Skin_1001", t => got.Add(t));
+        Assert.Empty(got);
+        Assert.True(TestGame.RunUntil(() => got.Count == 2, 10));
+        Assert.Equal(8, got[0].width);
+        Assert.Same(got[0], got[1]);
+        SkinResMgr.LoadSkinRes("Texture/Skin/Skin_1001", t => got.Add(t));
+        Assert.Same(got[0], got[2]);
+
+        GameObject panel = new GameObject("SliderPanel");
+        SliderCtrl slider = panel.AddComponent<SliderCtrl>();
+        slider.Slider = panel.AddComponent<UISlider>();
+        slider.Add = new GameObject("Add");
+        slider.Sub = new GameObject("Sub");
+        slider.Add.transform.parent = panel.transform;
+        slider.Sub.transform.parent = panel.transform;
+        List<uint> values = new List<uint>();
+        try
+        {
+            TestGame.Frames(1);
+            slider.OnShow(new SliderCtrl.SliderParam(1, 2, 4, v => values.Add(v)));
+            Assert.Equal(0.5f, slider.Slider.value);
+            slider.Add.SendMessage("OnClick");
+            Assert.Equal(3u, slider.GetCurrentValue());
+            Assert.Equal(0.75f, slider.Slider.value);
+            slider.Add.SendMessage("OnClick");
+            slider.Add.SendMessage("OnClick");
+            Assert.Equal(4u, slider.GetCurrentValue());
+            Assert.Equal(1f, slider.Slider.value);
+            for (int i = 0; i < 4; i++) slider.Sub.SendMessage("OnClick");
+            Assert.Equal(1u, slider.GetCurrentValue());
+            Assert.Equal(0.25f, slider.Slider.value);
+            Assert.Equal(new uint[] { 2, 3, 4, 3, 2, 1 }, values.ToArray());
+
+            // Held down, the plus button steps the slider by 0.1 every 0.2 s.
+            slider.Add.SendMessage("OnPress", true);
+            TestGame.Frames(9);
+            Assert.Equal(0.35f, slider.Slider.value, 3);
+            TestGame.Frames(6);
+            Assert.Equal(0.45f, slider.Slider.value, 3);
+            slider.Add.SendMessage("OnPress", false);
+            TestGame.Frames(14);
+            Assert.Equal(0.45f, slider.Slider.value, 3);
+            Assert.Equal(1u, slider.GetCurrentValue());
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(panel);
         }
     }
 }

@@ -9,6 +9,8 @@ namespace JALBEREN
 	public class GameContext
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
+		public int OwnerPlayerObjID;
+		public int MobaPlayerID;
 		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
 		public ActivityInfo ActivityInfo = new ActivityInfo();
 		public MallCache MallInfo = new MallCache();

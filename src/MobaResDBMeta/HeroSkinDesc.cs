@@ -2,8 +2,10 @@ namespace MobaResDBMeta
 {
 	public class HeroSkinDesc
 	{
-		public ushort wSkinID;
-		public ushort wHeroID;
+		public int iSkinID;
+		public int iHeroID;
+		public byte[] szModel;
+		public byte[] szLowModel;
 		public byte[] szSkinName;
 		public byte[] szIcon;
 	}
