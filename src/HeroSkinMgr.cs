@@ -21,6 +21,6 @@ public class HeroSkinMgr
 
 	public static bool HasHeroById(int heroID)
 	{
-		return HeroCache.m_ownHeroes.Contains(heroID);
+		return HeroCache.GetHeroSeverDataByID(heroID) != null;
 	}
 }

@@ -89,7 +89,8 @@ public class MallCache
 			}
 			else if ((MainlandDropType)acce.bWareType == MainlandDropType.MainlandDropType_Hero)
 			{
-				HeroCache.m_ownHeroes.Add((int)HeroCache.GetRealHeroIDBy(acce.dwWareID));
+				int heroID = (int)HeroCache.GetRealHeroIDBy(acce.dwWareID);
+				HeroCache.m_heroServerData[heroID] = new HeroDataCS { iHeroID = heroID };
 				Messenger.Broadcast<int>("Event_CSHeroChangedRes", (int)acce.dwWareID);
 			}
 		}

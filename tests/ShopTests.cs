@@ -116,7 +116,7 @@ public class ShopTests
         Messenger.RemoveListener("Event_CSHeroChangedRes", onChanged);
         Assert.Equal(102, changed);
         Assert.True(HeroSkinMgr.HasHeroById(102));
-        HeroCache.m_ownHeroes.Remove(102);
+        HeroCache.m_heroServerData.Remove(102);
     }
 
     private static T Add<T>(GameObject parent, string name) where T : Component
@@ -133,7 +133,7 @@ public class ShopTests
     {
         Online();
         LoadShop();
-        HeroCache.m_ownHeroes.Add(103);
+        HeroCache.m_heroServerData[103] = new HeroDataCS { iHeroID = 103 };
         GameObject store = new GameObject("DianQuan");
         store.SetActive(false);
         try
@@ -189,8 +189,8 @@ public class ShopTests
         finally
         {
             UnityEngine.Object.Destroy(store);
-            HeroCache.m_ownHeroes.Remove(102);
-            HeroCache.m_ownHeroes.Remove(103);
+            HeroCache.m_heroServerData.Remove(102);
+            HeroCache.m_heroServerData.Remove(103);
             TestGame.Frames(1);
         }
     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using JALBEREN;
+using MOBAProtocol;
 using MobaResDBMeta;
 
 namespace Moba
@@ -13,8 +14,16 @@ namespace Moba
 		// A hero sold for a limited time carries this flag added to its id.
 		public const uint LIMIT_HERO_FLAG = 10000;
 		public static List<int> CurHeroList = new List<int>();
-		public static HashSet<int> m_ownHeroes = new HashSet<int>();
+		public static Dictionary<int, HeroDataCS> m_heroServerData = new Dictionary<int, HeroDataCS>();
 		private static readonly string[] s_colorBorders = { "green", "green", "blue", "purple", "orange" };
+
+		// Null when the player does not own the hero.
+		public static HeroDataCS GetHeroSeverDataByID(int heroID)
+		{
+			HeroDataCS data;
+			m_heroServerData.TryGetValue(heroID, out data);
+			return data;
+		}
 
 		public static uint GetRealHeroIDBy(uint heroID)
 		{
