@@ -285,13 +285,19 @@ public class ShopTests
             Assert.Equal(1, slot.bDrawTimes);
             Assert.Equal(1, slot.bPayDrawTimes);
 
-            // A box the server does not have is not drawn.
+            // A box the server does not have is not drawn; a refused draw frees the locked input.
             CoreEntry.mallMsgProcess.DrawAwardBoxReq(9, 1, 0, 0);
             TestGame.Frames(4);
+            Assert.Equal(1, drawn);
+            UICamera.ProhibitUI = true;
+            server.FailNext(CSMsgID.CS_MSGID_AWARDBOX_DRAW_REQ, ErrCodeDefine.MOBAErrCode_ParameterNotMatch);
+            CoreEntry.mallMsgProcess.DrawAwardBoxReq(3, 2, 0, 0);
+            Assert.True(TestGame.RunUntil(() => !UICamera.ProhibitUI, 10));
             Assert.Equal(1, drawn);
         }
         finally
         {
+            UICamera.ProhibitUI = false;
             Messenger.RemoveListener("UI_DrawAwardBoxSuccess", onDrawn);
         }
     }
