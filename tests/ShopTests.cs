@@ -10,17 +10,11 @@ using Xunit;
 // stand-in.
 public class ShopTests
 {
-    // Signed in to a server that is up.
+    // Signed in to a server that is up, the sign-in reply back.
     private static void Online()
     {
-        TestGame.Start();
-        GameServer.Instance.Online = true;
-        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-        {
-            CoreEntry.NetConnect.ReLoginSuccess();
-        }
+        TestGame.Online();
         Assert.True(TestGame.RunUntil(() => CoreEntry.gameContext.loginLogic.LoginStatus == LOGINSTATUS.LoginSuccess));
-        TipsMgr.CurrentSysTips = null;
     }
 
     private static int Handled(CSMsgID msgId)

@@ -66,7 +66,12 @@ public class SkillTests
 		PVCGuideAims aims = new PVCGuideAims { mDirEffect = "Fx/Dir" };
 		flow.nodes.AddRange(new SkillNode[] { hurt, new ActorCopy(), chain, aims });
 
-		Assert.Equal(new[] { "fx/hit", "fx/hit", "a/one", "b/two", "b/two" }, flow.FindRes());
+		List<string> found = new List<string>();
+		foreach (SkillNode node in flow.nodes)
+		{
+			found.AddRange((string[])NodeCloneHelper.FindRes((dynamic)node));
+		}
+		Assert.Equal(new[] { "fx/hit", "fx/hit", "a/one", "b/two", "b/two" }, found);
 		Assert.Equal("fx/dir", aims.mDirEffect);
 	}
 
@@ -93,19 +98,8 @@ public class SkillTests
 	// Signed in, the battle link up and a battle with these actors running.
 	private static void EnterBattle(params BattleActor[] actors)
 	{
-		TestGame.Start();
-		GameServer.Instance.Online = true;
-		if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-		{
-			CoreEntry.NetConnect.ReLoginSuccess();
-		}
-		Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
-		bool started = false;
-		Callback<ulong> onStart = time => started = true;
-		Messenger.AddListener("Event_CSMatchStartNotify", onStart);
-		NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
-		Assert.True(TestGame.RunUntil(() => started, 10));
-		Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
+		TestGame.Online();
+		TestGame.EnterArenaMatch();
 		BattleDriver.Instance.CurrentBattle = new Battle();
 		ActorContainerImp.Create();
 		foreach (BattleActor actor in actors)

@@ -12,5 +12,6 @@ namespace JALBEREN
 	public class GamePlayData
 	{
 		public int HDWaveTimeOffset;
+		public float BattleTimeSec;
 	}
 }
