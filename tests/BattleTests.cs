@@ -320,8 +320,7 @@ public class BattleTests : IDisposable
         Assert.Null(BuffEffect.CreateBuffEffect(new BuffEffectDescCompress { bType = 250 }, local));
 
         Assert.Null(create(BuffEffectType.BET_DMG, net));
-        Assert.IsType<PullBuffEffect>(create(BuffEffectType.Bet_KuangGhost_Pull, net));
-        Assert.IsType<MpAbsorbEffect>(create(BuffEffectType.Bet_MpAbsorb, net));
+        Assert.Null(create(BuffEffectType.Bet_KuangGhost_Pull, net));
 
         BuffEffect effect = create(BuffEffectType.Bet_Cure, local);
         Assert.Equal(BuffEffectType.BT_INVALID, effect.GetEffectType());

@@ -6,10 +6,5 @@ namespace ZennoNo
 		{
 			return new MpAbsorbEffect();
 		}
-
-		public override bool CtrlByNet(MobaResDBMeta.BuffEffectDescCompress effDesc)
-		{
-			return false;
-		}
 	}
 }
