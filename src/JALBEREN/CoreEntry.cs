@@ -14,6 +14,8 @@ namespace JALBEREN
 		public static ResourceMgr resourceMgr;
 		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
+		public static MemoryServerMgr memoryServerMgr;
+		public static VoiceManager voiceManager;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 		public static TransActionMgr transActionMgr;
@@ -30,6 +32,7 @@ namespace JALBEREN
 			gameContext = new GameContext();
 			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
+			memoryServerMgr = new MemoryServerMgr();
 			gameObject.AddComponent<AppMgr>();
 			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
@@ -49,6 +52,9 @@ namespace JALBEREN
 			gameContext.ActivityInfo.Init();
 			gameContext.RedDotDataCache.Init();
 			DataCenter.MailBoxDataCache.Init();
+			gameObject.AddComponent<ApolloMgr>();
+			voiceManager = gameObject.AddComponent<VoiceManager>();
+			VoiceMsgProcess.Init();
 		}
 
 		public bool IsReplaying()

@@ -8,6 +8,12 @@ namespace Moba
 	/// </summary>
 	public class UIGlobalMethods
 	{
+		// The folder where the game keeps its own documents.
+		public static string GetDocumentPath()
+		{
+			return UnityEngine.Application.persistentDataPath;
+		}
+
 		public static string GetTipsPromptBoxString(int id)
 		{
 			return CoreEntry.dataMgr.GetString(id);
@@ -17,6 +23,16 @@ namespace Moba
 		public static bool IsShowHero(int heroID)
 		{
 			return CoreEntry.dataMgr.GetGameData<HeroDescCompress>(heroID) != null;
+		}
+
+		public static void ShowPromptMessageBox(int id)
+		{
+			MessageBox.ShowSingle(GetTipsPromptBoxString(id));
+		}
+
+		public static void ShowPromptTips(int id)
+		{
+			TipsMgr.ShowSysTips(GetTipsPromptBoxString(id));
 		}
 
 		/// <summary>
