@@ -21,6 +21,7 @@ namespace JALBEREN
 		public static TransActionMgr transActionMgr;
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
+		public static Moba.MallMsgProcess mallMsgProcess;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
 
@@ -46,6 +47,9 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			mallMsgProcess = new Moba.MallMsgProcess();
+			mallMsgProcess.Init();
+			gameContext.ActivityInfo.Init();
 			gameContext.RedDotDataCache.Init();
 			DataCenter.MailBoxDataCache.Init();
 			gameObject.AddComponent<ApolloMgr>();

@@ -27,6 +27,12 @@ namespace MOBAProtocol
 		public CSSummonerSkillNotify stSummonerSkillNotify = new CSSummonerSkillNotify();
 		public CSAsyncArenaEnterRes stAsyncArenaEnterRes = new CSAsyncArenaEnterRes();
 		public CSAsyncArenaFinishRes stAsyncArenaFinishRes = new CSAsyncArenaFinishRes();
+		public DrawPriceInfoRes stAwardBoxInfoRes = new DrawPriceInfoRes();
+		public CSDrawAwardBoxResultRes stAwardBoxDrawRes = new CSDrawAwardBoxResultRes();
+		public CSGetShopMallListRes stGetShopMallListRes = new CSGetShopMallListRes();
+		public CSShopMallBuyWareRes stShopMallBuyWareRes = new CSShopMallBuyWareRes();
+		public CSOpenRandomValueGiftRes stOpenRandomValueGiftRes = new CSOpenRandomValueGiftRes();
+		public CSGoodsExchangeRes stGoodsExchangeRes = new CSGoodsExchangeRes();
 		public CSGetMailListRes stGetMailListRes = new CSGetMailListRes();
 		public CSFetchMailAcceRes stFetchMailAcceRes = new CSFetchMailAcceRes();
 		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();

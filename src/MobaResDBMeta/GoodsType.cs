@@ -4,5 +4,6 @@ namespace MobaResDBMeta
 	{
 		GoodsType_hero = 1,
 		GoodsType_skin = 2,
+		GoodsType_ware = 3,
 	}
 }

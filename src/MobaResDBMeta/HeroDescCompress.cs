@@ -4,5 +4,8 @@ namespace MobaResDBMeta
 	{
 		public int iID;
 		public string szName;
+		public string szDesc;
+		public string szIcon;
+		public byte bDefaultColor;
 	}
 }
