@@ -1,6 +1,4 @@
 public enum AwardTypeExt
 {
-	MONEY = 1,
 	ITEM = 2,
-	HERO = 3,
 }

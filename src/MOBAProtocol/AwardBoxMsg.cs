@@ -43,7 +43,5 @@ namespace MOBAProtocol
 
 	public enum ScoreAwardBoxType
 	{
-		ScoreAwardBoxType_Free = 0,
-		ScoreAwardBoxType_Score = 1,
 	}
 }

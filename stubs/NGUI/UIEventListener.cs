@@ -10,8 +10,6 @@ public class UIEventListener : MonoBehaviour
     public delegate void VectorDelegate(GameObject go, Vector2 delta);
     public delegate void ObjectDelegate(GameObject go, GameObject obj);
     public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
-
-    [System.NonSerialized] public object parameter;
     [System.NonSerialized] public VoidDelegate onClick;
     [System.NonSerialized] public VoidDelegate onDoubleClick;
     [System.NonSerialized] public BoolDelegate onHover;
