@@ -206,9 +206,6 @@ public abstract class UITweener : MonoBehaviour
         comp.enabled = true;
         return comp;
     }
-
-    public virtual void SetStartToCurrentValue() { }
-    public virtual void SetEndToCurrentValue() { }
 }
 
 public class TweenPosition : UITweener
@@ -236,9 +233,6 @@ public class TweenPosition : UITweener
         if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
         return comp;
     }
-
-    public override void SetStartToCurrentValue() { from = value; }
-    public override void SetEndToCurrentValue() { to = value; }
 }
 
 public class TweenScale : UITweener
@@ -260,9 +254,6 @@ public class TweenScale : UITweener
         if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
         return comp;
     }
-
-    public override void SetStartToCurrentValue() { from = value; }
-    public override void SetEndToCurrentValue() { to = value; }
 }
 
 // Fades the widget or panel on its object, or else its renderer's material.
@@ -312,7 +303,4 @@ public class TweenAlpha : UITweener
         if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
         return comp;
     }
-
-    public override void SetStartToCurrentValue() { from = value; }
-    public override void SetEndToCurrentValue() { to = value; }
 }
