@@ -9,6 +9,7 @@ namespace JALBEREN
 	{
 		public List<int> unlockedSummonerSkills = new List<int>();
 		private int m_buyArmCheckSeq;
+		public Dictionary<int, int> campTotalMoney = new Dictionary<int, int>();
 
 		public void UnlockSummonerSkill(byte skillNum, int[] skillIds)
 		{
@@ -19,6 +20,25 @@ namespace JALBEREN
 					unlockedSummonerSkills.Add(skillIds[i]);
 				}
 			}
+		}
+
+		// A camp's money, summed over its players in the battle statistics.
+		public void CalcCampTotalMoney(int campID, MOBAProtocol.PvpBattleStatistic statistic)
+		{
+			int total = 0;
+			for (int i = 0; i < statistic.iCampNum && i < statistic.astCampStatistic.Length; i++)
+			{
+				MOBAProtocol.PvpCampStatistic camp = statistic.astCampStatistic[i];
+				if (camp.iCampID != campID)
+				{
+					continue;
+				}
+				for (int j = 0; j < camp.iPlayerNum && j < camp.astPlayerStatistic.Length; j++)
+				{
+					total += camp.astPlayerStatistic[j].iMoney;
+				}
+			}
+			campTotalMoney[campID] = total;
 		}
 
 		public int GetBuyArmCheckSeq()

@@ -17,6 +17,7 @@ namespace JALBEREN
 		public static TransActionMgr transActionMgr;
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
+		public static MemoryServerMgr memoryServerMgr;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
 
@@ -26,6 +27,7 @@ namespace JALBEREN
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
 			configMgr = new ConfigMgr();
+			memoryServerMgr = new MemoryServerMgr();
 			gameObject.AddComponent<AppMgr>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
@@ -39,6 +41,10 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			gameContext.NameSetMgr.Init();
+			gameContext.PVPMatchRecordMgr.Init();
+			gameContext.LeagueDataCache.Init();
+			gameContext.LeagueChatMgr.Init();
 		}
 
 		public bool IsReplaying()

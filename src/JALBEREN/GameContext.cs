@@ -18,6 +18,15 @@ namespace JALBEREN
 		public BattleTeamType battleTeamType;
 		public CSTeam myTeam;
 		public CSTeam enemyTeam;
+		public NameSetMgr NameSetMgr = new NameSetMgr();
+		public PVPMatchRecordMgr PVPMatchRecordMgr = new PVPMatchRecordMgr();
+		public LeagueDataCache LeagueDataCache = new LeagueDataCache();
+		public LeagueChatMgr LeagueChatMgr = new LeagueChatMgr();
+
+		public ulong playerRoleId
+		{
+			get { return mGameRole.PlayerId; }
+		}
 
 		// The player's own team first, then the other.
 		public void InitByPVPTeam(CSTeam selfTeam, CSTeam otherTeam)

@@ -10,11 +10,27 @@ namespace MOBAProtocol
 		public CSClientTlogDataReq stClientTlogDataReq = new CSClientTlogDataReq();
 		public CSFinishPvpBattleReq stFinishPvpBattleReq = new CSFinishPvpBattleReq();
 		public CSAsyncArenaEnterReq stAsyncArenaEnterReq = new CSAsyncArenaEnterReq();
+		public CSRandNameReq stRandNameReq = new CSRandNameReq();
+		public CSChangeNameReq stChangeNameReq = new CSChangeNameReq();
+		public CSQueryPlayerSimRoleReq stQueryPlayerSimRoleReq = new CSQueryPlayerSimRoleReq();
+		public CSSavePvpResultRecordReq stSavePvpResultRecordReq = new CSSavePvpResultRecordReq();
+		public CSChatReq stChatReq = new CSChatReq();
+		public CSLeagueGetDetailReq stLeagueGetDetailReq = new CSLeagueGetDetailReq();
+		public CSLeagueRedPacketStateReq stLeagueRedPacketStateReq = new CSLeagueRedPacketStateReq();
+		public CSLeagueRoomStateReq stLeagueRoomStateReq = new CSLeagueRoomStateReq();
+		public CSUpdateBeginerGuideDataReq stUpdateBeginerGuideDataReq = new CSUpdateBeginerGuideDataReq();
+		public CSRecordGuideStepReq stRecordGuideStepReq = new CSRecordGuideStepReq();
+		public CSClientRewardReq stClientRewardReq = new CSClientRewardReq();
 
 		public void construct(long selector)
 		{
 			construct();
 			iSelector = selector;
+		}
+
+		public void construct(CSMsgID selector)
+		{
+			construct((long)selector);
 		}
 	}
 

@@ -27,6 +27,16 @@ namespace MOBAProtocol
 		public CSSummonerSkillNotify stSummonerSkillNotify = new CSSummonerSkillNotify();
 		public CSAsyncArenaEnterRes stAsyncArenaEnterRes = new CSAsyncArenaEnterRes();
 		public CSAsyncArenaFinishRes stAsyncArenaFinishRes = new CSAsyncArenaFinishRes();
+		public CSRandNameRes stRandNameRes = new CSRandNameRes();
+		public CSChangeNameRes stChangeNameRes = new CSChangeNameRes();
+		public CSPlayerSimRoleRes stPlayerSimRoleRes = new CSPlayerSimRoleRes();
+		public CSGetPvpResultRecordRes stGetPvpResultRecordRes = new CSGetPvpResultRecordRes();
+		public CSSavePvpResultRecordRes stSavePvpResultRecordRes = new CSSavePvpResultRecordRes();
+		public CSPvpResultRecordUpdateNotify stPvpResultRecordUpdateNotify = new CSPvpResultRecordUpdateNotify();
+		public CSChatRes stChatRes = new CSChatRes();
+		public CSChatNotify stChatNotify = new CSChatNotify();
+		public CSLeagueRedPacketStateRes stLeagueRedPacketStateRes = new CSLeagueRedPacketStateRes();
+		public CSLeagueRoomStateRes stLeagueRoomStateRes = new CSLeagueRoomStateRes();
 	}
 
 	public class CSHeartBeatRes : ProtoData

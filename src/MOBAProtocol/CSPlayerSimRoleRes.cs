@@ -16,4 +16,10 @@ namespace MOBAProtocol
 		public byte bPlayerNum;
 		public CSSimRole[] astPlayerList = NewArray<CSSimRole>(10);
 	}
+
+	public class CSQueryPlayerSimRoleReq : ProtoData
+	{
+		public byte bPlayerNum;
+		public ulong[] RoleIDList = new ulong[10];
+	}
 }

@@ -3,6 +3,9 @@ namespace MOBAProtocol
 	public enum ErrCodeDefine
 	{
 		Err_OK = 0,
+		ERR_OK = 0,
+		ERR_SUCCESS = 0,
+		SUCC = 0,
 
 		MOBAErrCode_AccountNotFound = 101,
 		MOBAErrCode_Login_Passwork = 102,
@@ -61,5 +64,12 @@ namespace MOBAProtocol
 		Err_Get_Card_Cooling_Time_Not_Arrive = 10902,
 		Err_High_Power_Card_Not_Active = 10903,
 		Err_13568_ChannelKey_Is_Invalid = 13568,
+		ERR_CHAT_BAN_CANNT_CHAT = 8801,
+		ERR_CHAT_INVALID_CHN = 8802,
+		ERR_CHAT_SELF_NOT_IN_TEAM = 8803,
+		ERR_CHAT_GROUP_DISMISS = 8804,
+		ERR_CHAT_PLAT_BLOCKED = 8805,
+		ERR_CHAT_INVALID_CONTENT = 8806,
+		ERR_CHAT_INVALID_PARM = 8807,
 	}
 }

@@ -97,5 +97,11 @@ namespace Moba
 		{
 			isPaused = pause;
 		}
+
+		// The battle's statistics changed: the screens showing them refresh.
+		public void OnStatices()
+		{
+			Messenger.Broadcast("UI_BattleStaticesUpdate");
+		}
 	}
 }

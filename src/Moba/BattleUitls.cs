@@ -27,5 +27,13 @@ namespace Moba
 		{
 			return CurrentBattle != null ? CurrentBattle.ownerControlledActor : null;
 		}
+
+		/// <summary>
+		/// Camp ids of the battle statistics: blue is 1, red is 2.
+		/// </summary>
+		public static int ConvertTeamIDToCampID(BattleTeamType teamType)
+		{
+			return teamType == BattleTeamType.TeamType_Red ? 2 : 1;
+		}
 	}
 }

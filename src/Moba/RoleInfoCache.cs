@@ -10,6 +10,7 @@ namespace Moba
 		public static CSPlayerBase playerBase = new CSPlayerBase();
 		public static PlayerBattleInfoCS PlayerBattleInfo = new PlayerBattleInfoCS();
 		public static object QualifyingSeasonData;
+		public static ulong LeagueID;
 
 		public static ulong playerID
 		{

@@ -1,0 +1,10 @@
+public enum EChatChn
+{
+	All = 0,
+	World = 1,
+	Private = 2,
+	System = 3,
+	League = 4,
+	LeagueTeam = 5,
+	LeagueRedPacket = 6,
+}

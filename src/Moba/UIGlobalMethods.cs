@@ -1,0 +1,47 @@
+using JALBEREN;
+
+namespace Moba
+{
+	/// <summary>
+	/// Helpers the screens share.
+	/// </summary>
+	public class UIGlobalMethods
+	{
+		public static string GetTipsPromptBoxString(int id)
+		{
+			return CoreEntry.dataMgr.GetString(id);
+		}
+
+		// The error table's text for a server error code.
+		public static string GetTipsErrString(int errCode)
+		{
+			return CoreEntry.dataMgr.GetString(errCode);
+		}
+
+		public static void ShowPromptTips(int id)
+		{
+			TipsMgr.ShowSysTips(GetTipsPromptBoxString(id));
+		}
+
+		public static void ShowNetErrorMessageBox(int errCode)
+		{
+			MessageBox.Show(GetTipsErrString(errCode), MessageBoxType.MBT_OK, null, null, MESSAGEBOXTYPE.Both);
+		}
+
+		public static void ShowNetErrorInfoMessageBox(int errCode)
+		{
+			ShowNetErrorMessageBox(errCode);
+		}
+
+		// Whether the runes system is open in this version.
+		public static bool IsOpenRunes()
+		{
+			return false;
+		}
+
+		public static bool IsOpenQualifying()
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class BaseConfig
+	{
+		public int dwID;
+		public int iValue;
+	}
+}

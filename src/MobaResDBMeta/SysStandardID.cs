@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public enum SysStandardID
+	{
+		ChangeNameTime = 101,
+		ConstPayName = 102,
+	}
+}

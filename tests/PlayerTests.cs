@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using JALBEREN;
+using Moba;
+using MOBAProtocol;
+using UnityEngine;
+using Xunit;
+
+// The player's own jobs from the program's start: names, match records, league chat, the system
+// guide, the event report and the player and hero screens.
+public class PlayerTests
+{
+    // The client signed in to a server that is up, with no dialog or tip left over.
+    private static void Online()
+    {
+        TestGame.Start();
+        GameServer.Instance.Online = true;
+        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
+        {
+            CoreEntry.NetConnect.ReLoginSuccess();
+        }
+        Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
+        TestGame.Frames(2);
+        if (MessageBox.IsShowing) MessageBox.Press(false);
+        TipsMgr.CurrentSysTips = null;
+    }
+
+    private static bool WaitFor(string eventName, int frames = 10)
+    {
+        bool seen = false;
+        Callback onEvent = () => seen = true;
+        Messenger.AddListener(eventName, onEvent);
+        try
+        {
+            return TestGame.RunUntil(() => seen, frames);
+        }
+        finally
+        {
+            Messenger.RemoveListener(eventName, onEvent);
+        }
+    }
+
+    // ---- Names ----
+
+    [Fact]
+    public void RandomNamesComeInTurnAndMoreAreAskedForWhenNoneAreLeft()
+    {
+        Online();
+        int id;
+        GameServer.Instance.RandNameCount = 3;
+        NameSetMgr.SendGetNameReq();
+        Assert.True(WaitFor("UI_ServerNameHasCome"));
+        string first = NameSetMgr.GetNextValidName(out id);
+        Assert.Equal(0, id);
+        string second = NameSetMgr.GetNextValidName(out id);
+        string third = NameSetMgr.GetNextValidName(out id);
+        Assert.Equal(2, id);
+        Assert.Equal(3, new HashSet<string> { first, second, third }.Count);
+        // All three handed out: the pool starts over.
+        Assert.Equal(first, NameSetMgr.GetNextValidName(out id));
+
+        // A new reply replaces the pool with the server's next names.
+        NameSetMgr.SendGetNameReq();
+        Assert.True(WaitFor("UI_ServerNameHasCome"));
+        string next = NameSetMgr.GetNextValidName(out id);
+        Assert.NotEqual(first, next);
+        Assert.Equal(next, CoreEntry.gameContext.NameSetMgr.GetNameById(0));
+    }
+
+    [Fact]
+    public void RenameReplyUpdatesTheCachedNameAndTheCooldownHolds()
+    {
+        Online();
+        RoleInfoCache.playerBase.dwLastChangeNameTime = 0;
+        Assert.True(NameSetMgr.CheckCanChangeName());
+
+        NameSetMgr.SendChangeNameReq("StarFox", 0, 1);
+        Assert.True(WaitFor("UI_NameSetSuccess"));
+        Assert.Equal("StarFox", GameDataMgr.GetDBString(RoleInfoCache.playerBase.szName, false));
+        // The own short info was not known: it is asked for and then carries the new name.
+        Assert.True(TestGame.RunUntil(() => OtherPlayersInfoMgr.GetPlayerRoleInfoByRoleID(RoleInfoCache.playerID) != null, 10));
+        Assert.Equal("StarFox", TDRTools.byteToStr(OtherPlayersInfoMgr.GetPlayerRoleInfoByRoleID(RoleInfoCache.playerID).stSimBaseInfo.szName));
+
+        // Changed just now: the 86400 s cooldown of the config table holds.
+        Assert.False(NameSetMgr.CheckCanChangeName());
+        Assert.NotEqual(string.Empty, NameSetMgr.GetCDTimeStr());
+        RoleInfoCache.playerBase.dwLastChangeNameTime = ServerTime.CurrentTime - 86400;
+        Assert.True(NameSetMgr.CheckCanChangeName());
+    }
+
+    [Fact]
+    public void RenameRefusedByTheServerKeepsTheNameAndShowsTheError()
+    {
+        Online();
+        string before = GameDataMgr.GetDBString(RoleInfoCache.playerBase.szName, false);
+        GameServer.Instance.FailNext(CSMsgID.CSCHANGE_NAME_REQ, ErrCodeDefine.MOBAErrCode_CharacterAlreadyExists);
+        bool renamed = false;
+        Callback onRenamed = () => renamed = true;
+        Messenger.AddListener("UI_NameSetSuccess", onRenamed);
+        NameSetMgr.SendChangeNameReq("Taken", 0, 0);
+        Assert.True(TestGame.RunUntil(() => MessageBox.IsShowing, 10));
+        Messenger.RemoveListener("UI_NameSetSuccess", onRenamed);
+        Assert.False(renamed);
+        Assert.Equal(before, GameDataMgr.GetDBString(RoleInfoCache.playerBase.szName, false));
+        MessageBox.Press(true);
+    }
+
+    [Fact]
+    public void NameLengthCountsACjkCharacterAsTwo()
+    {
+        TestGame.Start();
+        Assert.Equal(4, NameSetMgr.GetStringLen("a名b"));
+        Assert.Equal(6, NameSetMgr.GetStringLen("名字ab"));
+        Assert.Equal("a中", NameSetMgr.GetSubString("a中文", 2));
+        Assert.True(NameSetMgr.CheckCharValidity("中文名字十个字好了"));
+        // Eleven CJK characters are 33 UTF-8 bytes: too long, though under 14 characters.
+        TipsMgr.CurrentSysTips = null;
+        Assert.False(NameSetMgr.CheckCharValidity("一二三四五六七八九十一"));
+        Assert.Equal(CoreEntry.dataMgr.GetString(11267), TipsMgr.CurrentSysTips);
+        Assert.False(NameSetMgr.CheckCharValidity("abcdefghijklmno"));
+        Assert.Equal(CoreEntry.dataMgr.GetString(11264), TipsMgr.CurrentSysTips);
+        Assert.False(NameSetMgr.CheckCharValidity("a b"));
+        Assert.Equal(CoreEntry.dataMgr.GetString(11265), TipsMgr.CurrentSysTips);
+        Assert.False(NameSetMgr.CheckCharValidity("[ab]"));
+        Assert.Equal(CoreEntry.dataMgr.GetString(11266), TipsMgr.CurrentSysTips);
+        TipsMgr.CurrentSysTips = null;
+    }
+
+    // ---- Match records ----
+
+    private static PvpBattleStatisticOneCS Record(int endTime, bool saved = false)
+    {
+        PvpBattleStatisticOneCS one = new PvpBattleStatisticOneCS();
+        one.stBattleStatistic.iEndTime = endTime;
+        one.stBattleStatistic.iCampNum = 1;
+        one.stBattleStatistic.astCampStatistic[0].iCampID = 1;
+        one.stBattleStatistic.astCampStatistic[0].iPlayerNum = 1;
+        one.stBattleStatistic.astCampStatistic[0].astPlayerStatistic[0].iMoney = endTime * 100;
+        one.bIsSaved = (byte)(saved ? 1 : 0);
+        return one;
+    }
+
+    private static void GetRecords()
+    {
+        bool got = false;
+        Callback<CSHeroPerformanceInfo> onGot = info => got = true;
+        Messenger.AddListener("UI_GetPVPRecordData", onGot);
+        PVPMatchRecordMgr.SendGetRecordData();
+        Assert.True(TestGame.RunUntil(() => got, 10));
+        Messenger.RemoveListener("UI_GetPVPRecordData", onGot);
+    }
+
+    private static void SaveRecord(int endTime, bool save, int matchType = 0)
+    {
+        PVPMatchRecordMgr.SendSaveRecordData(endTime, save, matchType);
+        Assert.True(WaitFor("UI_SavePVPRecordData"));
+    }
+
+    [Fact]
+    public void MatchRecordsKeepTenUnsavedNewestFirstAndThreeSavedMakeFull()
+    {
+        Online();
+        GameServer.Instance.PvpRecords.Clear();
+        GameServer.Instance.PvpRankRecords.Clear();
+        for (int t = 1; t <= 12; t++) GameServer.Instance.PvpRecords.Add(Record(t));
+        GameServer.Instance.PvpRankRecords.Add(Record(40));
+        GameServer.Instance.PvpRankRecords.Add(Record(50));
+
+        GetRecords();
+        List<PvpBattleStatisticOneCS> list = PVPMatchRecordMgr.MatchRecordData.MatchRecordList;
+        Assert.Equal(10, list.Count);
+        Assert.Equal(12, list[0].stBattleStatistic.iEndTime);
+        Assert.Equal(3, list[9].stBattleStatistic.iEndTime);
+        Assert.Equal(50, PVPMatchRecordMgr.pvpRankRecordList[0].stBattleStatistic.iEndTime);
+        // A second reply rebuilds the lists rather than adding to them.
+        GetRecords();
+        Assert.Equal(10, list.Count);
+        Assert.Equal(2, PVPMatchRecordMgr.pvpRankRecordList.Count);
+
+        SaveRecord(12, true);
+        Assert.Equal(1, list[0].bIsSaved);
+        SaveRecord(11, true);
+        Assert.False(PVPMatchRecordMgr.MatchRecordData.IsFull(0));
+        SaveRecord(10, true);
+        Assert.True(PVPMatchRecordMgr.MatchRecordData.IsFull(0));
+        // Ranked records are counted in their own list.
+        Assert.False(PVPMatchRecordMgr.MatchRecordData.IsFull((int)PVP_MATCH_TYPE.PVP_MATCH_TYPE_RANKING));
+        SaveRecord(50, true, (int)PVP_MATCH_TYPE.PVP_MATCH_TYPE_RANKING);
+        Assert.Equal(1, PVPMatchRecordMgr.pvpRankRecordList[0].bIsSaved);
+
+        // Saved records do not count toward the ten: three new ones fit, the fourth drops the
+        // oldest unsaved.
+        for (int t = 13; t <= 15; t++) PVPMatchRecordMgr.MatchRecordData.Insert(Record(t));
+        Assert.Equal(13, list.Count);
+        PVPMatchRecordMgr.MatchRecordData.Insert(Record(16));
+        Assert.Equal(13, list.Count);
+        Assert.Equal(16, list[0].stBattleStatistic.iEndTime);
+        Assert.Equal(4, list[12].stBattleStatistic.iEndTime);
+        // Unsaving one lifts the unsaved count to eleven: the oldest unsaved goes.
+        SaveRecord(12, false);
+        Assert.Equal(10, list.FindAll(r => r.bIsSaved == 0).Count);
+        Assert.DoesNotContain(list, r => r.stBattleStatistic.iEndTime == 4);
+    }
+
+    [Fact]
+    public void RecordReplyWithAnErrorKeepsTheLists()
+    {
+        Online();
+        GameServer.Instance.PvpRecords.Clear();
+        GameServer.Instance.PvpRecords.Add(Record(7));
+        GetRecords();
+        Assert.Single(PVPMatchRecordMgr.MatchRecordData.MatchRecordList);
+        GameServer.Instance.PvpRecords.Add(Record(8));
+        GameServer.Instance.FailNext(CSMsgID.CSMSG_ID_GET_PVP_RESULT_RECORD_REQ, ErrCodeDefine.MOBAErrCode_UserNotFind);
+        PVPMatchRecordMgr.SendGetRecordData();
+        Assert.True(TestGame.RunUntil(() => MessageBox.IsShowing, 10));
+        MessageBox.Press(true);
+        Assert.Single(PVPMatchRecordMgr.MatchRecordData.MatchRecordList);
+    }
+
+    [Fact]
+    public void RecordUpdateNoticeSumsTheOwnCampsMoney()
+    {
+        Online();
+        CSMsgResUnion notice = new CSMsgResUnion();
+        notice.stResOK.stBody.stPvpResultRecordUpdateNotify.stRecordInfo = Record(9);
+        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
+        NetMsgReponse.Dispatch(CSMsgID.CSMSG_ID_PVP_RESULT_RECORD_UPDATE_NOTIFY, ErrCodeDefine.Err_OK, notice);
+        Assert.Equal(900, CoreEntry.gameContext.battleInfo.campTotalMoney[1]);
+    }
+
+    // ---- League chat ----
+
+    private static CSMsgResUnion ChatNotice(ulong sender, string text, ulong seq, byte type = 0)
+    {
+        CSMsgResUnion notice = new CSMsgResUnion();
+        CSChatNotify notify = notice.stResOK.stBody.stChatNotify;
+        notify.stCookie.iSubMsgID = (int)CS_SUB_MSGID_CHAT.CS_SUB_MSGID_CHAT_SIM_NOTIFY_CLIENT;
+        CSChatMsgNotify msgs = notify.stNotifyBody.stChatMsgNotify;
+        msgs.bChatType = (byte)FChatMgr.ChatType.League;
+        msgs.bMsgNum = 1;
+        msgs.astChatMsg[0] = ChatLine(sender, text, seq, type);
+        return notice;
+    }
+
+    private static ChatMsg ChatLine(ulong sender, string text, ulong seq, byte type = 0)
+    {
+        ChatMsg msg = new ChatMsg();
+        msg.ullSenderId = sender;
+        msg.stChatBody.szContent = Encoding.UTF8.GetBytes(text);
+        msg.stChatBody.stExInfo.bType = type;
+        msg.stChatBody.stExInfo.ullSequenceID = seq;
+        return msg;
+    }
+
+    private static LeagueChatMgr Chat
+    {
+        get { return CoreEntry.gameContext.LeagueChatMgr; }
+    }
+
+    [Fact]
+    public void LeagueChatLineComesBackAsANoticeAndIsStored()
+    {
+        Online();
+        Chat.Uninit();
+        Chat.SendChatReq(EChatChn.League, "hello league");
+        Assert.Equal("hello league", Chat.LAST_CHAT_CONTENT);
+        EChatChn received = EChatChn.All;
+        Callback<EChatChn> onChat = chn => received = chn;
+        Messenger.AddListener("UI_CHAT_RECEIV_LEAGUE_CHAT", onChat);
+        Assert.True(TestGame.RunUntil(() => received == EChatChn.League, 10));
+        Messenger.RemoveListener("UI_CHAT_RECEIV_LEAGUE_CHAT", onChat);
+        FChatInfo line = Chat.getOrCreateChatRecord(EChatChn.League).chats[0];
+        Assert.Equal("hello league", line.text);
+        Assert.Equal(RoleInfoCache.playerID, line.sender.id);
+        Assert.InRange((long)line.time - (long)(GameServer.Instance.NowMs / 1000), -2, 0);
+
+        // Empty text is not sent on the league channel.
+        int sent = GameServer.Instance.Handled[CSMsgID.CS_MSG_CHAT_REQ];
+        Chat.SendChatReq(EChatChn.League, string.Empty);
+        TestGame.Frames(3);
+        Assert.Equal(sent, GameServer.Instance.Handled[CSMsgID.CS_MSG_CHAT_REQ]);
+        Assert.Equal(CoreEntry.dataMgr.GetString(1502), TipsMgr.CurrentSysTips);
+    }
+
+    [Fact]
+    public void ChatRefusedByTheServerPutsTheTextBackInTheInputBox()
+    {
+        Online();
+        string content = null;
+        Callback<string> onSet = text => content = text;
+        Messenger.AddListener("UI_CHAT_SET_CONTENT", onSet);
+        GameServer.Instance.FailNext(CSMsgID.CS_MSG_CHAT_REQ, ErrCodeDefine.ERR_CHAT_INVALID_CONTENT);
+        Chat.SendChatReq(EChatChn.League, "bad words");
+        Assert.True(TestGame.RunUntil(() => content != null, 10));
+        Assert.Equal("bad words", content);
+        Assert.Equal(CoreEntry.dataMgr.GetString(1506), TipsMgr.CurrentSysTips);
+        // A banned player's text does not come back.
+        content = null;
+        GameServer.Instance.FailNext(CSMsgID.CS_MSG_CHAT_REQ, ErrCodeDefine.ERR_CHAT_BAN_CANNT_CHAT);
+        Chat.SendChatReq(EChatChn.League, "again");
+        Assert.True(TestGame.RunUntil(() => TipsMgr.CurrentSysTips == CoreEntry.dataMgr.GetString(1510), 10));
+        Assert.Null(content);
+        Messenger.RemoveListener("UI_CHAT_SET_CONTENT", onSet);
+    }
+
+    [Fact]
+    public void LeagueChatKeepsFiveHundredLinesAndDropsBannedSenders()
+    {
+        TestGame.Start();
+        Chat.Uninit();
+        CoreEntry.memoryServerMgr.ChatBannedList[777] = new FChatPlayer(777, "banned");
+        NetMsgReponse.Dispatch(CSMsgID.CS_MSG_CHAT_NOTIFY, ErrCodeDefine.Err_OK, ChatNotice(777, "spam", 1 << 16));
+        Assert.Empty(Chat.getOrCreateChatRecord(EChatChn.League).chats);
+        CoreEntry.memoryServerMgr.ChatBannedList.Clear();
+
+        for (int i = 1; i <= 501; i++)
+        {
+            NetMsgReponse.Dispatch(CSMsgID.CS_MSG_CHAT_NOTIFY, ErrCodeDefine.Err_OK, ChatNotice(5, "line " + i, ((ulong)i << 16) + 1));
+        }
+        List<FChatInfo> chats = Chat.getOrCreateChatRecord(EChatChn.League).chats;
+        Assert.Equal(500, chats.Count);
+        Assert.Equal("line 2", chats[0].text);
+        Assert.Equal(501u, chats[499].time);
+        // A line of another chat type is not the league's.
+        CSMsgResUnion world = ChatNotice(5, "world", 9 << 16);
+        world.stResOK.stBody.stChatNotify.stNotifyBody.stChatMsgNotify.bChatType = (byte)FChatMgr.ChatType.World;
+        NetMsgReponse.Dispatch(CSMsgID.CS_MSG_CHAT_NOTIFY, ErrCodeDefine.Err_OK, world);
+        Assert.Equal("line 501", chats[499].text);
+        Chat.Uninit();
+    }
+
+    [Fact]
+    public void LeagueHistoryMergesInTimeOrderAndAsksForPacketAndRoomStates()
+    {
+        Online();
+        Chat.Uninit();
+        GameServer.Instance.RoomStates[9001] = 0;
+        CSLeagueGetChatRecordRes res = new CSLeagueGetChatRecordRes();
+        res.wRecordNum = 1;
+        res.astRecord[0] = ChatLine(5, "plain", 30 << 16);
+        ChatSimpleMsg packet = res.stExChatRecord.stRedPacketRecord.astRedPacket[0];
+        packet.ullSenderId = 6;
+        packet.stChatSimpleBody.stExInfo.bType = 1;
+        packet.stChatSimpleBody.stExInfo.ullSequenceID = 10 << 16;
+        packet.stChatSimpleBody.stExInfo.stExinfo.stRedPacket.iMoneyNum = 88;
+        res.stExChatRecord.stRedPacketRecord.wRedPacketNum = 1;
+        ChatSimpleMsg room = res.stExChatRecord.stRoomRecord.astRomm[0];
+        room.ullSenderId = 7;
+        room.stChatSimpleBody.szContent = Encoding.UTF8.GetBytes("join us");
+        room.stChatSimpleBody.stExInfo.bType = 2;
+        room.stChatSimpleBody.stExInfo.ullSequenceID = 20 << 16;
+        room.stChatSimpleBody.stExInfo.stExinfo.stRoom.ullRoomID = 9001;
+        room.stChatSimpleBody.stExInfo.stExinfo.stRoom.ullTeamID = 300;
+        res.stExChatRecord.stRoomRecord.wRoomNum = 1;
+
+        Chat.SetLeagueChatRecord(res);
+        List<FChatInfo> league = Chat.getOrCreateChatRecord(EChatChn.League).chats;
+        // Packet (10), room invite (20) and its text (20), plain line (30).
+        Assert.Equal(new uint[] { 10, 20, 20, 30 }, league.ConvertAll(c => c.time).ToArray());
+        Assert.Equal(EChatChn.LeagueRedPacket, league[0].chn);
+        Assert.Equal(88, league[0].chatExInfo.stExinfo.stRedPacket.iMoneyNum);
+        Assert.Single(Chat.getOrCreateChatRecord(EChatChn.LeagueTeam).chats);
+        Assert.Equal(new List<ulong> { 10 << 16 }, Chat.GetRedPackets());
+        Assert.Equal(new List<ulong> { 300 }, Chat.GetRoomIDList());
+
+        // The server's states come back and are kept: the room is closed, the packet open.
+        Assert.True(TestGame.RunUntil(() => Chat.GetRedPacketState(10 << 16) != null && Chat.GetRoomStatus(9001) == 0, 10));
+        Assert.Equal(1, Chat.GetRoomStatus(1234));
+        ulong updated = 0;
+        Callback<ulong> onUpdate = id => updated = id;
+        Messenger.AddListener("LeagueSpecialMsgStateUpdated", onUpdate);
+        LeagueRedPacketSimInfoOne same = new LeagueRedPacketSimInfoOne { ullRedPacketID = 10 << 16 };
+        Chat.SetRedPacketState(10 << 16, same);
+        Assert.Equal(0ul, updated);
+        same.bState = 2;
+        Chat.SetRedPacketState(10 << 16, same);
+        Assert.Equal(10ul << 16, updated);
+        updated = 0;
+        Chat.SetRoomStatus(9001, 0);
+        Assert.Equal(0ul, updated);
+        Messenger.RemoveListener("LeagueSpecialMsgStateUpdated", onUpdate);
+        GameServer.Instance.RoomStates.Clear();
+        Chat.Uninit();
+    }
+
+    [Fact]
+    public void LeagueTeamInviteEvictsItsMirrorFromTheLeagueRecord()
+    {
+        TestGame.Start();
+        Chat.Uninit();
+        for (int i = 1; i <= 6; i++)
+        {
+            NetMsgReponse.Dispatch(CSMsgID.CS_MSG_CHAT_NOTIFY, ErrCodeDefine.Err_OK, ChatNotice(5, string.Empty, (ulong)i << 16, 2));
+        }
+        // The team channel keeps five; the first invite also leaves the league record.
+        Assert.Equal(5, Chat.getOrCreateChatRecord(EChatChn.LeagueTeam).chats.Count);
+        List<FChatInfo> league = Chat.getOrCreateChatRecord(EChatChn.League).chats;
+        Assert.Equal(5, league.Count);
+        Assert.Equal(2u, league[0].time);
+        Assert.True(RedDotCustomDataCache.GetRedDotData(RedDotCustomType.eRedDotCustomType_LeagueChatTeam));
+        Chat.Uninit();
+    }
+}
