@@ -1,22 +1,33 @@
 using System.Collections.Generic;
 using Moba;
+using MOBAProtocol;
 
 /// <summary>
-/// Which red dots (the "something new here" marks) are lit.
+/// Red dots the client works out itself, by custom type; a server red dot that has a custom
+/// counterpart is copied into it.
 /// </summary>
 public class RedDotCustomDataCache
 {
-	private static readonly Dictionary<RedDotCustomType, bool> m_redDots = new Dictionary<RedDotCustomType, bool>();
-
-	public static void SetRedDotData(RedDotCustomType type, bool show)
-	{
-		m_redDots[type] = show;
-		Messenger.Broadcast<RedDotCustomType>("UI_RedDotCustomUpdate", type);
-	}
+	private static Dictionary<RedDotCustomType, bool> s_redDots = new Dictionary<RedDotCustomType, bool>();
 
 	public static bool GetRedDotData(RedDotCustomType type)
 	{
 		bool show;
-		return m_redDots.TryGetValue(type, out show) && show;
+		return s_redDots.TryGetValue(type, out show) && show;
+	}
+
+	public static void SetRedDotData(RedDotCustomType type, bool show)
+	{
+		s_redDots[type] = show;
+	}
+
+	public static void SetNetRedDotToCustomRedDotData(RedDotType netType, bool show)
+	{
+		switch (netType)
+		{
+			case RedDotType.RedDotType_Mail:
+				SetRedDotData(RedDotCustomType.eRedDotCustomType_SysMail, show);
+				break;
+		}
 	}
 }

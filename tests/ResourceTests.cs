@@ -81,6 +81,22 @@ public class ResourceTests
         Assert.True(BundleLoaded("skin_1001"));
         TestGame.Frames(60);
         Assert.False(BundleLoaded("skin_1001"));
+
+        // A downloaded bundle in the external folder is taken before the one shipped inside.
+        string downloaded = AppMgr.Instance.ExtAssetBunldePath + "skin_1001.bytes";
+        File.WriteAllBytes(downloaded, new Texture2D(2, 2).EncodeToPNG());
+        try
+        {
+            Loaded fresh = new Loaded();
+            ResProxy.Res.Load("Texture/Skin/Skin_1001", fresh);
+            Assert.True(TestGame.RunUntil(() => fresh.Codes.Count > 0, 10));
+            Assert.Equal(2, ((Texture2D)fresh.Obj).width);
+        }
+        finally
+        {
+            File.Delete(downloaded);
+            TestGame.Frames(100);
+        }
     }
 
     [Fact]
@@ -131,7 +147,10 @@ public class ResourceTests
         }
     }
 
-    // Serves the shipped skin picture on 127.0.0.1 and counts the requests per path; other paths give 404.
+    // A 3x2 GIF: blue at its top-left and bottom-right pixels, red elsewhere.
+    private const string Gif3x2 = "R0lGODlhAwACAIEAAP8AAAAA/wAAAAAAACwAAAAAAwACAAACBAwIECkAOw==";
+
+    // Serves the shipped skin picture (and the GIF) on 127.0.0.1 and counts the requests per path; other paths give 404.
     private sealed class PictureServer : IDisposable
     {
         private readonly HttpListener m_listener = new HttpListener();
@@ -161,7 +180,13 @@ public class ResourceTests
                     HttpListenerContext ctx = m_listener.GetContext();
                     string path = ctx.Request.Url.AbsolutePath;
                     lock (Hits) Hits[path] = (Hits.ContainsKey(path) ? Hits[path] : 0) + 1;
-                    if (path.EndsWith(".png"))
+                    if (path.EndsWith(".gif"))
+                    {
+                        byte[] gif = Convert.FromBase64String(Gif3x2);
+                        ctx.Response.ContentType = "image/gif";
+                        ctx.Response.OutputStream.Write(gif, 0, gif.Length);
+                    }
+                    else if (path.EndsWith(".png"))
                     {
                         ctx.Response.ContentType = "image/png";
                         ctx.Response.OutputStream.Write(m_png, 0, m_png.Length);
@@ -251,13 +276,42 @@ public class ResourceTests
                 Assert.Null(missing.Tex);
                 Assert.Equal("m", missing.UserData);
                 Assert.NotNull(after.Tex);
+
+                // A GIF is kept in the disk cache as a PNG of its first frame.
+                Picture gif = new Picture();
+                NetResMgrProxy.Res.Load(server.Root + "anim/" + Guid.NewGuid().ToString("N") + ".gif", gif);
+                Assert.True(WaitReal(() => gif.Done));
+                Assert.Equal(3, gif.Tex.width);
+                Assert.Equal(Color.blue, gif.Tex.GetPixel(0, 1));
+                Assert.Equal(Color.red, gif.Tex.GetPixel(1, 1));
+                Assert.Equal(Color.blue, gif.Tex.GetPixel(2, 0));
             }
             finally
             {
                 UnityEngine.Object.DestroyImmediate(restarted);
                 NetResMgrProxy.NetResCtrl.mImp = first;
+                File.Delete(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt");
             }
         }
+    }
+
+    [Fact]
+    public void NamesThatAreNoUrlLoadBundledHeadPictures()
+    {
+        TestGame.Start();
+        Picture none = new Picture(), npc = new Picture(), missing = new Picture();
+        NetResMgrProxy.Res.Load(null, none);
+        NetResMgrProxy.Res.Load("7", npc);
+        NetResMgrProxy.Res.Load("99", missing);
+        Assert.True(TestGame.RunUntil(() => none.Done && npc.Done && missing.Done, 30));
+        Assert.Equal(16, none.Tex.width);
+        Color left = none.Tex.GetPixel(2, 4), right = none.Tex.GetPixel(13, 4);
+        Assert.True(left.g > 0.5f && left.r < 0.2f && right.r > 0.8f && right.b > 0.8f);
+        Color red = npc.Tex.GetPixel(4, 4);
+        Assert.Equal(8, npc.Tex.height);
+        Assert.True(red.r > 0.7f && red.g < 0.2f);
+        Assert.StartsWith("Couldn't open file", missing.Code);
+        Assert.Null(missing.Tex);
     }
 
     [Fact]

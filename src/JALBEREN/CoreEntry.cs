@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
@@ -29,6 +30,7 @@ namespace JALBEREN
 			configMgr = new ConfigMgr();
 			memoryServerMgr = new MemoryServerMgr();
 			gameObject.AddComponent<AppMgr>();
+			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
 			ResProxy.Res.Init();
 			gameObject.AddComponent<NetResMgrImp>();
@@ -41,6 +43,8 @@ namespace JALBEREN
 			buyMgr.Init();
 			NetConnect = new NetConnect();
 			NetConnect.Init();
+			gameContext.RedDotDataCache.Init();
+			DataCenter.MailBoxDataCache.Init();
 			gameContext.NameSetMgr.Init();
 			gameContext.PVPMatchRecordMgr.Init();
 			gameContext.LeagueDataCache.Init();

@@ -4,5 +4,6 @@ namespace MobaResDBMeta
 	{
 		public int dwID;
 		public int iValue;
+		public string szValueStr;
 	}
 }
