@@ -402,4 +402,107 @@ public class PlayerTests
         Assert.True(RedDotCustomDataCache.GetRedDotData(RedDotCustomType.eRedDotCustomType_LeagueChatTeam));
         Chat.Uninit();
     }
+
+    // ---- System guide ----
+
+    private static void SignInAgain()
+    {
+        int logins = 0;
+        Callback<int> onLogin = code => logins++;
+        Messenger.AddListener("AfterLogin", onLogin);
+        CoreEntry.NetConnect.ReLoginSuccess();
+        Assert.True(TestGame.RunUntil(() => logins > 0, 30));
+        Messenger.RemoveListener("AfterLogin", onLogin);
+        TestGame.Frames(2);
+    }
+
+    [Fact]
+    public void GuideProgressComesWithTheSignInAndStepsGoToTheServer()
+    {
+        Online();
+        byte[] data = new byte[70];
+        data[(int)SysGuiderMgr.SysGuideFlag.Task] = 1;
+        // Of the linked pair only the first is done: both start over.
+        data[(int)SysGuiderMgr.SysGuideFlag.SysForcePK01] = 1;
+        data[SysGuiderMgr.SYS_GUIDE_DATA_LEN] = 1;
+        data[SysGuiderMgr.SYS_GUIDE_DATA_LEN + 2] = 20;
+        data[SysGuiderMgr.SYS_GUIDE_DATA_LEN + 3 + (int)GuideCommonType.TYPE_GUIDE_CRYSTRAL] = 1;
+        GameServer.Instance.GuideData = data;
+        SignInAgain();
+        Assert.Equal(1, SysGuiderMgr.GetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.Task));
+        Assert.Equal(0, SysGuiderMgr.GetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.SysForcePK01));
+        Assert.Equal(1, SysGuiderMgr.GetBattleGuideDateByIndex((int)GuideCommonType.TYPE_GUIDE_CRYSTRAL));
+        Assert.Equal(0, SysGuiderMgr.GetBattleGuideDateByIndex((int)GuideCommonType.TYPE_GUIDE_RANDOMPVP));
+        // Past the battle block's 17 flags the answer is "done".
+        Assert.Equal(255, SysGuiderMgr.GetBattleGuideDateByIndex(17));
+        Assert.True(SysGuiderMgr.IsForceGuiderFinish());
+
+        SysGuiderMgr.SetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.TalentSkill, 1);
+        SysGuiderMgr.SetBattleGuideDataByIndex((int)GuideCommonType.TYPE_GUIDE_RANDOMPVP, 1);
+        SysGuiderMgr.SendBattleGuiderStep();
+        int steps = GameServer.Instance.GuideSteps.Count;
+        SysGuiderMgr.RecordGuiderStep(GUIDER_TYPE.GUIDER_TYPE_SYSTEM, 13, 1);
+        Assert.True(TestGame.RunUntil(() => GameServer.Instance.GuideSteps.Count > steps, 10));
+        CSRecordGuideStepReq step = GameServer.Instance.GuideSteps[steps];
+        Assert.Equal(new uint[] { 2, 13, 1, 112 }, new[] { step.dwStepID, step.dwPara1, step.dwPara2, step.dwPara3 });
+        byte[] kept = GameServer.Instance.GuideData;
+        Assert.Equal(1, kept[(int)SysGuiderMgr.SysGuideFlag.TalentSkill]);
+        Assert.Equal(1, kept[SysGuiderMgr.SYS_GUIDE_DATA_LEN + 3 + (int)GuideCommonType.TYPE_GUIDE_RANDOMPVP]);
+
+        // The next sign-in brings the progress back.
+        SignInAgain();
+        Assert.Equal(1, SysGuiderMgr.GetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.TalentSkill));
+        GameServer.Instance.GuideData = new byte[70];
+        SignInAgain();
+    }
+
+    [Fact]
+    public void EntryOpensTheGuideOverlayAndAForcedGuideEnds()
+    {
+        Online();
+        GameServer.Instance.GuideData = new byte[70];
+        SignInAgain();
+        string path = "moba/Prefabs/UI01/Guid/SysGuid/SysTaskGuideStep2";
+        GameObject prefab = new GameObject("SysTaskGuideStep2");
+        prefab.SetActive(false);
+        prefab.AddComponent<SysGuider>();
+        Resources.Register(path, prefab);
+        try
+        {
+            // No task is finished: the task screen's guide waits.
+            TaskCache.taskData.wNum = 1;
+            TaskCache.taskData.astPlayerTaskList[0].dwMaxVal = 5;
+            TaskCache.taskData.astPlayerTaskList[0].dwCurrentVal = 4;
+            SysGuiderMgr.Entry(UIEntryFun.TASK_ENTRY);
+            Assert.Null(SysGuiderMgr.curSysguider);
+
+            TaskCache.taskData.astPlayerTaskList[0].dwCurrentVal = 5;
+            SysGuiderMgr.Entry(UIEntryFun.TASK_ENTRY);
+            SysGuider guider = SysGuiderMgr.curSysguider;
+            Assert.NotNull(guider);
+            Assert.Same(UIManager.Instance.GetInterface("SysTaskGuideStep2"), guider.gameObject);
+            Assert.Equal(SYS_GUIDER_TYPE.TYPE_SYS_TASK, guider.guiderType);
+            Assert.False(SysGuiderMgr.IsBlocking);
+
+            // A forced guide lets only its target's click through; ending it marks the first 5v5
+            // step done in memory.
+            guider.CurTriggerType = SYS_GUIDER_TRIGGERTYPE.TRIGGERTYPE_FORCE;
+            guider.target = new GameObject("target");
+            Assert.True(SysGuiderMgr.IsForceGuider);
+            Assert.False(SysGuiderMgr.TriggerEnd(new GameObject("other"), "OnClick"));
+            Assert.True(SysGuiderMgr.TriggerEnd(new GameObject("other"), "OnPress"));
+            SysGuiderMgr.ForceEndGuider();
+            Assert.Null(SysGuiderMgr.curSysguider);
+            Assert.False(guider.isRunning);
+            Assert.False(SysGuiderMgr.IsForceGuider);
+            Assert.Equal(1, SysGuiderMgr.GetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.SysForcePK01));
+        }
+        finally
+        {
+            TaskCache.taskData.wNum = 0;
+            UIManager.Instance.DestroyInterface("SysTaskGuideStep2");
+            Resources.Unregister(path);
+            UnityEngine.Object.Destroy(prefab);
+        }
+    }
 }

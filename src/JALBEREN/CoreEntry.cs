@@ -49,6 +49,7 @@ namespace JALBEREN
 			gameContext.PVPMatchRecordMgr.Init();
 			gameContext.LeagueDataCache.Init();
 			gameContext.LeagueChatMgr.Init();
+			gameContext.SysGuider.Init();
 		}
 
 		public bool IsReplaying()

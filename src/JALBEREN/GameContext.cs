@@ -25,6 +25,9 @@ namespace JALBEREN
 		public PVPMatchRecordMgr PVPMatchRecordMgr = new PVPMatchRecordMgr();
 		public LeagueDataCache LeagueDataCache = new LeagueDataCache();
 		public LeagueChatMgr LeagueChatMgr = new LeagueChatMgr();
+		public SysGuiderMgr SysGuider = new SysGuiderMgr();
+		public AwardSkinMgr AwardSkinMgr = new AwardSkinMgr();
+		public RoleInfo roleInfo = new RoleInfo();
 
 		public ulong playerRoleId
 		{

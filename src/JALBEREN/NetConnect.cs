@@ -230,6 +230,8 @@ namespace JALBEREN
 				ServerTime.FixTime(msgUnion.stResOK.stBody.stLoginRes.dwServerTime);
 				Moba.RoleInfoCache.playerBase.ullRoleID = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 				CoreEntry.gameContext.mGameRole.PlayerId = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
+				CoreEntry.gameContext.roleInfo.MobaAllInfo = msgUnion.stResOK.stBody.stLoginRes.stRoleAllInfo;
+				SysGuiderMgr.UpdateSysGuiderData();
 			}
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);
 			if (retCode != ErrCodeDefine.Err_OK)

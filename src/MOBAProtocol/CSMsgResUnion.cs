@@ -51,6 +51,7 @@ namespace MOBAProtocol
 	{
 		public ulong ullRoleID;
 		public uint dwServerTime;
+		public RoleAllCS stRoleAllInfo = new RoleAllCS();
 	}
 
 	public class CSReportCheatRes : ProtoData

@@ -12,6 +12,8 @@ namespace MOBAProtocol
 	{
 		CS_MATCH_NONE = 0,
 		CS_MATCH_QUALIFYING_3V3 = 3,
+		MATCH_TYPE_SKRIMISH = 4,
+		MATCH_TYPE_RAND = 5,
 	}
 
 	public enum BattleEventType

@@ -11,6 +11,9 @@ namespace Moba
 		public static PlayerBattleInfoCS PlayerBattleInfo = new PlayerBattleInfoCS();
 		public static object QualifyingSeasonData;
 		public static ulong LeagueID;
+		public static PvpAchievementInfoCS PvpAchievementInfo;
+		public static bool IsPvpAchievementGet;
+		public static uint PlayerRoleLevel = 1;
 
 		public static ulong playerID
 		{

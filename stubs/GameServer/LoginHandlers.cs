@@ -16,6 +16,7 @@ public partial class GameServer
         CSMsgResUnion res = new CSMsgResUnion();
         res.stResOK.stBody.stLoginRes.ullRoleID = RoleId;
         res.stResOK.stBody.stLoginRes.dwServerTime = (uint)(NowMs / 1000);
+        FillRoleAll(res.stResOK.stBody.stLoginRes.stRoleAllInfo);
         req.Reply(CSMsgID.CS_MSG_LOGIN_RES, res);
     }
 

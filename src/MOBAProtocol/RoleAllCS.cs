@@ -1,0 +1,52 @@
+namespace MOBAProtocol
+{
+	public class PvpAchievementInfoCS : ProtoData
+	{
+		public uint dw5V5Count;
+	}
+
+	public class RoleExCS : ProtoData
+	{
+		public BeginerGuideDataCS stGuideData = new BeginerGuideDataCS();
+	}
+
+	public class RoleAllCS : ProtoData
+	{
+		public RoleExCS stEx = new RoleExCS();
+	}
+
+	public class HeroDataCS : ProtoData
+	{
+		public uint dwHeroID;
+	}
+
+	public class BagWareOneCS : ProtoData
+	{
+		public uint dwWareID;
+		public uint dwNum;
+	}
+
+	public class PlayerActivityOneNewCS : ProtoData
+	{
+		public uint dwCurrentVal;
+		public uint dwMaxVal;
+	}
+
+	public class PlayerActivityListNewCS : ProtoData
+	{
+		public ushort wNum;
+		public PlayerActivityOneNewCS[] astPlayerActivityList = NewArray<PlayerActivityOneNewCS>(20);
+	}
+
+	public class PlayerTaskOneCS : ProtoData
+	{
+		public uint dwCurrentVal;
+		public uint dwMaxVal;
+	}
+
+	public class PlayerTaskListCS : ProtoData
+	{
+		public ushort wNum;
+		public PlayerTaskOneCS[] astPlayerTaskList = NewArray<PlayerTaskOneCS>(20);
+	}
+}
