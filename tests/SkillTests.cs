@@ -86,7 +86,7 @@ public class SkillTests
 		actor.ActorId = objID;
 		actor.behavior.objID = objID;
 		actor.actorInfo.Transform.position = new LogicVector3(x, 0, z);
-		actor.actorInfo.attrib.SetAttrValue(AttrType.ATTR_CUR_HUD, 100);
+		actor.actorInfo.attrib.SetAttrValue(AttrType.kHp, 100);
 		return actor;
 	}
 

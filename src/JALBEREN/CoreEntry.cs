@@ -11,6 +11,7 @@ namespace JALBEREN
 		public static CoreEntry instance;
 		public static GameDataMgr dataMgr;
 		public static GameContext gameContext;
+		public static ResourceMgr resourceMgr;
 		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
 		public static bool AllFunctionOpen = false;
@@ -27,6 +28,7 @@ namespace JALBEREN
 			instance = this;
 			dataMgr = new GameDataMgr();
 			gameContext = new GameContext();
+			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
 			memoryServerMgr = new MemoryServerMgr();
 			gameObject.AddComponent<AppMgr>();
@@ -61,6 +63,11 @@ namespace JALBEREN
 		{
 			Motor.DefaultMotor.drive();
 			NetConnect.Update();
+		}
+
+		void FixedUpdate()
+		{
+			Moba.BattleDriver.Instance.FixedUpdate(Time.deltaTime);
 		}
 	}
 }

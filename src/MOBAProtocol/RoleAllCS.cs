@@ -15,11 +15,6 @@ namespace MOBAProtocol
 		public RoleExCS stEx = new RoleExCS();
 	}
 
-	public class HeroDataCS : ProtoData
-	{
-		public uint dwHeroID;
-	}
-
 	public class BagWareOneCS : ProtoData
 	{
 		public uint dwWareID;

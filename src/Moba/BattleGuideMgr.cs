@@ -7,32 +7,42 @@ namespace Moba
 	{
 		public enum GuideType
 		{
-			NewPlayer = 0,
-			OperationGuide = 1,
+			None = 0,
+			NewPlayer = 1,
 			Pvp5v5BattleGuide = 2,
+			OperationGuide = 3,
+			FieldOperations5V5Guide = 4,
 		}
 
 		public static BattleGuideMgr Inst;
+		public GuideType CurGuideType = GuideType.None;
 
 		public NewPlayerType curPlayerType = NewPlayerType.NewPlayer;
-		public GuideType playingGuide;
-		public bool isPlaying;
 
 		public bool IsGuide()
 		{
 			return true;
 		}
 
-		public void PlayGuideById(GuideType type)
+		public bool IsOperationGuide()
 		{
-			playingGuide = type;
-			isPlaying = true;
+			return CurGuideType == GuideType.OperationGuide;
 		}
 
-		// Whether the 5v5 battle guide is the one being played.
-		public bool IsPvp5v5BattleGuide(bool checkPlaying)
+		public bool IsFieldOperations5V5Guide(bool running)
 		{
-			return playingGuide == GuideType.Pvp5v5BattleGuide && (isPlaying || !checkPlaying);
+			return CurGuideType == GuideType.FieldOperations5V5Guide;
+		}
+
+		public void PlayGuideById(GuideType type)
+		{
+			CurGuideType = type;
+		}
+
+		// Whether the 5v5 battle guide is the one played.
+		public bool IsPvp5v5BattleGuide(bool running)
+		{
+			return CurGuideType == GuideType.Pvp5v5BattleGuide;
 		}
 	}
 }

@@ -1,15 +1,9 @@
-using com.tencent.pandora;
 using JALBEREN;
 using ZennoNo;
-using MobaHeroConfig;
 using UnityEngine;
 using MobaResDBMeta;
-using MobaMessage;
 using Moba.Skill;
-using Binding;
 using MOBAProtocol;
-using Moba.Skill.Speel;
-using Moba.Battle.Service;
 
 namespace Moba
 {
@@ -251,7 +245,7 @@ namespace Moba
                 {
                     for (int i = 0; i < blueTeamBases.Count; i++)
                     {
-                        if (blueTeamBases[i].ActorType == BattleActorType.BattleActorTypeBaseTower)
+                        if (blueTeamBases[i].ActorType == (int)BattleActorType.BattleActorTypeBaseTower)
                         {
                             BattleCamera.Instance.MoveToPostion(blueTeamBases[i].actorInfo.Transform.position.ToFloat());
                             blueTeamBases[i].behavior.Destruct();
@@ -266,7 +260,7 @@ namespace Moba
                 {
                     for (int i = 0; i < redTeamBases.Count; i++)
                     {
-                        if (redTeamBases[i].ActorType == BattleActorType.BattleActorTypeBaseTower)
+                        if (redTeamBases[i].ActorType == (int)BattleActorType.BattleActorTypeBaseTower)
                         {
                             BattleCamera.Instance.MoveToPostion(redTeamBases[i].actorInfo.Transform.position.ToFloat());
                             redTeamBases[i].behavior.Destruct();

@@ -249,5 +249,6 @@ namespace UnityEngine
         public int value { get { return m_Mask; } set { m_Mask = value; } }
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
         public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
+        public static int NameToLayer(string layerName) { return System.Array.IndexOf(LayerNames.names, layerName); }
     }
 }
