@@ -34,6 +34,10 @@ public class BaseUI : MonoBehaviour
 		OnAnimFinished();
 	}
 
+	public virtual void OnBackKey()
+	{
+	}
+
 	public virtual void OnHide(bool isDestroy = false)
 	{
 		gameObject.SetActive(false);

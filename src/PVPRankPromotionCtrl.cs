@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using JALBEREN;
+using DataCenter;
 
 /// <summary>
 /// Rank promotion panel. Rank must be set before Start, because GetCurrentRankType reads it there.

@@ -21,5 +21,6 @@ public enum UIEntryFun
 	Rune_Entry,
 	MALL_ENTRY,
 	MAILBOX_ENTRY,
+	HERO_SKIN_ENTRY,
 	ENTRY_FUN_MAX,
 }

@@ -32,6 +32,8 @@ public class UIEntryMgr
 		{
 			case UIEntryFun.MAILBOX_ENTRY:
 				return new MailBoxEntryLogic(entryFun);
+			case UIEntryFun.HERO_SKIN_ENTRY:
+				return new HeroSkinEntryLogic(entryFun);
 		}
 		return null;
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using JALBEREN;
 using Moba;
@@ -503,6 +504,249 @@ public class PlayerTests
             UIManager.Instance.DestroyInterface("SysTaskGuideStep2");
             Resources.Unregister(path);
             UnityEngine.Object.Destroy(prefab);
+        }
+    }
+
+    // ---- Screens ----
+
+    // A prefab tree registered under path: an inactive root, as an asset is.
+    private static GameObject Prefab(string path, List<string> paths, params Type[] components)
+    {
+        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+        go.SetActive(false);
+        foreach (Type t in components) go.AddComponent(t);
+        Resources.Register(path, go);
+        paths.Add(path);
+        return go;
+    }
+
+    private static GameObject Child(GameObject parent, string name, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    private static void Unregister(List<string> paths)
+    {
+        foreach (string path in paths) Resources.Unregister(path);
+    }
+
+    [Fact]
+    public void HeroSkinEntryOpensMoneyAndTheSkinPanelAndBigSkinClosesOnClick()
+    {
+        TestGame.Start();
+        List<string> paths = new List<string>();
+        Prefab(MobaSystemUI.UI_MoneyPrefabPath, paths, typeof(BaseUI));
+        Prefab(MobaSystemUI.UI_HeroSkinPanelPrefabPath, paths, typeof(BaseUI));
+        GameObject big = Prefab(MobaSystemUI.UI_BigSkinPrefabPath, paths, typeof(BigSkinPanel));
+        big.GetComponent<BigSkinPanel>().bigSp = Child(big, "pic", typeof(UITexture), typeof(BoxCollider)).GetComponent<UITexture>();
+        try
+        {
+            UIEntryMgr.Instance.Entry(UIEntryFun.HERO_SKIN_ENTRY, 10751);
+            Assert.IsType<HeroSkinEntryLogic>(UIEntryMgr.Instance.CurrentEntryLogic);
+            Assert.True(UIManager.Instance.GetInterface("Money").activeSelf);
+            Assert.True(UIManager.Instance.GetInterface("HeroSkinPanel").activeSelf);
+
+            Texture2D picture = new Texture2D(4, 4);
+            UIManager.Instance.EnableInterface("BigSkin", picture);
+            BigSkinPanel panel = UIManager.Instance.GetInterface("BigSkin").GetComponent<BigSkinPanel>();
+            Assert.Same(picture, panel.bigSp.mainTexture);
+            Assert.True(panel.bigSp.GetComponent<BoxCollider>().enabled);
+            UICamera.Notify(panel.bigSp.gameObject, "OnClick", null);
+            Assert.False(panel.gameObject.activeSelf);
+            Assert.False(panel.bigSp.GetComponent<BoxCollider>().enabled);
+
+            // Exit hides the top bar and closes the skin panel for good.
+            UIEntryMgr.Instance.Exit(true);
+            Assert.False(UIManager.Instance.GetInterface("Money").activeSelf);
+            Assert.Null(UIManager.Instance.GetInterface("HeroSkinPanel"));
+        }
+        finally
+        {
+            UIEntryMgr.Instance.Exit(true);
+            UIManager.Instance.DestroyInterface("Money");
+            UIManager.Instance.DestroyInterface("BigSkin");
+            Unregister(paths);
+        }
+    }
+
+    [Fact]
+    public void FightingUpCountsThePowerUpShowsTheGainAndCloses()
+    {
+        TestGame.Start();
+        List<string> paths = new List<string>();
+        GameObject prefab = Prefab(MobaSystemUI.UI_FightingUpPrefabPath, paths, typeof(FightingUpCtrl));
+        FightingUpCtrl ctrl = prefab.GetComponent<FightingUpCtrl>();
+        ctrl.label = Child(prefab, "label", typeof(UILabel)).GetComponent<UILabel>();
+        ctrl.enter = Child(prefab, "enter");
+        Child(ctrl.enter, "scale", typeof(TweenScale)).GetComponent<TweenScale>().duration = 0.2f;
+        ctrl.exit = Child(prefab, "exit");
+        Child(ctrl.exit, "scale", typeof(TweenScale)).GetComponent<TweenScale>().duration = 0.2f;
+        ctrl.exitLabelFx = Child(prefab, "gain", typeof(UILabel));
+        ctrl.exitLabelFx.SetActive(false);
+        try
+        {
+            FightingUpInfo info = new FightingUpInfo { beforeVal = 1200, afterVal = 1250 };
+            UIManager.Instance.EnableInterface("FightingCapacity", info);
+            FightingUpCtrl shown = UIManager.Instance.GetInterface("FightingCapacity").GetComponent<FightingUpCtrl>();
+            Assert.Equal("1200", shown.label.text);
+            List<uint> seen = new List<uint>();
+            string gain = null;
+            Assert.True(TestGame.RunUntil(() =>
+            {
+                if (UIManager.Instance.GetInterface("FightingCapacity") == null) return true;
+                if (shown.exitLabelFx.activeSelf) gain = shown.exitLabelFx.GetComponent<UILabel>().text;
+                uint v = uint.Parse(shown.label.text);
+                if (seen.Count == 0 || seen[seen.Count - 1] != v) seen.Add(v);
+                return false;
+            }, 200));
+            // Counted up step by step to the new value, the gain shown before it closed.
+            Assert.True(seen.Count > 3);
+            Assert.Equal(1250u, seen[seen.Count - 1]);
+            Assert.Equal(seen.OrderBy(v => v).ToList(), seen);
+            Assert.Equal("+50", gain);
+
+            // No gain: nothing to count, the panel goes at once.
+            UIManager.Instance.EnableInterface("FightingCapacity", new FightingUpInfo { beforeVal = 900, afterVal = 900 });
+            Assert.Null(UIManager.Instance.GetInterface("FightingCapacity"));
+        }
+        finally
+        {
+            UIManager.Instance.DestroyInterface("FightingCapacity");
+            Unregister(paths);
+        }
+    }
+
+    [Fact]
+    public void RankPromotionShowsTheNewRanksNameAndIconAndCloses()
+    {
+        TestGame.Start();
+        GameObject result = new GameObject("result");
+        result.AddComponent<OfflineArenaResultPanelCtrl>();
+        GameObject go = Child(result, "promotion");
+        go.SetActive(false);
+        PVPRankPromotionCtrl ctrl = go.AddComponent<PVPRankPromotionCtrl>();
+        ctrl.stageTxt = Child(go, "stage", typeof(UILabel)).GetComponent<UILabel>();
+        ctrl.rankIcon = Child(go, "icon", typeof(UISprite)).GetComponent<UISprite>();
+        ctrl.closeBtn = Child(go, "close");
+        ctrl.parent = result.GetComponent<OfflineArenaResultPanelCtrl>();
+        try
+        {
+            ctrl.Rank = 42;
+            go.SetActive(true);
+            TestGame.Frames(1);
+            Assert.Equal("Silver", ctrl.stageTxt.text);
+            Assert.Equal("rank_silver", ctrl.rankIcon.spriteName);
+            UICamera.Notify(ctrl.closeBtn, "OnClick", null);
+            Assert.False(go.activeSelf);
+            Assert.True(ctrl.parent.promotionClosed);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(result);
+        }
+    }
+
+    private static GameObject NewPlayerPrefab(List<string> paths)
+    {
+        GameObject prefab = Prefab(MobaSystemUI.UI_LoginModifyNamePanelPrefabPath, paths, typeof(NewPlayerCtrl));
+        NewPlayerCtrl ctrl = prefab.GetComponent<NewPlayerCtrl>();
+        ctrl.ModifyNameCtrl = Child(prefab, "name", typeof(LoginModifyNamePanelCtrl)).GetComponent<LoginModifyNamePanelCtrl>();
+        GameObject type = Child(prefab, "type");
+        type.SetActive(false);
+        NewPlayerTypeCtrl typeCtrl = type.AddComponent<NewPlayerTypeCtrl>();
+        typeCtrl.ConfirmBtn = Child(type, "confirm", typeof(UISprite), typeof(BoxCollider));
+        typeCtrl.NewPlayer = Child(type, "new");
+        typeCtrl.FamiliarPlayer = Child(type, "familiar");
+        typeCtrl.BrilliantPlayer = Child(type, "brilliant");
+        ctrl.PlayerTypeCtrl = typeCtrl;
+        return prefab;
+    }
+
+    private static NewPlayerCtrl ShowNewPlayerAndRename(string name)
+    {
+        UIManager.Instance.EnableInterface("LoginModifyNamePanel");
+        NewPlayerCtrl ctrl = UIManager.Instance.GetInterface("LoginModifyNamePanel").GetComponent<NewPlayerCtrl>();
+        Assert.True(ctrl.ModifyNameCtrl.gameObject.activeSelf);
+        Assert.False(ctrl.PlayerTypeCtrl.gameObject.activeSelf);
+        Assert.False(CoreEntry.bgmMgr.isPlaying);
+        int steps = GameServer.Instance.GuideSteps.Count;
+        NameSetMgr.SendChangeNameReq(name, 0, 1);
+        Assert.True(TestGame.RunUntil(() => ctrl.PlayerTypeCtrl.gameObject.activeSelf, 10));
+        Assert.False(ctrl.ModifyNameCtrl.gameObject.activeSelf);
+        Assert.True(TestGame.RunUntil(() => GameServer.Instance.GuideSteps.Count > steps, 10));
+        Assert.Equal(13u, GameServer.Instance.GuideSteps[steps].dwPara1);
+        return ctrl;
+    }
+
+    private static int StepsOf(uint para1)
+    {
+        return GameServer.Instance.GuideSteps.FindAll(s => s.dwPara1 == para1).Count;
+    }
+
+    [Fact]
+    public void NewPlayerRenamesThenPicksALevelWithConfirmGreyUntilAChoice()
+    {
+        Online();
+        List<string> paths = new List<string>();
+        NewPlayerPrefab(paths);
+        BattleGuideMgr before = BattleGuideMgr.Inst;
+        BattleGuideMgr.Inst = new BattleGuideMgr();
+        try
+        {
+            NewPlayerCtrl ctrl = ShowNewPlayerAndRename("Newbie");
+            NewPlayerTypeCtrl type = ctrl.PlayerTypeCtrl;
+            Assert.True(type.ConfirmBtn.GetComponent<UISprite>().Gray);
+            Assert.False(type.ConfirmBtn.GetComponent<Collider>().enabled);
+
+            UICamera.Notify(type.FamiliarPlayer, "OnClick", null);
+            Assert.False(type.ConfirmBtn.GetComponent<UISprite>().Gray);
+            Assert.True(type.ConfirmBtn.GetComponent<Collider>().enabled);
+            bool loginGoesOn = false;
+            Callback<bool> onLogin = ok => loginGoesOn = ok;
+            Messenger.AddListener("UIEvent_Login_loginMsg", onLogin);
+            int picks = StepsOf(14);
+            UICamera.Notify(type.ConfirmBtn, "OnClick", null);
+            Messenger.RemoveListener("UIEvent_Login_loginMsg", onLogin);
+            Assert.True(loginGoesOn);
+            Assert.Equal(NewPlayerType.FamiliarPlayer, BattleGuideMgr.Inst.curPlayerType);
+            Assert.Null(UIManager.Instance.GetInterface("LoginModifyNamePanel"));
+            Assert.True(TestGame.RunUntil(() => StepsOf(14) > picks, 10));
+            Assert.Equal(2u, GameServer.Instance.GuideSteps.FindLast(s => s.dwPara1 == 14).dwPara2);
+        }
+        finally
+        {
+            BattleGuideMgr.Inst = before;
+            UIManager.Instance.DestroyInterface("LoginModifyNamePanel");
+            Unregister(paths);
+        }
+    }
+
+    [Fact]
+    public void NewPlayerTypeConfirmsTheNewPlayerByItselfAfter25Seconds()
+    {
+        Online();
+        List<string> paths = new List<string>();
+        NewPlayerPrefab(paths);
+        BattleGuideMgr before = BattleGuideMgr.Inst;
+        BattleGuideMgr.Inst = new BattleGuideMgr { curPlayerType = NewPlayerType.BrilliantPlayer };
+        try
+        {
+            ShowNewPlayerAndRename("Waiter");
+            TestGame.Frames(24 * 30);
+            Assert.NotNull(UIManager.Instance.GetInterface("LoginModifyNamePanel"));
+            Assert.True(TestGame.RunUntil(() => UIManager.Instance.GetInterface("LoginModifyNamePanel") == null, 2 * 30));
+            Assert.Equal(NewPlayerType.NewPlayer, BattleGuideMgr.Inst.curPlayerType);
+            Assert.True(TestGame.RunUntil(() => GameServer.Instance.GuideSteps.Count > 0 && GameServer.Instance.GuideSteps[GameServer.Instance.GuideSteps.Count - 1].dwPara1 == 14, 10));
+            Assert.Equal(1u, GameServer.Instance.GuideSteps[GameServer.Instance.GuideSteps.Count - 1].dwPara2);
+        }
+        finally
+        {
+            BattleGuideMgr.Inst = before;
+            UIManager.Instance.DestroyInterface("LoginModifyNamePanel");
+            Unregister(paths);
         }
     }
 }

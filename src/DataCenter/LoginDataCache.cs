@@ -6,6 +6,7 @@ namespace DataCenter
 	public class LoginDataCache
 	{
 		public static bool Flag;
+		public static string s_version = "1.0.0";
 
 		public static bool CheckFlag()
 		{

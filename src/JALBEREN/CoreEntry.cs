@@ -20,6 +20,7 @@ namespace JALBEREN
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
 		public static MemoryServerMgr memoryServerMgr;
+		public static BGMMgr bgmMgr;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
 
@@ -31,6 +32,7 @@ namespace JALBEREN
 			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
 			memoryServerMgr = new MemoryServerMgr();
+			bgmMgr = new BGMMgr();
 			gameObject.AddComponent<AppMgr>();
 			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();

@@ -1,0 +1,8 @@
+namespace MOBAProtocol
+{
+	public enum ShareType
+	{
+		None = 0,
+		PvpArenaResult = 1,
+	}
+}
