@@ -2,9 +2,10 @@ using System.Collections.Generic;
 using MobaResDBMeta;
 
 /// <summary>
-/// The player's progress through the story chapters, by difficulty.
+/// The chapter and mainland (map) the player is in, and the player's progress through the story
+/// chapters, by difficulty.
 /// </summary>
-public class ChapterDataCache
+public static class ChapterDataCache
 {
 	public class FBInfo
 	{
@@ -18,5 +19,6 @@ public class ChapterDataCache
 		}
 	}
 
+	public static int CurMainlandID;
 	public static FBInfo NormalFB = new FBInfo();
 }

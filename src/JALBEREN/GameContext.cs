@@ -10,6 +10,7 @@ namespace JALBEREN
 	{
 		public PVPLoginLogic pvpLoginLogic = new PVPLoginLogic();
 		public int OwnerPlayerObjID;
+		public RoleInfo roleInfo = new RoleInfo();
 		public int MobaPlayerID;
 		public RedDotDataCache RedDotDataCache = new RedDotDataCache();
 		public ActivityInfo ActivityInfo = new ActivityInfo();
@@ -29,7 +30,6 @@ namespace JALBEREN
 		public LeagueChatMgr LeagueChatMgr = new LeagueChatMgr();
 		public SysGuiderMgr SysGuider = new SysGuiderMgr();
 		public AwardSkinMgr AwardSkinMgr = new AwardSkinMgr();
-		public RoleInfo roleInfo = new RoleInfo();
 
 		public ulong playerRoleId
 		{

@@ -1,12 +1,11 @@
-using MOBAProtocol;
-
 namespace JALBEREN
 {
 	/// <summary>
-	/// The signed-in role's full data as the server sent it.
+	/// The signed-in player's role as the game server sent it.
 	/// </summary>
 	public class RoleInfo
 	{
-		public RoleAllCS MobaAllInfo = new RoleAllCS();
+		public MOBAProtocol.RoleAllCS MobaAllInfo = new MOBAProtocol.RoleAllCS();
+		public string PlayerOpenID = string.Empty;
 	}
 }

@@ -1,47 +1,18 @@
 namespace MOBAProtocol
 {
-	public class PvpAchievementInfoCS : ProtoData
-	{
-		public uint dw5V5Count;
-	}
-
-	public class RoleExCS : ProtoData
-	{
-		public BeginerGuideDataCS stGuideData = new BeginerGuideDataCS();
-	}
-
+	/// <summary>
+	/// Everything the game server holds about the player's role.
+	/// </summary>
 	public class RoleAllCS : ProtoData
 	{
+		public CSRoleBase stRoleBase = new CSRoleBase();
 		public RoleExCS stEx = new RoleExCS();
 	}
 
-	public class BagWareOneCS : ProtoData
+	public class CSRoleBase : ProtoData
 	{
-		public uint dwWareID;
-		public uint dwNum;
-	}
-
-	public class PlayerActivityOneNewCS : ProtoData
-	{
-		public uint dwCurrentVal;
-		public uint dwMaxVal;
-	}
-
-	public class PlayerActivityListNewCS : ProtoData
-	{
-		public ushort wNum;
-		public PlayerActivityOneNewCS[] astPlayerActivityList = NewArray<PlayerActivityOneNewCS>(20);
-	}
-
-	public class PlayerTaskOneCS : ProtoData
-	{
-		public uint dwCurrentVal;
-		public uint dwMaxVal;
-	}
-
-	public class PlayerTaskListCS : ProtoData
-	{
-		public ushort wNum;
-		public PlayerTaskOneCS[] astPlayerTaskList = NewArray<PlayerTaskOneCS>(20);
+		public ulong ullRoleID;
+		public ushort wLevel;
+		public byte[] szName = new byte[0];
 	}
 }

@@ -24,6 +24,8 @@ namespace Moba
 		public short headStart;
 		public int frame;
 		public BattleActor ownerControlledActor;
+		public FateMode mFateMode;
+		public BattlePlayer controlPlayer;
 		public MeshFrame mMeshFrame = new MeshFrame();
 		public BattleCreator Creator = new BattleCreator();
 		private BattleSkillPtSystem m_skillPtSystem = new BattleSkillPtSystem();
@@ -33,6 +35,9 @@ namespace Moba
 		private BattleRecordSystem m_recordSystem = new BattleRecordSystem();
 		private BattleRatingPointSystem m_ratingPointSystem = new BattleRatingPointSystem();
 		public List<killingAnnouncerInfo> killingAnnouncerInfos = new List<killingAnnouncerInfo>();
+
+		public const string FastChatBubblePath = "moba/Prefabs/UI/GamePlay/FastChatBubble";
+		public const float FastChatBubbleTime = 3f;
 
 		public event System.Action<Battle, BattleActor> BaseDestroyed;
 		public event System.Action<int> SurrenderResult;
@@ -116,6 +121,15 @@ namespace Moba
 			movement.actorEffect.root = go.transform;
 			actor.actorInfo.behavior.actorMovement = movement;
 			actor.actorInfo.SetSceneObj(go);
+			actor.actorInfo.headInfo = new HeadInfo();
+			UnityEngine.GameObject bubblePrefab = UnityEngine.Resources.Load<UnityEngine.GameObject>(FastChatBubblePath);
+			if (bubblePrefab != null)
+			{
+				UnityEngine.GameObject bubble = UnityEngine.Object.Instantiate(bubblePrefab) as UnityEngine.GameObject;
+				bubble.transform.parent = go.transform;
+				actor.actorInfo.headInfo.fastChatBubble = bubble.GetComponent<FastChatBubble>();
+				actor.actorInfo.headInfo.fastChatBubble.Init();
+			}
 		}
 
 		/// <summary>
@@ -127,6 +141,7 @@ namespace Moba
 			headStart = head;
 			isStarted = true;
 			m_battleTimer.Start(head);
+			m_battleTimer.SyncStartTime = serverTime;
 		}
 
 		/// <summary>
@@ -303,6 +318,19 @@ namespace Moba
 		public bool IsMobaMode()
 		{
 			return isMobaMode;
+		}
+
+		/// <summary>
+		/// Hands the player's control to another of the heroes it leads.
+		/// </summary>
+		public void ChangeRole(int index)
+		{
+			if (controlPlayer == null || index < 0 || index >= controlPlayer.actorList.Count)
+			{
+				return;
+			}
+			controlPlayer.ControlRoleIndex = index;
+			ownerControlledActor = controlPlayer.actorList[index];
 		}
 
 		public void OnBattlePause(bool pause, float reverseTime)
