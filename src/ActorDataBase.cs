@@ -6,6 +6,14 @@ using MobaResDBMeta;
 /// </summary>
 public static class ActorDataBase
 {
+	// The role's skill in a capability slot (10-40 its own skills, 200 the super skill); null
+	// when it has none.
+	public static Moba.Skill.MobaSkillData GetRoleSkill(int roleId, int capIndex)
+	{
+		int skillId = ZennoNo.HeroData.GetRoleSkillID(roleId, capIndex);
+		return skillId != 0 ? CoreEntry.dataMgr.GetGameData<Moba.Skill.MobaSkillData>(skillId) : null;
+	}
+
 	public static HeroAttrDesc GetRoleAttrDesc(int roleId)
 	{
 		return CoreEntry.dataMgr.GetGameData<HeroAttrDesc>(roleId);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Moba.Skill;
 using MobaResDBMeta;
-using GameData;
 using Moba;
 using JALBEREN;
 

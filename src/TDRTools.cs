@@ -16,6 +16,12 @@ public class TDRTools
 		return Encoding.UTF8.GetString(bytes, 0, length < 0 ? bytes.Length : length);
 	}
 
+	// A table's "0" stands for no text.
+	public static string replaceZero(string text)
+	{
+		return text == "0" ? string.Empty : text;
+	}
+
 	public static byte[] strToByte(string text)
 	{
 		return Encoding.UTF8.GetBytes(text ?? string.Empty);

@@ -749,4 +749,67 @@ public class PlayerTests
             Unregister(paths);
         }
     }
+
+    private static UILabel[] Labels(GameObject parent, string name, int count)
+    {
+        UILabel[] labels = new UILabel[count];
+        for (int i = 0; i < count; i++) labels[i] = Child(parent, name + i, typeof(UILabel)).GetComponent<UILabel>();
+        return labels;
+    }
+
+    [Fact]
+    public void PVPSkillShowsTheSkillsTipWhilePressed()
+    {
+        TestGame.Start();
+        GameObject go = new GameObject("skills");
+        go.SetActive(false);
+        PVPSkillCtrl ctrl = go.AddComponent<PVPSkillCtrl>();
+        for (int i = 0; i < 2; i++) ctrl.skillList.Add(Child(go, "slot" + i, typeof(SelectHeroSkillItemCtrl)).GetComponent<SelectHeroSkillItemCtrl>());
+        ctrl.infoPanel = Child(go, "info");
+        ctrl.skillName = Child(ctrl.infoPanel, "name", typeof(UILabel)).GetComponent<UILabel>();
+        ctrl.skillDec = Child(ctrl.infoPanel, "dec", typeof(UILabel)).GetComponent<UILabel>();
+        ctrl.skillCoolTime = Child(ctrl.infoPanel, "cool", typeof(UILabel)).GetComponent<UILabel>();
+        ctrl.xiaohao = Child(ctrl.infoPanel, "cost", typeof(UILabel)).GetComponent<UILabel>();
+        ctrl.level = Labels(ctrl.infoPanel, "level", 6);
+        ctrl.effName = Labels(ctrl.infoPanel, "eff", 5);
+        ctrl.effective1 = Labels(ctrl.infoPanel, "a", 6);
+        ctrl.effective2 = Labels(ctrl.infoPanel, "b", 6);
+        ctrl.effective3 = Labels(ctrl.infoPanel, "c", 6);
+        ctrl.effective4 = Labels(ctrl.infoPanel, "d", 6);
+        ctrl.effective5 = Labels(ctrl.infoPanel, "e", 6);
+        go.SetActive(true);
+        try
+        {
+            ctrl.UpdateTip(new MBHeroData { heroID = 105 });
+            Assert.False(ctrl.infoPanel.activeSelf);
+            SelectHeroSkillItemCtrl fire = ctrl.skillList[1];
+            Assert.Equal(10500, fire.skillData.iSkillId);
+            Assert.Equal(2, fire.index);
+            Assert.Null(ctrl.skillList[0].skillData);
+
+            UICamera.Notify(fire.gameObject, "OnPress", true);
+            Assert.True(ctrl.infoPanel.activeSelf);
+            Assert.Equal("Fire Ball", ctrl.skillName.text);
+            Assert.Equal("Deals [00BAFF]100[-]+AP damage.\n\nBurns.\n\n", ctrl.skillDec.text);
+            // One row per phase with a value per level, then the cooldowns, which differ.
+            Assert.Equal("Damage", ctrl.effName[0].text);
+            Assert.Equal(new[] { "100", "150", "200" }, ctrl.effective1.Take(3).Select(l => l.text).ToArray());
+            Assert.False(ctrl.effective1[3].gameObject.activeSelf);
+            Assert.Equal(new[] { "8", "7", "6" }, ctrl.effective2.Take(3).Select(l => l.text).ToArray());
+            Assert.False(ctrl.effName[2].gameObject.activeSelf);
+            Assert.EndsWith("8s\n", ctrl.skillCoolTime.text);
+            Assert.EndsWith("50 MP\n", ctrl.xiaohao.text);
+            UICamera.Notify(fire.gameObject, "OnPress", false);
+            Assert.False(ctrl.infoPanel.activeSelf);
+
+            // The empty slot shows the placeholder.
+            UICamera.Notify(ctrl.skillList[0].gameObject, "OnPress", true);
+            Assert.Equal(string.Empty, ctrl.skillName.text);
+            Assert.Equal(Localization.Get("Text_PVPSkillCtrl_4"), ctrl.skillDec.text);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(go);
+        }
+    }
 }

@@ -30,6 +30,10 @@ namespace Moba.Skill
 		}
 
 		public int iSkillId;
+		public string name = string.Empty;
+		public string icon = string.Empty;
+		public float fCoolDown;
+		public int iConsume;
 		public int iCapIndex;
 		public int iDist;
 		public int iCastDistExt;

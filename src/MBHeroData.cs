@@ -1,0 +1,7 @@
+/// <summary>
+/// The hero a hero screen shows.
+/// </summary>
+public class MBHeroData
+{
+	public int heroID;
+}
