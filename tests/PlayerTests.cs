@@ -12,19 +12,9 @@ using Xunit;
 // guide, the event report and the player and hero screens.
 public class PlayerTests
 {
-    // The client signed in to a server that is up, with no dialog or tip left over.
     private static void Online()
     {
-        TestGame.Start();
-        GameServer.Instance.Online = true;
-        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-        {
-            CoreEntry.NetConnect.ReLoginSuccess();
-        }
-        Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected));
-        TestGame.Frames(2);
-        if (MessageBox.IsShowing) MessageBox.Press(false);
-        TipsMgr.CurrentSysTips = null;
+        TestGame.Online();
     }
 
     private static bool WaitFor(string eventName, int frames = 10)
