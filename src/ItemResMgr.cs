@@ -30,6 +30,14 @@ public class ItemResMgr
 		entry.Load(onFinishListnerT);
 	}
 
+	public delegate void MaterialLoadFinish(UnityEngine.Material mat);
+
+	// The pictures here come without a material of their own: only the texture is handed on.
+	public static void LoadItemRes(string resName, EntryTexture.TextureLoadFinish onFinishListnerT, MaterialLoadFinish onMatFinish)
+	{
+		LoadItemRes(resName, onFinishListnerT);
+	}
+
 	public static void GrabEntryTextureToPvpLoadingResMgr(EntryTexture entry)
 	{
 		if (entry != null && !m_pvpLoadingEntries.Contains(entry))

@@ -4,6 +4,7 @@ using Moba;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using JALBEREN;
 
 /// <summary>
 /// 玩家头像处理类

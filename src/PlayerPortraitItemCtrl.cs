@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using MOBAProtocol;
 using UnityEngine;
-using NetResMgrProxy;
+using static NetResMgrProxy;
 
 using JALBEREN;
 

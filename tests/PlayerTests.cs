@@ -802,4 +802,56 @@ public class PlayerTests
             UnityEngine.Object.Destroy(go);
         }
     }
+
+    [Fact]
+    public void BorderItemShowsItsOwnedStateAndSendsTheNewMarkOnce()
+    {
+        Online();
+        GameObject go = new GameObject("border");
+        go.SetActive(false);
+        PlayerBorderItemCtrl item = go.AddComponent<PlayerBorderItemCtrl>();
+        item.border = Child(go, "sprite", typeof(UISprite)).GetComponent<UISprite>();
+        item.useObj = Child(go, "use");
+        item.newTxt = Child(item.useObj, "new", typeof(UILabel)).GetComponent<UILabel>();
+        item.ownTxt = Child(go, "own", typeof(UILabel)).GetComponent<UILabel>();
+        go.SetActive(true);
+        try
+        {
+            item.UpdateItem(new HeadBoderDec { wID = 7, szIcon = "touxk07", isLock = 1, isNew = 1, bLogoFrameType = 2 });
+            Assert.Equal(Localization.Get("未拥有"), item.ownTxt.text);
+            Assert.Equal("touxk07", item.border.spriteName);
+            item.UpdateItem(null);
+            Assert.Equal(7, item.itemData.wID);
+
+            // Not in use but new: the mark shows, and the server hears of it once.
+            int sent = GameServer.Instance.LogoChanges.Count;
+            item.SetUse(false);
+            item.SetUse(false);
+            Assert.True(item.useObj.activeSelf);
+            Assert.Equal("new", item.newTxt.text);
+            TestGame.Frames(3);
+            Assert.Equal(sent + 1, GameServer.Instance.LogoChanges.Count);
+            CSChangeLogoReq req = GameServer.Instance.LogoChanges[sent];
+            Assert.Equal(new[] { 3, 7, 2, 0 }, new[] { (int)req.bType, req.stItem.wID, req.stItem.bType, req.stItem.bFlag });
+
+            // Picking it clears the new mark; then it shows only while in use.
+            int picked = 0;
+            Callback<int> onPick = id => picked = id;
+            Messenger.AddListener("UI_PlayerBorderSelect", onPick);
+            UICamera.Notify(go, "OnClick", null);
+            Messenger.RemoveListener("UI_PlayerBorderSelect", onPick);
+            Assert.Equal(7, picked);
+            item.SetUse(false);
+            Assert.False(item.useObj.activeSelf);
+            item.UpdateItem(new HeadBoderDec { wID = 7, szIcon = "touxk07", isLock = 0 });
+            Assert.Equal(Localization.Get("已拥有"), item.ownTxt.text);
+            item.SetUse(true);
+            Assert.True(item.useObj.activeSelf);
+            Assert.Equal(Localization.Get("Text_PlayerBorderItemCtrl_1"), item.newTxt.text);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(go);
+        }
+    }
 }

@@ -25,6 +25,7 @@ namespace MOBAProtocol
 		public CSUpdateBeginerGuideDataReq stUpdateBeginerGuideDataReq = new CSUpdateBeginerGuideDataReq();
 		public CSRecordGuideStepReq stRecordGuideStepReq = new CSRecordGuideStepReq();
 		public CSClientRewardReq stClientRewardReq = new CSClientRewardReq();
+		public CSChangeLogoReq stChangeLogoReq = new CSChangeLogoReq();
 
 		public void construct(long selector)
 		{

@@ -15,8 +15,14 @@ namespace MOBAProtocol
 		public byte[] szUrl = new byte[128];
 	}
 
+	public class CSPeraonalRankInfo : ProtoData
+	{
+		public PvpAchievementInfoCS stAchievementInfo = new PvpAchievementInfoCS();
+	}
+
 	public class PlayerBattleInfoCS : ProtoData
 	{
+		public CSPeraonalRankInfo stPeraonalRankInfo = new CSPeraonalRankInfo();
 		public PVPInfoCS stPVPInfo = new PVPInfoCS();
 		public PVEInfoCS stPVEInfo = new PVEInfoCS();
 	}

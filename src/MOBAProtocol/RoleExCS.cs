@@ -3,6 +3,8 @@ namespace MOBAProtocol
 	public class PvpAchievementInfoCS : ProtoData
 	{
 		public uint dw5V5Count;
+		public uint dwHonor;
+		public int iRankExp;
 	}
 
 	public class RoleExCS : ProtoData

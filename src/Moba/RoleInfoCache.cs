@@ -14,6 +14,8 @@ namespace Moba
 		public static PvpAchievementInfoCS PvpAchievementInfo;
 		public static bool IsPvpAchievementGet;
 		public static uint PlayerRoleLevel = 1;
+		public static CSSimSnsInfo playerSns = new CSSimSnsInfo();
+		public static ulong PlayerRoleExpMax;
 
 		public static ulong playerID
 		{

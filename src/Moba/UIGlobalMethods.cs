@@ -39,6 +39,30 @@ namespace Moba
 			return false;
 		}
 
+		// AI players carry role ids under 10000.
+		public static bool IsAI(ulong roleID)
+		{
+			return roleID > 0 && roleID < 10000;
+		}
+
+		// A player with a VIP level shows the name in gold; text set here is not translated.
+		public static void ShowNameColorByVipLevel(UILabel label, string name, uint vipLevel, bool isAI = false)
+		{
+			label.SetTextWithoutLanguageTranslate(vipLevel > 0 && !isAI ? "[FFD700]" + name + "[-]" : name);
+		}
+
+		// The default head frame is icon_01; each VIP level has the next.
+		public static string GetRoleBorderNameByVipLv(int vipLevel)
+		{
+			return "icon_" + (vipLevel + 1).ToString("00");
+		}
+
+		// A name keeps its label's size: a long one shrinks to fit.
+		public static void MakeNameLableFixed(UILabel label)
+		{
+			label.overflowMethod = UILabel.Overflow.ShrinkContent;
+		}
+
 		public static bool IsOpenQualifying()
 		{
 			return false;

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class AIIconDesc
+	{
+		public uint dwInfoID;
+		public int bType;
+	}
+}

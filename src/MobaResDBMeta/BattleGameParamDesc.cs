@@ -1,0 +1,9 @@
+namespace MobaResDBMeta
+{
+	public class BattleGameParamDesc
+	{
+		public int dwID;
+		public int iMoneyLimit;
+		public int iPlayerExpLimit;
+	}
+}

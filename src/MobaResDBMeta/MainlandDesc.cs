@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class MainlandDesc
+	{
+		public int wMainlandID;
+		public string szName;
+	}
+}

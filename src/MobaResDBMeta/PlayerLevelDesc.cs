@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class PlayerLevelDesc
+	{
+		public int wLevel;
+		public ulong dwNeedExp;
+	}
+}

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class VipCfgDesc
+	{
+		public int wVipLevel;
+		public int iPvpMoneyIncrease;
+	}
+}
