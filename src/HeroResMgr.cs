@@ -1,27 +1,20 @@
-using UnityEngine;
+using JALBEREN;
+using MobaResDBMeta;
 
 /// <summary>
-/// Loads heroes' head pictures by icon id from "UITexture/HeroHead/&lt;id&gt;".
+/// Hero and skin head pictures, by the icon names their table rows hold.
 /// </summary>
-public static class HeroResMgr
+public class HeroResMgr
 {
-	public delegate void TextureLoaded(Texture texture);
-	public delegate void MaterialLoaded(Material material);
-
-	public static string HeadPath(int iconId)
+	public static void LoadHeroHead(int heroID, EntryTexture.TextureLoadFinish onTexture, ItemResMgr.MaterialLoadFinish onMaterial, bool isBig)
 	{
-		return "UITexture/HeroHead/" + iconId;
+		HeroDescCompress desc = CoreEntry.dataMgr.GetGameData<HeroDescCompress>(heroID);
+		ItemResMgr.LoadItemRes(desc != null ? desc.szIcon : string.Empty, onTexture, onMaterial);
 	}
 
-	/// <summary>
-	/// Calls onTexture with the head picture, or with null when there is none.
-	/// </summary>
-	public static void LoadHeroHead(int iconId, TextureLoaded onTexture, MaterialLoaded onMaterial, bool useCache)
+	public static void LoadHeroSkinHead(int skinID, EntryTexture.TextureLoadFinish onTexture, ItemResMgr.MaterialLoadFinish onMaterial, bool isBig)
 	{
-		Texture texture = Resources.Load<Texture>(HeadPath(iconId));
-		if (onTexture != null)
-		{
-			onTexture(texture);
-		}
+		HeroSkinDesc desc = CoreEntry.dataMgr.GetGameData<HeroSkinDesc>(skinID);
+		ItemResMgr.LoadItemRes(desc != null ? GameDataMgr.GetDBString(desc.szIcon, false) : string.Empty, onTexture, onMaterial);
 	}
 }

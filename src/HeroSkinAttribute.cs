@@ -53,13 +53,13 @@ public class HeroSkinAttribute : MonoBehaviour
         if(null != skinDesc)
         {
             // If skinDesc is null, skinID keeps its previous value.
-            skinID = skinDesc.wSkinID;
+            skinID = skinDesc.iSkinID;
         } else
         {
             LOGHelper.LogError("skinDesc == null");
         }
         
-        heroID = heorDesc.wID;
+        heroID = heorDesc.iID;
 
         MBHeroData data = HeroCache.GetHeroDataByID(heroID);
         if (data != null && skinID == data.HeroConfig.stDefaultSkin.iSkinID)
@@ -128,7 +128,7 @@ public class HeroSkinAttribute : MonoBehaviour
                 GameObject prefab = NGUITools.AddChild(attrbContainer, prefabOb);
                 prefab.SetActive(true);
                 UILabel prefabLabel = prefab.GetComponent<UILabel>();
-                prefabLabel.text = PVEHeroAttriDescTableMgr.GetHeroAttriDesc((MobaResDBMeta.AttrType)attrb.wAttrID) + "+" + attrb.dwValue;
+                prefabLabel.text = PVEHeroAttriDescTableMgr.GetHeroAttriDesc((Moba.AttrType)attrb.wAttrID) + "+" + attrb.dwValue;
                 // The labels are tracked so Clear can remove them later.
                 attribList.Add(prefabLabel);
                 haveAttri = true;

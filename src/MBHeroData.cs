@@ -4,4 +4,5 @@
 public class MBHeroData
 {
 	public int heroID;
+	public MobaResDBMeta.HeroDescCompress HeroConfig;
 }

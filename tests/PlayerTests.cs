@@ -854,4 +854,48 @@ public class PlayerTests
             UnityEngine.Object.Destroy(go);
         }
     }
+
+    [Fact]
+    public void HeroSkinAttributeShowsTheSkinsNamePortraitAndBonusStats()
+    {
+        TestGame.Start();
+        GameObject go = new GameObject("skinAttr");
+        HeroSkinAttribute attr = go.AddComponent<HeroSkinAttribute>();
+        attr.skinName = Child(go, "name", typeof(UILabel)).GetComponent<UILabel>();
+        attr.heroIcon = Child(go, "icon", typeof(UITexture)).GetComponent<UITexture>();
+        attr.attrbContainer = Child(go, "grid", typeof(UIGrid));
+        attr.attribGroup = Child(go, "group");
+        attr.prefabOb = Child(go, "line", typeof(UILabel));
+        attr.prefabOb.SetActive(false);
+        Texture2D picture = new Texture2D(2, 2);
+        Resources.Register("Texture/Skin/Skin_10501", picture);
+        try
+        {
+            MobaResDBMeta.HeroDescCompress hero = CoreEntry.dataMgr.GetGameData<MobaResDBMeta.HeroDescCompress>(105);
+            MobaResDBMeta.HeroSkinDesc skin = CoreEntry.dataMgr.GetGameData<MobaResDBMeta.HeroSkinDesc>(10501);
+            attr.UpdateView(hero, skin);
+            Assert.Equal("Flame", attr.skinName.text);
+            Assert.True(attr.attribGroup.activeSelf);
+            // The zero bonus is left out.
+            List<string> lines = new List<string>();
+            foreach (Transform t in attr.attrbContainer.transform) lines.Add(t.GetComponent<UILabel>().text);
+            Assert.Equal(new[] { "Attack+30", "Armor+12" }, lines.ToArray());
+            Assert.True(TestGame.RunUntil(() => attr.heroIcon.mainTexture != null, 10));
+            Assert.Same(picture, attr.heroIcon.mainTexture);
+
+            // Shown again, the old lines go first.
+            attr.UpdateView(hero, skin);
+            Assert.Equal(2, attr.attrbContainer.transform.childCount);
+            // A skin with no bonus hides the list.
+            skin.astSkinAttr = new MobaResDBMeta.AttrValueOne[0];
+            attr.UpdateView(hero, skin);
+            Assert.False(attr.attrbContainer.activeSelf);
+            Assert.False(attr.attribGroup.activeSelf);
+        }
+        finally
+        {
+            Resources.Unregister("Texture/Skin/Skin_10501");
+            UnityEngine.Object.Destroy(go);
+        }
+    }
 }

@@ -10,6 +10,20 @@ namespace Moba
 	{
 		public static Dictionary<int, HeroDataCS> m_heroServerData = new Dictionary<int, HeroDataCS>();
 
+		// The hero a hero screen shows, with its config; null for a hero the table does not hold.
+		public static MBHeroData GetHeroDataByID(int heroID)
+		{
+			MobaResDBMeta.HeroDescCompress config = JALBEREN.CoreEntry.dataMgr.GetGameData<MobaResDBMeta.HeroDescCompress>(heroID);
+			if (config == null)
+			{
+				return null;
+			}
+			MBHeroData data = new MBHeroData();
+			data.heroID = heroID;
+			data.HeroConfig = config;
+			return data;
+		}
+
 		// Null when the player does not own the hero.
 		public static HeroDataCS GetHeroSeverDataByID(int heroID)
 		{

@@ -4,5 +4,7 @@ namespace MobaResDBMeta
 	{
 		public int iID;
 		public string szName;
+		public string szIcon;
+		public HeroDefaultSkin stDefaultSkin = new HeroDefaultSkin();
 	}
 }

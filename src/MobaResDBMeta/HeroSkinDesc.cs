@@ -6,5 +6,8 @@ namespace MobaResDBMeta
 		public int iHeroID;
 		public byte[] szModel;
 		public byte[] szLowModel;
+		public byte[] szSkinName;
+		public byte[] szIcon;
+		public AttrValueOne[] astSkinAttr;
 	}
 }

@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class AttrValueOne
+	{
+		public ushort wAttrID;
+		public uint dwValue;
+	}
+}

@@ -1,0 +1,7 @@
+namespace MobaResDBMeta
+{
+	public class HeroDefaultSkin
+	{
+		public int iSkinID;
+	}
+}

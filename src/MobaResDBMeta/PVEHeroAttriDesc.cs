@@ -1,0 +1,8 @@
+namespace MobaResDBMeta
+{
+	public class PVEHeroAttriDesc
+	{
+		public int iAttrID;
+		public string szName;
+	}
+}
