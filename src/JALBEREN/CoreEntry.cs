@@ -14,12 +14,13 @@ namespace JALBEREN
 		public static ResourceMgr resourceMgr;
 		public static UIManager uiMgr;
 		public static ConfigMgr configMgr;
+		public static MemoryServerMgr memoryServerMgr;
+		public static VoiceManager voiceManager;
 		public static bool AllFunctionOpen = false;
 		public static bool g_isDebugConfig = false;
 		public static TransActionMgr transActionMgr;
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
-		public static MemoryServerMgr memoryServerMgr;
 		public static BGMMgr bgmMgr;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
@@ -49,6 +50,9 @@ namespace JALBEREN
 			NetConnect.Init();
 			gameContext.RedDotDataCache.Init();
 			DataCenter.MailBoxDataCache.Init();
+			gameObject.AddComponent<ApolloMgr>();
+			voiceManager = gameObject.AddComponent<VoiceManager>();
+			VoiceMsgProcess.Init();
 			gameContext.NameSetMgr.Init();
 			gameContext.PVPMatchRecordMgr.Init();
 			gameContext.LeagueDataCache.Init();

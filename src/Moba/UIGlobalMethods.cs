@@ -7,9 +7,20 @@ namespace Moba
 	/// </summary>
 	public class UIGlobalMethods
 	{
+		// The folder where the game keeps its own documents.
+		public static string GetDocumentPath()
+		{
+			return UnityEngine.Application.persistentDataPath;
+		}
+
 		public static string GetTipsPromptBoxString(int id)
 		{
 			return CoreEntry.dataMgr.GetString(id);
+		}
+
+		public static void ShowPromptMessageBox(int id)
+		{
+			MessageBox.ShowSingle(GetTipsPromptBoxString(id));
 		}
 
 		// The error table's text for a server error code.
