@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using UnityEngine;
+using DataCenter;
 
 /// <summary>
 /// Collects timing and status fields as string maps, merges device and player defaults, and hands

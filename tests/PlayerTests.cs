@@ -898,4 +898,280 @@ public class PlayerTests
             UnityEngine.Object.Destroy(go);
         }
     }
+
+    // ---- Event report ----
+
+    [Fact]
+    public void EventReportTimesInitLoginAndLoadingAndSendsOnlyTheBattleReports()
+    {
+        Online();
+        EventReport.StartTimer("Service_Login_InLobby");
+        TestGame.Frames(45);
+        Assert.InRange(EventReport.EndTimer("Service_Login_InLobby"), 1.49f, 1.51f);
+        TestGame.Frames(15);
+        // The start stays: a later read measures from it too.
+        Assert.InRange(EventReport.EndTimer("Service_Login_InLobby"), 1.99f, 2.01f);
+        Assert.Equal(0f, EventReport.EndTimer("Service_Never_Started"));
+
+        Battle before = BattleDriver.Instance.CurrentBattle;
+        Battle battle = new Battle();
+        BattleDriver.Instance.CurrentBattle = battle;
+        try
+        {
+            EventReport.StartReportWailtLoading();
+            TestGame.Frames(30);
+            EventReport.ReportWailtLoading();
+            Assert.InRange(battle.GetBattleEventReportSystem().waitLoadingTime, 0.99f, 1.01f);
+        }
+        finally
+        {
+            BattleDriver.Instance.CurrentBattle = before;
+        }
+
+        int reports = GameServer.Instance.TlogReports.Count;
+        EventReport.m_bGameInitSend = false;
+        EventReport.StartReportGameInit();
+        EventReport.ReportGameInit();
+        Assert.True(EventReport.m_bGameInitSend);
+        EventReport.ReportLoginsvr(LOGINSTATUS.LoginSuccess, 0);
+        EventReport.ReportEnterGame(MobaResDBMeta.MainlandPlayType.Type_PKMode_5V5_Formal);
+        Dictionary<string, string> summary = new Dictionary<string, string> { { "Avg_FPS", "30" }, { "Max_FPS", "60" }, { "Min_FPS", "20" }, { "Abnormal_FPS", "2" }, { "BattleSvr_Reconnect", "1" }, { "OpenID", "mine" } };
+        EventReport.ReportEvent("Service_PVPBattle_Summary", summary, false);
+        // The defaults fill in what the caller left out, and keep what it set.
+        Assert.Equal("mine", summary["OpenID"]);
+        Assert.True(summary.ContainsKey("WorldID") && summary.ContainsKey("g_version"));
+        EventReport.ReportEvent("Service_ConjurePatterns", new Dictionary<string, string> { { "GameType", "Type_PKMode_5V5_Formal" }, { "ConjurePattern", "Normal" }, { "TargetPattern", "Normal" } }, false);
+        TestGame.Frames(3);
+        List<CSClientTlogDataReq> sent = GameServer.Instance.TlogReports.GetRange(reports, GameServer.Instance.TlogReports.Count - reports);
+        Assert.Equal(new[] { 1, 2, 0 }, sent.Select(r => (int)r.bType).ToArray());
+        Assert.Equal(1, sent[0].ParamList[2]);
+        Assert.Equal(new[] { 30, 60, 20, 2 }, sent[1].ParamList.Skip(2).Take(4).ToArray());
+        Assert.Equal((int)MobaResDBMeta.MainlandPlayType.Type_PKMode_5V5_Formal, sent[2].ParamList[0]);
+    }
+
+    // ---- Player head ----
+
+    // Serves a picture for paths ending .png on 127.0.0.1; other paths give 404.
+    private sealed class PictureServer : IDisposable
+    {
+        private readonly System.Net.HttpListener m_listener = new System.Net.HttpListener();
+        public readonly string Root;
+
+        public PictureServer()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            Root = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            m_listener.Prefixes.Add(Root);
+            m_listener.Start();
+            byte[] png = System.IO.File.ReadAllBytes(Application.streamingAssetsPath + "/Res/skin_1001.bytes");
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        System.Net.HttpListenerContext ctx = m_listener.GetContext();
+                        if (ctx.Request.Url.AbsolutePath.EndsWith(".png")) ctx.Response.OutputStream.Write(png, 0, png.Length);
+                        else ctx.Response.StatusCode = 404;
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { m_listener.Close(); }
+    }
+
+    private static bool WaitReal(Func<bool> condition)
+    {
+        DateTime until = DateTime.UtcNow.AddSeconds(10);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > until) return false;
+            TestGame.Frames(1);
+            System.Threading.Thread.Sleep(2);
+        }
+        return true;
+    }
+
+    private static PlayerHeadCtrl Head(GameObject go)
+    {
+        PlayerHeadCtrl head = go.AddComponent<PlayerHeadCtrl>();
+        head.border = Child(go, "border", typeof(UISprite)).GetComponent<UISprite>();
+        head.playerIcon = Child(go, "icon", typeof(UITexture)).GetComponent<UITexture>();
+        head.nameTxt = Child(go, "name", typeof(UILabel)).GetComponent<UILabel>();
+        head.LVTxt = Child(go, "lv", typeof(UILabel)).GetComponent<UILabel>();
+        head.rankSprite = Child(go, "rank", typeof(UISprite)).GetComponent<UISprite>();
+        head.rankTxt = Child(go, "rankName", typeof(UILabel)).GetComponent<UILabel>();
+        return head;
+    }
+
+    [Fact]
+    public void PlayerHeadShowsPortraitFrameNameLevelAndRank()
+    {
+        TestGame.Start();
+        GameObject go = new GameObject("head");
+        PlayerHeadCtrl head = Head(go);
+        Texture2D portrait = new Texture2D(2, 2);
+        Resources.Register("Texture/Head/H_5002", portrait);
+        try
+        {
+            CSSimRole role = new CSSimRole();
+            role.ullRoleID = 4242;
+            role.stSimBaseInfo.szName = Encoding.UTF8.GetBytes("Rival");
+            role.stSimBaseInfo.wLevel = 12;
+            role.stSimBaseInfo.stLogoID.dwItemID = 5002;
+            role.stSimBaseInfo.stLogoID.bType = (byte)ERoleHeadType.ROLE_HEAD_GAME_IMG;
+            role.stSimEx.stPvpSimpleInfo.stPersonalRankInfo.iRankExp = 600;
+            head.UpdatePlayerHeadByCSSimRole(role);
+            Assert.Equal(4242ul, head.RoleID);
+            Assert.Equal("Rival", head.nameTxt.text);
+            Assert.Equal("12", head.LVTxt.text);
+            // 600 rank experience is the second rank: its name, icon and frame.
+            Assert.Equal("白银", head.rankTxt.text);
+            Assert.Equal("rank_2", head.rankSprite.spriteName);
+            Assert.Equal("touxk_rank2", head.border.spriteName);
+            Assert.True(TestGame.RunUntil(() => head.playerIcon.mainTexture == portrait, 10));
+
+            // The network portrait comes from the account's picture URL.
+            using (PictureServer server = new PictureServer())
+            {
+                Texture shown = null;
+                head.OnSetHeadTexture = t => shown = t;
+                role.stSimSnsInfo.szPicture = Encoding.UTF8.GetBytes(server.Root + "head/" + Guid.NewGuid().ToString("N") + ".png");
+                role.stSimBaseInfo.stLogoID.dwItemID = RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID;
+                head.UpdatePlayerHeadByCSSimRole(role);
+                Assert.True(WaitReal(() => shown != null));
+                Assert.Same(shown, head.playerIcon.mainTexture);
+                Assert.NotSame(portrait, shown);
+            }
+        }
+        finally
+        {
+            Resources.Unregister("Texture/Head/H_5002");
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    [Fact]
+    public void PortraitItemShowsItsPictureAndSendsTheChangeOnce()
+    {
+        Online();
+        GameObject go = new GameObject("portrait");
+        go.SetActive(false);
+        PlayerPortraitItemCtrl item = go.AddComponent<PlayerPortraitItemCtrl>();
+        item.icon = Child(go, "icon", typeof(UITexture)).GetComponent<UITexture>();
+        go.SetActive(true);
+        Texture2D portrait = new Texture2D(2, 2);
+        Resources.Register("Texture/Head/H_5001", portrait);
+        try
+        {
+            item.UpdateItem(new HeadIconDec { itemID = 5001, iconType = 1 });
+            Assert.True(TestGame.RunUntil(() => item.icon.mainTexture == portrait, 10));
+            using (PictureServer server = new PictureServer())
+            {
+                // A picture that is not there leaves the icon as it was.
+                item.UpdateItem(new HeadIconDec { itemID = RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID, url = server.Root + "none.jpg" });
+                TestGame.Frames(5);
+                System.Threading.Thread.Sleep(200);
+                TestGame.Frames(5);
+                Assert.Same(portrait, item.icon.mainTexture);
+                item.UpdateItem(new HeadIconDec { itemID = RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID, url = server.Root + Guid.NewGuid().ToString("N") + ".png" });
+                Assert.True(WaitReal(() => item.icon.mainTexture != portrait));
+            }
+
+            int sent = GameServer.Instance.LogoChanges.Count;
+            item.SetUse(true);
+            item.SetUse(false);
+            item.SetUse(false);
+            TestGame.Frames(3);
+            Assert.Equal(sent + 1, GameServer.Instance.LogoChanges.Count);
+            CSChangeLogoReq req = GameServer.Instance.LogoChanges[sent];
+            Assert.Equal(1, req.bType);
+            Assert.Equal(RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID, req.stItem.dwItemID);
+
+            uint picked = 0;
+            Callback<uint> onPick = id => picked = id;
+            Messenger.AddListener("UI_PlayerPortraitSelect", onPick);
+            UICamera.Notify(go, "OnClick", null);
+            Messenger.RemoveListener("UI_PlayerPortraitSelect", onPick);
+            Assert.Equal(RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID, picked);
+        }
+        finally
+        {
+            Resources.Unregister("Texture/Head/H_5001");
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    // ---- Match result ----
+
+    [Fact]
+    public void ChallengeAwardShowsWinOrLossMoneyExpAndHonour()
+    {
+        TestGame.Start();
+        GameObject go = new GameObject("award");
+        go.SetActive(false);
+        ChallengeWCGAwardPanelCtrl panel = go.AddComponent<ChallengeWCGAwardPanelCtrl>();
+        panel.leftBtn = Child(go, "leave");
+        panel.m_win = Child(go, "win");
+        panel.m_lose = Child(go, "lose");
+        panel.m_expPrecent = Child(go, "exp", typeof(UISlider)).GetComponent<UISlider>();
+        panel.m_userName = Child(go, "name", typeof(UILabel)).GetComponent<UILabel>();
+        panel.m_playType = Child(go, "type", typeof(UILabel)).GetComponent<UILabel>();
+        panel.m_mapName = Child(go, "map", typeof(UILabel)).GetComponent<UILabel>();
+        panel.m_currentExp = Child(go, "curExp", typeof(UILabel)).GetComponent<UILabel>();
+        panel.m_addTotalMoney = Child(go, "money", typeof(UILabel)).GetComponent<UILabel>();
+        panel.m_alreadyPassLabel = Child(go, "passed", typeof(UILabel)).GetComponent<UILabel>();
+        panel.HornorLb = Child(go, "honor", typeof(UILabel)).GetComponent<UILabel>();
+        BattleTeamType team = CoreEntry.gameContext.battleTeamType;
+        PvpAchievementInfoCS achievement = RoleInfoCache.PvpAchievementInfo;
+        try
+        {
+            CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
+            RoleInfoCache.PvpAchievementInfo = new PvpAchievementInfoCS { iRankExp = 600 };
+            RoleInfoCache.playerBase.wLevel = 12;
+            RoleInfoCache.playerBase.ullExp = 300;
+            RoleInfoCache.PlayerRoleExpMax = 1000;
+            BattleServerLogicCtrl.PVPResult = new BattleResult { ResultType = BattleResultType.BlueWin };
+            BattleServerLogicCtrl.finishPvpBattleRes = new CSFinishPvpBattleRes { bPlayType = (byte)MobaResDBMeta.MainlandPlayType.Type_PKMode_5V5_Formal, iAddMoney = 120, wMainlandID = 20002 };
+            BattleServerLogicCtrl.finishPvpBattleRes.stAchievementInfo.dwHonor = 150;
+            panel.OnShow();
+            Assert.True(panel.m_win.activeSelf);
+            Assert.False(panel.m_lose.activeSelf);
+            Assert.Equal("+120", panel.m_addTotalMoney.text);
+            Assert.Equal("5v5", panel.m_playType.text);
+            Assert.Equal("Canyon", panel.m_mapName.text);
+            Assert.Equal("300/1000", panel.m_currentExp.text);
+            Assert.Equal(0.3f, panel.m_expPrecent.value, 3);
+            Assert.Equal("Brave:150(good)", panel.HornorLb.text);
+            Assert.Equal(150u, RoleInfoCache.PvpAchievementInfo.dwHonor);
+            Assert.False(panel.m_alreadyPassLabel.gameObject.activeSelf);
+
+            // A win that paid nothing says so; the other side's win is a loss.
+            BattleServerLogicCtrl.finishPvpBattleRes.iAddMoney = 0;
+            panel.OnShow();
+            Assert.True(panel.m_alreadyPassLabel.gameObject.activeSelf);
+            BattleServerLogicCtrl.PVPResult.ResultType = BattleResultType.RedWin;
+            panel.OnShow();
+            Assert.False(panel.m_win.activeSelf);
+            Assert.True(panel.m_lose.activeSelf);
+            Assert.False(panel.m_alreadyPassLabel.gameObject.activeSelf);
+
+            // Leaving goes back to the main menu.
+            UICamera.Notify(panel.leftBtn, "OnClick", null);
+            Assert.Equal(SceneType.Mainmenu, CoreEntry.transActionMgr.currentSceneType);
+        }
+        finally
+        {
+            CoreEntry.gameContext.battleTeamType = team;
+            RoleInfoCache.PvpAchievementInfo = achievement;
+            BattleServerLogicCtrl.PVPResult = null;
+            BattleServerLogicCtrl.finishPvpBattleRes = null;
+            UnityEngine.Object.Destroy(go);
+        }
+    }
 }

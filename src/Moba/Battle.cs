@@ -33,6 +33,7 @@ namespace Moba
 		private BattleActorEventDispatch m_actorEventDispatch = new BattleActorEventDispatch();
 		private BattleEventTriggerMgr m_eventTriggerMgr = new BattleEventTriggerMgr();
 		private BattleRecordSystem m_recordSystem = new BattleRecordSystem();
+		private BattleEventReportSystem m_eventReportSystem = new BattleEventReportSystem();
 		private BattleRatingPointSystem m_ratingPointSystem = new BattleRatingPointSystem();
 		public List<killingAnnouncerInfo> killingAnnouncerInfos = new List<killingAnnouncerInfo>();
 
@@ -204,6 +205,11 @@ namespace Moba
 		public BattleRecordSystem BattleRecordSystem()
 		{
 			return m_recordSystem;
+		}
+
+		public BattleEventReportSystem GetBattleEventReportSystem()
+		{
+			return m_eventReportSystem;
 		}
 
 		public BattleRatingPointSystem GetBattleRatingPointSystem()
