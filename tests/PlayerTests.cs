@@ -35,7 +35,7 @@ public class PlayerTests
     // ---- Names ----
 
     [Fact]
-    public void RandomNamesComeInTurnAndMoreAreAskedForWhenNoneAreLeft()
+    public void RandomNamesComeInTurnAndANewRequestBringsNewOnes()
     {
         Online();
         int id;
