@@ -6,6 +6,7 @@ namespace JALBEREN
 	public class UIDataRoot
 	{
 		public GamePlayData gamePlayData = new GamePlayData();
+		public AwardBoxInfo AwardBoxInfo = new AwardBoxInfo();
 	}
 
 	public class GamePlayData

@@ -10,6 +10,10 @@ namespace MOBAProtocol
 		public CSClientTlogDataReq stClientTlogDataReq = new CSClientTlogDataReq();
 		public CSFinishPvpBattleReq stFinishPvpBattleReq = new CSFinishPvpBattleReq();
 		public CSAsyncArenaEnterReq stAsyncArenaEnterReq = new CSAsyncArenaEnterReq();
+		public CSAwardBoxDrawReq stAwardBoxDrawReq = new CSAwardBoxDrawReq();
+		public CSShopMallBuyWareReq stBuyWareReq = new CSShopMallBuyWareReq();
+		public CSOpenRandomValueGiftReq stOpenRandomValueGiftReq = new CSOpenRandomValueGiftReq();
+		public CSGoodsExchangeReq stGoodsExchangeReq = new CSGoodsExchangeReq();
 		public CSGetMailListReq stGetMailListReq = new CSGetMailListReq();
 		public CSFetchMailAcceReq stFetchMailAcceReq = new CSFetchMailAcceReq();
 		public CSGetRedDotReq stGetRedDotReq = new CSGetRedDotReq();

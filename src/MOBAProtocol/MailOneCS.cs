@@ -38,11 +38,4 @@ namespace MOBAProtocol
 		public byte bWareNum;
 		public AcceWareOneCS[] astWareList = new AcceWareOneCS[] { new AcceWareOneCS(), new AcceWareOneCS(), new AcceWareOneCS(), new AcceWareOneCS(), new AcceWareOneCS(), new AcceWareOneCS(), new AcceWareOneCS(), new AcceWareOneCS() };
 	}
-
-	public class AcceWareOneCS
-	{
-		public byte bWareType;
-		public uint dwWareID;
-		public uint dwWareNum;
-	}
 }

@@ -1,4 +1,5 @@
 using JALBEREN;
+using MobaResDBMeta;
 
 namespace Moba
 {
@@ -16,6 +17,12 @@ namespace Moba
 		public static string GetTipsPromptBoxString(int id)
 		{
 			return CoreEntry.dataMgr.GetString(id);
+		}
+
+		// A hero is shown when the hero table has it.
+		public static bool IsShowHero(int heroID)
+		{
+			return CoreEntry.dataMgr.GetGameData<HeroDescCompress>(heroID) != null;
 		}
 
 		public static void ShowPromptMessageBox(int id)

@@ -4,7 +4,9 @@ namespace MobaResDBMeta
 	{
 		public int iID;
 		public string szName;
+		public string szDesc;
 		public string szIcon;
+		public byte bDefaultColor;
 		public HeroDefaultSkin stDefaultSkin = new HeroDefaultSkin();
 	}
 }

@@ -1,9 +1,0 @@
-namespace JALBEREN
-{
-	public enum LOGINSTATUS
-	{
-		LoginNone = 0,
-		LoginSuccess = 1,
-		LoginFail = 2,
-	}
-}
