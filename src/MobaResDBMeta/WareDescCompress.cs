@@ -8,5 +8,10 @@ namespace MobaResDBMeta
 		public byte[] szName;
 		public byte[] szDesc;
 		public byte[] szIcon;
+
+		public string GetString(byte[] text)
+		{
+			return JALBEREN.GameDataMgr.GetDBString(text, false);
+		}
 	}
 }
