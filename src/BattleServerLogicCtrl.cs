@@ -30,6 +30,21 @@ public class BattleServerLogicCtrl
 		return false;
 	}
 
+	// The last PVP battle's result and the server's reply to its end.
+	public static Moba.BattleResult PVPResult;
+	public static CSFinishPvpBattleRes finishPvpBattleRes;
+
+	// A rank's picture and material, by the name its row holds.
+	public static UnityEngine.Texture LoadPic(byte[] name)
+	{
+		return ResProxy.Res.LoadImediately<UnityEngine.Texture2D>(TDRTools.byteToStr(name));
+	}
+
+	public static UnityEngine.Material LoadMaterial(byte[] name)
+	{
+		return ResProxy.Res.LoadImediately<UnityEngine.Material>(TDRTools.byteToStr(name) + "_mat");
+	}
+
 	// The highest rank whose experience the given experience reaches.
 	public static MobaResDBMeta.PVPRankDesc GetCurRankDesc(int rankExp)
 	{

@@ -35,6 +35,8 @@ public class UIEntryMgr
 			case UIEntryFun.PVP_BATTLE_ENTRY:
 			case UIEntryFun.QUALIFYING_ENTRY:
 				return new UIEntryLogic(entryFun);
+			case UIEntryFun.HERO_SKIN_ENTRY:
+				return new HeroSkinEntryLogic(entryFun);
 		}
 		return null;
 	}

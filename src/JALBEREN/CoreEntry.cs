@@ -22,6 +22,7 @@ namespace JALBEREN
 		public static NetConnect NetConnect;
 		public static BuyMgr buyMgr;
 		public static Moba.MallMsgProcess mallMsgProcess;
+		public static BGMMgr bgmMgr;
 		public EGameType gameType = EGameType.NormalType;
 		public bool isReplaying;
 
@@ -33,6 +34,7 @@ namespace JALBEREN
 			resourceMgr = new ResourceMgr();
 			configMgr = new ConfigMgr();
 			memoryServerMgr = new MemoryServerMgr();
+			bgmMgr = new BGMMgr();
 			gameObject.AddComponent<AppMgr>();
 			uiMgr = gameObject.AddComponent<UIManager>();
 			gameObject.AddComponent<ResMgr>();
@@ -55,6 +57,11 @@ namespace JALBEREN
 			gameObject.AddComponent<ApolloMgr>();
 			voiceManager = gameObject.AddComponent<VoiceManager>();
 			VoiceMsgProcess.Init();
+			gameContext.NameSetMgr.Init();
+			gameContext.PVPMatchRecordMgr.Init();
+			gameContext.LeagueDataCache.Init();
+			gameContext.LeagueChatMgr.Init();
+			gameContext.SysGuider.Init();
 		}
 
 		public bool IsReplaying()

@@ -24,6 +24,12 @@ namespace JALBEREN
 		public BattleTeamType battleTeamType;
 		public CSTeam myTeam;
 		public CSTeam enemyTeam;
+		public NameSetMgr NameSetMgr = new NameSetMgr();
+		public PVPMatchRecordMgr PVPMatchRecordMgr = new PVPMatchRecordMgr();
+		public LeagueDataCache LeagueDataCache = new LeagueDataCache();
+		public LeagueChatMgr LeagueChatMgr = new LeagueChatMgr();
+		public SysGuiderMgr SysGuider = new SysGuiderMgr();
+		public AwardSkinMgr AwardSkinMgr = new AwardSkinMgr();
 
 		public ulong playerRoleId
 		{

@@ -231,6 +231,8 @@ namespace JALBEREN
 				ServerTime.FixTime(msgUnion.stResOK.stBody.stLoginRes.dwServerTime);
 				Moba.RoleInfoCache.playerBase.ullRoleID = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 				CoreEntry.gameContext.mGameRole.PlayerId = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
+				CoreEntry.gameContext.roleInfo.MobaAllInfo = msgUnion.stResOK.stBody.stLoginRes.stRoleAllInfo;
+				SysGuiderMgr.UpdateSysGuiderData();
 			}
 			CoreEntry.gameContext.loginLogic.LoginStatus = retCode == ErrCodeDefine.Err_OK ? LOGINSTATUS.LoginSuccess : LOGINSTATUS.LoginFail;
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);

@@ -18,11 +18,28 @@ namespace MOBAProtocol
 		public CSClearRedDotReq stClearRedDotReq = new CSClearRedDotReq();
 		public CSJoinVoipRoomReq stJoinVoipRoomReq = new CSJoinVoipRoomReq();
 		public CSReportVoipInfoReq stReportVoipInfoReq = new CSReportVoipInfoReq();
+		public CSRandNameReq stRandNameReq = new CSRandNameReq();
+		public CSChangeNameReq stChangeNameReq = new CSChangeNameReq();
+		public CSQueryPlayerSimRoleReq stQueryPlayerSimRoleReq = new CSQueryPlayerSimRoleReq();
+		public CSSavePvpResultRecordReq stSavePvpResultRecordReq = new CSSavePvpResultRecordReq();
+		public CSChatReq stChatReq = new CSChatReq();
+		public CSLeagueGetDetailReq stLeagueGetDetailReq = new CSLeagueGetDetailReq();
+		public CSLeagueRedPacketStateReq stLeagueRedPacketStateReq = new CSLeagueRedPacketStateReq();
+		public CSLeagueRoomStateReq stLeagueRoomStateReq = new CSLeagueRoomStateReq();
+		public CSUpdateBeginerGuideDataReq stUpdateBeginerGuideDataReq = new CSUpdateBeginerGuideDataReq();
+		public CSRecordGuideStepReq stRecordGuideStepReq = new CSRecordGuideStepReq();
+		public CSClientRewardReq stClientRewardReq = new CSClientRewardReq();
+		public CSChangeLogoReq stChangeLogoReq = new CSChangeLogoReq();
 
 		public void construct(long selector)
 		{
 			construct();
 			iSelector = selector;
+		}
+
+		public void construct(CSMsgID selector)
+		{
+			construct((long)selector);
 		}
 	}
 

@@ -38,6 +38,16 @@ namespace MOBAProtocol
 		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();
 		public CSJoinVoipRoomRes stJoinVoipRoomRes = new CSJoinVoipRoomRes();
 		public CSTeamInfoNotify stTeamInfoNotify = new CSTeamInfoNotify();
+		public CSRandNameRes stRandNameRes = new CSRandNameRes();
+		public CSChangeNameRes stChangeNameRes = new CSChangeNameRes();
+		public CSPlayerSimRoleRes stPlayerSimRoleRes = new CSPlayerSimRoleRes();
+		public CSGetPvpResultRecordRes stGetPvpResultRecordRes = new CSGetPvpResultRecordRes();
+		public CSSavePvpResultRecordRes stSavePvpResultRecordRes = new CSSavePvpResultRecordRes();
+		public CSPvpResultRecordUpdateNotify stPvpResultRecordUpdateNotify = new CSPvpResultRecordUpdateNotify();
+		public CSChatRes stChatRes = new CSChatRes();
+		public CSChatNotify stChatNotify = new CSChatNotify();
+		public CSLeagueRedPacketStateRes stLeagueRedPacketStateRes = new CSLeagueRedPacketStateRes();
+		public CSLeagueRoomStateRes stLeagueRoomStateRes = new CSLeagueRoomStateRes();
 	}
 
 	public class CSHeartBeatRes : ProtoData
@@ -49,6 +59,7 @@ namespace MOBAProtocol
 	{
 		public ulong ullRoleID;
 		public uint dwServerTime;
+		public RoleAllCS stRoleAllInfo = new RoleAllCS();
 	}
 
 	public class CSReportCheatRes : ProtoData

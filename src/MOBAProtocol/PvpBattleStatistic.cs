@@ -11,6 +11,7 @@ namespace MOBAProtocol
 		public int iPvpType;
 		public int iEndTime;
 		public int iCampNum;
+		public int iMatchType;
 		public PvpCampStatistic[] astCampStatistic = NewArray<PvpCampStatistic>(2);
 	}
 
@@ -43,6 +44,7 @@ namespace MOBAProtocol
 		public ushort[] StatisticData = new ushort[(int)DataName.DataName_Total];
 		public PvpRoleSkill stRoleSkill = new PvpRoleSkill();
 		public uint dwArmNum;
+		public byte bIsPassivePlay;
 		public uint[] ArmList = new uint[6];
 		public ushort wPlayerLevel;
 		public ushort wHeroLevel;

@@ -6,6 +6,7 @@ namespace MOBAProtocol
 	public class RoleAllCS : ProtoData
 	{
 		public CSRoleBase stRoleBase = new CSRoleBase();
+		public RoleExCS stEx = new RoleExCS();
 	}
 
 	public class CSRoleBase : ProtoData

@@ -11,6 +11,8 @@ namespace MOBAProtocol
 	public enum MATCH_TYPE
 	{
 		CS_MATCH_QUALIFYING_3V3 = 3,
+		MATCH_TYPE_SKRIMISH = 4,
+		MATCH_TYPE_RAND = 5,
 	}
 
 	public enum BattleEventType

@@ -33,6 +33,7 @@ namespace Moba
 		private BattleActorEventDispatch m_actorEventDispatch = new BattleActorEventDispatch();
 		private BattleEventTriggerMgr m_eventTriggerMgr = new BattleEventTriggerMgr();
 		private BattleRecordSystem m_recordSystem = new BattleRecordSystem();
+		private BattleEventReportSystem m_eventReportSystem = new BattleEventReportSystem();
 		private BattleRatingPointSystem m_ratingPointSystem = new BattleRatingPointSystem();
 		public List<killingAnnouncerInfo> killingAnnouncerInfos = new List<killingAnnouncerInfo>();
 
@@ -206,6 +207,11 @@ namespace Moba
 			return m_recordSystem;
 		}
 
+		public BattleEventReportSystem GetBattleEventReportSystem()
+		{
+			return m_eventReportSystem;
+		}
+
 		public BattleRatingPointSystem GetBattleRatingPointSystem()
 		{
 			return m_ratingPointSystem;
@@ -336,6 +342,12 @@ namespace Moba
 		public void OnBattlePause(bool pause, float reverseTime)
 		{
 			isPaused = pause;
+		}
+
+		// The battle's statistics changed: the screens showing them refresh.
+		public void OnStatices()
+		{
+			Messenger.Broadcast("UI_BattleStaticesUpdate");
 		}
 
 		// Role ids: heroes below 10000; creatures (monsters, summons, traps, clones, copies) from

@@ -18,6 +18,8 @@ namespace Moba
 		public static BattleGuideMgr Inst;
 		public GuideType CurGuideType = GuideType.None;
 
+		public NewPlayerType curPlayerType = NewPlayerType.NewPlayer;
+
 		public bool IsGuide()
 		{
 			return CurGuideType != GuideType.None;
@@ -36,6 +38,12 @@ namespace Moba
 		public void PlayGuideById(GuideType type)
 		{
 			CurGuideType = type;
+		}
+
+		// Whether the 5v5 battle guide is the one played.
+		public bool IsPvp5v5BattleGuide(bool running)
+		{
+			return CurGuideType == GuideType.Pvp5v5BattleGuide;
 		}
 	}
 }

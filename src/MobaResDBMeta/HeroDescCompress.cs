@@ -7,5 +7,6 @@ namespace MobaResDBMeta
 		public string szDesc;
 		public string szIcon;
 		public byte bDefaultColor;
+		public HeroDefaultSkin stDefaultSkin = new HeroDefaultSkin();
 	}
 }

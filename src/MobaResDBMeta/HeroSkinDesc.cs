@@ -8,5 +8,6 @@ namespace MobaResDBMeta
 		public byte[] szLowModel;
 		public byte[] szSkinName;
 		public byte[] szIcon;
+		public AttrValueOne[] astSkinAttr;
 	}
 }
