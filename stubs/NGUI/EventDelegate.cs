@@ -18,7 +18,6 @@ public class EventDelegate
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { Set(call); }
-    public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
 
     public MonoBehaviour target { get { return mTarget; } set { mTarget = value; mCachedCallback = null; } }
 
@@ -58,13 +57,6 @@ public class EventDelegate
             }
         }
         return false;
-    }
-
-    public void Clear()
-    {
-        mTarget = null;
-        mMethodName = null;
-        mCachedCallback = null;
     }
 
     bool Matches(Callback callback)
@@ -189,23 +181,6 @@ public class EventDelegate
             {
                 EventDelegate del = list[i];
                 if (del != null && del.Equals(callback))
-                {
-                    list.RemoveAt(i);
-                    return true;
-                }
-            }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list != null)
-        {
-            for (int i = 0, imax = list.Count; i < imax; ++i)
-            {
-                EventDelegate del = list[i];
-                if (del != null && del.Equals(ev))
                 {
                     list.RemoveAt(i);
                     return true;

@@ -12,21 +12,6 @@ public static class NGUITools
         return go;
     }
 
-    public static GameObject AddChild(GameObject parent) { return AddChild(parent, true); }
-    public static GameObject AddChild(GameObject parent, bool undo)
-    {
-        GameObject go = new GameObject();
-        if (parent != null) AddInstChild(parent, go);
-        return go;
-    }
-
-    public static T AddChild<T>(GameObject parent) where T : Component
-    {
-        GameObject go = AddChild(parent);
-        go.name = typeof(T).Name;
-        return go.AddComponent<T>();
-    }
-
     // Puts an existing instance under the parent as AddChild places a new one.
     public static void AddInstChild(GameObject parent, GameObject inst)
     {
@@ -54,7 +39,6 @@ public static class NGUITools
         if (go != null) go.transform.parent = null;
         Object.Destroy(obj);
     }
-    public static void DestroyImmediate(Object obj) { if (obj != null) Object.DestroyImmediate(obj); }
 
     public static T FindInParents<T>(GameObject go) where T : Component
     {

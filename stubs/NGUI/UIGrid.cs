@@ -54,16 +54,6 @@ public class UIGrid : UIWidgetContainer
         return index < list.Count ? list[index] : null;
     }
 
-    public void AddChild(Transform trans) { AddChild(trans, true); }
-    public void AddChild(Transform trans, bool sort)
-    {
-        if (trans != null)
-        {
-            trans.parent = transform;
-            ResetPosition(GetChildList());
-        }
-    }
-
     protected virtual void Start()
     {
         Reposition();

@@ -12,8 +12,6 @@ public class UIScrollView : MonoBehaviour
 
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    [System.NonSerialized] public OnDragNotification onDragStarted;
-    [System.NonSerialized] public OnDragNotification onDragFinished;
     [System.NonSerialized] public OnDragNotification onStoppedMoving;
 
     protected Transform mTrans;
@@ -41,13 +39,6 @@ public class UIScrollView : MonoBehaviour
         co.x -= relative.x;
         co.y -= relative.y;
         panel.clipOffset = co;
-    }
-
-    public void Press(bool pressed)
-    {
-        mPressed = pressed;
-        if (pressed) { mMomentum = Vector3.zero; if (onDragStarted != null) onDragStarted(); }
-        else if (onDragFinished != null) onDragFinished();
     }
 
     void LateUpdate()

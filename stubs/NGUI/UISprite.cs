@@ -52,7 +52,6 @@ public class UISprite : UIBasicSprite
         get { return mSpriteName; }
         set { if (mSpriteName != value) { mSpriteName = value; MarkAsChanged(); } }
     }
-    public bool isValid { get { return GetAtlasSprite() != null; } }
     public UISpriteData GetAtlasSprite() { return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null; }
 
     // Sizes the widget to its sprite in the atlas.
