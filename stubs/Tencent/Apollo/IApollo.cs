@@ -21,7 +21,6 @@ namespace Apollo
         Statistics = 5,
         Feedback = 6,
         Pay = 7,
-        Push = 8,
         Ralvilor = 9,
     }
 

@@ -164,7 +164,6 @@ namespace iMSDKAdapter
 
     public class IMSDKIGAWCouponInfo
     {
-        public string Description;
     }
 
     public class IMSDKToyFriends
@@ -174,7 +173,6 @@ namespace iMSDKAdapter
     public class IMSDKPlateParams
     {
         public string Title;
-        public string Url;
     }
 
     public class IMSDKLocalMessage
