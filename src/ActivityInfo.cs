@@ -28,11 +28,6 @@ public class ActivityInfo
 		NetMsgReponse.Listener(CSMsgID.CS_MSGID_GOODS_EXCHANGE_RES, OnGoodsExchangeRes);
 	}
 
-	public void UnInit()
-	{
-		NetMsgReponse.RemoveListener(CSMsgID.CS_MSGID_GOODS_EXCHANGE_RES, OnGoodsExchangeRes);
-	}
-
 	public bool IsIdipActRedType(RedDotType redDotType)
 	{
 		return RedDotActTypes.ContainsKey(redDotType);

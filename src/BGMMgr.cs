@@ -3,14 +3,7 @@
 /// </summary>
 public class BGMMgr
 {
-	public string currentBGM = string.Empty;
 	public bool isPlaying;
-
-	public void PlayBGM(string name)
-	{
-		currentBGM = name;
-		isPlaying = true;
-	}
 
 	public void StopBGM()
 	{

@@ -1,7 +1,6 @@
 public enum EChatChn
 {
 	All = 0,
-	World = 1,
 	Private = 2,
 	System = 3,
 	League = 4,

@@ -1,7 +1,6 @@
 public enum FightingUpType
 {
 	Normal = 0,
-	Hero_Level_Up = 1,
 	Skill_Level_Up = 2,
 	Arm_Level_Up_One_Key = 3,
 }

@@ -7,6 +7,4 @@ public class HeadIconDec
 	public uint itemID;
 	public byte iconType;
 	public string url = string.Empty;
-	public byte isLock;
-	public byte isNew;
 }

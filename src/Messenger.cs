@@ -61,7 +61,6 @@ public static class Messenger
 	public static void RemoveListener<T>(string eventType, Callback<T> handler) { Remove(eventType, handler); }
 	public static void RemoveListener<T, U>(string eventType, Callback<T, U> handler) { Remove(eventType, handler); }
 	public static void RemoveListener<T, U, V>(string eventType, Callback<T, U, V> handler) { Remove(eventType, handler); }
-	public static void RemoveListener<T, U, V, X>(string eventType, Callback<T, U, V, X> handler) { Remove(eventType, handler); }
 
 	public static void Broadcast(string eventType)
 	{

@@ -7,7 +7,6 @@ public class UIModel_NewPlayerEntry
 	{
 		NONE = 0,
 		NEW = 1,
-		EXCELLENT = 2,
 		SMART = 3,
 	}
 }

@@ -37,7 +37,6 @@ namespace MOBAProtocol
 
 	public class PlayerAwardBoxInfoCS : ProtoData
 	{
-		public byte bNum;
 		public PlayerAwardBoxInfoOneCS[] astInfoList = NewArray<PlayerAwardBoxInfoOneCS>(8);
 	}
 

@@ -9,7 +9,6 @@ namespace MOBAProtocol
 
 	public class CSBattlesvrResUnion : ProtoData
 	{
-		public long iSelector;
 		public CSMatchStartNotify stMatchStartNotify = new CSMatchStartNotify();
 		public CSMatchEndNotify stMatchEndNotify = new CSMatchEndNotify();
 		public CSReportIDSwitchNotify stReportIDSwitchNotify = new CSReportIDSwitchNotify();
@@ -52,12 +51,6 @@ namespace MOBAProtocol
 		public CSRatingPointNotify stRatingPointNotify = new CSRatingPointNotify();
 		public CSQuickSpawnNotify stQuickSpawnNotify = new CSQuickSpawnNotify();
 		public CSPracticeCmdRes stPracticeCmdRes = new CSPracticeCmdRes();
-
-		public void construct(long selector)
-		{
-			construct();
-			iSelector = selector;
-		}
 	}
 
 	public class CSMatchStartNotify : ProtoData

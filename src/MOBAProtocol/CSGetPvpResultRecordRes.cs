@@ -28,10 +28,6 @@ namespace MOBAProtocol
 		public PvpBattleStatistic stBattleStatistic = new PvpBattleStatistic();
 	}
 
-	public class CSGetPvpResultRecordReq : ProtoData
-	{
-	}
-
 	public class CSGetPvpResultRecordRes : ProtoData
 	{
 		public byte bNum;

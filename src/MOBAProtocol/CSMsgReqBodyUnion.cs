@@ -65,7 +65,6 @@ namespace MOBAProtocol
 
 	public class CSFinishPvpBattleReq : ProtoData
 	{
-		public ulong ullRoomID;
 	}
 
 	public class CSAsyncArenaEnterReq : ProtoData

@@ -9,7 +9,6 @@ namespace MOBAProtocol
 		public ulong ullSenderRoleID;
 		public string szTitle = string.Empty;
 		public string szContent = string.Empty;
-		public uint dwSendTime;
 		public uint dwDeadTime;
 		public MailParamList stParamList = new MailParamList();
 		public MailAcceCS stAcce = new MailAcceCS();

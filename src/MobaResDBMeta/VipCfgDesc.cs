@@ -2,7 +2,6 @@ namespace MobaResDBMeta
 {
 	public class VipCfgDesc
 	{
-		public int wVipLevel;
 		public int iPvpMoneyIncrease;
 	}
 }
