@@ -13,8 +13,6 @@ namespace UnityEngine
 
         public static void Register(string className, StaticCall handler) { s_classes[className] = handler; }
 
-        public static void Unregister(string className) { s_classes.Remove(className); }
-
         public static object CallStatic(string className, string methodName, object[] args)
         {
             StaticCall handler;

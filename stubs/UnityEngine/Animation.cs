@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
 
     public class AnimationClip : Object
     {
@@ -68,8 +68,6 @@ namespace UnityEngine
             return true;
         }
         public void Stop() { foreach (AnimationState s in m_states) { s.enabled = false; s.time = 0f; } }
-        public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
-        public bool isPlaying { get { return m_states.Exists(s => s.m_playing && !s.Finished); } }
 
         public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states).GetEnumerator(); }
     }
@@ -133,7 +131,6 @@ namespace UnityEngine
         public void Pause(bool withChildren) { foreach (ParticleSystem ps in Systems(withChildren)) ps.m_paused = true; }
         public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { foreach (ParticleSystem ps in Systems(withChildren)) { ps.m_playStart = -1f; ps.m_paused = false; } }
-        public void Clear() { }
         public void Clear(bool withChildren) { }
 
         private ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }

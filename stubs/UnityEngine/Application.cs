@@ -58,11 +58,8 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write(LogType.Log, message); }
-        public static void Log(object message, Object context) { Write(LogType.Log, message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
-        public static void LogError(object message, Object context) { Write(LogType.Error, message); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
     }
 
@@ -133,14 +130,10 @@ namespace UnityEngine
         public static bool fullScreen { get; set; }
         public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
     }
-
-    public enum TouchPhase { }
     public enum KeyCode { None = 0, Return = 13, A = 97, F1 = 282 }
 
     public struct Touch
     {
-        public Vector2 position;
-        public TouchPhase phase;
     }
 
     // No touch screen, mouse or keyboard is attached; a test may set the pointer and buttons.

@@ -142,26 +142,11 @@ namespace UnityEngine
         public Vector3 GetPoint(float distance) { return m_origin + m_direction * distance; }
     }
 
-    public struct Bounds
-    {
-        public Vector3 center;
-        public Vector3 extents;
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-        public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
-        public Vector3 min { get { return center - extents; } }
-        public Vector3 max { get { return center + extents; } }
-        public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z; }
-    }
-
     // Renderer.material and .materials hand out per-renderer copies of the shared materials on first use.
     public class Renderer : Component
     {
         private Material[] m_shared = new Material[0];
         private bool m_instanced;
-        private bool m_enabled = true;
-
-        public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
-        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 
         public Material sharedMaterial
         {
@@ -205,7 +190,6 @@ namespace UnityEngine
     public class LODGroup : Component
     {
         private int m_forced = -1;
-        public bool enabled = true;
         public int forcedLOD { get { return m_forced; } }
         public void ForceLOD(int index) { m_forced = index; }
     }
