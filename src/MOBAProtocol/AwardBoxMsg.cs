@@ -42,5 +42,6 @@ namespace MOBAProtocol
 
 	public enum ScoreAwardBoxType
 	{
+		ScoreAwardBoxType_Free = 0,
 	}
 }

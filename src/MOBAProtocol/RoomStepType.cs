@@ -10,6 +10,7 @@ namespace MOBAProtocol
 
 	public enum MATCH_TYPE
 	{
+		CS_MATCH_NONE = 0,
 		CS_MATCH_QUALIFYING_3V3 = 3,
 		MATCH_TYPE_SKRIMISH = 4,
 		MATCH_TYPE_RAND = 5,
@@ -17,5 +18,6 @@ namespace MOBAProtocol
 
 	public enum BattleEventType
 	{
+		BATTLE_EVENT_NONE = 0,
 	}
 }

@@ -2,11 +2,13 @@ namespace Moba
 {
 	public enum AILockTargetType
 	{
+		LOCK_NONE = 0,
 		LOCK_OUTVISUAL = 2,
 	}
 
 	public enum AITargetInputType
 	{
+		TARGET_INTPUT_AI = 0,
 		TARGET_INTPUT_CMD = 1,
 	}
 

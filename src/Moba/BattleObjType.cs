@@ -2,6 +2,7 @@ namespace Moba
 {
 	public enum BattleObjType
 	{
+		BattleObjType_Hero = 0,
 		BattleObjType_Monster_Cloner = 2,
 	}
 }

@@ -12,6 +12,7 @@ namespace Apollo
 
     public enum TdirTreeNodeStatus
     {
+        Unavailable = 0,
         Fine = 1,
         Heavy = 2,
         Crown = 3,

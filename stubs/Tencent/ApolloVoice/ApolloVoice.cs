@@ -25,6 +25,7 @@ namespace Apollo
 
     public enum ApolloVoiceRegion
     {
+        REGION_CHINA = 0,
         REGION_TAIWAN = 1,
     }
 

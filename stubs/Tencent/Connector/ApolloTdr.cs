@@ -14,6 +14,7 @@ namespace ApolloTdr
     {
         public enum ErrorType
         {
+            TDR_NO_ERROR = 0,
         }
     }
 

@@ -5,6 +5,7 @@ namespace Tencent.iMSDK
     {
         public enum Level
         {
+            Off = 0,
             Error = 1,
             Debug = 3,
         }
