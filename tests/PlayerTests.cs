@@ -682,8 +682,6 @@ public class PlayerTests
         Online();
         List<string> paths = new List<string>();
         NewPlayerPrefab(paths);
-        BattleGuideMgr before = BattleGuideMgr.Inst;
-        BattleGuideMgr.Inst = new BattleGuideMgr();
         try
         {
             NewPlayerCtrl ctrl = ShowNewPlayerAndRename("Newbie");
@@ -708,7 +706,6 @@ public class PlayerTests
         }
         finally
         {
-            BattleGuideMgr.Inst = before;
             UIManager.Instance.DestroyInterface("LoginModifyNamePanel");
             Unregister(paths);
         }
@@ -720,8 +717,7 @@ public class PlayerTests
         Online();
         List<string> paths = new List<string>();
         NewPlayerPrefab(paths);
-        BattleGuideMgr before = BattleGuideMgr.Inst;
-        BattleGuideMgr.Inst = new BattleGuideMgr { curPlayerType = NewPlayerType.BrilliantPlayer };
+        BattleGuideMgr.Inst.curPlayerType = NewPlayerType.BrilliantPlayer;
         try
         {
             ShowNewPlayerAndRename("Waiter");
@@ -734,7 +730,6 @@ public class PlayerTests
         }
         finally
         {
-            BattleGuideMgr.Inst = before;
             UIManager.Instance.DestroyInterface("LoginModifyNamePanel");
             Unregister(paths);
         }

@@ -62,6 +62,7 @@ namespace JALBEREN
 			gameContext.LeagueDataCache.Init();
 			gameContext.LeagueChatMgr.Init();
 			gameContext.SysGuider.Init();
+			Moba.BattleGuideMgr.Inst = new Moba.BattleGuideMgr();
 		}
 
 		public bool IsReplaying()

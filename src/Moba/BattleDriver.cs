@@ -107,10 +107,6 @@ namespace Moba
 				cameraObj.AddComponent<UnityEngine.Camera>();
 				cameraObj.AddComponent<BattleCamera>();
 			}
-			if (BattleGuideMgr.Inst == null)
-			{
-				BattleGuideMgr.Inst = new BattleGuideMgr();
-			}
 			battle.Create(creationParams);
 			if (JALBEREN.CoreEntry.instance != null)
 			{
@@ -151,7 +147,6 @@ namespace Moba
 				}
 			}
 			CurrentBattle = null;
-			BattleGuideMgr.Inst = null;
 			ActorContainerImp.Destroy();
 			if (BattleCamera.Instance != null)
 			{

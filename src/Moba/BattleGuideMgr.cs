@@ -1,8 +1,8 @@
 namespace Moba
 {
 	/// <summary>
-	/// The battle tutorial; Inst is set while a battle runs, and CurGuideType says which guide (if
-	/// any) it plays.
+	/// The battle tutorial, made at the start; CurGuideType says which guide (if any) it plays, and
+	/// curPlayerType what kind of player the new player said they are.
 	/// </summary>
 	public class BattleGuideMgr
 	{
