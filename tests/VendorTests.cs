@@ -459,7 +459,7 @@ public class VendorTests
                 {
                     logs.Clear();
                     UnityEngine.Coroutine c = CoreEntry.instance.StartCoroutine(FreeTrafficMgr.RequestOrder());
-                    return Until(() => logs.Exists(l => l.StartsWith("get:") || l.Contains("500")));
+                    return Until(() => logs.Exists(l => l.StartsWith("get:") || l.StartsWith("500 ")));
                 };
                 Assert.True(run());
                 string query = server.Requests[server.Requests.Count - 1];
