@@ -723,10 +723,10 @@ public class BattleTests : IDisposable
     [Fact]
     public void BotBattleEndsOnBaseSurrenderAndKillsWithKdaAndMvp()
     {
-        Battle battle = CreateBattle();
-        battle.StartBattle(ServerTime.CurrentTime, 0);
         MobaGameType.gameType = GameType.GameType_PVC;
         MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_5vsAI;
+        Battle battle = CreateBattle();
+        battle.StartBattle(ServerTime.CurrentTime, 0);
         BattleBase redBase = AddBase(battle, battle.RedTeam, -150000);
         BattleBase blueBase = AddBase(battle, battle.BlueTeam, 150000);
         HeroData red = battle.RedTeam.Members[0].actorInfo.RoleData;
@@ -735,8 +735,7 @@ public class BattleTests : IDisposable
         battle.BlueTeam.Members[2].actorInfo.RoleData.KillHeroNum = 2;
         battle.BlueTeam.Members[2].actorInfo.AllMoney = 500;
 
-        BattlePvcMobaResultEvaluator ev = new BattlePvcMobaResultEvaluator();
-        battle.SetResultEvaluator(ev);
+        BattlePvcMobaResultEvaluator ev = Assert.IsType<BattlePvcMobaResultEvaluator>(battle.GetResultEvaluator());
         battle.OnBaseDestroyed(blueBase);
         Assert.Equal(BattleResultType.RedWin, ev.Result.ResultType);
         Assert.Equal(BattleWinType.KILL_BASE, ev.Result.BattleWinType);
@@ -832,12 +831,11 @@ public class BattleTests : IDisposable
         Resources.Register(MobaSystemUI.UI_OBResultFramePrefabPath, frame);
         try
         {
-            Battle battle = CreateBattle();
-            battle.StartBattle(ServerTime.CurrentTime, 0);
             MobaGameType.gameType = GameType.OB;
             MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_5VIOB;
-            BattleOBMobaResultEvaluator ev = new BattleOBMobaResultEvaluator();
-            battle.SetResultEvaluator(ev);
+            Battle battle = CreateBattle();
+            battle.StartBattle(ServerTime.CurrentTime, 0);
+            BattleOBMobaResultEvaluator ev = Assert.IsType<BattleOBMobaResultEvaluator>(battle.GetResultEvaluator());
             TipsMgr.CurrentBattleTips = null;
             battle.RedTeam.Members[0].actorInfo.RoleData.KillHeroNum = 11;
             TestGame.Frames(2);

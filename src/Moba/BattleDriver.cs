@@ -108,11 +108,29 @@ namespace Moba
 				cameraObj.AddComponent<BattleCamera>();
 			}
 			battle.Create(creationParams);
+			battle.SetResultEvaluator(NewResultEvaluator());
 			if (JALBEREN.CoreEntry.instance != null)
 			{
 				JALBEREN.CoreEntry.instance.StartCoroutine(BattleIndicator.PreLoadIndicator());
 			}
 			return battle;
+		}
+
+		// Matches against bots and PVP matches decide their end from the battle; spectated ones wait
+		// for the server's verdict; the async arena has its own; other battles the plain one.
+		private static BattleResultEvaluator NewResultEvaluator()
+		{
+			switch (MobaGameType.gameType)
+			{
+				case GameType.GameType_PVC:
+				case GameType.PVP:
+					return new BattlePvcMobaResultEvaluator();
+				case GameType.OB:
+					return new BattleOBMobaResultEvaluator();
+				case GameType.AsyncArena:
+					return new BattleAsyncArenaResultEvaluator();
+			}
+			return new BattleResultEvaluator();
 		}
 
 		/// <summary>
