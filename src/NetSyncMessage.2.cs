@@ -35,7 +35,7 @@ public partial class NetSyncMessage
 				team = BattleServerLogicCtrl.stTeamB;
 				csteam = BattleServerLogicCtrl.stTeamA;
 				JALBEREN.CoreEntry.gameContext.battleTeamType = Moba.BattleTeamType.TeamType_Red;
-				JALBEREN.CoreEntry.gameContext.InitByPVPTeam(csteam, team);
+				JALBEREN.CoreEntry.gameContext.InitByPVPTeam(team, csteam);
 			}
 			else
 			{

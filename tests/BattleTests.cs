@@ -38,6 +38,8 @@ public class BattleTests : IDisposable
         }
         CoreEntry.gameContext.OwnerPlayerObjID = 0;
         CoreEntry.gameContext.battleTeamType = default(BattleTeamType);
+        GameServer.Instance.PlayerCamp = 1;
+        GameServer.Instance.TeamSize = 1;
         MobaGameType.gameType = GameType.SINGLE;
         MobaGameType.mainLandType = MainlandPlayType.MainlandPlayType_None;
     }
@@ -86,30 +88,15 @@ public class BattleTests : IDisposable
         Assert.Equal(1, battle.GetBattleTimer().GetPassSeconds());
     }
 
-    // Signed in to the game-server stand-in, with the room's teams as the team query leaves them.
+    // Signed in to the game-server stand-in, in an arena match whose room puts the player in the
+    // red camp with heroes-1 allies (hero 105) against as many of hero 106.
     private static void EnterMatchWithTeams(int heroes)
     {
         TestGame.Online();
         BattleDriver.Instance.DestroyBattle();
-        CoreEntry.gameContext.mGameRole.PlayerId = 9001;
-        CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Red;
-        CSTeam mine = new CSTeam { bPlayerNum = (byte)heroes };
-        CSTeam enemy = new CSTeam { bPlayerNum = (byte)heroes };
-        for (int i = 0; i < heroes; i++)
-        {
-            mine.astPlayerList[i].ullRoleID = (ulong)(9001 + i);
-            mine.astPlayerList[i].iHeroID = 105;
-            enemy.astPlayerList[i].ullRoleID = (ulong)(9101 + i);
-            enemy.astPlayerList[i].iHeroID = 106;
-        }
-        CoreEntry.gameContext.InitByPVPTeam(mine, enemy);
-        bool started = false;
-        Callback<ulong> onStart = time => started = true;
-        Messenger.AddListener("Event_CSMatchStartNotify", onStart);
-        NetSyncMessage.Inst.AsyncArenaEnterRequest(20002);
-        Assert.True(TestGame.RunUntil(() => started, 10));
-        Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
-        CoreEntry.gameContext.InitByPVPTeam(null, null);
+        GameServer.Instance.PlayerCamp = 2;
+        GameServer.Instance.TeamSize = heroes;
+        TestGame.EnterArenaMatch();
     }
 
     [Fact]
@@ -789,7 +776,6 @@ public class BattleTests : IDisposable
         try
         {
             EnterMatchWithTeams(2);
-            GameServer.Instance.PlayerCamp = 2;
             MobaGameType.gameType = GameType.PVP;
             Battle battle = BattleUitls.CurrentBattle;
             BattleBase blueBase = AddBase(battle, battle.BlueTeam, 150000);

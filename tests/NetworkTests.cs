@@ -26,8 +26,7 @@ public class NetworkTests
     private static void EnterMatch()
     {
         Online();
-        BattleDriver.Instance.CurrentBattle = null;
-        ActorContainerImp.Destroy();
+        BattleDriver.Instance.DestroyBattle();
         CoreEntry.gameContext.pvpLoginLogic.RoomStep = RoomStepType.ROOMSTEP_NONE;
         TestGame.EnterArenaMatch();
     }
@@ -69,7 +68,12 @@ public class NetworkTests
     [Fact]
     public void NoticesBeforeTheBattleIsReadyWaitForIt()
     {
+        // The room's teams come unasked and are dropped, so no battle is built at the match start.
+        Callback<ulong, string> unasked = (room, url) => PVPLoginLogic.teamQuery = false;
+        Messenger.AddListener("Event_MatchRes", unasked);
+        CoreEntry.gameContext.InitByPVPTeam(null, null);
         EnterMatch();
+        Messenger.RemoveListener("Event_MatchRes", unasked);
         int mapSignals = 0;
         Callback<int, int, int> onMapSignal = (type, x, y) => mapSignals++;
         Messenger.AddListener("AddMapSignalPoint", onMapSignal);

@@ -99,9 +99,8 @@ public class SkillTests
 	private static void EnterBattle(params BattleActor[] actors)
 	{
 		TestGame.Online();
+		BattleDriver.Instance.DestroyBattle();
 		TestGame.EnterArenaMatch();
-		BattleDriver.Instance.CurrentBattle = new Battle();
-		ActorContainerImp.Create();
 		foreach (BattleActor actor in actors)
 		{
 			ActorContainerImp.GetInst().AddActor(actor);
@@ -185,8 +184,7 @@ public class SkillTests
 		}
 		finally
 		{
-			BattleDriver.Instance.CurrentBattle = null;
-			ActorContainerImp.Destroy();
+			BattleDriver.Instance.DestroyBattle();
 		}
 	}
 
@@ -226,8 +224,7 @@ public class SkillTests
 		}
 		finally
 		{
-			BattleDriver.Instance.CurrentBattle = null;
-			ActorContainerImp.Destroy();
+			BattleDriver.Instance.DestroyBattle();
 		}
 	}
 }

@@ -257,6 +257,7 @@ namespace JALBEREN
 		private void OnMatchRes(ulong roomId, string pvpUrl)
 		{
 			CoreEntry.gameContext.pvpLoginLogic.CurRoomID = roomId;
+			PVPLoginLogic.teamQuery = true;
 			m_pvpState = NETSTATE.ns_Connecting;
 			m_pvpConn.Connect(pvpUrl);
 		}

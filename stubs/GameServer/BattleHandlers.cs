@@ -3,9 +3,32 @@ using MOBAProtocol;
 
 public partial class GameServer
 {
-    // A battle link that joins is told the match has started, at the server's time.
+    // The room's teams: TeamSize heroes each, the signed-in role's side in its camp (PlayerCamp),
+    // the opponent it asked for on the other side.
+    public int HeroId = 105;
+    public int EnemyHeroId = 106;
+    public int TeamSize = 1;
+    private ulong m_enemyRoleId;
+
+    private void FillTeam(CSTeam team, ulong roleId, int heroId)
+    {
+        team.bPlayerNum = (byte)TeamSize;
+        for (int i = 0; i < TeamSize; i++)
+        {
+            team.astPlayerList[i].ullRoleID = roleId + (ulong)i;
+            team.astPlayerList[i].iHeroID = heroId;
+        }
+    }
+
+    // A battle link that joins is told the room's two teams, then that the match has started, at
+    // the server's time.
     private void OnBattleJoined(Session session)
     {
+        CSBattlesvrRes teams = new CSBattlesvrRes();
+        CSMatchReadyRes room = teams.stRes.stRoomTeamRes;
+        FillTeam(PlayerCamp == 1 ? room.stTeamA : room.stTeamB, RoleId, HeroId);
+        FillTeam(PlayerCamp == 1 ? room.stTeamB : room.stTeamA, m_enemyRoleId, EnemyHeroId);
+        session.PushBattle((int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_ROOMTEAM_QUERY, teams);
         CSBattlesvrRes res = new CSBattlesvrRes();
         res.stRes.stMatchStartNotify.ullSyncTime = NowMs;
         session.PushBattle((int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_MATCHSTART_NOTIFY, res);

@@ -34,6 +34,7 @@ public partial class GameServer
         CSAsyncArenaEnterReq enter = req.Body.stAsyncArenaEnterReq;
         CSMsgResUnion res = new CSMsgResUnion();
         CSAsyncArenaEnterRes room = res.stResOK.stBody.stAsyncArenaEnterRes;
+        m_enemyRoleId = enter.ullEnemyRoleID;
         room.ullRoomID = m_nextRoomId++;
         room.bPlayType = enter.bPlayType;
         room.wMainlandID = enter.wMainlandID;
