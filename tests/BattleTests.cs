@@ -802,6 +802,9 @@ public class BattleTests : IDisposable
             Assert.Equal(BattleWinType.KILL_BASE, ev.Result.BattleWinType);
             Assert.True(blueBase.behavior.destructed);
             Assert.Equal(2, CoreEntry.gameContext.battleInfo.pvcBattleStatistic.iWinCamp);
+            // The ended battle is let go of, so the next match builds its own.
+            TestGame.Frames(2);
+            Assert.Null(BattleUitls.CurrentBattle);
         }
         finally
         {

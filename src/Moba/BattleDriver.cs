@@ -142,6 +142,12 @@ namespace Moba
 			{
 				return;
 			}
+			// A battle whose end notice has been applied is done: the next match builds a new one.
+			if (CurrentBattle.isEnded)
+			{
+				DestroyBattle();
+				return;
+			}
 			CurrentBattle.FixedUpdate(deltaTime);
 			BattleIndicator.UpdateHalo();
 		}
