@@ -22,8 +22,10 @@ public class SkillTests
 	public void FlowFromTemplateClonesEachNodeByItsOwnType()
 	{
 		TestGame.Start();
+		BattleDriver.Instance.DestroyBattle();
 		SkillFlow template = MakeTemplate();
 		SkillFlow flow = new SkillFlow(template);
+		Assert.Equal(1, BattleDriver.Instance.skillFlowMgr.GetSkillFlowNum());
 
 		Assert.Equal(3, flow.nodes.Count);
 		HurtNode hurt = Assert.IsType<HurtNode>(flow.nodes[0]);
@@ -51,6 +53,9 @@ public class SkillTests
 		Assert.Same(copy, flow.nodes[1]);
 		Assert.Equal(5, hurt.phase);
 		Assert.Same(hurt, flow.GetCacheNode(template.nodes[0]));
+		Assert.Equal(1, BattleDriver.Instance.skillFlowMgr.GetSkillFlowNum());
+		BattleDriver.Instance.DestroyBattle();
+		Assert.Equal(0, BattleDriver.Instance.skillFlowMgr.GetSkillFlowNum());
 	}
 
 	[Fact]

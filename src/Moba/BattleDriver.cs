@@ -171,6 +171,7 @@ namespace Moba
 				}
 			}
 			CurrentBattle = null;
+			skillFlowMgr.ClearFlows();
 			ActorContainerImp.Destroy();
 			if (BattleCamera.Instance != null)
 			{

@@ -37,6 +37,7 @@ namespace Moba.Skill
 				m_cacheNodes[src] = node;
 				nodes.Add(node);
 			}
+			BattleDriver.Instance.skillFlowMgr.AddFlow(this);
 		}
 
 		public SkillNode GetCacheNode(SkillNode src)
