@@ -73,7 +73,13 @@ public class BattleTests : IDisposable
     [Fact]
     public void BattleIsCreatedWithTwoTeamsOfHeroes()
     {
+        int cameraChanges = 0;
+        Callback onCamera = () => cameraChanges++;
+        Messenger.AddListener("MainCameraChanged", onCamera);
         Battle battle = CreateBattle();
+        Messenger.RemoveListener("MainCameraChanged", onCamera);
+        Assert.Equal(1, cameraChanges);
+        Assert.Same(BattleCamera.Instance.camera, Camera.main);
         Assert.Single(battle.RedTeam.Members);
         Assert.Equal(3, battle.BlueTeam.GetMembers<BattleHero>().Count);
         BattleActor player = BattleUitls.GetOwnerControlledActor();

@@ -104,8 +104,10 @@ namespace Moba
 			if (BattleCamera.Instance == null)
 			{
 				UnityEngine.GameObject cameraObj = new UnityEngine.GameObject("BattleCamera");
+				cameraObj.tag = "MainCamera";
 				cameraObj.AddComponent<UnityEngine.Camera>();
 				cameraObj.AddComponent<BattleCamera>();
+				Messenger.Broadcast("MainCameraChanged");
 			}
 			battle.Create(creationParams);
 			battle.SetResultEvaluator(NewResultEvaluator());
