@@ -444,10 +444,7 @@ public class VendorTests
             string shipped = row.szValueStr;
             row.szValueStr = "http://" + server.Address + "/tws/flowpackage/QueryOrderRelation";
             CoreEntry.g_isDebugConfig = true;
-            CoreEntry.configMgr.AuthPlatform = ApolloPlatform.Wechat;
-            CoreEntry.configMgr.OpenID = "free-openid";
-            CoreEntry.configMgr.AccessToken = "free-atk";
-            CoreEntry.memoryServerMgr.LoginWorldID = 7;
+            Online(ApolloPlatform.Wechat);
             List<string> logs = new List<string>();
             UnityEngine.Application.LogCallback onLog = (text, stack, type) => logs.Add(text);
             UnityEngine.Application.logMessageReceived += onLog;
@@ -463,12 +460,12 @@ public class VendorTests
                 };
                 Assert.True(run());
                 string query = server.Requests[server.Requests.Count - 1];
-                Assert.StartsWith("/tws/flowpackage/QueryOrderRelation?OutUid=free-openid&OutUidType=1&Token=", query);
+                Assert.StartsWith("/tws/flowpackage/QueryOrderRelation?OutUid=test-wechat-openid&OutUidType=1&Token=", query);
                 string ts = query.Substring(query.IndexOf("&Timestamp=") + 11).Split('&')[0];
                 string token = query.Substring(query.IndexOf("&Token=") + 7).Split('&')[0];
-                byte[] md5 = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("free-openid1" + ts + "YOUR_CHANNEL_IDYOUR_SIGN_KEY"));
+                byte[] md5 = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("test-wechat-openid1" + ts + "YOUR_CHANNEL_IDYOUR_SIGN_KEY"));
                 Assert.Equal(Convert.ToHexString(md5).ToLowerInvariant(), token);
-                Assert.EndsWith("&AccessToken=free-atk&Channel=YOUR_CHANNEL_ID", query);
+                Assert.EndsWith("&AccessToken=test-wechat-access-token&Channel=YOUR_CHANNEL_ID", query);
                 Assert.Contains("服务已开通", logs);
 
                 // State 2 (ordering) is not ordered yet; a failed query may be retried after 30 s.
@@ -484,8 +481,8 @@ public class VendorTests
                 // The order page opens in the webview with the same signed fields and the world.
                 FreeTrafficMgr.OpenOrder();
                 string page = ((iMSDKAdapter.IMSDKWebviewService)IApollo.Instance.GetService(ApolloServiceType.Web)).CurrentUrl;
-                Assert.StartsWith("http://127.0.0.1:18080/mobile/traffic_qmcs.shtml?OutUid=free-openid&OutUidType=1&Token=", page);
-                Assert.EndsWith("&WorldId=7&Platform=0", page);
+                Assert.StartsWith("http://127.0.0.1:18080/mobile/traffic_qmcs.shtml?OutUid=test-wechat-openid&OutUidType=1&Token=", page);
+                Assert.EndsWith("&WorldId=1&Platform=0", page);
 
                 // Hosts are rewritten to the free-traffic host only while free traffic is on.
                 Assert.Equal("10.0.0.1:8001", FreeTrafficMgr.FetchFreeUrl("10.0.0.1:8001"));
@@ -505,19 +502,13 @@ public class VendorTests
         }
     }
 
-    // Signed in to the SDK and to the game server, the account's open id kept for the session as
-    // the login flow keeps it.
-    private static void OnlineForVoice()
+    // Signed in to the SDK, then to the game server anew, which keeps the account for the session.
+    private static void Online(ApolloPlatform platform)
     {
-        SignIn(ApolloPlatform.Facebook);
-        GameServer.Instance.Online = true;
-        if (CoreEntry.NetConnect.GetNetWorkStatus() != NETSTATE.ns_Connected)
-        {
-            CoreEntry.NetConnect.ReLoginSuccess();
-        }
-        Assert.True(Until(() => CoreEntry.NetConnect.GetNetWorkStatus() == NETSTATE.ns_Connected && CoreEntry.gameContext.playerRoleId != 0));
-        CoreEntry.gameContext.roleInfo.PlayerOpenID = ApolloMgr.GetOpenID();
-        CoreEntry.memoryServerMgr.OpenId = ApolloMgr.GetOpenID();
+        SignIn(platform);
+        CoreEntry.NetConnect.DisConnect();
+        TestGame.Online();
+        Assert.True(Until(() => CoreEntry.gameContext.loginLogic.LoginStatus == LOGINSTATUS.LoginSuccess));
     }
 
     private static ApolloVoice_lib JoinVoice(ulong roomId)
@@ -546,7 +537,7 @@ public class VendorTests
         }
         Assert.True(CoreEntry.voiceManager.VOICE_MODE_SWITCH);
 
-        OnlineForVoice();
+        Online(ApolloPlatform.Facebook);
         VoiceManager voice = CoreEntry.voiceManager;
         ApolloVoice_lib lib = JoinVoice(77);
         Assert.Equal(new[] { "udp://127.0.0.1:10010" }, lib.JoinedUrls);
@@ -600,7 +591,7 @@ public class VendorTests
     [Fact]
     public void VoiceButtons_TalkWithTheirChecksAndHints_ToggleFollowsTheSpeaker_VolumeMovesItsFill()
     {
-        OnlineForVoice();
+        Online(ApolloPlatform.Facebook);
         VoiceManager voice = CoreEntry.voiceManager;
         foreach (string key in new[] { "VoiceTips1401", "VoiceTips1402", "VoiceTips1403" }) UnityEngine.PlayerPrefs.DeleteKey(key);
         voice.CloseSpeaker();

@@ -45,6 +45,7 @@ namespace JALBEREN
 			serverList.Load(CoreEntry.configMgr.ServerId, Application.persistentDataPath + "/dirsvr_tree.xml");
 			if (serverList.dirtree != null && serverList.dirtree.zoneCount > 0)
 			{
+				CoreEntry.memoryServerMgr.LoginWorldID = serverList.dirtree.zInfos[0].WorldId;
 				Connect(serverList.dirtree.zInfos[0].zoneIP);
 			}
 		}
@@ -233,6 +234,9 @@ namespace JALBEREN
 				CoreEntry.gameContext.mGameRole.PlayerId = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 				CoreEntry.gameContext.roleInfo.MobaAllInfo = msgUnion.stResOK.stBody.stLoginRes.stRoleAllInfo;
 				SysGuiderMgr.UpdateSysGuiderData();
+				CoreEntry.gameContext.roleInfo.PlayerOpenID = CoreEntry.memoryServerMgr.OpenId = CoreEntry.configMgr.OpenID = ApolloMgr.GetOpenID();
+				CoreEntry.configMgr.AccessToken = ApolloMgr.GetAccessToken();
+				CoreEntry.configMgr.AuthPlatform = ApolloMgr.GetLoginPlatform();
 			}
 			CoreEntry.gameContext.loginLogic.LoginStatus = retCode == ErrCodeDefine.Err_OK ? LOGINSTATUS.LoginSuccess : LOGINSTATUS.LoginFail;
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);
