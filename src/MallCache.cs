@@ -5,12 +5,11 @@ using MobaResDBMeta;
 using MOBAProtocol;
 
 /// <summary>
-/// The mall: what its shop lists, the buy on its way and what the last buy brought.
+/// The mall: what its shop lists, how the last buy ended and what it brought.
 /// </summary>
 public class MallCache
 {
 	public ShopData ShopData = new ShopData();
-	public bool IsBuying;
 	public int LastBuyResult;
 	public List<CommAwardInfo> LastBuyAwards = new List<CommAwardInfo>();
 
@@ -48,33 +47,6 @@ public class MallCache
 		Messenger.Broadcast("UI_ShopMallListUpdate");
 	}
 
-	/// <summary>
-	/// Sends the buy only when the good is priced in this money, the total fits and the player
-	/// holds that much; one buy at a time.
-	/// </summary>
-	public bool BuyGoods(ShopItemData item, MoneyType moneyType, int num)
-	{
-		if (IsBuying || item == null || num <= 0)
-		{
-			return false;
-		}
-		GoodsSinglePrice price = item.GoodsPrice.GoodsSinglePriceList.Find(p => p.MoneyType == moneyType);
-		if (price == null)
-		{
-			TipsMgr.ShowSysTips(Localization.Get("Text_MallCache_1"));
-			return false;
-		}
-		ulong total = (ulong)price.Price * (ulong)num;
-		if (total > uint.MaxValue || BagCache.GetMoneyNum(moneyType) < total)
-		{
-			TipsMgr.ShowSysTips(Localization.Get("Text_MallCache_2"));
-			return false;
-		}
-		CoreEntry.mallMsgProcess.BuyWareItemReq(Shop.Shop_Mall, item.ItemId, item.BuyID, item.ItemId, num, moneyType, (uint)total);
-		IsBuying = CoreEntry.gameContext.loginLogic.LoginStatus == LOGINSTATUS.LoginSuccess;
-		return IsBuying;
-	}
-
 	public void OnBuyResponse(CSShopMallBuyWareRes res)
 	{
 		BagCache.SetMoneyNum((MoneyType)res.bMoneyType, res.dwMoneyValue);
@@ -98,7 +70,6 @@ public class MallCache
 
 	public void EndBuyGoods(int retCode)
 	{
-		IsBuying = false;
 		LastBuyResult = retCode;
 		Messenger.Broadcast<int>("UI_BuyGoodsEnd", retCode);
 	}

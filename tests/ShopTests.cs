@@ -17,6 +17,28 @@ public class ShopTests
         Assert.True(TestGame.RunUntil(() => CoreEntry.gameContext.loginLogic.LoginStatus == LOGINSTATUS.LoginSuccess));
     }
 
+    // The server holds the player's money; signing in anew brings it to the client.
+    private static void OnlineWith(MoneyType type, uint money)
+    {
+        GameServer.Instance.Money[(byte)type] = money;
+        CoreEntry.NetConnect.DisConnect();
+        Online();
+        Assert.Equal(money, BagCache.GetMoneyNum(type));
+    }
+
+    // Buys through the mall's request; the code the buy ends with.
+    private static int Buy(ShopItemData item, MoneyType type, int num, uint total)
+    {
+        int ended = -1;
+        Callback<int> onEnd = code => ended = code;
+        Messenger.AddListener("UI_BuyGoodsEnd", onEnd);
+        CoreEntry.mallMsgProcess.BuyWareItemReq(Shop.Shop_Mall, item.ItemId, item.BuyID, item.ItemId, num, type, total);
+        bool done = TestGame.RunUntil(() => ended >= 0, 10);
+        Messenger.RemoveListener("UI_BuyGoodsEnd", onEnd);
+        Assert.True(done);
+        return ended;
+    }
+
     private static int Handled(CSMsgID msgId)
     {
         int count;
@@ -82,16 +104,15 @@ public class ShopTests
     [Fact]
     public void ABuyThatPassesItsChecksIsPaidAndGiven()
     {
-        Online();
+        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_ExchangeTicket] = 300;
+        OnlineWith(MoneyType.MONEYTYPE_Jinbi, 100);
+        Assert.Equal(300u, BagCache.GetMoneyNum(MoneyType.MONEYTYPE_ExchangeTicket));
         LoadShop();
         MallCache mall = CoreEntry.gameContext.MallInfo;
-        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Jinbi] = 100;
-        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Jinbi, 100);
         BagCache.SetBagWareNum(2001, 0);
         ShopItemData stone = mall.ShopData.GetItemDataByItemIDAndGoodsType(2001, GoodsType.GoodsType_ware);
 
-        Assert.True(mall.BuyGoods(stone, MoneyType.MONEYTYPE_Jinbi, 3));
-        Assert.True(TestGame.RunUntil(() => !mall.IsBuying, 10));
+        Assert.Equal(0, Buy(stone, MoneyType.MONEYTYPE_Jinbi, 3, 60));
         Assert.Equal(0, mall.LastBuyResult);
         Assert.Equal(40u, BagCache.GetMoneyNum(MoneyType.MONEYTYPE_Jinbi));
         Assert.Equal(40u, GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Jinbi]);
@@ -103,10 +124,7 @@ public class ShopTests
         int changed = 0;
         Callback<int> onChanged = id => changed = id;
         Messenger.AddListener("Event_CSHeroChangedRes", onChanged);
-        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_ExchangeTicket] = 300;
-        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_ExchangeTicket, 300);
-        Assert.True(mall.BuyGoods(mall.ShopData.GetItemDataByItemIDAndGoodsType(102, GoodsType.GoodsType_hero), MoneyType.MONEYTYPE_ExchangeTicket, 1));
-        Assert.True(TestGame.RunUntil(() => !mall.IsBuying, 10));
+        Assert.Equal(0, Buy(mall.ShopData.GetItemDataByItemIDAndGoodsType(102, GoodsType.GoodsType_hero), MoneyType.MONEYTYPE_ExchangeTicket, 1, 300));
         Messenger.RemoveListener("Event_CSHeroChangedRes", onChanged);
         Assert.Equal(102, changed);
         Assert.True(HeroSkinMgr.HasHeroById(102));
@@ -125,7 +143,7 @@ public class ShopTests
     [Fact]
     public void TicketStoreSwitchesPagesAndListsTicketHeroesUnownedFirst()
     {
-        Online();
+        OnlineWith(MoneyType.MONEYTYPE_ExchangeTicket, 300);
         LoadShop();
         HeroCache.m_heroServerData[103] = new HeroDataCS { iHeroID = 103 };
         GameObject store = new GameObject("DianQuan");
@@ -169,11 +187,7 @@ public class ShopTests
             Assert.Equal("灵狐", second.nameLb.text);
             Assert.False(second.hasObj.activeSelf);
 
-            GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_ExchangeTicket] = 300;
-            BagCache.SetMoneyNum(MoneyType.MONEYTYPE_ExchangeTicket, 300);
-            MallCache mall = CoreEntry.gameContext.MallInfo;
-            Assert.True(mall.BuyGoods(second.ItemData, MoneyType.MONEYTYPE_ExchangeTicket, 1));
-            Assert.True(TestGame.RunUntil(() => !mall.IsBuying, 10));
+            Assert.Equal(0, Buy(second.ItemData, MoneyType.MONEYTYPE_ExchangeTicket, 1, 300));
             Assert.True(second.hasObj.activeSelf);
 
             ctrl.Tabs[0].gameObject.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
@@ -190,27 +204,13 @@ public class ShopTests
     }
 
     [Fact]
-    public void ABuyThatFailsItsChecksSendsNothing()
+    public void SignedOutABuySendsNothingAndTips()
     {
         Online();
         LoadShop();
-        MallCache mall = CoreEntry.gameContext.MallInfo;
-        ShopItemData hero = mall.ShopData.GetItemDataByItemIDAndGoodsType(101, GoodsType.GoodsType_hero);
-        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 499);
-        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Jinbi, 100000);
         int buys = Handled(CSMsgID.MSGID_CS_SHOP_MALL_BUY_WARE_REQ);
-
-        // Not priced in gold; not enough diamonds; no count.
-        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Jinbi, 1));
-        Assert.Equal("该商品不能用这种货币购买", TipsMgr.CurrentSysTips);
-        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Diamond, 1));
-        Assert.Equal("货币不足", TipsMgr.CurrentSysTips);
-        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Diamond, 0));
-
-        // Signed out: a tip and no request.
         CoreEntry.gameContext.loginLogic.LoginStatus = LOGINSTATUS.LoginNone;
-        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 500);
-        Assert.False(mall.BuyGoods(hero, MoneyType.MONEYTYPE_Diamond, 1));
+        CoreEntry.mallMsgProcess.BuyWareItemReq(Shop.Shop_Mall, 101, 1, 101, 1, MoneyType.MONEYTYPE_Diamond, 500);
         Assert.Equal("网络异常，请稍后再试", TipsMgr.CurrentSysTips);
         CoreEntry.gameContext.loginLogic.LoginStatus = LOGINSTATUS.LoginSuccess;
         TestGame.Frames(3);
@@ -218,37 +218,19 @@ public class ShopTests
     }
 
     [Fact]
-    public void TheServerRefusesAWrongTotalOrTooLittleMoney()
+    public void TheServerRefusesAWrongMoneyOrTotalOrTooLittleMoney()
     {
-        Online();
+        OnlineWith(MoneyType.MONEYTYPE_Diamond, 100);
         LoadShop();
-        MallCache mall = CoreEntry.gameContext.MallInfo;
-        GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Diamond] = 100;
-        BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 100);
-        int ended = -1;
-        Callback<int> onEnd = code => ended = code;
-        Messenger.AddListener("UI_BuyGoodsEnd", onEnd);
-        try
-        {
-            // The client's total does not match the server's price.
-            CoreEntry.mallMsgProcess.BuyWareItemReq(Shop.Shop_Mall, 101, 1, 101, 1, MoneyType.MONEYTYPE_Diamond, 100);
-            Assert.True(TestGame.RunUntil(() => ended >= 0, 10));
-            Assert.Equal((int)ErrCodeDefine.MOBAErrCode_ParameterNotMatch, ended);
-
-            // The right total, but the server holds less money than the client thinks.
-            BagCache.SetMoneyNum(MoneyType.MONEYTYPE_Diamond, 500);
-            ended = -1;
-            Assert.True(mall.BuyGoods(mall.ShopData.GetItemDataByItemIDAndGoodsType(101, GoodsType.GoodsType_hero), MoneyType.MONEYTYPE_Diamond, 1));
-            Assert.True(TestGame.RunUntil(() => ended >= 0, 10));
-            Assert.Equal((int)ErrCodeDefine.Err_GameImp_NotEnough_Money, ended);
-            Assert.Equal(100u, GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Diamond]);
-            Assert.False(HeroSkinMgr.HasHeroById(101));
-            Assert.False(mall.IsBuying);
-        }
-        finally
-        {
-            Messenger.RemoveListener("UI_BuyGoodsEnd", onEnd);
-        }
+        ShopItemData hero = CoreEntry.gameContext.MallInfo.ShopData.GetItemDataByItemIDAndGoodsType(101, GoodsType.GoodsType_hero);
+        // Not priced in gold; the total does not match the server's price; the right total, but
+        // more than the player holds.
+        Assert.Equal((int)ErrCodeDefine.MOBAErrCode_ParameterNotMatch, Buy(hero, MoneyType.MONEYTYPE_Jinbi, 1, 500));
+        Assert.Equal((int)ErrCodeDefine.MOBAErrCode_ParameterNotMatch, Buy(hero, MoneyType.MONEYTYPE_Diamond, 1, 100));
+        Assert.Equal((int)ErrCodeDefine.Err_GameImp_NotEnough_Money, Buy(hero, MoneyType.MONEYTYPE_Diamond, 1, 500));
+        Assert.Equal(100u, GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Diamond]);
+        Assert.Equal(100u, BagCache.GetMoneyNum(MoneyType.MONEYTYPE_Diamond));
+        Assert.False(HeroSkinMgr.HasHeroById(101));
     }
 
     [Fact]

@@ -237,6 +237,10 @@ namespace JALBEREN
 				CoreEntry.gameContext.roleInfo.PlayerOpenID = CoreEntry.memoryServerMgr.OpenId = CoreEntry.configMgr.OpenID = ApolloMgr.GetOpenID();
 				CoreEntry.configMgr.AccessToken = ApolloMgr.GetAccessToken();
 				CoreEntry.configMgr.AuthPlatform = ApolloMgr.GetLoginPlatform();
+				for (int i = 0; i < msgUnion.stResOK.stBody.stLoginRes.bMoneyNum; i++)
+				{
+					BagCache.SetMoneyNum((MobaResDBMeta.MoneyType)msgUnion.stResOK.stBody.stLoginRes.astMoneyList[i].bMoneyType, msgUnion.stResOK.stBody.stLoginRes.astMoneyList[i].dwMoneyValue);
+				}
 			}
 			CoreEntry.gameContext.loginLogic.LoginStatus = retCode == ErrCodeDefine.Err_OK ? LOGINSTATUS.LoginSuccess : LOGINSTATUS.LoginFail;
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);

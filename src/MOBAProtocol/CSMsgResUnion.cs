@@ -60,6 +60,8 @@ namespace MOBAProtocol
 		public ulong ullRoleID;
 		public uint dwServerTime;
 		public RoleAllCS stRoleAllInfo = new RoleAllCS();
+		public byte bMoneyNum;
+		public MoneyOne[] astMoneyList = NewArray<MoneyOne>(4);
 	}
 
 	public class CSReportCheatRes : ProtoData

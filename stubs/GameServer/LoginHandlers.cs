@@ -1,4 +1,4 @@
-// Game-server stand-in: sign-in, heartbeat and the async arena's match (see GameServer.cs).
+// Game-server stand-in: sign-in (with the player's money), heartbeat and the async arena's match (see GameServer.cs).
 using System.Text;
 using MOBAProtocol;
 
@@ -17,6 +17,10 @@ public partial class GameServer
         res.stResOK.stBody.stLoginRes.ullRoleID = RoleId;
         res.stResOK.stBody.stLoginRes.dwServerTime = (uint)(NowMs / 1000);
         FillRoleAll(res.stResOK.stBody.stLoginRes.stRoleAllInfo);
+        foreach (System.Collections.Generic.KeyValuePair<byte, uint> money in Money)
+        {
+            res.stResOK.stBody.stLoginRes.astMoneyList[res.stResOK.stBody.stLoginRes.bMoneyNum++] = new MoneyOne { bMoneyType = money.Key, dwMoneyValue = money.Value };
+        }
         req.Reply(CSMsgID.CS_MSG_LOGIN_RES, res);
     }
 
