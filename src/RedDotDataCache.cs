@@ -94,7 +94,7 @@ public class RedDotDataCache
     {
         LOGHelper.Log("SendHandleClearRedDotReq----------------------------发送清除红点信息", redDotType);
         CSMsgReqBodyUnion body = new CSMsgReqBodyUnion();
-        body.construct((long)CSMsgID.CSCLEAR_RED_DOT_REQ);
+        body.construct(CSMsgID.CSCLEAR_RED_DOT_REQ);
         body.stClearRedDotReq.chRedDotType = (sbyte)redDotType;
         CoreEntry.NetConnect.SendMsg(CSMsgID.CSCLEAR_RED_DOT_REQ, 0, body);
     }
@@ -106,7 +106,7 @@ public class RedDotDataCache
 	{
         LOGHelper.Log("SendHandlePresentFriendEnergyReq----------------------------发送获取红点信息", redDotType);
         CSMsgReqBodyUnion body = new CSMsgReqBodyUnion();
-        body.construct((long)CSMsgID.CSGET_RED_DOT_REQ);
+        body.construct(CSMsgID.CSGET_RED_DOT_REQ);
         body.stGetRedDotReq.chRedDotType = (sbyte)redDotType;
 		CoreEntry.NetConnect.SendMsg(CSMsgID.CSGET_RED_DOT_REQ, 0, body);
 	}

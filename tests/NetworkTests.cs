@@ -275,10 +275,13 @@ public class NetworkTests
     public void HeartbeatReplySetsTheMapFlagAndTicksTheHeart()
     {
         Online();
-        GameServer.Instance.UseNewMap = false;
         try
         {
             float last = CoreEntry.NetConnect.LastHeartTime;
+            Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.LastHeartTime > last, 12 * 30));
+            Assert.True(CoreEntry.gameContext.m_IsUseNewMap);
+            GameServer.Instance.UseNewMap = false;
+            last = CoreEntry.NetConnect.LastHeartTime;
             Assert.True(TestGame.RunUntil(() => CoreEntry.NetConnect.LastHeartTime > last, 12 * 30));
             Assert.False(CoreEntry.gameContext.m_IsUseNewMap);
 

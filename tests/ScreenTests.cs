@@ -114,10 +114,15 @@ public class ScreenTests : IDisposable
         GameObject prefab = Prefab(MobaSystemUI.UI_ExpcetionPrefabPath, typeof(ExceptionShowUI));
         prefab.GetComponent<ExceptionShowUI>().mTextLab = Child(prefab, "Text").AddComponent<UILabel>();
 
-        ExceptionShowUI.Show("NullReferenceException", "at Foo.Bar()");
+        // A behaviour that throws: the engine logs the exception and the program shows it.
+        GameObject thrower = new GameObject("Thrower");
+        thrower.AddComponent<Thrower>();
+        TestGame.Frames(1);
+        UnityEngine.Object.DestroyImmediate(thrower);
         TestGame.Frames(1);
         GameObject screen = UIManager.Instance.GetInterface("ExceptionShow");
-        Assert.Equal("NullReferenceException\nat Foo.Bar()", screen.GetComponent<ExceptionShowUI>().mTextLab.text);
+        Assert.StartsWith("System.InvalidOperationException: broken update", screen.GetComponent<ExceptionShowUI>().mTextLab.text);
+        Assert.Contains("Thrower.Update", screen.GetComponent<ExceptionShowUI>().mTextLab.text);
 
         screen.GetComponent<ExceptionShowUI>().OnClickClose();
         Assert.Null(UIManager.Instance.GetInterface("ExceptionShow"));
@@ -427,5 +432,13 @@ public class ScreenTests : IDisposable
         TestGame.Frames(3);
         Assert.Equal(clears + 1, HandledCount(CSMsgID.CSCLEAR_RED_DOT_REQ));
         Assert.Equal(0, RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_Sys).chStatus);
+    }
+}
+
+public class Thrower : MonoBehaviour
+{
+    void Update()
+    {
+        throw new System.InvalidOperationException("broken update");
     }
 }

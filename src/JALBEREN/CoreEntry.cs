@@ -63,6 +63,16 @@ namespace JALBEREN
 			gameContext.LeagueChatMgr.Init();
 			gameContext.SysGuider.Init();
 			Moba.BattleGuideMgr.Inst = new Moba.BattleGuideMgr();
+			Application.logMessageReceived += OnLogMessage;
+		}
+
+		// An exception the game did not catch is shown on the exception screen.
+		private void OnLogMessage(string condition, string stackTrace, LogType type)
+		{
+			if (type == LogType.Exception)
+			{
+				ExceptionShowUI.Show(condition, stackTrace);
+			}
 		}
 
 		public bool IsReplaying()

@@ -84,8 +84,6 @@ namespace JALBEREN
 
 		private static T[] LoadRows<T>()
 		{
-			// Text fields a row holds as bytes are written as plain strings in the table files.
-			LitJson.JsonMapper.RegisterImporter<string, byte[]>(text => System.Text.Encoding.UTF8.GetBytes(text));
 			string path = Application.dataPath + "/Table/" + typeof(T).Name + ".json";
 			if (!System.IO.File.Exists(path))
 			{
