@@ -15,7 +15,7 @@ using Xunit;
 
 public class CoreTests
 {
-    private static string RunStart(string persistent)
+    private static string RunStart()
     {
         ProcessStartInfo psi = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "start.dll") + "\" 3");
         psi.RedirectStandardOutput = true;
@@ -37,18 +37,18 @@ public class CoreTests
         string junk = persistent + "/Downloads/old.bytes";
 
         File.Delete(ver);
-        string output = RunStart(persistent);
+        string output = RunStart();
         Assert.Contains("全新安装!", output);
         Assert.Contains("Player loop ended after 3 frames.", output);
         Assert.Equal("1.14.0.39688", File.ReadAllText(ver));
         Assert.True(Directory.Exists(persistent + "/Downloads/Res/Table"));
 
         File.WriteAllText(junk, "x");
-        RunStart(persistent);
+        RunStart();
         Assert.True(File.Exists(junk));
 
         File.WriteAllText(ver, "1.13.0.100");
-        output = RunStart(persistent);
+        output = RunStart();
         Assert.Contains("大版本更新!", output);
         Assert.False(File.Exists(junk));
         Assert.Equal("1.14.0.39688", File.ReadAllText(ver));
@@ -267,5 +267,10 @@ public class CoreTests
         Assert.Equal(start + 1, Resources.UnloadedCount);
         setter.HitPoint(RecylePointSetter.EntryPoint.ChangeSceneToBattle);
         Assert.Equal(start + 2, Resources.UnloadedCount);
+
+        // The running program recycles when it changes to the main menu.
+        TestGame.Start();
+        JALBEREN.CoreEntry.transActionMgr.ChangeScene(JALBEREN.SceneType.Mainmenu, "mainmenu");
+        Assert.Equal(start + 3, Resources.UnloadedCount);
     }
 }
