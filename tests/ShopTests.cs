@@ -20,6 +20,7 @@ public class ShopTests
     // The server holds the player's money; signing in anew brings it to the client.
     private static void OnlineWith(MoneyType type, uint money)
     {
+        TestGame.Start();
         GameServer.Instance.Money[(byte)type] = money;
         CoreEntry.NetConnect.DisConnect();
         Online();
