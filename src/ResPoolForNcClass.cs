@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Moba;
 
 /// <summary>
 /// The effect pools of a scene, one PoolRes per effect name. Pooled objects hang under
@@ -41,37 +40,6 @@ public class ResPoolForNc : MonoBehaviour
     public static bool isInUse()
     {
         return instanse != null;
-    }
-
-    /// <summary>
-    /// Hands out a free object of the prefab's pool, or a new clone that joins the pool, active
-    /// under parent.
-    /// </summary>
-    public GameObject GetRes(GameObject prefab, Transform parent)
-    {
-        PoolRes pool;
-        if (!m_pools.TryGetValue(prefab.name, out pool))
-        {
-            pool = new PoolRes();
-            pool.strName = prefab.name;
-            m_pools[prefab.name] = pool;
-        }
-        PoolResItem item = pool.FindAvalable();
-        if (item == null)
-        {
-            item = new PoolResItem();
-            item.obj = (GameObject)Instantiate(prefab);
-            item.effectPlayer = item.obj.GetComponent<EffectPlayer>();
-            item.bUsing = true;
-            pool.Add(item);
-        }
-        if (item.effectPlayer != null && item.effectPlayer.isInUseCut)
-        {
-            ++m_cntInUse;
-        }
-        item.obj.transform.parent = parent;
-        item.obj.SetActive(true);
-        return item.obj;
     }
 
     private static PoolRes FindPool(GameObject obj, out PoolResItem item)

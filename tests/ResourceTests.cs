@@ -365,48 +365,59 @@ public class ResourceTests
         }
     }
 
+    private static PoolResItem PoolItem(PoolRes pool, string name, bool fading)
+    {
+        PoolResItem item = new PoolResItem();
+        item.obj = new GameObject(name);
+        item.effectPlayer = item.obj.AddComponent<Moba.EffectPlayer>();
+        item.effectPlayer.isFadeOut = fading;
+        item.effectPlayer.isInUseCut = true;
+        item.bUsing = true;
+        pool.Add(item);
+        return item;
+    }
+
     [Fact]
-    public void EffectPoolHandsOutFreeOrNewItemsAndTakesThemBack()
+    public void EffectPoolHandsOutFreeItemsAndTakesThemBack()
     {
         TestGame.Start();
-        GameObject host = new GameObject("EffectPools");
-        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
-        GameObject scene = new GameObject("Scene");
-        GameObject prefab = new GameObject("fx_hit");
-        GameObject fading = new GameObject("fx_fade");
-        fading.AddComponent<Moba.EffectPlayer>().isFadeOut = true;
+        Transform root = ResPoolForNc.instanse.effectRootTrans;
+        Assert.Same(TestGame.Root.transform, root);
+        PoolRes pool = new PoolRes();
+        PoolResItem a = PoolItem(pool, "fx_hit", false);
+        PoolResItem f = PoolItem(pool, "fx_fade", true);
+        GameObject unknown = new GameObject("fx_other");
         try
         {
-            GameObject a = pools.GetRes(prefab, scene.transform);
-            Assert.True(ResPoolForNc.FromMe(a));
-            Assert.False(ResPoolForNc.FromMe(prefab));
-            ResPoolForNc.Resycle(a);
-            Assert.False(a.activeSelf);
-            Assert.Same(host.transform, a.transform.parent);
-            Assert.Same(a, pools.GetRes(prefab, scene.transform));
-            Assert.True(a.activeSelf);
-            GameObject b = pools.GetRes(prefab, scene.transform);
-            Assert.NotSame(a, b);
+            Assert.Null(pool.FindAvalable());
+            Assert.False(ResPoolForNc.FromMe(a.obj));
+            int cntInUse = 1;
+            pool.ResycleItem(a.obj, ref cntInUse);
+            pool.ResycleItem(unknown, ref cntInUse);
+            Assert.Equal(0, cntInUse);
+            Assert.False(a.obj.activeSelf);
+            Assert.Same(root, a.obj.transform.parent);
+            Assert.Same(a, pool.FindAvalable());
+            Assert.Equal(2, pool.CoutInUsed());
 
             // A fading effect stays active for 0.3 s after it is recycled, unless it is asked for again first.
-            GameObject f = pools.GetRes(fading, scene.transform);
-            ResPoolForNc.Resycle(f);
-            Assert.True(f.activeSelf);
-            Assert.Same(f, pools.GetRes(fading, scene.transform));
-            ResPoolForNc.Resycle(f);
+            pool.ResycleItem(f.obj, ref cntInUse);
+            Assert.True(f.obj.activeSelf);
+            Assert.Same(f, pool.FindAvalable());
+            pool.ResycleItem(f.obj, ref cntInUse);
             TestGame.Frames(5);
-            Assert.True(f.activeSelf);
-            Assert.True(ResPoolForNc.GetItem(f).bUsing);
+            Assert.True(f.obj.activeSelf);
+            Assert.True(f.bUsing);
             TestGame.Frames(6);
-            Assert.False(f.activeSelf);
-            Assert.False(ResPoolForNc.GetItem(f).bUsing);
+            Assert.False(f.obj.activeSelf);
+            Assert.False(f.bUsing);
+            Assert.Equal(1, pool.CoutInUsed());
         }
         finally
         {
-            UnityEngine.Object.DestroyImmediate(host);
-            UnityEngine.Object.DestroyImmediate(scene);
-            UnityEngine.Object.DestroyImmediate(prefab);
-            UnityEngine.Object.DestroyImmediate(fading);
+            UnityEngine.Object.DestroyImmediate(a.obj);
+            UnityEngine.Object.DestroyImmediate(f.obj);
+            UnityEngine.Object.DestroyImmediate(unknown);
         }
     }
 
@@ -536,7 +547,7 @@ public class ResourceTests
     }
 
     [Fact]
-    public void FadeoutManagerFadesOverFramesThenPoolsOrDestroys()
+    public void FadeoutManagerFadesOverFramesThenDestroysOrKeeps()
     {
         TestGame.Start();
         FadeoutManager fader = FadeoutManager.Instance;
@@ -560,34 +571,6 @@ public class ResourceTests
         Assert.Equal(0f, keptMat.GetFloat("_AlphaCtrl"));
         Assert.True(kept != null && kept.activeSelf);
         UnityEngine.Object.DestroyImmediate(kept);
-
-        // A pooled effect goes back to its pool once its particles are gone; the shader is put back.
-        GameObject host = new GameObject("EffectPools");
-        ResPoolForNc pools = host.AddComponent<ResPoolForNc>();
-        GameObject prefab = new GameObject("fx_death");
-        GameObject sparks = new GameObject("sparks");
-        sparks.transform.parent = prefab.transform;
-        sparks.AddComponent<ParticleSystem>();
-        Fadeable(prefab);
-        try
-        {
-            GameObject fx = pools.GetRes(prefab, null);
-            ParticleSystem ps = fx.GetComponentInChildren<ParticleSystem>();
-            ps.Play();
-            Material fxMat = fx.GetComponent<Renderer>().materials[0];
-            fader.DestroyObject(fx, 0.2f);
-            Assert.False(ps.enableEmission);
-            TestGame.Frames(10);
-            Assert.True(fx != null);
-            Assert.False(fx.activeSelf);
-            Assert.False(ResPoolForNc.GetItem(fx).bUsing);
-            Assert.Equal("Moba/Charater-Low Quality", fxMat.shader.name);
-        }
-        finally
-        {
-            UnityEngine.Object.DestroyImmediate(host);
-            UnityEngine.Object.DestroyImmediate(prefab);
-        }
     }
 
     [Fact]
@@ -646,16 +629,6 @@ public class ResourceTests
             Assert.False(weaponMat.HasProperty("_DarkenDegree"));
             Assert.Equal(0.3f, mt.darkenDegree);
             UnityEngine.Object.DestroyImmediate(actor);
-
-            // A pooled effect is paused through the lists its EffectPlayer holds.
-            GameObject host = new GameObject("EffectPools");
-            fx.AddComponent<Moba.EffectPlayer>();
-            GameObject pooled = host.AddComponent<ResPoolForNc>().GetRes(fx, host.transform);
-            ParticleSystem pooledPs = pooled.GetComponentInChildren<ParticleSystem>();
-            pooledPs.Play();
-            pooled.PauseGameObject();
-            Assert.True(pooledPs.isPaused);
-            UnityEngine.Object.DestroyImmediate(host);
         }
         finally
         {

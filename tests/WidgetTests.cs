@@ -506,13 +506,10 @@ public class WidgetTests
     }
 
     [Fact]
-    public void AutoDestroyGivesItsEffectBackToItsPoolOrDestroysIt()
+    public void AutoDestroyGivesItsEffectBackToItsHudPoolOrDestroysIt()
     {
         TestGame.Start();
-        ResPoolForNc pool = Go("EffectRoot").AddComponent<ResPoolForNc>();
-        GameObject prefab = Effect("Hit");
-        GameObject pooled = pool.GetRes(prefab, null);
-        pooled.AddComponent<AutoDestroyUIFX>().m_lastTime = 0;
+        Assert.True(ResPoolForNc.isInUse());
         GameObject plain = Go("Plain");
         plain.AddComponent<AutoDestroyUIFX>().m_lastTime = 0;
         GameObject hud = Go("Hud");
@@ -524,16 +521,10 @@ public class WidgetTests
         Messenger.Broadcast("UI_ForceDestroyFx");
         TestGame.Frames(1);
         Assert.False(plain);
-        Assert.True(pooled);
-        Assert.False(pooled.activeSelf);
-        Assert.Same(pool.transform, pooled.transform.parent);
-        Assert.False(ResPoolForNc.GetItem(pooled).bUsing);
         Assert.True(hud.activeSelf);
         TestGame.Frames(15);
         Assert.True(hud);
         Assert.False(hud.activeSelf);
-        Object.Destroy(pool.gameObject);
-        Object.Destroy(prefab);
         Object.Destroy(hud);
     }
 

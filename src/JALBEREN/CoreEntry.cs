@@ -42,6 +42,7 @@ namespace JALBEREN
 			gameObject.AddComponent<NetResMgrImp>();
 			gameObject.AddComponent<UIEffectManager>();
 			gameObject.AddComponent<FadeoutManager>();
+			gameObject.AddComponent<ResPoolForNc>();
 			transActionMgr = new TransActionMgr();
 			gameObject.AddComponent<ReConnectProcess>();
 			gameObject.AddComponent<ServerErrorCodeProcess>();
