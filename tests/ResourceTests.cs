@@ -335,14 +335,18 @@ public class ResourceTests
             File.Delete(downloaded);
 
             SystemInfo.deviceModel = "Unlisted Phone";
-            SystemInfo.graphicsDeviceName = "Adreno (TM) 320";
+            // An unknown GPU filling 1 pixel caps the CPU part at 0; this machine's memory passes the 500 cap.
+            SystemInfo.graphicsDeviceName = "Unknown GPU";
+            SystemInfo.graphicsPixelFillrate = 1;
+            SystemInfo.graphicsMemorySize = 700;
+            Assert.Equal(500 + 500 + 0 + 1, new Performance().getRank());
             SystemInfo.graphicsMemorySize = 300;
-            int cores = Mathf.Clamp(SystemInfo.processorCount, 1, 12);
-            int cpu = (int)(HWInfo.getCpuMaxFre() / 1024 * cores * ((cores + 3f) / (cores + 1f) / 2f));
-            int expected = (int)Math.Min(500, HWInfo.getRomTotleMemSize()) + 300 + Math.Min(cpu, 1920 / 2) + 1920;
             Performance perf = new Performance();
-            Assert.Equal(expected, perf.getRank());
-            Assert.EndsWith(" GPU:1920", perf.getRankInString());
+            Assert.Equal(500 + 300 + 0 + 1, perf.getRank());
+            Assert.Equal("SM:500 GM:300 CPU:0 GPU:1", perf.getRankInString());
+            SystemInfo.graphicsPixelFillrate = -1;
+            SystemInfo.graphicsDeviceName = "Adreno (TM) 320";
+            Assert.EndsWith(" GPU:1920", new Performance().getRankInString());
 
             string[,] gpus = {
                 { "PowerVR SGX 544MP4", "3794" }, { "Mali-400 MP", "430" }, { "Mali-T760 MP8", "29333" },
