@@ -946,52 +946,6 @@ public class PlayerTests
 
     // ---- Player head ----
 
-    // Serves a picture for paths ending .png on 127.0.0.1; other paths give 404.
-    private sealed class PictureServer : IDisposable
-    {
-        private readonly System.Net.HttpListener m_listener = new System.Net.HttpListener();
-        public readonly string Root;
-
-        public PictureServer()
-        {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            Root = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            m_listener.Prefixes.Add(Root);
-            m_listener.Start();
-            byte[] png = System.IO.File.ReadAllBytes(Application.streamingAssetsPath + "/Res/skin_1001.bytes");
-            new System.Threading.Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        System.Net.HttpListenerContext ctx = m_listener.GetContext();
-                        if (ctx.Request.Url.AbsolutePath.EndsWith(".png")) ctx.Response.OutputStream.Write(png, 0, png.Length);
-                        else ctx.Response.StatusCode = 404;
-                        ctx.Response.Close();
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Dispose() { m_listener.Close(); }
-    }
-
-    private static bool WaitReal(Func<bool> condition)
-    {
-        DateTime until = DateTime.UtcNow.AddSeconds(10);
-        while (!condition())
-        {
-            if (DateTime.UtcNow > until) return false;
-            TestGame.Frames(1);
-            System.Threading.Thread.Sleep(2);
-        }
-        return true;
-    }
-
     private static PlayerHeadCtrl Head(GameObject go)
     {
         PlayerHeadCtrl head = go.AddComponent<PlayerHeadCtrl>();
@@ -1039,7 +993,7 @@ public class PlayerTests
                 role.stSimSnsInfo.szPicture = Encoding.UTF8.GetBytes(server.Root + "head/" + Guid.NewGuid().ToString("N") + ".png");
                 role.stSimBaseInfo.stLogoID.dwItemID = RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID;
                 head.UpdatePlayerHeadByCSSimRole(role);
-                Assert.True(WaitReal(() => shown != null));
+                Assert.True(TestGame.WaitReal(() => shown != null));
                 Assert.Same(shown, head.playerIcon.mainTexture);
                 Assert.NotSame(portrait, shown);
             }
@@ -1075,7 +1029,7 @@ public class PlayerTests
                 TestGame.Frames(5);
                 Assert.Same(portrait, item.icon.mainTexture);
                 item.UpdateItem(new HeadIconDec { itemID = RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID, url = server.Root + Guid.NewGuid().ToString("N") + ".png" });
-                Assert.True(WaitReal(() => item.icon.mainTexture != portrait));
+                Assert.True(TestGame.WaitReal(() => item.icon.mainTexture != portrait));
             }
 
             int sent = GameServer.Instance.LogoChanges.Count;

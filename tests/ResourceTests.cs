@@ -153,90 +153,19 @@ public class ResourceTests
         }
     }
 
-    // A 3x2 GIF: blue at its top-left and bottom-right pixels, red elsewhere.
-    private const string Gif3x2 = "R0lGODlhAwACAIEAAP8AAAAA/wAAAAAAACwAAAAAAwACAAACBAwIECkAOw==";
-
-    // Serves the shipped skin picture (and the GIF) on 127.0.0.1 and counts the requests per path; other paths give 404.
-    private sealed class PictureServer : IDisposable
-    {
-        private readonly HttpListener m_listener = new HttpListener();
-        private readonly byte[] m_png;
-        public readonly Dictionary<string, int> Hits = new Dictionary<string, int>();
-        public readonly string Root;
-
-        public PictureServer(byte[] png)
-        {
-            m_png = png;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Root = "http://127.0.0.1:" + port + "/";
-            m_listener.Prefixes.Add(Root);
-            m_listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        private void Serve()
-        {
-            try
-            {
-                while (true)
-                {
-                    HttpListenerContext ctx = m_listener.GetContext();
-                    string path = ctx.Request.Url.AbsolutePath;
-                    lock (Hits) Hits[path] = (Hits.ContainsKey(path) ? Hits[path] : 0) + 1;
-                    if (path.EndsWith(".gif"))
-                    {
-                        byte[] gif = Convert.FromBase64String(Gif3x2);
-                        ctx.Response.ContentType = "image/gif";
-                        ctx.Response.OutputStream.Write(gif, 0, gif.Length);
-                    }
-                    else if (path.EndsWith(".png"))
-                    {
-                        ctx.Response.ContentType = "image/png";
-                        ctx.Response.OutputStream.Write(m_png, 0, m_png.Length);
-                    }
-                    else
-                    {
-                        ctx.Response.StatusCode = 404;
-                    }
-                    ctx.Response.Close();
-                }
-            }
-            catch (Exception) { }
-        }
-
-        public int HitsOf(string path) { lock (Hits) return Hits.ContainsKey(path) ? Hits[path] : 0; }
-
-        public void Dispose() { m_listener.Close(); }
-    }
-
-    // Downloads finish in real time, so frames are run with a short sleep between them.
-    private static bool WaitReal(Func<bool> condition)
-    {
-        DateTime until = DateTime.UtcNow.AddSeconds(10);
-        while (!condition())
-        {
-            if (DateTime.UtcNow > until) return false;
-            TestGame.Frames(1);
-            Thread.Sleep(2);
-        }
-        return true;
-    }
 
     [Fact]
     public void PictureByUrlComesFromServerThenMemoryThenDiskCache()
     {
         TestGame.Start();
         NetResMgrImp first = TestGame.Root.GetComponent<NetResMgrImp>();
-        using (PictureServer server = new PictureServer(File.ReadAllBytes(Application.streamingAssetsPath + "/Res/skin_1001.bytes")))
+        using (PictureServer server = new PictureServer())
         {
             string path = "/head/" + Guid.NewGuid().ToString("N") + ".png";
             string url = server.Root.TrimEnd('/') + path;
             Picture a = new Picture();
             NetResMgrProxy.Res.Load(url, a, "a");
-            Assert.True(WaitReal(() => a.Done));
+            Assert.True(TestGame.WaitReal(() => a.Done));
             Assert.Null(a.Code);
             Assert.Equal(8, a.Tex.width);
             Assert.Equal("a", a.UserData);
@@ -267,7 +196,7 @@ public class ResourceTests
                 Picture d = new Picture(), e = new Picture();
                 NetResMgrProxy.NetResCtrl.mImp.Load(server.Root.TrimEnd('/') + path2, d, 1);
                 NetResMgrProxy.NetResCtrl.mImp.Load(server.Root.TrimEnd('/') + path2, e, 2);
-                Assert.True(WaitReal(() => d.Done && e.Done));
+                Assert.True(TestGame.WaitReal(() => d.Done && e.Done));
                 Assert.NotNull(d.Tex);
                 Assert.NotNull(e.Tex);
                 Assert.Equal(2, e.UserData);
@@ -277,7 +206,7 @@ public class ResourceTests
                 Picture missing = new Picture(), after = new Picture();
                 NetResMgrProxy.Res.Load(server.Root + "missing", missing, "m");
                 NetResMgrProxy.Res.Load(url, after);
-                Assert.True(WaitReal(() => missing.Done && after.Done));
+                Assert.True(TestGame.WaitReal(() => missing.Done && after.Done));
                 Assert.Equal("404 Not Found", missing.Code);
                 Assert.Null(missing.Tex);
                 Assert.Equal("m", missing.UserData);
@@ -286,7 +215,7 @@ public class ResourceTests
                 // A GIF is kept in the disk cache as a PNG of its first frame.
                 Picture gif = new Picture();
                 NetResMgrProxy.Res.Load(server.Root + "anim/" + Guid.NewGuid().ToString("N") + ".gif", gif);
-                Assert.True(WaitReal(() => gif.Done));
+                Assert.True(TestGame.WaitReal(() => gif.Done));
                 Assert.Equal(3, gif.Tex.width);
                 Assert.Equal(Color.blue, gif.Tex.GetPixel(0, 1));
                 Assert.Equal(Color.red, gif.Tex.GetPixel(1, 1));

@@ -65,4 +65,17 @@ public static class TestGame
         Assert.True(RunUntil(() => started, 10));
         Messenger.RemoveListener("Event_CSMatchStartNotify", onStart);
     }
+
+    // Downloads finish in real time, so frames are run with a short sleep between them.
+    public static bool WaitReal(Func<bool> condition)
+    {
+        DateTime until = DateTime.UtcNow.AddSeconds(10);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > until) return false;
+            Frames(1);
+            System.Threading.Thread.Sleep(2);
+        }
+        return true;
+    }
 }
