@@ -61,6 +61,7 @@ namespace Apollo
                 return ApolloResult.Failure;
             }
             packet.Frame = UnityEngine.Time.frameCount;
+            packet.Body = Copy(packet.Body);
             GameServer.Instance.Receive(this, packet);
             return ApolloResult.Success;
         }
@@ -94,7 +95,39 @@ namespace Apollo
         internal void Deliver(ApolloPacket packet)
         {
             packet.Frame = UnityEngine.Time.frameCount;
+            packet.Body = Copy(packet.Body);
             m_inbox.Enqueue(packet);
+        }
+
+        // What crosses the link is a copy, as serialization makes one: neither side keeps the other's objects.
+        private static object Copy(object value)
+        {
+            if (value == null || value is string || value is Delegate || value.GetType().IsPrimitive || value.GetType().IsEnum)
+            {
+                return value;
+            }
+            Array array = value as Array;
+            if (array != null)
+            {
+                Array copy = (Array)array.Clone();
+                if (array.Rank == 1 && !array.GetType().GetElementType().IsPrimitive)
+                {
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        copy.SetValue(Copy(array.GetValue(i)), i);
+                    }
+                }
+                return copy;
+            }
+            object clone = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(value.GetType());
+            for (Type t = value.GetType(); t != null && t != typeof(object); t = t.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    f.SetValue(clone, Copy(f.GetValue(value)));
+                }
+            }
+            return clone;
         }
 
         internal void Drop()
