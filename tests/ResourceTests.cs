@@ -276,6 +276,9 @@ public class ResourceTests
             SystemInfo.graphicsPixelFillrate = -1;
             SystemInfo.graphicsDeviceName = "Adreno (TM) 320";
             Assert.EndsWith(" GPU:1920", new Performance().getRankInString());
+            typeof(HWInfo).GetField("maxFre", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 10000000);
+            Assert.Equal(500 + 300 + 1920 / 2 + 1920, new Performance().getRank());
+            typeof(HWInfo).GetField("maxFre", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
 
             string[,] gpus = {
                 { "PowerVR SGX 544MP4", "3794" }, { "Mali-400 MP", "430" }, { "Mali-T760 MP8", "29333" },

@@ -68,11 +68,13 @@ public class ScreenTests : IDisposable
         TestGame.RunUntil(() => HandledCount(CSMsgID.CSGET_MAIL_LIST_REQ) > 0);
         GameServer.Instance.RedDots[(int)RedDotType.RedDotType_Mail] = 1;
         RedDotDataCache.SetRedDotData((int)RedDotType.RedDotType_Mail, 1);
+        RedDotDataCache.SetRedDotData((int)RedDotType.RedDotType_Sys, 1);
         int clears = HandledCount(CSMsgID.CSCLEAR_RED_DOT_REQ);
 
         UIEntryMgr.Instance.Entry(UIEntryFun.MAILBOX_ENTRY, null);
         Assert.IsType<MailBoxEntryLogic>(UIEntryMgr.Instance.CurrentEntryLogic);
         Assert.Equal(0, RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_Mail).chStatus);
+        Assert.Equal(0, RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_Sys).chStatus);
         GameObject mailBox = UIManager.Instance.GetInterface("UI_MailBox");
         Assert.True(mailBox.activeSelf);
         Assert.True(UIManager.Instance.GetInterface("Money").activeSelf);

@@ -100,6 +100,9 @@ public class ShopTests
         TestGame.Frames(3);
         Assert.Equal(lists, Handled(CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ));
         Assert.False(MallMsgProcess.IsRefreshShopMallList());
+        var last = typeof(MallMsgProcess).GetField("s_lastRefreshShopMallListTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        last.SetValue(null, System.DateTime.Now.AddSeconds(-9).Ticks); Assert.False(MallMsgProcess.IsRefreshShopMallList());
+        last.SetValue(null, System.DateTime.Now.AddSeconds(-11).Ticks); Assert.True(MallMsgProcess.IsRefreshShopMallList());
     }
 
     [Fact]
@@ -472,6 +475,7 @@ public class ShopTests
             Assert.Equal(new[] { "HOT", "hongsebiaoqian_huodong" }, new[] { toggle.TagLabel.text, toggle.TagSprite.spriteName });
             Assert.True(toggle.redCtrl.gameObject.activeSelf);
 
+            PlayerPrefs.DeleteKey("ActivityMemoryIDs_" + (int)IdipActType.IdipActType_Recharge);
             Click(go);
             Assert.Same(typeInfo, selected);
             Assert.True(toggle.toggle.value);

@@ -13,7 +13,7 @@ public class SkillTests
 	{
 		SkillFlow template = new SkillFlow();
 		template.nodes.Add(new HurtNode { iId = 1, strNodeName = "hurt", behitName = "enemy", phase = 2, graphicObjPath = "Fx/Hit", timeLen = 1.5f, output = true });
-		template.nodes.Add(new ActorCopy { iId = 2, mCallerVarName = "caller", mLiveTime = 8f, mPhase = 1 });
+		template.nodes.Add(new ActorCopy { iId = 2, mCallerVarName = "caller", mLiveTime = 8f, mPhase = 1, mDistanceRadius = 3f });
 		template.nodes.Add(new PVCGuideAims { iId = 3, mActorName = "hero", mBaseResId = 77, mDirEffect = "Fx/Dir" });
 		return template;
 	}
@@ -44,6 +44,7 @@ public class SkillTests
 		Assert.True(hurt.output);
 		Assert.Equal("caller", copy.mCallerVarName);
 		Assert.Equal(8f, copy.mLiveTime);
+		Assert.Equal(3f, copy.mDistanceRadius);
 		Assert.Equal(77, aims.mBaseResId);
 
 		// Built again, the flow refills the nodes it caches for each source.
@@ -173,6 +174,8 @@ public class SkillTests
 			CSJinglingSpellReq spell = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ].stJinglingSpellReq;
 			Assert.Equal(new[] { 101, 202, 1201, 7, swt.requestSeqId, 2, 1 }, new[] { spell.iObjID, spell.iHitObjID, spell.iSpellResID, spell.iSeq, spell.iUniqueID, spell.iPhase, spell.iTargetNum });
 			Assert.Equal(6000, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ].stFlashMoveReq.stDestPoint.iZ);
+			CSFlashMoveReq fl = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ].stFlashMoveReq;
+			Assert.Equal(new[] { 101, 12, 1201, 7, flash.requestSeqId }, new[] { fl.iObjID, fl.iSeq, fl.iSpellID, fl.iSkillSeq, fl.iUniqueId });
 			CSSkillMoveReq moveReq = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ].stSkillMoveReq;
 			Assert.Equal(new[] { 101, 12, 50000, 7, move.requestSeqId }, new[] { moveReq.iObjID, moveReq.iSeq, moveReq.iSpeed, moveReq.iSkillSeq, moveReq.iUniqueId });
 			Assert.Equal(2, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ].stSplitReq.bSplitNum);

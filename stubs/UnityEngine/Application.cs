@@ -99,6 +99,7 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue) { return Get(key) ?? defaultValue; }
         public static void DeleteKey(string key) { Values.Remove(key); Save(); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             List<string> lines = new List<string>();
