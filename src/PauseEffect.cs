@@ -264,12 +264,11 @@ public static class PauseEffect
             PauseOneNCComponent(ncSprite , bPause);
         }
 
-        // Every NcEffectBehaviour gets SetPaused(true), whether bPause is true or false.
         NcEffectBehaviour[] Logic = obj.GetComponents<NcEffectBehaviour>();
 
         foreach(var VARIABLE in Logic)
         {
-            VARIABLE.SetPaused(true);
+            VARIABLE.SetPaused(bPause);
         }
     }
 

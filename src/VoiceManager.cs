@@ -418,9 +418,10 @@ public class VoiceManager : MonoBehaviour
     public bool CloseSpeaker()
     {
         LOGHelper.Log("[VoiceManager]:CloseSpeaker.");
-        // m_lastIsOpenSpeaker is only changed by the public calls. RealCloseSpeaker from
-        // ClearVoice keeps the player's choice for the next room.
+        // The m_last* choices are only changed by the public calls. RealCloseSpeaker from
+        // ClearVoice keeps the player's choice for the next room; closing the speaker here also ends the talk.
         m_lastIsOpenSpeaker = false;
+        m_lastIsCalling = false;
         return RealCloseSpeaker();
     }
 

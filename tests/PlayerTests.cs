@@ -487,9 +487,19 @@ public class PlayerTests
             Assert.False(guider.isRunning);
             Assert.False(SysGuiderMgr.IsForceGuider);
             Assert.Equal(1, SysGuiderMgr.GetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.SysForcePK01));
+
+            // In the 5v5 battle guide the 5v5 button awards the guide's hero once.
+            Resources.Register(MobaSystemUI.UI_SignHeroPanelPrefabPath, new GameObject("HeroDetailPanel"));
+            BattleGuideMgr.Inst.PlayGuideById(BattleGuideMgr.GuideType.Pvp5v5BattleGuide);
+            Assert.False(SysGuiderMgr.PVPMobaGuider(true));
+            Assert.NotNull(UIManager.Instance.GetInterface(MobaSystemUI.UI_SignHeroPanel));
+            Assert.Equal(1, SysGuiderMgr.GetSysguiderDataByIndex((int)SysGuiderMgr.SysGuideFlag.GetJinLinNvShen));
         }
         finally
         {
+            BattleGuideMgr.Inst.PlayGuideById(BattleGuideMgr.GuideType.None);
+            UIManager.Instance.DestroyInterface(MobaSystemUI.UI_SignHeroPanel);
+            Resources.Unregister(MobaSystemUI.UI_SignHeroPanelPrefabPath);
             TaskCache.taskData.wNum = 0;
             UIManager.Instance.DestroyInterface("SysTaskGuideStep2");
             Resources.Unregister(path);
@@ -1110,8 +1120,12 @@ public class PlayerTests
             Assert.True(panel.m_lose.activeSelf);
             Assert.False(panel.m_alreadyPassLabel.gameObject.activeSelf);
 
-            // Leaving goes back to the main menu.
+            // Leaving closes the result screen and goes back to the main menu.
+            Resources.Register(MobaSystemUI.UI_ResultFrameGameServerChallengePath, go);
+            UIManager.Instance.EnableInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge);
+            Assert.NotNull(UIManager.Instance.GetInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge));
             UICamera.Notify(panel.leftBtn, "OnClick", null);
+            Assert.Null(UIManager.Instance.GetInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge));
             Assert.Equal(SceneType.Mainmenu, CoreEntry.transActionMgr.currentSceneType);
         }
         finally
@@ -1120,6 +1134,7 @@ public class PlayerTests
             RoleInfoCache.PvpAchievementInfo = achievement;
             BattleServerLogicCtrl.PVPResult = null;
             BattleServerLogicCtrl.finishPvpBattleRes = null;
+            Resources.Unregister(MobaSystemUI.UI_ResultFrameGameServerChallengePath);
             UnityEngine.Object.Destroy(go);
         }
     }

@@ -51,6 +51,13 @@ public class ResourceTests
             Assert.True(TestGame.RunUntil(() => missing.Codes.Count > 0, 10));
             Assert.Equal(ResProxy.ErrorCode.ResourceNotExists, missing.Codes[0]);
             Assert.Null(missing.Obj);
+
+            // An unmapped name is looked up lower-cased; the file's own name has capitals.
+            Loaded rankList = new Loaded();
+            ResProxy.Res.Load("DeviceRankList", rankList);
+            Assert.True(TestGame.RunUntil(() => rankList.Codes.Count > 0, 10));
+            Assert.Equal(ResProxy.ErrorCode.NoError, rankList.Codes[0]);
+            Assert.Contains("HUAWEI P9=2800", ((TextAsset)rankList.Obj).text);
         }
         finally
         {
@@ -535,6 +542,9 @@ public class ResourceTests
             Assert.Equal(1f, anim["spin"].speed);
             Assert.True(ps.isPlaying);
             Assert.False(curve.IsAnimationPaused());
+            float resumedAt = curve.GetAnimationTime();
+            TestGame.Frames(3);
+            Assert.True(curve.GetAnimationTime() > resumedAt);
 
             fx.DarkenGameObject(0.5f);
             Assert.Equal(new Color(0.5f, 0.5f, 0.5f), icon.color);

@@ -565,6 +565,14 @@ public class VendorTests
         // What the player turned off stays off after the next rejoin.
         lib = JoinVoice(79);
         Assert.False(voice.IsOpenSpeaker || voice.IsCalling);
+        // Closing the speaker while talking ends the talk for the next room too.
+        voice.OpenSpeaker();
+        Assert.True(voice.StartVoice());
+        voice.CloseSpeaker();
+        voice.OpenSpeaker();
+        lib = JoinVoice(80);
+        Assert.True(voice.IsOpenSpeaker);
+        Assert.False(voice.IsCalling || lib.MicOn);
 
         // Without a microphone the mic does not open.
         voice.OpenSpeaker();

@@ -6,7 +6,7 @@ namespace JALBEREN
 {
 	/// <summary>
 	/// Opens and closes screens by name. Every name in MobaSystemUI with a matching ...PrefabPath
-	/// constant is a screen; its prefab is loaded through ResProxy.Res when it is first shown.
+	/// (or ...Path) constant is a screen; its prefab is loaded through ResProxy.Res when it is first shown.
 	/// </summary>
 	public class UIManager : MonoBehaviour
 	{
@@ -50,7 +50,8 @@ namespace JALBEREN
 			foreach (KeyValuePair<string, string> pair in consts)
 			{
 				string path;
-				if (!pair.Key.EndsWith("PrefabPath") && consts.TryGetValue(pair.Key + "PrefabPath", out path))
+				// The result and report frames' paths end in Path alone.
+				if (!pair.Key.EndsWith("PrefabPath") && (consts.TryGetValue(pair.Key + "PrefabPath", out path) || consts.TryGetValue(pair.Key + "Path", out path)))
 				{
 					m_interfaces[pair.Value] = new UIInterface(pair.Value, path, UILayer.Normal, UIMemoryUsage.Normal);
 				}

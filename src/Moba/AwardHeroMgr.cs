@@ -7,12 +7,9 @@ namespace Moba
 	/// </summary>
 	public class AwardHeroMgr
 	{
-		public static int shownHeroID;
-
 		public static void ShowPanel(int heroID, bool isNew, string layer, bool blur, object callback, int skinID)
 		{
-			shownHeroID = heroID;
-			UIManager.Instance.EnableInterface("AwardHeroPanel", heroID);
+			UIManager.Instance.EnableInterface(MobaSystemUI.UI_SignHeroPanel, heroID);
 		}
 	}
 }

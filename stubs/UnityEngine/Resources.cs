@@ -51,8 +51,10 @@ namespace UnityEngine
             {
                 foreach (string ext in s_textExt)
                 {
-                    string file = Folder + "/" + path + ext;
-                    if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(path) };
+                    // The engine's lookup ignores letter case, as this machine's file system does not.
+                    string file = Directory.Exists(Folder) ? Array.Find(Directory.GetFiles(Folder, "*", SearchOption.AllDirectories),
+                        f => string.Equals(f.Substring(Folder.Length + 1).Replace('\\', '/'), path + ext, StringComparison.OrdinalIgnoreCase)) : null;
+                    if (file != null) return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(path) };
                 }
             }
             return null;
