@@ -119,18 +119,21 @@ public class SkillTests
 		SkillFlowHandle flow = new SkillFlowHandle { flow = new SkillFlow(MakeTemplate()) { flowSeqId = 7 } };
 		SkillNode node = flow.flow.nodes[0];
 		SkillInfoCarrier carrier = new SkillInfoCarrier { mobaSkill = new MobaSkill { skillData = new MobaSkillData { iSkillId = 1201 } } };
-		BattleActor hero = MakeActor(101, 1000, 2000);
-		BattleActor enemy = MakeActor(202, 4000, 6000);
-		PvpMyActorExecute cmd = new PvpMyActorExecute();
-		cmd.movePathParam.SeqId = 12;
-		hero.behavior.mCmdExecute = cmd;
-		hero.behavior.container.playingFlows.Add(flow.flow);
 		LogicVector3 point = new LogicVector3(4000, 0, 6000);
 		Dictionary<int, CSBattlesvrReqUnion> got = GameServer.Instance.SkillRequests;
 		got.Clear();
-		EnterBattle(hero, enemy);
+		EnterBattle();
 		try
 		{
+			// The battle's own actors: the player's hero drives its moves through its PvP executor.
+			BattleActor hero = BattleUitls.GetOwnerControlledActor();
+			BattleActor enemy = BattleUitls.CurrentBattle.GetOppositeTeam(hero.Team).Members[0];
+			hero.actorInfo.Transform.position = new LogicVector3(1000, 0, 2000);
+			enemy.actorInfo.Transform.position = point;
+			PvpMyActorExecute cmd = Assert.IsType<PvpMyActorExecute>(hero.behavior.mCmdExecute);
+			cmd.movePathParam.SeqId = 12;
+			hero.behavior.container.playingFlows.Add(flow.flow);
+
 			SyncTargetsRequest targets = SyncTargetsRequest.ConstructRequest(flow, node, hero.actorInfo, enemy.actorInfo);
 			Assert.Same(enemy, ((SyncTargetsRespone)targets.ExecuteRequest()).targets[0].battleActor);
 			targets.SendRequestToNet();
@@ -170,16 +173,16 @@ public class SkillTests
 			// The server answers the move with its notice, which sets the hero's move sequence.
 			Assert.True(TestGame.RunUntil(() => cmd.moveSeqId == 12, 5));
 			Assert.Equal(6, got.Count);
-			Assert.Equal(new[] { 202 }, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_TARGET_REQ].stSyncTargetReq.TargetID.Take(1));
+			Assert.Equal(new[] { enemy.ActorId }, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_TARGET_REQ].stSyncTargetReq.TargetID.Take(1));
 			CSJinglingSpellReq spell = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_JINGLINGSPELL_REQ].stJinglingSpellReq;
-			Assert.Equal(new[] { 101, 202, 1201, 7, swt.requestSeqId, 2, 1 }, new[] { spell.iObjID, spell.iHitObjID, spell.iSpellResID, spell.iSeq, spell.iUniqueID, spell.iPhase, spell.iTargetNum });
+			Assert.Equal(new[] { hero.ActorId, enemy.ActorId, 1201, 7, swt.requestSeqId, 2, 1 }, new[] { spell.iObjID, spell.iHitObjID, spell.iSpellResID, spell.iSeq, spell.iUniqueID, spell.iPhase, spell.iTargetNum });
 			Assert.Equal(6000, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ].stFlashMoveReq.stDestPoint.iZ);
 			CSFlashMoveReq fl = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_FLASHMOVE_REQ].stFlashMoveReq;
-			Assert.Equal(new[] { 101, 12, 1201, 7, flash.requestSeqId }, new[] { fl.iObjID, fl.iSeq, fl.iSpellID, fl.iSkillSeq, fl.iUniqueId });
+			Assert.Equal(new[] { hero.ActorId, 12, 1201, 7, flash.requestSeqId }, new[] { fl.iObjID, fl.iSeq, fl.iSpellID, fl.iSkillSeq, fl.iUniqueId });
 			CSSkillMoveReq moveReq = got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SKILLMOVE_REQ].stSkillMoveReq;
-			Assert.Equal(new[] { 101, 12, 50000, 7, move.requestSeqId }, new[] { moveReq.iObjID, moveReq.iSeq, moveReq.iSpeed, moveReq.iSkillSeq, moveReq.iUniqueId });
+			Assert.Equal(new[] { hero.ActorId, 12, 50000, 7, move.requestSeqId }, new[] { moveReq.iObjID, moveReq.iSeq, moveReq.iSpeed, moveReq.iSkillSeq, moveReq.iUniqueId });
 			Assert.Equal(2, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SPLIT_REQ].stSplitReq.bSplitNum);
-			Assert.Equal(202, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_CHAINSTATE_REQ].stSyncChainStateReq.iTargetObjID);
+			Assert.Equal(enemy.ActorId, got[(int)CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SYNC_CHAINSTATE_REQ].stSyncChainStateReq.iTargetObjID);
 
 			targets.DeleteThis(); Assert.Same(targets, SyncTargetsRequest.New());
 			swt.DeleteThis(); Assert.Same(swt, SWTRequest.New());

@@ -90,7 +90,8 @@ namespace Moba
 		}
 
 		/// <summary>
-		/// Puts an actor in a team of this battle and gives it the next actor id when it has none.
+		/// Puts an actor in a team of this battle and gives it the next actor id when it has none;
+		/// the battle server knows it by that id.
 		/// </summary>
 		public void AddActor(BattleTeam team, BattleActor actor)
 		{
@@ -102,6 +103,7 @@ namespace Moba
 			{
 				m_nextActorId = actor.ActorId + 1;
 			}
+			actor.behavior.objID = actor.ActorId;
 			actor.OwnerBattle = this;
 			actor.Team = team;
 			team.Members.Add(actor);

@@ -64,6 +64,10 @@ namespace Moba
 				}
 			}
 			Battle battle = CreateBattle(creationParams);
+			if (battle.ownerControlledActor != null)
+			{
+				battle.ownerControlledActor.behavior.mCmdExecute = new PvpMyActorExecute();
+			}
 			ActorContainerImp container = ActorContainerImp.Create();
 			BattleTeam[] teams = { battle.RedTeam, battle.BlueTeam };
 			for (int t = 0; t < teams.Length; t++)
