@@ -5,13 +5,11 @@ using MobaResDBMeta;
 using MOBAProtocol;
 
 /// <summary>
-/// The mall: what its shop lists, how the last buy ended and what it brought.
+/// The mall: what its shop lists; a buy's reply brings money and wares into the bag.
 /// </summary>
 public class MallCache
 {
 	public ShopData ShopData = new ShopData();
-	public int LastBuyResult;
-	public List<CommAwardInfo> LastBuyAwards = new List<CommAwardInfo>();
 
 	public static uint GetHeroIDByShopItemData(ShopItemData data)
 	{
@@ -50,11 +48,9 @@ public class MallCache
 	public void OnBuyResponse(CSShopMallBuyWareRes res)
 	{
 		BagCache.SetMoneyNum((MoneyType)res.bMoneyType, res.dwMoneyValue);
-		LastBuyAwards.Clear();
 		for (int i = 0; i < res.bAcceNum && i < res.astAcceList.Length; i++)
 		{
 			AcceWareOneCS acce = res.astAcceList[i];
-			LastBuyAwards.Add(CommAwardInfo.ConvertNetDataToLocalData(CommAwardInfo.AcceWareOneCSToDropDataOne(acce)));
 			if ((MainlandDropType)acce.bWareType == MainlandDropType.MainlandDropType_Ware)
 			{
 				BagCache.SetBagWareNum(acce.dwWareID, BagCache.GetBagWareNum(acce.dwWareID) + acce.dwWareNum);
@@ -70,7 +66,6 @@ public class MallCache
 
 	public void EndBuyGoods(int retCode)
 	{
-		LastBuyResult = retCode;
 		Messenger.Broadcast<int>("UI_BuyGoodsEnd", retCode);
 	}
 }

@@ -117,12 +117,10 @@ public class ShopTests
         ShopItemData stone = mall.ShopData.GetItemDataByItemIDAndGoodsType(2001, GoodsType.GoodsType_ware);
 
         Assert.Equal(0, Buy(stone, MoneyType.MONEYTYPE_Jinbi, 3, 60));
-        Assert.Equal(0, mall.LastBuyResult);
         Assert.Equal(40u, BagCache.GetMoneyNum(MoneyType.MONEYTYPE_Jinbi));
         Assert.Equal(40u, GameServer.Instance.Money[(byte)MoneyType.MONEYTYPE_Jinbi]);
         Assert.Equal(3u, BagCache.GetBagWareNum(2001));
         Assert.Equal(MoneyType.MONEYTYPE_Jinbi, ShopCache.curBuyMoneyType);
-        Assert.Equal("铁卫魂石", mall.LastBuyAwards[0].awardName);
 
         // A hero bought with tickets is owned and its change is told.
         int changed = 0;

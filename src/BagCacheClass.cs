@@ -1,46 +1,62 @@
 using System.Collections.Generic;
 using JALBEREN;
+using MOBAProtocol;
 using MobaResDBMeta;
 
 /// <summary>
-/// The wares the player's bag holds, their configs from the ware table, and the player's money.
+/// What the player's bag holds (the class its own file, BagCache.cs, does not hold): the wares,
+/// their configs from the ware table, and the player's money by type.
 /// </summary>
-public partial class BagCache
+public class BagCache
 {
-	public static Dictionary<MoneyType, uint> m_moneyNum = new Dictionary<MoneyType, uint>();
+	private static Dictionary<uint, uint> m_wareNum = new Dictionary<uint, uint>();
+	private static Dictionary<MoneyType, uint> m_moneyNum = new Dictionary<MoneyType, uint>();
 	private static readonly string[] s_qualityBorders = { "green", "green", "blue", "purple", "orange" };
+
+	public static uint GetBagWareNum(uint wareID)
+	{
+		uint num;
+		return m_wareNum.TryGetValue(wareID, out num) ? num : 0;
+	}
 
 	public static void SetBagWareNum(uint wareID, uint num)
 	{
 		m_wareNum[wareID] = num;
 	}
 
-	// Gold and diamonds are the bag's own counts; other money is kept by type.
+	// Null when the bag holds none of this ware.
+	public static BagWareOneCS GetBagWareOneCS(uint wareID)
+	{
+		uint num = GetBagWareNum(wareID);
+		if (num == 0)
+		{
+			return null;
+		}
+		BagWareOneCS one = new BagWareOneCS();
+		one.dwWareID = wareID;
+		one.dwNum = num;
+		return one;
+	}
+
 	public static uint GetMoneyNum(MoneyType moneyType)
 	{
-		if (moneyType == MoneyType.MONEYTYPE_Diamond)
-		{
-			return m_diamondNum;
-		}
-		if (moneyType == MoneyType.MONEYTYPE_Jinbi)
-		{
-			return m_jinbiNum;
-		}
 		uint num;
 		return m_moneyNum.TryGetValue(moneyType, out num) ? num : 0;
 	}
 
 	public static void SetMoneyNum(MoneyType moneyType, uint num)
 	{
-		if (moneyType == MoneyType.MONEYTYPE_Diamond)
-		{
-			m_diamondNum = num;
-		}
-		if (moneyType == MoneyType.MONEYTYPE_Jinbi)
-		{
-			m_jinbiNum = num;
-		}
 		m_moneyNum[moneyType] = num;
+	}
+
+	public static uint GetBagDiamondNum()
+	{
+		return GetMoneyNum(MoneyType.MONEYTYPE_Diamond);
+	}
+
+	public static uint GetBagJinbiNum()
+	{
+		return GetMoneyNum(MoneyType.MONEYTYPE_Jinbi);
 	}
 
 	public static WareDescCompress GetWareConfig(uint wareID)
