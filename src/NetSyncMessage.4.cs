@@ -95,6 +95,10 @@ public partial class NetSyncMessage
 
 	private void BattleSVRResponse(CSMsgID msgId, ErrCodeDefine retCode, CSMsgResUnion msgUnion)
 	{
+		if (msgUnion.stResOK == null)
+		{
+			return;
+		}
 		CSBattlesvrRes res = msgUnion.stResOK.stBody.stBattlesvrRes;
 		m_msgCache.PushToCache(res);
 		ResponsePVPImp handler;

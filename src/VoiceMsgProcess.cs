@@ -45,7 +45,7 @@ public class VoiceMsgProcess
 
 	private static void OnTeamInfoNotify(CSMsgID msgId, ErrCodeDefine retCode, CSMsgResUnion msgUnion)
 	{
-		if (CoreEntry.voiceManager != null)
+		if (CoreEntry.voiceManager != null && msgUnion.stResOK != null)
 		{
 			CoreEntry.voiceManager.OnRefreshMemberInfo(msgUnion.stResOK.stBody.stTeamInfoNotify);
 		}

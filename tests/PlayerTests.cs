@@ -91,6 +91,7 @@ public class PlayerTests
         Messenger.AddListener("UI_NameSetSuccess", onRenamed);
         NameSetMgr.SendChangeNameReq("Taken", 0, 0);
         Assert.True(TestGame.RunUntil(() => MessageBox.IsShowing, 10));
+        Assert.Equal(Localization.Get("Text_ErrorCodeDescTable_10"), MessageBox.CurrentText);
         Messenger.RemoveListener("UI_NameSetSuccess", onRenamed);
         Assert.False(renamed);
         Assert.Equal(before, GameDataMgr.GetDBString(RoleInfoCache.playerBase.szName, false));
@@ -203,9 +204,11 @@ public class PlayerTests
         GetRecords();
         Assert.Single(PVPMatchRecordMgr.MatchRecordData.MatchRecordList);
         GameServer.Instance.PvpRecords.Add(Record(8));
-        GameServer.Instance.FailNext(CSMsgID.CSMSG_ID_GET_PVP_RESULT_RECORD_REQ, ErrCodeDefine.MOBAErrCode_UserNotFind);
+        GameServer.Instance.FailNext(CSMsgID.CSMSG_ID_GET_PVP_RESULT_RECORD_REQ, ErrCodeDefine.Err_GameImp_NotEnough_Money);
         PVPMatchRecordMgr.SendGetRecordData();
         Assert.True(TestGame.RunUntil(() => MessageBox.IsShowing, 10));
+        // The error table lacks this code: the box names it.
+        Assert.Equal("Error 1001", MessageBox.CurrentText);
         MessageBox.Press(true);
         Assert.Single(PVPMatchRecordMgr.MatchRecordData.MatchRecordList);
     }

@@ -325,6 +325,11 @@ public class ShopTests
             Assert.Null(CoreEntry.mallMsgProcess.OpRandomGiftParam);
             Assert.Equal(1u, GameServer.Instance.Wares[3001]);
 
+            // Opening more than the player holds is refused: no screen opens.
+            CoreEntry.mallMsgProcess.OpSaleRandomGiftReq(new RandomGiftOpParam { opType = 1, itemId = 3001, itemNum = 4, param = new object() });
+            Assert.True(TestGame.RunUntil(() => CoreEntry.mallMsgProcess.OpRandomGiftParam == null, 10));
+            Assert.Null(Shown("MallItemTips"));
+
             GameServer.Instance.GiftDrops.Remove(3001);
             object inner = new object();
             CoreEntry.mallMsgProcess.OpSaleRandomGiftReq(new RandomGiftOpParam { opType = 1, itemId = 3001, itemNum = 1, param = inner });

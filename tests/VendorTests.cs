@@ -144,6 +144,8 @@ public class VendorTests
         Assert.NotNull(GCloud.IGCloud.Instance.Info);
         Assert.True(BuglyAgent.IsInitialized);
 
+        TestGame.Online();
+        CoreEntry.gameContext.roleInfo.PlayerOpenID = string.Empty;
         SignIn(ApolloPlatform.Facebook);
         Assert.Equal("test-facebook-openid", ApolloMgr.GetOpenID());
         Assert.Equal("test-facebook-access-token", ApolloMgr.GetAccessToken());
@@ -151,6 +153,9 @@ public class VendorTests
         Assert.Equal(ApolloPlatform.Facebook, ApolloMgr.GetLoginPlatform());
         Assert.Equal("test-facebook-user", ApolloMgr.GetLoginParameter("userid"));
         Assert.Equal("test-facebook-openid", BuglyAgent.UserId);
+        // The game server is signed in to again with that account.
+        Assert.True(Until(() => CoreEntry.gameContext.roleInfo.PlayerOpenID == "test-facebook-openid"));
+        Assert.Equal(ApolloPlatform.Facebook, CoreEntry.configMgr.AuthPlatform);
         // The profile fetched after login names the Facebook user.
         Assert.True(Until(() => ApolloMgr.GetLocalUserProfile() != null));
         Assert.Equal("test-facebook-user", ApolloMgr.GetFacebookID());

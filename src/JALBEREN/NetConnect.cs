@@ -38,6 +38,7 @@ namespace JALBEREN
 			m_pvpConn.ConnectEvent += OnPVPConnected;
 			m_pvpConn.DisconnectEvent += OnPVPDisconnected;
 			NetMsgReponse.Listener(CSMsgID.CS_MSG_LOGIN_RES, OnLoginResponse);
+			ApolloMgr.LoginEvent += OnSdkLogin;
 			Messenger.AddListener<ulong, string>("Event_MatchRes", OnMatchRes);
 			NetSyncMessage inst = NetSyncMessage.Inst;
 
@@ -128,6 +129,15 @@ namespace JALBEREN
 			SetState(NETSTATE.ns_Disconnected);
 		}
 
+		// A successful SDK sign-in signs in to the game server again, so the session carries its account.
+		private void OnSdkLogin()
+		{
+			if (ApolloMgr.IsLoginSuccess())
+			{
+				ReLoginSuccess();
+			}
+		}
+
 		// Starts signing in again: the link is dialled anew and, once it is up, the sign-in is sent.
 		public void ReLoginSuccess()
 		{
@@ -198,7 +208,13 @@ namespace JALBEREN
 					ShowErrorDesc(retCode);
 				}
 			}
-			NetMsgReponse.Dispatch(msgId, retCode, packet.Body as CSMsgResUnion);
+			CSMsgResUnion msgUnion = packet.Body as CSMsgResUnion;
+			if (retCode != ErrCodeDefine.Err_OK && msgUnion != null)
+			{
+				// A refused reply carries no OK body.
+				msgUnion.stResOK = null;
+			}
+			NetMsgReponse.Dispatch(msgId, retCode, msgUnion);
 		}
 
 		// A code no case handles shows its text from the error table, if it has one.

@@ -30,10 +30,12 @@ namespace Moba
 			MessageBox.ShowSingle(GetTipsPromptBoxString(id));
 		}
 
-		// The error table's text for a server error code.
+		// The error table's text for a server error code, as ServerErrorCodeProcess reads it; a
+		// code the table lacks is shown by its number.
 		public static string GetTipsErrString(int errCode)
 		{
-			return CoreEntry.dataMgr.GetString(errCode);
+			ErrorCodeDescTable.ErrorCodeDescItem item = System.Array.Find(ErrorCodeDescTable.DescTable, e => (int)e.ErrCode == errCode);
+			return item != null ? item.Desc : "Error " + errCode;
 		}
 
 		public static void ShowPromptTips(int id)
