@@ -26,6 +26,47 @@ public class ActivityInfo
 	public void Init()
 	{
 		NetMsgReponse.Listener(CSMsgID.CS_MSGID_GOODS_EXCHANGE_RES, OnGoodsExchangeRes);
+		NetMsgReponse.Listener(CSMsgID.CS_MSGID_GET_ACTIVITY_LIST_RES, OnGetActivityListRes);
+		Messenger.AddListener<int>("AfterLogin", OnAfterLogin);
+	}
+
+	// After sign-in the activities the server runs are asked for.
+	private void OnAfterLogin(int retCode)
+	{
+		if (retCode == (int)ErrCodeDefine.Err_OK)
+		{
+			CSMsgReqBodyUnion body = new CSMsgReqBodyUnion();
+			body.construct((long)CSMsgID.CS_MSGID_GET_ACTIVITY_LIST_REQ);
+			CoreEntry.NetConnect.SendMsg(CSMsgID.CS_MSGID_GET_ACTIVITY_LIST_REQ, 0, body);
+		}
+	}
+
+	private void OnGetActivityListRes(CSMsgID msgId, ErrCodeDefine retCode, CSMsgResUnion msgUnion)
+	{
+		if (retCode != ErrCodeDefine.Err_OK || msgUnion.stResOK == null)
+		{
+			return;
+		}
+		CSGetActivityListRes res = msgUnion.stResOK.stBody.stGetActivityListRes;
+		Activities.Clear();
+		for (int i = 0; i < res.wActNum; i++)
+		{
+			ActivityOneCS one = res.astActList[i];
+			ActivityItem act = new ActivityItem();
+			act.ActID = one.dwActID;
+			act.ActType = (IdipActType)one.bActType;
+			for (int j = 0; j < one.bParamNum; j++)
+			{
+				act.paramList.Add(one.aiParam[j]);
+			}
+			act.iCount = one.iCount;
+			act.iTargetAmount = one.iTargetAmount;
+			act.bAwardGot = one.bAwardGot != 0;
+			act.startTime = System.DateTimeOffset.FromUnixTimeSeconds(one.dwStartTime).LocalDateTime;
+			act.endTime = System.DateTimeOffset.FromUnixTimeSeconds(one.dwEndTime).LocalDateTime;
+			Activities.Add(act);
+		}
+		Messenger.Broadcast("Event_ActivityListComplete");
 	}
 
 	public bool IsIdipActRedType(RedDotType redDotType)

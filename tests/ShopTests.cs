@@ -452,10 +452,18 @@ public class ShopTests
     {
         Online();
         ActivityInfo info = CoreEntry.gameContext.ActivityInfo;
-        info.Activities.Add(Act(IdipActType.IdipActType_Recharge, 600));
         GameServer.Instance.RedDots[(int)RedDotType.RedDotType_ActRecharge] = 1;
+        GameServer.Instance.RedDots[(int)RedDotType.RedDotType_ActConsume] = 1;
         CoreEntry.gameContext.RedDotDataCache.SendHandleGetRedDotReq();
-        Assert.True(TestGame.RunUntil(() => RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_ActRecharge) != null, 10));
+        Assert.True(TestGame.RunUntil(() => RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_ActConsume) != null, 10));
+        // Signing in brings the activities the server runs; the red dot of a type it runs none of goes.
+        info.Activities.Clear();
+        CoreEntry.NetConnect.DisConnect();
+        Online();
+        Assert.True(TestGame.RunUntil(() => info.Activities.Count > 0, 10));
+        Assert.Equal(new uint[] { 101 }, info.GetActIDsByType(IdipActType.IdipActType_Recharge));
+        Assert.Equal(0, RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_ActConsume).chStatus);
+        Assert.Equal(1, RedDotDataCache.GetRedDotData((int)RedDotType.RedDotType_ActRecharge).chStatus);
 
         GameObject go = new GameObject("Toggle");
         go.SetActive(false);
@@ -483,7 +491,7 @@ public class ShopTests
             Assert.Same(typeInfo, selected);
             Assert.True(toggle.toggle.value);
             Assert.False(toggle.redCtrl.gameObject.activeSelf);
-            Assert.Equal("100", info.GetMemoryIDs(IdipActType.IdipActType_Recharge));
+            Assert.Equal("101", info.GetMemoryIDs(IdipActType.IdipActType_Recharge));
             Assert.True(TestGame.RunUntil(() => GameServer.Instance.RedDots[(int)RedDotType.RedDotType_ActRecharge] == 0, 10));
 
             // Type 1 shows no tag, 2 the permanent one.
@@ -495,7 +503,6 @@ public class ShopTests
         finally
         {
             Messenger.RemoveListener("UIEvent_Refresh_Activity_Detail", onSelect);
-            info.Activities.Clear();
             UnityEngine.Object.Destroy(go);
         }
     }
@@ -619,17 +626,22 @@ public class ShopTests
             Assert.Equal(1, blurs);
             UIEntryMgr.Instance.Exit(true);
 
-            GameServer.Instance.Transfers[1] = CoreEntry.dataMgr.GetGameData<WareTransferDesc>(1);
-            GameServer.Instance.Wares[2001] = 3;
+            // The server's exchange activity, with the wares the sign-in brings into the bag.
+            GameServer.Instance.Wares[2001] = 2;
             GameServer.Instance.Wares[3001] = 0;
-            BagCache.SetBagWareNum(2001, 2);
+            CoreEntry.NetConnect.DisConnect();
+            Online();
+            Assert.Equal(2u, BagCache.GetBagWareNum(2001));
+            Assert.True(TestGame.RunUntil(() => CoreEntry.gameContext.ActivityInfo.GetActsByType(IdipActType.IdipActType_GoodsExchange).Count > 0, 10));
             GoodsExchangeActivityItemCtrl exchange = Row<GoodsExchangeActivityItemCtrl>(root);
-            exchange.UpdateItem(Act(IdipActType.IdipActType_GoodsExchange, 1, 1));
+            exchange.UpdateItem(CoreEntry.gameContext.ActivityInfo.GetActsByType(IdipActType.IdipActType_GoodsExchange)[0]);
             int sent = Handled(CSMsgID.CS_MSGID_GOODS_EXCHANGE_REQ);
             Click(exchange.unFinishedObj);
             TestGame.Frames(3);
             Assert.Equal(sent, Handled(CSMsgID.CS_MSGID_GOODS_EXCHANGE_REQ));
-            BagCache.SetBagWareNum(2001, 3);
+            GameServer.Instance.Wares[2001] = 3;
+            CoreEntry.NetConnect.DisConnect();
+            Online();
             Click(exchange.unFinishedObj);
             Assert.True(TestGame.RunUntil(() => BagCache.GetBagWareNum(3001) == 1, 10));
             Assert.Equal(0u, BagCache.GetBagWareNum(2001));

@@ -257,6 +257,10 @@ namespace JALBEREN
 				{
 					BagCache.SetMoneyNum((MobaResDBMeta.MoneyType)msgUnion.stResOK.stBody.stLoginRes.astMoneyList[i].bMoneyType, msgUnion.stResOK.stBody.stLoginRes.astMoneyList[i].dwMoneyValue);
 				}
+				for (int i = 0; i < msgUnion.stResOK.stBody.stLoginRes.wWareNum; i++)
+				{
+					BagCache.SetBagWareNum(msgUnion.stResOK.stBody.stLoginRes.astWareList[i].dwWareID, msgUnion.stResOK.stBody.stLoginRes.astWareList[i].dwNum);
+				}
 			}
 			CoreEntry.gameContext.loginLogic.LoginStatus = retCode == ErrCodeDefine.Err_OK ? LOGINSTATUS.LoginSuccess : LOGINSTATUS.LoginFail;
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);

@@ -33,6 +33,7 @@ namespace MOBAProtocol
 		public CSShopMallBuyWareRes stShopMallBuyWareRes = new CSShopMallBuyWareRes();
 		public CSOpenRandomValueGiftRes stOpenRandomValueGiftRes = new CSOpenRandomValueGiftRes();
 		public CSGoodsExchangeRes stGoodsExchangeRes = new CSGoodsExchangeRes();
+		public CSGetActivityListRes stGetActivityListRes = new CSGetActivityListRes();
 		public CSGetMailListRes stGetMailListRes = new CSGetMailListRes();
 		public CSFetchMailAcceRes stFetchMailAcceRes = new CSFetchMailAcceRes();
 		public CSGetRedDotRes stGetRedDotRes = new CSGetRedDotRes();
@@ -62,6 +63,8 @@ namespace MOBAProtocol
 		public RoleAllCS stRoleAllInfo = new RoleAllCS();
 		public byte bMoneyNum;
 		public MoneyOne[] astMoneyList = NewArray<MoneyOne>(4);
+		public ushort wWareNum;
+		public BagWareOneCS[] astWareList = NewArray<BagWareOneCS>(100);
 	}
 
 	public class CSReportCheatRes : ProtoData

@@ -1,4 +1,4 @@
-// Game-server stand-in: sign-in (with the player's money), heartbeat and the async arena's match (see GameServer.cs).
+// Game-server stand-in: sign-in (with the player's money and wares), heartbeat and the async arena's match (see GameServer.cs).
 using System.Text;
 using MOBAProtocol;
 
@@ -20,6 +20,10 @@ public partial class GameServer
         foreach (System.Collections.Generic.KeyValuePair<byte, uint> money in Money)
         {
             res.stResOK.stBody.stLoginRes.astMoneyList[res.stResOK.stBody.stLoginRes.bMoneyNum++] = new MoneyOne { bMoneyType = money.Key, dwMoneyValue = money.Value };
+        }
+        foreach (System.Collections.Generic.KeyValuePair<uint, uint> ware in Wares)
+        {
+            res.stResOK.stBody.stLoginRes.astWareList[res.stResOK.stBody.stLoginRes.wWareNum++] = new BagWareOneCS { dwWareID = ware.Key, dwNum = ware.Value };
         }
         req.Reply(CSMsgID.CS_MSG_LOGIN_RES, res);
     }
