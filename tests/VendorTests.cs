@@ -206,7 +206,7 @@ public class VendorTests
             MessageBox.Press(true);
             ApolloMgr.QueryTDir("dir-openid");
             Assert.True(Until(() => MessageBox.IsShowing));
-            Assert.Equal(Localization.Get("Text_LoginCtrl_25"), MessageBox.CurrentText);
+            Assert.Equal("获取服务器列表失败，请检查网络后重试", MessageBox.CurrentText);
             MessageBox.Press(true);
         }
         finally
