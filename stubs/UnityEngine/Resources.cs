@@ -47,13 +47,13 @@ namespace UnityEngine
         {
             Object asset;
             if (s_registered.TryGetValue(path, out asset) && asset != null && type.IsInstanceOfType(asset)) return asset;
-            if (type.IsAssignableFrom(typeof(TextAsset)))
+            if (type.IsAssignableFrom(typeof(TextAsset)) && Directory.Exists(Folder))
             {
+                // The engine's lookup ignores letter case, as this machine's file system does not.
+                string[] files = Directory.GetFiles(Folder, "*", SearchOption.AllDirectories);
                 foreach (string ext in s_textExt)
                 {
-                    // The engine's lookup ignores letter case, as this machine's file system does not.
-                    string file = Directory.Exists(Folder) ? Array.Find(Directory.GetFiles(Folder, "*", SearchOption.AllDirectories),
-                        f => string.Equals(f.Substring(Folder.Length + 1).Replace('\\', '/'), path + ext, StringComparison.OrdinalIgnoreCase)) : null;
+                    string file = Array.Find(files, f => string.Equals(f.Substring(Folder.Length + 1).Replace('\\', '/'), path + ext, StringComparison.OrdinalIgnoreCase));
                     if (file != null) return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(path) };
                 }
             }
