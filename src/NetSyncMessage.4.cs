@@ -86,6 +86,7 @@ public partial class NetSyncMessage
 		NetMsgReponse.Listener(CSMsgID.CS_MSG_SUMMONER_SKILL_NOTIFY, ResponseUnlockSummonerSkill);
 		NetMsgReponse.Listener(CSMsgID.CS_MSGID_ASYNC_ARENA_ENTER_RES, AsyncArenaResponse);
 		NetMsgReponse.Listener(CSMsgID.CS_MSGID_ASYNC_ARENA_FINISH_RES, AsyncArenaResponse);
+		NetMsgReponse.Listener(CSMsgID.CS_MSGID_FINISHPVPBATTLE_RES, FinishPVPResponse);
 	}
 
 	private void Register(CS_SUB_MSGID_BATTLESVR subMsgId, ResponsePVPImp handler)
@@ -126,6 +127,19 @@ public partial class NetSyncMessage
 		{
 			AsyncArenaFinishResponse(msgUnion.stResOK.stBody.stAsyncArenaFinishRes);
 		}
+	}
+
+	// A PVP match's finish is kept for the result screen, its gold goes into the bag, and the result
+	// screen opens.
+	private void FinishPVPResponse(CSMsgID msgId, ErrCodeDefine retCode, CSMsgResUnion msgUnion)
+	{
+		if (retCode != ErrCodeDefine.Err_OK)
+		{
+			return;
+		}
+		BattleServerLogicCtrl.finishPvpBattleRes = msgUnion.stResOK.stBody.stFinishPvpBattleRes;
+		BagCache.SetMoneyNum(MobaResDBMeta.MoneyType.MONEYTYPE_Jinbi, (uint)(BagCache.GetBagJinbiNum() + BattleServerLogicCtrl.finishPvpBattleRes.iAddMoney));
+		CoreEntry.uiMgr.EnableInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge);
 	}
 
 	private void AddMsgToBuff(int msgId, CSBattlesvrRes res, int errcode)

@@ -779,6 +779,7 @@ public class BattleTests : IDisposable
     [Fact]
     public void WinningClientSendsTheEndRequestAndAppliesTheServerVerdict()
     {
+        Resources.Register(MobaSystemUI.UI_ResultFrameGameServerChallengePath, new GameObject("ResultFrame"));
         try
         {
             EnterMatchWithTeams(2);
@@ -808,9 +809,47 @@ public class BattleTests : IDisposable
             Assert.Equal(BattleWinType.KILL_BASE, ev.Result.BattleWinType);
             Assert.True(blueBase.behavior.destructed);
             Assert.Equal(2, CoreEntry.gameContext.battleInfo.pvcBattleStatistic.iWinCamp);
+            // The PVP match's finish: its gold goes into the bag and the result screen opens.
+            Assert.Same(ev.Result, BattleServerLogicCtrl.PVPResult);
+            uint gold = BagCache.GetBagJinbiNum();
+            Assert.True(TestGame.RunUntil(() => UIManager.Instance.GetInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge) != null, 10));
+            Assert.Equal(gold + (uint)GameServer.Instance.MatchMoney, BagCache.GetBagJinbiNum());
+            Assert.Equal(GameServer.Instance.PvpAchievement.dwHonor, BattleServerLogicCtrl.finishPvpBattleRes.stAchievementInfo.dwHonor);
             // The ended battle is let go of, so the next match builds its own.
             TestGame.Frames(2);
             Assert.Null(BattleUitls.CurrentBattle);
+
+            // A refused finish opens nothing.
+            UIManager.Instance.DestroyInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge);
+            GameServer.Instance.FailNext(CSMsgID.CS_MSGID_FINISHPVPBATTLE_REQ, ErrCodeDefine.Err_GameImp_NotEnough_Money);
+            NetSyncMessage.Inst.FinishPVPReq(new CSFinishPvpBattleReq());
+            TestGame.Frames(5);
+            Assert.Null(UIManager.Instance.GetInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge));
+        }
+        finally
+        {
+            GameServer.Instance.PlayerCamp = 1;
+            UIManager.Instance.DestroyInterface(MobaSystemUI.UI_ResultFrameGameServerChallenge);
+            Resources.Unregister(MobaSystemUI.UI_ResultFrameGameServerChallengePath);
+            BattleServerLogicCtrl.PVPResult = null;
+            BattleServerLogicCtrl.finishPvpBattleRes = null;
+        }
+    }
+
+    [Fact]
+    public void ArenaMatchEndBringsTheArenaFinish()
+    {
+        try
+        {
+            EnterMatchWithTeams(1);
+            BattleAsyncArenaResultEvaluator ev = (BattleAsyncArenaResultEvaluator)BattleUitls.CurrentBattle.GetResultEvaluator();
+            GameServer.Instance.ArenaRank = 42;
+            NetSyncMessage.Inst.BattleSVREndRequest(3);
+            Assert.True(TestGame.RunUntil(() => ev.finishRes != null, 10));
+            Assert.Same(ev.finishRes, BattleServerLogicCtrl.finishAsyncBattleRes);
+            Assert.Equal(GameServer.Instance.ArenaFightNum, OffLineArenaDataCache.PlayerOffLineArenaData.FightCount);
+            Assert.Equal(GameServer.Instance.ArenaLastFightTime, OffLineArenaDataCache.PlayerOffLineArenaData.wLastFightTime);
+            Assert.Equal(42, RankDataCache.localTopAsynRank);
         }
         finally
         {

@@ -411,6 +411,38 @@ public class PlayerTests
     }
 
     [Fact]
+    public void OwnBaseDataAndPvpAchievementsComeWithTheSignIn()
+    {
+        Online();
+        GameServer server = GameServer.Instance;
+        server.RoleNames[server.RoleId] = "StarFox";
+        server.RoleBase = new CSRoleBase { wLevel = 12, ullExp = 300, wVipLevel = 2 };
+        server.PvpAchievement = new PvpAchievementInfoCS { dw5V5Count = 3, iRankExp = 600 };
+        int updates = 0;
+        Callback onUpdate = () => updates++;
+        Messenger.AddListener("UI_PvpAchievementUpdate", onUpdate);
+        try
+        {
+            SignInAgain();
+            PlayerHeadCtrl.PlayerHead head = PlayerHeadCtrl.CreatePlayerHeadFromRoleInfo(new CSSimRole { ullRoleID = server.RoleId });
+            Assert.Equal(new object[] { "StarFox", 12u, 2u, 600 }, new object[] { head.name, head.level, head.vipLevel, head.rankExp });
+            Assert.Equal(300ul, RoleInfoCache.playerBase.ullExp);
+            Assert.Equal(12u, RoleInfoCache.PlayerRoleLevel);
+            Assert.Equal("StarFox", TDRTools.byteToStr(CoreEntry.gameContext.roleInfo.MobaAllInfo.stRoleBase.szName));
+            Assert.Equal(3u, RoleInfoCache.PvpAchievementInfo.dw5V5Count);
+            Assert.True(RoleInfoCache.IsPvpAchievementGet);
+            Assert.Equal(1, updates);
+        }
+        finally
+        {
+            Messenger.RemoveListener("UI_PvpAchievementUpdate", onUpdate);
+            server.RoleBase = new CSRoleBase { wLevel = 1 };
+            server.PvpAchievement = new PvpAchievementInfoCS();
+            SignInAgain();
+        }
+    }
+
+    [Fact]
     public void GuideProgressComesWithTheSignInAndStepsGoToTheServer()
     {
         Online();

@@ -249,6 +249,18 @@ namespace JALBEREN
 				Moba.RoleInfoCache.playerBase.ullRoleID = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 				CoreEntry.gameContext.mGameRole.PlayerId = msgUnion.stResOK.stBody.stLoginRes.ullRoleID;
 				CoreEntry.gameContext.roleInfo.MobaAllInfo = msgUnion.stResOK.stBody.stLoginRes.stRoleAllInfo;
+				CSRoleBase roleBase = msgUnion.stResOK.stBody.stLoginRes.stRoleAllInfo.stRoleBase;
+				CSPlayerBase playerBase = Moba.RoleInfoCache.playerBase;
+				playerBase.szName = new byte[playerBase.szName.Length];
+				System.Array.Copy(roleBase.szName, playerBase.szName, System.Math.Min(roleBase.szName.Length, playerBase.szName.Length));
+				playerBase.wLevel = roleBase.wLevel;
+				playerBase.ullExp = roleBase.ullExp;
+				playerBase.wVipLevel = roleBase.wVipLevel;
+				playerBase.wLogoFrameID = roleBase.wLogoFrameID;
+				playerBase.stLogoID = roleBase.stLogoID;
+				Moba.RoleInfoCache.PlayerRoleLevel = roleBase.wLevel;
+				Moba.RoleInfoCache.PvpAchievementInfo = Moba.RoleInfoCache.PlayerBattleInfo.stPeraonalRankInfo.stAchievementInfo = msgUnion.stResOK.stBody.stLoginRes.stPvpAchievementInfo;
+				Moba.RoleInfoCache.IsPvpAchievementGet = true;
 				SysGuiderMgr.UpdateSysGuiderData();
 				CoreEntry.gameContext.roleInfo.PlayerOpenID = CoreEntry.memoryServerMgr.OpenId = CoreEntry.configMgr.OpenID = ApolloMgr.GetOpenID();
 				CoreEntry.configMgr.AccessToken = ApolloMgr.GetAccessToken();
@@ -261,6 +273,7 @@ namespace JALBEREN
 				{
 					BagCache.SetBagWareNum(msgUnion.stResOK.stBody.stLoginRes.astWareList[i].dwWareID, msgUnion.stResOK.stBody.stLoginRes.astWareList[i].dwNum);
 				}
+				Messenger.Broadcast("UI_PvpAchievementUpdate");
 			}
 			CoreEntry.gameContext.loginLogic.LoginStatus = retCode == ErrCodeDefine.Err_OK ? LOGINSTATUS.LoginSuccess : LOGINSTATUS.LoginFail;
 			Messenger.Broadcast<int>("AfterLogin", (int)retCode);

@@ -27,6 +27,7 @@ namespace MOBAProtocol
 		public CSSummonerSkillNotify stSummonerSkillNotify = new CSSummonerSkillNotify();
 		public CSAsyncArenaEnterRes stAsyncArenaEnterRes = new CSAsyncArenaEnterRes();
 		public CSAsyncArenaFinishRes stAsyncArenaFinishRes = new CSAsyncArenaFinishRes();
+		public CSFinishPvpBattleRes stFinishPvpBattleRes = new CSFinishPvpBattleRes();
 		public DrawPriceInfoRes stAwardBoxInfoRes = new DrawPriceInfoRes();
 		public CSDrawAwardBoxResultRes stAwardBoxDrawRes = new CSDrawAwardBoxResultRes();
 		public CSGetShopMallListRes stGetShopMallListRes = new CSGetShopMallListRes();
@@ -65,6 +66,7 @@ namespace MOBAProtocol
 		public MoneyOne[] astMoneyList = NewArray<MoneyOne>(4);
 		public ushort wWareNum;
 		public BagWareOneCS[] astWareList = NewArray<BagWareOneCS>(100);
+		public PvpAchievementInfoCS stPvpAchievementInfo = new PvpAchievementInfoCS();
 	}
 
 	public class CSReportCheatRes : ProtoData

@@ -14,5 +14,9 @@ namespace MOBAProtocol
 		public ulong ullRoleID;
 		public ushort wLevel;
 		public byte[] szName = new byte[0];
+		public ulong ullExp;
+		public ushort wVipLevel;
+		public ushort wLogoFrameID;
+		public IdTypeItem stLogoID = new IdTypeItem();
 	}
 }

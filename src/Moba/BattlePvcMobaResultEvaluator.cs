@@ -756,6 +756,11 @@ namespace Moba
 
             PlayBattleEndMovie();
             OnBattleFinished();
+            if (MobaGameType.gameType == GameType.PVP)
+            {
+                BattleServerLogicCtrl.PVPResult = Result;
+                NetSyncMessage.Inst.FinishPVPReq(new CSFinishPvpBattleReq());
+            }
         }
 
         #endregion
