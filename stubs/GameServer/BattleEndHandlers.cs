@@ -37,7 +37,7 @@ public partial class GameServer
     }
 
     // The match the server ended was the reporter's win: its finish pays the gold (added to what
-    // the server holds) and adds to the achievements, counting a 5v5 room's match.
+    // the server holds) and adds to the honor and rank exp.
     [ServerHandler(CSMsgID.CS_MSGID_FINISHPVPBATTLE_REQ)]
     private void OnFinishPvp(Request req)
     {
@@ -50,10 +50,6 @@ public partial class GameServer
             Money[(byte)MobaResDBMeta.MoneyType.MONEYTYPE_Jinbi] = money + (uint)MatchMoney;
             PvpAchievement.dwHonor += MatchHonor;
             PvpAchievement.iRankExp += MatchRankExp;
-            if (m_roomPlayType == (byte)MobaResDBMeta.MainlandPlayType.Type_PKMode_5V5_Casual || m_roomPlayType == (byte)MobaResDBMeta.MainlandPlayType.Type_PKMode_5V5_Formal)
-            {
-                PvpAchievement.dw5V5Count++;
-            }
             finish.bPlayType = m_roomPlayType;
             finish.wMainlandID = m_roomMainlandID;
             finish.iAddMoney = MatchMoney;
