@@ -1106,7 +1106,7 @@ public class PlayerTests
     [Fact]
     public void ChallengeAwardShowsWinOrLossMoneyExpAndHonour()
     {
-        TestGame.Start();
+        Online();
         GameObject go = new GameObject("award");
         go.SetActive(false);
         ChallengeWCGAwardPanelCtrl panel = go.AddComponent<ChallengeWCGAwardPanelCtrl>();
@@ -1125,11 +1125,11 @@ public class PlayerTests
         PvpAchievementInfoCS achievement = RoleInfoCache.PvpAchievementInfo;
         try
         {
+            // The level and exp come with the sign-in; the level's row gives the exp it needs.
+            GameServer.Instance.RoleBase = new CSRoleBase { wLevel = 12, ullExp = 300 };
+            SignInAgain();
             CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
             RoleInfoCache.PvpAchievementInfo = new PvpAchievementInfoCS { iRankExp = 600 };
-            RoleInfoCache.playerBase.wLevel = 12;
-            RoleInfoCache.playerBase.ullExp = 300;
-            RoleInfoCache.PlayerRoleExpMax = 1000;
             BattleServerLogicCtrl.PVPResult = new BattleResult { ResultType = BattleResultType.BlueWin };
             BattleServerLogicCtrl.finishPvpBattleRes = new CSFinishPvpBattleRes { bPlayType = (byte)MobaResDBMeta.MainlandPlayType.Type_PKMode_5V5_Formal, iAddMoney = 120, wMainlandID = 20002 };
             BattleServerLogicCtrl.finishPvpBattleRes.stAchievementInfo.dwHonor = 150;
@@ -1171,6 +1171,8 @@ public class PlayerTests
             BattleServerLogicCtrl.finishPvpBattleRes = null;
             Resources.Unregister(MobaSystemUI.UI_ResultFrameGameServerChallengePath);
             UnityEngine.Object.Destroy(go);
+            GameServer.Instance.RoleBase = new CSRoleBase { wLevel = 1 };
+            SignInAgain();
         }
     }
 }

@@ -259,6 +259,11 @@ namespace JALBEREN
 				playerBase.wLogoFrameID = roleBase.wLogoFrameID;
 				playerBase.stLogoID = roleBase.stLogoID;
 				Moba.RoleInfoCache.PlayerRoleLevel = roleBase.wLevel;
+				MobaResDBMeta.PlayerLevelDesc levelDesc = CoreEntry.dataMgr.GetGameData<MobaResDBMeta.PlayerLevelDesc>(roleBase.wLevel);
+				if (levelDesc != null)
+				{
+					Moba.RoleInfoCache.PlayerRoleExpMax = levelDesc.dwNeedExp;
+				}
 				Moba.RoleInfoCache.PvpAchievementInfo = Moba.RoleInfoCache.PlayerBattleInfo.stPeraonalRankInfo.stAchievementInfo = msgUnion.stResOK.stBody.stLoginRes.stPvpAchievementInfo;
 				Moba.RoleInfoCache.IsPvpAchievementGet = true;
 				SysGuiderMgr.UpdateSysGuiderData();
