@@ -42,6 +42,10 @@ public class AliveFX : MonoBehaviour
             {
                 Destroy(loopFX[i].instance);
             }
+            if (loopFX[i].effectPrefab == null)
+            {
+                continue;
+            }
             loopFX[i].instance = Instantiate(loopFX[i].effectPrefab) as GameObject;
             loopFX[i].insTrans = (loopFX[i].instance != null) ? loopFX[i].instance.transform : null;
             updateTrans(loopFX[i]);
@@ -108,6 +112,10 @@ public class AliveFX : MonoBehaviour
 
         for (int i = 0; i < defaultFX.Count; ++i)
         {
+            if (defaultFX[i].effectPrefab == null)
+            {
+                continue;
+            }
             defaultFX[i].instance = Instantiate(defaultFX[i].effectPrefab) as GameObject;
             InitEffectMtl(defaultFX[i].instance);
             defaultFX[i].insTrans = (defaultFX[i].instance != null) ? defaultFX[i].instance.transform : null;
@@ -184,7 +192,22 @@ public class AliveFX : MonoBehaviour
 
         for (int i = 0; i < defaultFX.Count; ++i)
         {
-            defaultFX[i].instance.SetActive(true);
+            if (defaultFX[i].instance)
+            {
+                defaultFX[i].instance.SetActive(true);
+            }
+        }
+
+        for (int i = 0; i < loopFX.Count; ++i)
+        {
+            if (loopFX[i].instance)
+            {
+                loopFX[i].instance.SetActive(true);
+            }
+        }
+        if (!IsInvoking("CreateLoopFx"))
+        {
+            InvokeRepeating("CreateLoopFx", loopFxDelayTime, loopFxIntervalTime);
         }
 
         // Disabling the component also stops LateUpdate from moving detached effects while they
@@ -201,7 +224,19 @@ public class AliveFX : MonoBehaviour
 
         for (int i = 0; i < defaultFX.Count; ++i)
         {
-            defaultFX[i].instance.SetActive(false);
+            if (defaultFX[i].instance)
+            {
+                defaultFX[i].instance.SetActive(false);
+            }
+        }
+
+        CancelInvoke("CreateLoopFx");
+        for (int i = 0; i < loopFX.Count; ++i)
+        {
+            if (loopFX[i].instance)
+            {
+                loopFX[i].instance.SetActive(false);
+            }
         }
 
         this.enabled = false;
@@ -214,6 +249,7 @@ public class AliveFX : MonoBehaviour
             Destroy(fx.instance);
         }
         aliveFX.Clear();
+        aliveFXInstance.Clear();
     }
 
     public void ClearDefaultEffect()
@@ -244,8 +280,23 @@ public class AliveFX : MonoBehaviour
 
         for (int i = 0; i < defaultFX.Count; ++i)
         {
-            defaultFX[i].instance.SetActive(true);
-            NsEffectManager.RunReplayEffect(defaultFX[i].instance, true);
+            if (defaultFX[i].instance)
+            {
+                defaultFX[i].instance.SetActive(true);
+                NsEffectManager.RunReplayEffect(defaultFX[i].instance, true);
+            }
+        }
+
+        for (int i = 0; i < loopFX.Count; ++i)
+        {
+            if (loopFX[i].instance)
+            {
+                loopFX[i].instance.SetActive(true);
+            }
+        }
+        if (!IsInvoking("CreateLoopFx"))
+        {
+            InvokeRepeating("CreateLoopFx", loopFxDelayTime, loopFxIntervalTime);
         }
 
         this.enabled = true;
