@@ -3248,13 +3248,14 @@ public class ApolloMgr : UnityEngine.MonoBehaviour
         LOGHelper.Log("Apollo Manager: Finalize Account Service");
         if (sAccountService != null)
         {
-            // Handlers are detached, but sAccountService is kept. A later InitializeAccountService
-            // therefore returns early without reattaching them.
+            // Handlers are detached and sAccountService is cleared, so a later
+            // InitializeAccountService looks the service up again and reattaches them.
             sAccountService.InitializeEvent -= OnAccountInitialize;
             sAccountService.LoginEvent -= OnAccountLogin;
             sAccountService.LogoutEvent -= OnAccountLogout;
             sAccountService.ResetEvent -= OnAccountReset;
             sAccountService.RefreshAtkEvent -= OnAccessRefreshToken;
+            sAccountService = null;
         }
     }
 
