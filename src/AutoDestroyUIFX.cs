@@ -20,6 +20,8 @@ public class AutoDestroyUIFX : MonoBehaviour
 
     private float m_time = 0.0f;
 
+    private bool m_returnedToHudPool = false;
+
     public bool EnableForceDestroy = true;
 
     public float m_lastTime = 2.0f;
@@ -104,6 +106,11 @@ public class AutoDestroyUIFX : MonoBehaviour
             // Cleared so a second call (timer plus forced destroy) cannot hand the same object to
             // the pool twice.
             hudResPool = null;
+            m_returnedToHudPool = true;
+        }
+        else if (m_returnedToHudPool)
+        {
+            return;
         }
         else if (ResPoolForNc.isInUse() && ResPoolForNc.FromMe(gameObject))
         {
@@ -133,5 +140,6 @@ public class AutoDestroyUIFX : MonoBehaviour
     public void Reset()
     {
         m_time = 0.0f;
+        m_returnedToHudPool = false;
     }
 }
