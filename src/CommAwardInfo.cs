@@ -451,8 +451,7 @@ public class CommAwardInfo
     /// <returns></returns>
     public static MainlandDropType ConvertTableItemTypeToNet(MobaResDBMeta.AwardType dataType)
     {
-        // Built lazily like the reverse map. This map has one entry fewer: 赖 is not listed, so it
-        // falls through to the default.
+        // Built lazily like the reverse map, with the same entries.
         if (s_tableItemTypeToNet.Count <= 0)
         {
             s_tableItemTypeToNet[MobaResDBMeta.AwardType.锝] = MainlandDropType.MainlandDropType_Money;
@@ -461,6 +460,7 @@ public class CommAwardInfo
             s_tableItemTypeToNet[MobaResDBMeta.AwardType.赒] = MainlandDropType.MainlandDropType_Exp;
             s_tableItemTypeToNet[MobaResDBMeta.AwardType.赓] = MainlandDropType.MainlandDropType_Energy;
             s_tableItemTypeToNet[MobaResDBMeta.AwardType.赕] = MainlandDropType.MainlandDropType_Skin;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.赖] = MainlandDropType.MainlandDropType_LogoAndFrame;
         }
 
         // Any AwardType not in the map comes back as MainlandDropType_Money.

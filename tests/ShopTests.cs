@@ -386,8 +386,7 @@ public class ShopTests
         Assert.Equal(new object[] { AwardType.赕, "暗夜铁卫", "皮肤" }, new object[] { skin.itemType, skin.awardName, skin.typeName });
         CommAwardInfo frame = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_LogoAndFrame, 501, 1));
         Assert.Equal(new object[] { AwardType.赖, "border_501", "黄金边框", "头像框" }, new object[] { frame.itemType, frame.awardBorder, frame.awardName, frame.typeName });
-        // The table-to-net map has no border entry; it falls back to money.
-        Assert.Equal(MainlandDropType.MainlandDropType_Money, CommAwardInfo.ConvertTableItemTypeToNet(AwardType.赖));
+        Assert.Equal(MainlandDropType.MainlandDropType_LogoAndFrame, CommAwardInfo.ConvertTableItemTypeToNet(AwardType.赖));
         Assert.Equal(AwardType.赕, CommAwardInfo.ConvertShopWareTypeToTable(ShopWareType.英雄皮肤));
     }
 
