@@ -33,7 +33,7 @@ public class DynamicOccluder
 		{
 			// Capacity doubles when full, for example 4 to 8. BlockCopy counts bytes, hence length
 			// * 4.
-			int[] array = new int[this.indexBuffer.Length * 2];
+			int[] array = new int[Math.Max(1, this.indexBuffer.Length * 2)];
 			Buffer.BlockCopy(this.indexBuffer, 0, array, 0, this.length * 4);
 			this.indexBuffer = array;
 		}
