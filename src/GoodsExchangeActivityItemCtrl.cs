@@ -20,8 +20,8 @@ public class GoodsExchangeActivityItemCtrl : ActivityItemCtrl
         // UpdateState runs before the grid is filled and also loads m_wt, so the check below often
         // finds it already set.
         this.UpdateState();
-        // The source and target slots are only built when there are exactly two parameters.
-        if(itemData.paramList.Count == 2)
+        // The source and target slots are built when the exchange table ID parameter is present.
+        if(itemData.paramList.Count >= 1)
         {
             UnityEngine.GameObject itemPrefab = ResProxy.Res.LoadImediately<UnityEngine.GameObject>("moba/Prefabs/UI01/Bag/ItemSlot") as UnityEngine.GameObject;
             UnityEngine.GameObject itemObj = null;

@@ -600,6 +600,10 @@ public class ShopTests
         int blurs = 0;
         Callback onBlur = () => blurs++;
         Messenger.AddListener("UI_StartBlur", onBlur);
+        GameObject slotPrefab = new GameObject("ItemSlot");
+        slotPrefab.SetActive(false);
+        slotPrefab.AddComponent<BaseItemCtrl>();
+        Resources.Register(MobaSystemUI.UI_ItemSlotPrefabPath, slotPrefab);
         try
         {
             BattleActivityItemCtrl battle = Row<BattleActivityItemCtrl>(root);
@@ -634,6 +638,7 @@ public class ShopTests
             Assert.True(TestGame.RunUntil(() => CoreEntry.gameContext.ActivityInfo.GetActsByType(IdipActType.IdipActType_GoodsExchange).Count > 0, 10));
             GoodsExchangeActivityItemCtrl exchange = Row<GoodsExchangeActivityItemCtrl>(root);
             exchange.UpdateItem(CoreEntry.gameContext.ActivityInfo.GetActsByType(IdipActType.IdipActType_GoodsExchange)[0]);
+            Assert.Equal(3001u, exchange.awardListGrid.GetChild(1).GetComponent<BaseItemCtrl>().ItemID);
             int sent = Handled(CSMsgID.CS_MSGID_GOODS_EXCHANGE_REQ);
             Click(exchange.unFinishedObj);
             TestGame.Frames(3);
@@ -648,6 +653,8 @@ public class ShopTests
         finally
         {
             Messenger.RemoveListener("UI_StartBlur", onBlur);
+            Resources.Unregister(MobaSystemUI.UI_ItemSlotPrefabPath);
+            UnityEngine.Object.Destroy(slotPrefab);
             UIEntryMgr.Instance.Exit(true);
             UnityEngine.Object.Destroy(root);
         }
