@@ -790,7 +790,7 @@ public class LeagueChatMgr
         {
             for (int i = 0; i < record.chats.Count; i++)
             {
-                if (record.chats[i].chatExInfo.stExinfo != null && record.chats[i].sequeID == redID)
+                if (record.chats[i].chatExInfo != null && record.chats[i].chatExInfo.stExinfo != null && record.chats[i].sequeID == redID)
                 {//红包
                     chatinfo = record.chats[i];
                     return;
