@@ -246,6 +246,7 @@ namespace Moba
 
 
                     LOGHelper.Log( "Draw AwardBox Return Fail, Res is:" + drawRetCheck );
+                    UICamera.ProhibitUI = false;
 
                 }
 
