@@ -105,7 +105,7 @@ namespace Moba
                 }
             }
 
-            comArray = inst.GetComponentsInChildren<UITweener>();
+            comArray = inst.GetComponentsInChildren<UITweener>(true);
             if (comArray != null)
             {
                 int iComCnt = comArray.Length;
