@@ -374,12 +374,12 @@ public class NetResMgrImp : MonoBehaviour , NetResMgrInterface
         yield return www;
 
         bool afreshLoad = false;
-        // No callback runs on error, and m_localLoading stays true, so no queued local load starts
-        // after this.
+        // On error every caller gets the error, and m_localLoading is cleared so queued local loads
+        // can start.
         if (!string.IsNullOrEmpty(www.error))
         {
             LOGHelper.LogWarning("DownloadPic failed. url: " + url + "\n FilePath:" + FilePath + "\n   error: " + www.error);
-            //此处不会进行通知 让其超时
+            wwwLoadDone(www, url, WhoLoad, UserData, NotifyList, FilePath);
             yield break;
         }
         
@@ -442,18 +442,19 @@ public class NetResMgrImp : MonoBehaviour , NetResMgrInterface
         {
             if (www.error == null || www.error == string.Empty)
             {
-                WhoLoad.OnLoadFinish(url, null, www.texture, UserData);
+                Texture2D loadedTex = www.texture;
+                WhoLoad.OnLoadFinish(url, null, loadedTex, UserData);
 
                 if (NotifyList != null)
                 {
                     for (int i = 0; i < NotifyList.Count; i++)
                     {
                         WaitItem item = NotifyList[i];
-                        item.WhoLoad.OnLoadFinish(item.Url, null, www.texture, item.UserData);
+                        item.WhoLoad.OnLoadFinish(item.Url, null, loadedTex, item.UserData);
                     }
                 }
 
-                EnqueueMemoryCache(www.texture, url);
+                EnqueueMemoryCache(loadedTex, url);
             }
             else
             {
@@ -606,7 +607,7 @@ public class NetResMgrImp : MonoBehaviour , NetResMgrInterface
 
     /// <summary>
     /// Below the limit a free index is used. At the limit, the entry with the largest Times is
-    /// dropped from Mapper and the index file, and its index is reused. That index is not added to
+    /// dropped from Mapper and the index file, and its index is reused. That index is also added to
     /// TempUsedIndex.
     /// </summary>
     int GetFreeIndex()
@@ -631,6 +632,7 @@ public class NetResMgrImp : MonoBehaviour , NetResMgrInterface
         Mapper.Remove(Url);
 
         MapperSave();
+        TempUsedIndex.Add(OldRes.NameIndex);
 
         return OldRes.NameIndex;
     }
@@ -731,8 +733,14 @@ public class NetResMgrImp : MonoBehaviour , NetResMgrInterface
                         else
                         {
                             LOGHelper.Log("Load gif failed");
-                            // The download is already unregistered and no callback is called here,
-                            // so callers of a failed GIF get no result.
+                            // The download is already unregistered, so every caller is told of the
+                            // failure here.
+                            item.WhoLoad.OnLoadFinish(item.Url, "Load gif failed", null, item.UserData);
+                            for (int i = 0; i < item.mSameUrlList.Count; i++)
+                            {
+                                WaitItem waitItem = item.mSameUrlList[i];
+                                waitItem.WhoLoad.OnLoadFinish(waitItem.Url, "Load gif failed", null, waitItem.UserData);
+                            }
                             yield break;
                         }
 
@@ -770,9 +778,13 @@ public class NetResMgrImp : MonoBehaviour , NetResMgrInterface
             else
             {
                 LOGHelper.Log("Load From net error ",www.error);
-                // Only the first caller is told of the error, with a null UserData. Callers queued
-                // on the same URL get nothing.
-                WhoLoad.OnLoadFinish(www.url, www.error, null, null);
+                // The first caller and every caller queued on the same URL are told of the error.
+                item.WhoLoad.OnLoadFinish(item.Url, www.error, null, item.UserData);
+                for (int i = 0; i < item.mSameUrlList.Count; i++)
+                {
+                    WaitItem waitItem = item.mSameUrlList[i];
+                    waitItem.WhoLoad.OnLoadFinish(waitItem.Url, www.error, null, waitItem.UserData);
+                }
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -227,9 +228,21 @@ public class ResourceTests
                 Assert.Equal(Color.blue, gif.Tex.GetPixel(0, 1));
                 Assert.Equal(Color.red, gif.Tex.GetPixel(1, 1));
                 Assert.Equal(Color.blue, gif.Tex.GetPixel(2, 0));
+
+                // A cached picture whose file is gone reports an error, and local loads go on.
+                NetResMgrImp.EnableMemoryCache(false);
+                string index = File.ReadAllLines(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt").First(l => l.StartsWith(url + "\t")).Split('\t')[1];
+                File.Delete(AppMgr.Instance.ExtAssetBunldePath + "Cache/" + index);
+                Picture gone = new Picture(), next = new Picture();
+                NetResMgrProxy.Res.Load(url, gone);
+                NetResMgrProxy.Res.Load(server.Root.TrimEnd('/') + path2, next);
+                Assert.True(TestGame.WaitReal(() => gone.Done && next.Done));
+                Assert.Null(gone.Tex);
+                Assert.NotNull(next.Tex);
             }
             finally
             {
+                NetResMgrImp.EnableMemoryCache(true);
                 UnityEngine.Object.DestroyImmediate(restarted);
                 NetResMgrProxy.NetResCtrl.mImp = first;
                 File.Delete(AppMgr.Instance.ExtAssetBunldePath + "urlMap.txt");
