@@ -87,6 +87,8 @@ public class PVPMatchRecordMgr
             case CSMsgID.CSMSG_ID_PVP_RESULT_RECORD_UPDATE_NOTIFY:
                 // Gold totals are recalculated only for the local player's camp, using the battle
                 // statistics in the notify. The current battle is then refreshed if one exists.
+                PVPMatchRecordMgr.MatchRecordData.Insert(msgUnion.stResOK.stBody.stPvpResultRecordUpdateNotify.stRecordInfo);
+                PVPMatchRecordMgr.HeroRecordData.Insert(msgUnion.stResOK.stBody.stPvpResultRecordUpdateNotify);
                 int iCampID = BattleUitls.ConvertTeamIDToCampID(JALBEREN.CoreEntry.gameContext.battleTeamType);
                 JALBEREN.CoreEntry.gameContext.battleInfo.CalcCampTotalMoney(iCampID, msgUnion.stResOK.stBody.stPvpResultRecordUpdateNotify.stRecordInfo.stBattleStatistic);
                 Battle pvpBattle = BattleUitls.CurrentBattle;

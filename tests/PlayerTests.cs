@@ -220,8 +220,11 @@ public class PlayerTests
         CSMsgResUnion notice = new CSMsgResUnion();
         notice.stResOK.stBody.stPvpResultRecordUpdateNotify.stRecordInfo = Record(9);
         CoreEntry.gameContext.battleTeamType = BattleTeamType.TeamType_Blue;
+        notice.stResOK.stBody.stPvpResultRecordUpdateNotify.stHeroPerformance.wHeroID = 101;
         NetMsgReponse.Dispatch(CSMsgID.CSMSG_ID_PVP_RESULT_RECORD_UPDATE_NOTIFY, ErrCodeDefine.Err_OK, notice);
         Assert.Equal(900, CoreEntry.gameContext.battleInfo.campTotalMoney[1]);
+        Assert.Contains(PVPMatchRecordMgr.MatchRecordData.MatchRecordList, r => r.stBattleStatistic.iEndTime == 9);
+        Assert.Contains(PVPMatchRecordMgr.HeroRecordData.HeroRecordList, h => h.wHeroID == 101);
     }
 
     // ---- League chat ----
