@@ -165,7 +165,7 @@ public class PlayerHeadCtrl : MonoBehaviour, NetResMgrProxy.NetResOnFinish
 			LVTxt.text = data.level.ToString();
 		}
 		// head
-		if (data.headUrl != string.Empty && data.stLogoID.dwItemID == RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID) {
+		if (data.headUrl != string.Empty && data.stLogoID != null && data.stLogoID.dwItemID == RoleHeadAndBorderMgr.NETWORK_PORTRAIT_ID) {
 			ShowSNGHead(data.headUrl);
 		} else {
 			ShowGameHead(data);
@@ -390,7 +390,10 @@ public class PlayerHeadCtrl : MonoBehaviour, NetResMgrProxy.NetResOnFinish
 	public void UpdateVipLv(uint newVipLv) {
 		if (head != null) {
 			head.vipLevel = newVipLv;
-			UpdateName(head.name);
+			if(nameTxt != null) {
+				nameTxt.Translated = false;
+				UIGlobalMethods.ShowNameColorByVipLevel(nameTxt, head.name, head.vipLevel, UIGlobalMethods.IsAI(roleID));
+			}
             SetBorder();
 		}
 	}
