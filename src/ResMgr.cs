@@ -237,6 +237,7 @@ public class ResMgr: MonoBehaviour,ResProxy.OnFinshInterface,ResProxy.ResMgrInte
         {
             string FilePath = string.Empty;
             string Url2 = string.Empty;
+            string FileName = Name;
             // The external folder is tried first with the name as given and then in lower case. If
             // neither file exists, the inner path is used.
             FilePath = GetOutsidePath() + Name + AppMgr.AssetBundleExtension;
@@ -251,9 +252,9 @@ public class ResMgr: MonoBehaviour,ResProxy.OnFinshInterface,ResProxy.ResMgrInte
 				if(File.Exists(FilePath))
 				{
 					Url2 = AppMgr.Instance.ExtAssetBunldePathURL;
-					// The name is changed to lower case, so the loaded ABItemMgr is stored under
-					// the lower-case name.
-					Name = Name.ToLower();
+					// Only the file name is changed to lower case; the loaded ABItemMgr keeps
+					// the requested name.
+					FileName = Name.ToLower();
 				}
 				else
 				{
@@ -263,7 +264,7 @@ public class ResMgr: MonoBehaviour,ResProxy.OnFinshInterface,ResProxy.ResMgrInte
 
             // Only the existence check above uses AssetBundleExtension; the path actually loaded
             // always ends in ".bytes".
-            Url2 = Url2 + Name + ".bytes";
+            Url2 = Url2 + FileName + ".bytes";
             LOGHelper.LogWarning("AssetBundle Start FileUrl :" + Url2);
 
             if (Application.platform == RuntimePlatform.Android)
@@ -483,7 +484,7 @@ public class ResMgr: MonoBehaviour,ResProxy.OnFinshInterface,ResProxy.ResMgrInte
                 DoLoad(Node);
             }
         }
-        CallWaitReqList.Clear();
+        CallWaitReqList.RemoveRange(0, Count);
     }
 
     private string PreProcessResName(string KeyName)
@@ -574,6 +575,8 @@ public class ResMgr: MonoBehaviour,ResProxy.OnFinshInterface,ResProxy.ResMgrInte
     public void LoadFromResource(string Name, ResProxy.OnFinshInterface WhoLoad)
     {
         ItemRes ResNode = new ItemRes(Name, WhoLoad);
+        ResNode.ResPath = Name;
+        ResNode.loadType = ResLoadType.FromResource;
         Add2ResWaitQueue(ResNode);
     }
 
