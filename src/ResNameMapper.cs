@@ -200,9 +200,9 @@ public class ResNameMapper
             for (int i = 0; i < dictlist.Count; i++)
             {
                 MapDictXml item = dictlist[i];
-                // Only entries with 3, 4 or 5 parameters are taken; 6-parameter entries are
-                // skipped here though the loader accepts them.
-                if (item.m_ParaNum != 3 && item.m_ParaNum != 4 && item.m_ParaNum != 5)
+                // Only entries with 3, 4, 5 or 6 parameters are taken, matching what the
+                // loader accepts.
+                if (item.m_ParaNum != 3 && item.m_ParaNum != 4 && item.m_ParaNum != 5 && item.m_ParaNum != 6)
                 {
                     continue;
                 }
@@ -226,7 +226,7 @@ public class ResNameMapper
                     }
                 }
 
-                int clipGroup = item.m_ParaNum == 5 ? item.m_clipGroup : 1;
+                int clipGroup = (item.m_ParaNum == 5 || item.m_ParaNum == 6) ? item.m_clipGroup : 1;
                 // The entry's m_strRes is stored as the key and its m_strKey is not read, unlike
                 // the loader, which keys by m_strKey.
                 Add(item.m_strRes, 0, item.m_strTDR, item.m_strPath, lod, clipGroup);
