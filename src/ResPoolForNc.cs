@@ -228,6 +228,11 @@ public class PoolRes
                     ret = true;
                 }
 
+                if (resycleInfos.Remove(itemList[ix]) && resycleInfos.Count == 0)
+                {
+                    ResPoolForNc.instanse.UnRegPoolResUpdate(this);
+                }
+                itemList[ix].timeStartFadeout = -1;
                 itemList[ix].bUsing = false;
                 itemList.RemoveAt(ix);
                 return ret;
