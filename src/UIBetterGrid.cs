@@ -111,9 +111,9 @@ public class UIBetterGrid : MonoBehaviour
             DestroyImmediate(mChildren[i].gameObject);
         }
         mChildren.Clear();
-        // Clears the list passed to Init, which the caller still holds. Throws if Init was never
-        // called.
-        DataList.Clear();
+        // Clears the list passed to Init, which the caller still holds. Skipped if there is no
+        // list.
+        if (dataList != null) dataList.Clear();
         dataList = null;
 
         //回到顶部
