@@ -115,6 +115,7 @@ public class UIFX : MonoBehaviour
 	{
         if (efxs != null)
         {
+            bool stillFading = false;
             for (int i = 0; i < efxs.Length; i++)
             {
                 if (efxs[i] != null)
@@ -131,12 +132,16 @@ public class UIFX : MonoBehaviour
                     }
 
                     //FadeIn Ctrl
-                    if (beginFadeIn)
+                    if (beginFadeIn && !mats[i].IsFinishForFadeIn())
                     {
                         mats[i].UpdateFadeIn();
-                        beginFadeIn = !mats[i].IsFinishForFadeIn();
+                        stillFading |= !mats[i].IsFinishForFadeIn();
                     }
                 }
+            }
+            if (beginFadeIn)
+            {
+                beginFadeIn = stillFading;
             }
         }
 	}
