@@ -75,7 +75,7 @@ public class UILoopScrollView : MonoBehaviour
 				UIWidget item = itemList[index0];
 				// Horizontal with cellWidth 100 and the first item at x=0 moves the last item to
 				// x=-100.
-				Vector3 offset = new Vector3(direction * posParam.x * posParam.z, direction * posParam.y * posParam.w, 0);
+				Vector3 offset = new Vector3(direction * posParam.x * posParam.z, -direction * posParam.y * posParam.w, 0);
 				item.cachedTransform.localPosition = itemList[index1].cachedTransform.localPosition + offset;
 				
 				// 更新里面的item列表顺序
