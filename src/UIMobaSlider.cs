@@ -17,11 +17,12 @@ public class UIMobaSlider : MonoBehaviour {
 			sliderThumb = slider.thumb.GetComponent<UISprite>();
 			sliderForebg = slider.foregroundWidget.GetComponent<UISprite>();
 			if (null != sliderThumb && null != sliderForebg) {
-				// Pivot Right with a horizontal fill makes a lowered fillAmount cut the thumb from
+				// Pivot Right with an inverted horizontal fill makes a lowered fillAmount cut the thumb from
 				// its left side, which is the side that overhangs the track.
 				sliderThumb.pivot = UIWidget.Pivot.Right;
 				sliderThumb.type = UIBasicSprite.Type.Filled;
 				sliderThumb.fillDirection = UISprite.FillDirection.Horizontal;
+				sliderThumb.invert = true;
 			}
 		}
 	}
