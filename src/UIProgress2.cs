@@ -224,10 +224,10 @@ public class UIProgress2 : UIWidgetContainer
         if (!gameObject.activeInHierarchy || mHideAction)
             return;
         
-        // Stopping by name does not stop a coroutine started with an IEnumerator; any running one
-        // is ended by StopAllCoroutines in SetVisible instead.
+        // Started by name so that stopping by name ends any previous one; StopAllCoroutines in
+        // SetVisible also ends it.
         StopCoroutine("_AutoHide");
-        StartCoroutine(_AutoHide(time));
+        StartCoroutine("_AutoHide", time);
     }
     
     IEnumerator _AutoHide(float time)
@@ -316,7 +316,7 @@ public class UIProgress2 : UIWidgetContainer
                 float valueDelta = maxValue - minValue;
 
                 // Turns the 0 to 1 Value back into value units so it can be compared with target.
-                float _target = minValue + value * valueDelta;  //还原被处理之前的目标
+                float _target = value * valueDelta;  //还原被处理之前的目标
                 float _rst = 0;
 
                 float t = progressBars[i].target;
@@ -344,6 +344,7 @@ public class UIProgress2 : UIWidgetContainer
                 else
                 {
 					progressBars[i].Value = Mathf.Clamp01(t / valueDelta);
+					progressBars[i].changed = false;
                 }
             }
         }

@@ -451,6 +451,7 @@ namespace UnityEngine
         internal bool m_started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
+        public Coroutine StartCoroutine(string methodName, object value) { return PlayerLoop.StartCoroutine(this, PlayerLoop.CallMessage(this, methodName, value) as IEnumerator, methodName); }
         public void StopCoroutine(string methodName) { PlayerLoop.StopCoroutines(this, c => c.MethodName == methodName); }
         public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this, null); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.Invoke(this, methodName, time, repeatRate); }

@@ -103,10 +103,10 @@ namespace UnityEngine
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName = null)
         {
             if (routine == null) return null;
-            Coroutine c = new Coroutine { Owner = owner, Routine = routine, StartFrame = Time.frameCount };
+            Coroutine c = new Coroutine { Owner = owner, Routine = routine, MethodName = methodName, StartFrame = Time.frameCount };
             c.Stack.Push(routine);
             Advance(c);
             if (!c.Done) s_coroutines.Add(c);
