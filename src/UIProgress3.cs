@@ -549,7 +549,7 @@ public class UIProgress3 : UIWidgetContainer
                 float maxValue = progressBars[i].maxValue;
                 float valueDelta = maxValue - minValue;
 
-                float _target = minValue + value * valueDelta;  //还原被处理之前的目标
+                float _target = value * valueDelta;  //还原被处理之前的目标
                 float _rst = 0;
 
                 float t = progressBars[i].target;
@@ -576,6 +576,7 @@ public class UIProgress3 : UIWidgetContainer
                 else
                 {
 					progressBars[i].Value = Mathf.Clamp01(t / valueDelta);
+					progressBars[i].changed = false;
                 }
             }
         }
