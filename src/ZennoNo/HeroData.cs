@@ -828,7 +828,7 @@ namespace ZennoNo
                         // Type 1 scales by ten-thousandths: value * 10000 * op / 10000 / 10000
                         // equals value * op / 10000, so an attack of 2000 with op value 15000
                         // becomes 3000. An op type other than 0, 1 or 2 writes 0 to the attribute.
-                        long num5 = (long)(attrib.GetAttrValue(type) * 0x2710) * desc2.astAttributeRegulate[i].iOPvalue;
+                        long num5 = ((long)attrib.GetAttrValue(type) * 0x2710L) * desc2.astAttributeRegulate[i].iOPvalue;
                         attrValue = (int) ((num5 / 0x2710L) / 0x2710L);
                     }
                     else if (desc2.astAttributeRegulate[i].wOPtype == 2)
@@ -853,7 +853,7 @@ namespace ZennoNo
                     }
                     else if (desc5.astAttributeRegulate[j].wOPtype == 1)
                     {
-                        long num8 = (long)(attrib.GetAttrValue(type2) * 0x2710) * desc5.astAttributeRegulate[j].iOPvalue;
+                        long num8 = ((long)attrib.GetAttrValue(type2) * 0x2710L) * desc5.astAttributeRegulate[j].iOPvalue;
                         num7 = (int) ((num8 / 0x2710L) / 0x2710L);
                     }
                     else if (desc5.astAttributeRegulate[j].wOPtype == 2)
