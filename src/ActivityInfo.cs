@@ -134,7 +134,7 @@ public class ActivityInfo
 		}
 		CSGoodsExchangeRes res = msgUnion.stResOK.stBody.stGoodsExchangeRes;
 		BagCache.SetBagWareNum(res.dwSrcWareID, res.dwSrcWareNum);
-		if (res.bTargetWareType == (byte)AwardType.足)
+		if (res.bTargetWareType == (byte)AwardType.Ware)
 		{
 			BagCache.SetBagWareNum(res.dwTargetWareID, res.dwTargetWareNum);
 		}

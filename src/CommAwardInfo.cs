@@ -15,7 +15,7 @@ public class CommAwardInfo
     /// A new instance starts as 足 with every display string empty. A type that no switch case
     /// handles keeps those empty strings.
     /// </summary>
-    public MobaResDBMeta.AwardType itemType = MobaResDBMeta.AwardType.足;
+    public MobaResDBMeta.AwardType itemType = MobaResDBMeta.AwardType.Ware;
     public uint itemID;
     public string awardName = string.Empty;
     public string awardBorder = string.Empty;
@@ -24,7 +24,7 @@ public class CommAwardInfo
     public string dec = string.Empty;
     public string typeName = string.Empty;
     /// <summary>
-    /// Set only by the 赑 and MainlandDropType_Hero branches, and zero for every other award. Hero
+    /// Set only by the Hero and MainlandDropType_Hero branches, and zero for every other award. Hero
     /// icon, name and description are looked up by this ID, not by itemID.
     /// </summary>
     public uint realHeroID;
@@ -37,9 +37,9 @@ public class CommAwardInfo
     {
         get
         {
-            // Only 赑 awards count, and only when itemID is above HeroCache.LIMIT_HERO_FLAG. This
+            // Only Hero awards count, and only when itemID is above HeroCache.LIMIT_HERO_FLAG. This
             // is why hero lookups go through GetRealHeroIDBy instead of using itemID directly.
-            if (this.itemType == AwardType.赑 && this.itemID > HeroCache.LIMIT_HERO_FLAG)
+            if (this.itemType == AwardType.Hero && this.itemID > HeroCache.LIMIT_HERO_FLAG)
             {
                 return true;
             }
@@ -66,7 +66,7 @@ public class CommAwardInfo
         {
             // Each money ID picks its own description and type label. Any ID without a branch gets
             // a generic text pair.
-            case AwardType.锝:
+            case AwardType.Money:
                 if (itemID == 1)
                 {
                     backData.dec = UIGlobalMethods.GetTipsPromptBoxString(11633);
@@ -119,10 +119,10 @@ public class CommAwardInfo
                 backData.awardBorder = "tongyong";
                 backData.awardName = ShopCache.GetMoneyName((int)backData.itemID);
                 break;
-            case AwardType.足:
+            case AwardType.Ware:
                 soulStone(itemID, backData);
                 break;
-            case AwardType.赑:
+            case AwardType.Hero:
                 // itemID may carry the limit-hero marker, so every hero lookup after this line
                 // uses realHeroID.
                 backData.realHeroID = HeroCache.GetRealHeroIDBy(backData.itemID);
@@ -144,7 +144,7 @@ public class CommAwardInfo
                 backData.dec = HeroCache.GetHeroDesc((int)backData.realHeroID);
                 backData.typeName = Localization.Get("Text_BaseItemData_17");
                 break;
-            case AwardType.赒:   // 经验 
+            case AwardType.Exp:   // 经验 
                 backData.awardIcon = "sys_2";
                 backData.awardBorder = "green";
                 backData.awardName = Localization.Get("Text_BaseItemData_18");
@@ -153,21 +153,21 @@ public class CommAwardInfo
                 backData.dec = num + Localization.Get("Text_BaseItemData_19");
                 backData.typeName = "";
                 break;
-            case AwardType.赓:
+            case AwardType.Energy:
                 backData.awardIcon = "energy_1";
                 backData.awardBorder = "green";
                 backData.awardName = Localization.Get("Text_BaseItemData_20");
                 backData.dec = Localization.Get("Text_BaseItemData_21");
                 backData.typeName = "";
                 break;
-            case AwardType.赔:     // 等级
+            case AwardType.Level:     // 等级
                 backData.awardIcon = "sys_1";
                 backData.awardBorder = "green";
                 backData.awardName = Localization.Get("Text_BaseItemData_22");
                 backData.dec = Localization.Get("Text_BaseItemData_23");
                 backData.typeName = Localization.Get("Text_BaseItemData_24");
                 break;
-            case AwardType.赕:     // 皮肤
+            case AwardType.Skin:     // 皮肤
                 {
                     // A skin ID is mapped to its hero first, because the icon lookup and the
                     // description both need the hero.
@@ -179,7 +179,7 @@ public class CommAwardInfo
                     backData.typeName = Localization.Get("Text_BaseItemData_26");
                 }
                 break;
-            case AwardType.赖:     // 头像和边框
+            case AwardType.LogoAndFrame:     // 头像和边框
                 HeadBoderDec borderInfo = RoleHeadAndBorderMgr.GetBorderInfo((int)backData.itemID);
                 if (null != borderInfo)
                 {
@@ -424,17 +424,17 @@ public class CommAwardInfo
         // The map is built only while empty, so entries are added once.
         if (s_netItemTypeToTable.Count <= 0)
         {
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Money] = AwardType.锝;
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Ware] = AwardType.足;
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Hero] = AwardType.赑;
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Exp] = AwardType.赒;
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Energy] = AwardType.赓;
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Skin] = AwardType.赕;
-            s_netItemTypeToTable[MainlandDropType.MainlandDropType_LogoAndFrame] = AwardType.赖;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Money] = AwardType.Money;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Ware] = AwardType.Ware;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Hero] = AwardType.Hero;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Exp] = AwardType.Exp;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Energy] = AwardType.Energy;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_Skin] = AwardType.Skin;
+            s_netItemTypeToTable[MainlandDropType.MainlandDropType_LogoAndFrame] = AwardType.LogoAndFrame;
         }
 
-        // An unmapped drop type returns 锝, the same type Money maps to.
-        MobaResDBMeta.AwardType backType = AwardType.锝;
+        // An unmapped drop type returns Money, the same type Money maps to.
+        MobaResDBMeta.AwardType backType = AwardType.Money;
         if (s_netItemTypeToTable.ContainsKey(dataType))
         {
             backType = s_netItemTypeToTable[dataType];
@@ -454,13 +454,13 @@ public class CommAwardInfo
         // Built lazily like the reverse map, with the same entries.
         if (s_tableItemTypeToNet.Count <= 0)
         {
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.锝] = MainlandDropType.MainlandDropType_Money;
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.足] = MainlandDropType.MainlandDropType_Ware;
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.赑] = MainlandDropType.MainlandDropType_Hero;
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.赒] = MainlandDropType.MainlandDropType_Exp;
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.赓] = MainlandDropType.MainlandDropType_Energy;
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.赕] = MainlandDropType.MainlandDropType_Skin;
-            s_tableItemTypeToNet[MobaResDBMeta.AwardType.赖] = MainlandDropType.MainlandDropType_LogoAndFrame;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.Money] = MainlandDropType.MainlandDropType_Money;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.Ware] = MainlandDropType.MainlandDropType_Ware;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.Hero] = MainlandDropType.MainlandDropType_Hero;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.Exp] = MainlandDropType.MainlandDropType_Exp;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.Energy] = MainlandDropType.MainlandDropType_Energy;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.Skin] = MainlandDropType.MainlandDropType_Skin;
+            s_tableItemTypeToNet[MobaResDBMeta.AwardType.LogoAndFrame] = MainlandDropType.MainlandDropType_LogoAndFrame;
         }
 
         // Any AwardType not in the map comes back as MainlandDropType_Money.
@@ -485,13 +485,13 @@ public class CommAwardInfo
     {
         if (s_ShopWareTypeToAwardType.Count <= 0)
         {
-            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.英雄碎片] = AwardType.足;
-            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.英雄] = AwardType.赑;
-            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.道具] = AwardType.足;
-            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.英雄皮肤] = AwardType.赕;
+            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.英雄碎片] = AwardType.Ware;
+            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.英雄] = AwardType.Hero;
+            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.道具] = AwardType.Ware;
+            s_ShopWareTypeToAwardType[MobaResDBMeta.ShopWareType.英雄皮肤] = AwardType.Skin;
         }
 
-        MobaResDBMeta.AwardType backType = AwardType.足;
+        MobaResDBMeta.AwardType backType = AwardType.Ware;
         if (s_ShopWareTypeToAwardType.ContainsKey(dataType))
         {
             backType = s_ShopWareTypeToAwardType[dataType];

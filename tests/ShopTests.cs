@@ -352,22 +352,22 @@ public class ShopTests
     public void TableAwardsOfEachKindGetTheirIconBorderNameAndText()
     {
         TestGame.Start();
-        CommAwardInfo money = CommAwardInfo.ConvertTableDataToLocalData(1, AwardType.锝, 100);
+        CommAwardInfo money = CommAwardInfo.ConvertTableDataToLocalData(1, AwardType.Money, 100);
         Assert.Equal(new[] { "money_1", "tongyong", "金币", "金币可以在商城购买英雄和道具", "货币" }, new[] { money.awardIcon, money.awardBorder, money.awardName, money.dec, money.typeName });
-        CommAwardInfo ware = CommAwardInfo.ConvertTableDataToLocalData(new CommAward { bAwardType = (byte)AwardType.足, dwAwardParam = 2001, dwAwardNum = 5 });
+        CommAwardInfo ware = CommAwardInfo.ConvertTableDataToLocalData(new CommAward { bAwardType = (byte)AwardType.Ware, dwAwardParam = 2001, dwAwardNum = 5 });
         Assert.Equal(new[] { "hunshi_2001", "purple", "铁卫魂石", "集齐后可合成英雄", "魂石" }, new[] { ware.awardIcon, ware.awardBorder, ware.awardName, ware.dec, ware.typeName });
         Assert.Equal(5u, ware.awardNum);
         // A limited-time hero is looked up by its real id.
-        CommAwardInfo hero = CommAwardInfo.ConvertTableDataToLocalData(HeroCache.LIMIT_HERO_FLAG + 102, AwardType.赑);
+        CommAwardInfo hero = CommAwardInfo.ConvertTableDataToLocalData(HeroCache.LIMIT_HERO_FLAG + 102, AwardType.Hero);
         Assert.True(hero.IsLimitHero);
         Assert.Equal(new[] { "hero_102", "orange", "灵狐", "魅惑的法师" }, new[] { hero.awardIcon, hero.awardBorder, hero.awardName, hero.dec });
-        Assert.Equal("120点经验", CommAwardInfo.ConvertTableDataToLocalData(0, AwardType.赒, 120).dec);
-        CommAwardInfo skin = CommAwardInfo.ConvertTableDataToLocalData(10101, AwardType.赕);
+        Assert.Equal("120点经验", CommAwardInfo.ConvertTableDataToLocalData(0, AwardType.Exp, 120).dec);
+        CommAwardInfo skin = CommAwardInfo.ConvertTableDataToLocalData(10101, AwardType.Skin);
         Assert.Equal(new[] { "skin_10101", "kuang", "暗夜铁卫", "铁卫的皮肤" }, new[] { skin.awardIcon, skin.awardBorder, skin.awardName, skin.dec });
-        CommAwardInfo border = CommAwardInfo.ConvertTableDataToLocalData(501, AwardType.赖);
+        CommAwardInfo border = CommAwardInfo.ConvertTableDataToLocalData(501, AwardType.LogoAndFrame);
         Assert.Equal(new[] { "", "border_501", "黄金边框", "排位赛奖励" }, new[] { border.awardIcon, border.awardBorder, border.awardName, border.dec });
         // A border the table lacks keeps an empty text.
-        Assert.Equal(new[] { "green", "" }, new[] { CommAwardInfo.ConvertTableDataToLocalData(999, AwardType.赖).awardBorder, CommAwardInfo.ConvertTableDataToLocalData(999, AwardType.赖).dec });
+        Assert.Equal(new[] { "green", "" }, new[] { CommAwardInfo.ConvertTableDataToLocalData(999, AwardType.LogoAndFrame).awardBorder, CommAwardInfo.ConvertTableDataToLocalData(999, AwardType.LogoAndFrame).dec });
     }
 
     [Fact]
@@ -375,19 +375,19 @@ public class ShopTests
     {
         TestGame.Start();
         CommAwardInfo money = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Money, 2, 50));
-        Assert.Equal(new object[] { AwardType.锝, 2u, 50u, "钻石", "用于购买商城道具" }, new object[] { money.itemType, money.itemID, money.awardNum, money.awardName, money.dec });
+        Assert.Equal(new object[] { AwardType.Money, 2u, 50u, "钻石", "用于购买商城道具" }, new object[] { money.itemType, money.itemID, money.awardNum, money.awardName, money.dec });
         CommAwardInfo ware = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Ware, 2001, 70000));
-        Assert.Equal(new object[] { AwardType.足, 4464u, "铁卫魂石" }, new object[] { ware.itemType, ware.awardNum, ware.awardName });
+        Assert.Equal(new object[] { AwardType.Ware, 4464u, "铁卫魂石" }, new object[] { ware.itemType, ware.awardNum, ware.awardName });
         CommAwardInfo hero = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Hero, 101, 7));
-        Assert.Equal(new object[] { AwardType.赑, 1u, 101u, "铁卫", "purple", "英雄" }, new object[] { hero.itemType, hero.awardNum, hero.realHeroID, hero.awardName, hero.awardBorder, hero.typeName });
+        Assert.Equal(new object[] { AwardType.Hero, 1u, 101u, "铁卫", "purple", "英雄" }, new object[] { hero.itemType, hero.awardNum, hero.realHeroID, hero.awardName, hero.awardBorder, hero.typeName });
         CommAwardInfo exp = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Exp, 0, 30));
-        Assert.Equal(new object[] { AwardType.赒, 0u, "30点经验" }, new object[] { exp.itemType, exp.itemID, exp.dec });
+        Assert.Equal(new object[] { AwardType.Exp, 0u, "30点经验" }, new object[] { exp.itemType, exp.itemID, exp.dec });
         CommAwardInfo skin = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_Skin, 10101, 1));
-        Assert.Equal(new object[] { AwardType.赕, "暗夜铁卫", "皮肤" }, new object[] { skin.itemType, skin.awardName, skin.typeName });
+        Assert.Equal(new object[] { AwardType.Skin, "暗夜铁卫", "皮肤" }, new object[] { skin.itemType, skin.awardName, skin.typeName });
         CommAwardInfo frame = CommAwardInfo.ConvertNetDataToLocalData(Drop(MainlandDropType.MainlandDropType_LogoAndFrame, 501, 1));
-        Assert.Equal(new object[] { AwardType.赖, "border_501", "黄金边框", "头像框" }, new object[] { frame.itemType, frame.awardBorder, frame.awardName, frame.typeName });
-        Assert.Equal(MainlandDropType.MainlandDropType_LogoAndFrame, CommAwardInfo.ConvertTableItemTypeToNet(AwardType.赖));
-        Assert.Equal(AwardType.赕, CommAwardInfo.ConvertShopWareTypeToTable(ShopWareType.英雄皮肤));
+        Assert.Equal(new object[] { AwardType.LogoAndFrame, "border_501", "黄金边框", "头像框" }, new object[] { frame.itemType, frame.awardBorder, frame.awardName, frame.typeName });
+        Assert.Equal(MainlandDropType.MainlandDropType_LogoAndFrame, CommAwardInfo.ConvertTableItemTypeToNet(AwardType.LogoAndFrame));
+        Assert.Equal(AwardType.Skin, CommAwardInfo.ConvertShopWareTypeToTable(ShopWareType.英雄皮肤));
     }
 
     [Fact]
@@ -556,7 +556,7 @@ public class ShopTests
             Assert.Equal("使用飞羽，在5V5对战中助攻6次", assign.targetLb.text);
 
             BuyReturnActivityItemCtrl buyReturn = Row<BuyReturnActivityItemCtrl>(root);
-            ActivityItem returnAct = Act(IdipActType.IdipActType_BuyReturn, 2, 2001, 4, (int)AwardType.足);
+            ActivityItem returnAct = Act(IdipActType.IdipActType_BuyReturn, 2, 2001, 4, (int)AwardType.Ware);
             returnAct.startTime = new System.DateTime(2026, 5, 1);
             returnAct.endTime = new System.DateTime(2026, 5, 3);
             buyReturn.UpdateItem(returnAct);

@@ -2,13 +2,13 @@ namespace MobaResDBMeta
 {
 	public enum AwardType
 	{
-		锝 = 1,
-		足 = 2,
-		赑 = 3,
-		赒 = 4,
-		赓 = 5,
-		赔 = 6,
-		赕 = 7,
-		赖 = 8,
+		Money = 1,
+		Ware = 2,
+		Hero = 3,
+		Exp = 4,
+		Energy = 5,
+		Level = 6,
+		Skin = 7,
+		LogoAndFrame = 8,
 	}
 }
