@@ -47,7 +47,7 @@ using JALBEREN;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[2] = (int)reconnectbattleCnt;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[3] = (int)loginLostSecond;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[4] = (int)orderLostSecond;
-			CoreEntry.NetConnect.SendMsg((MOBAProtocol.CSMsgID)210, 0, cSMsgReqBodyUnion);
+			CoreEntry.NetConnect.SendMsg(MOBAProtocol.CSMsgID.CS_MSGID_CLIENT_TLOG_DATA, 0, cSMsgReqBodyUnion);
 			LOGHelper.Log(string.Format("[PVPBattleEventRequest] roomID = {0}, heightRoomID = {1}, lowRoomID = {2} movePoorNetwork = {3} battleSvrReconnect = {4} skillPoorNetwork = {5}", new object[]
 			{
 				CoreEntry.gameContext.pvpLoginLogic.CurRoomID,
@@ -104,7 +104,7 @@ using JALBEREN;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[3] = (int)maximumFrame;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[4] = (int)minimumFrame;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[5] = (int)abnormalCnt;
-			CoreEntry.NetConnect.SendMsg((MOBAProtocol.CSMsgID)210, 0, cSMsgReqBodyUnion);
+			CoreEntry.NetConnect.SendMsg(MOBAProtocol.CSMsgID.CS_MSGID_CLIENT_TLOG_DATA, 0, cSMsgReqBodyUnion);
 			LOGHelper.Log(string.Format("[PVPBattleFPSEventRequest] roomID = {0}, heightRoomID = {1}, lowRoomID = {2} avgFPS = {3} maxFPS = {4} minFPS = {5} abnormalFPS = {6}", new object[]
 			{
 				CoreEntry.gameContext.pvpLoginLogic.CurRoomID,
@@ -123,7 +123,7 @@ using JALBEREN;
 		/// </summary>
 		public void PveSVREventRequest(int iEventID, MOBAProtocol.BattleEventType iEventType, int param1 = 0, int param2 = 0)
 		{
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			// The cookie sub-ID and the construct selector must both be 83, matching the sub-ID
 			// passed to PVPDirectSendMsg. If they disagree, the union is built for a different
@@ -135,7 +135,7 @@ using JALBEREN;
 			body.stBattlesvrReq.stReq.stTriggerEventReq.astEventList[0].iEventType = (int)iEventType;
 			body.stBattlesvrReq.stReq.stTriggerEventReq.astEventList[0].iParam1 = param1;
 			body.stBattlesvrReq.stReq.stTriggerEventReq.astEventList[0].iParam2 = param2;
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 83, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 83, body);
 		}
 
 		private void PveBattleEventResponse(MOBAProtocol.CSBattlesvrRes res, int errcode)
@@ -247,7 +247,7 @@ using JALBEREN;
 
 		public void BattleSVRBattleSignalReqByActor(int actorId, int type, int x, int y, int roleId = 0)
 		{
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 103;
 			body.stBattlesvrReq.stReq.construct(103L);
@@ -258,7 +258,7 @@ using JALBEREN;
 			// The int actor ID is sign-extended through long before the ulong cast, so a negative
 			// actorId becomes a very large role ID.
 			body.stBattlesvrReq.stReq.stBattleCmdSignalReq.ullSendRoleID = (ulong)((long)actorId);
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 103, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, MOBAProtocol.CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SIGNAL_REQ, body);
 		}
 
 		public void BattleSVRBattleSignalReq(int type, int x, int y, int roleId = 0)
@@ -276,7 +276,7 @@ using JALBEREN;
 		{
 			// Room-level signal sent under the player's role ID, with the position forced to 0,0.
 			// iTargetObjID is left unset.
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 103;
 			body.stBattlesvrReq.stReq.construct(103L);
@@ -284,7 +284,7 @@ using JALBEREN;
 			body.stBattlesvrReq.stReq.stBattleCmdSignalReq.X = 0;
 			body.stBattlesvrReq.stReq.stBattleCmdSignalReq.Y = 0;
 			body.stBattlesvrReq.stReq.stBattleCmdSignalReq.ullSendRoleID = RoleInfoCache.playerID;
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 103, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, MOBAProtocol.CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_SIGNAL_REQ, body);
 		}
 
 		public void UpdatePlayerName(ulong roleID)
@@ -455,10 +455,10 @@ using JALBEREN;
 			// stReq.construct. The queued path builds a fresh union and constructs stReq with 109.
 			if (isImmSend)
 			{
-				MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+				MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 				cSMsgReqBodyUnion.stBattlesvrReq.stCookie.iSubMsgID = 109;
 				cSMsgReqBodyUnion.stBattlesvrReq.construct();
-				CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 109, cSMsgReqBodyUnion);
+				CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 109, cSMsgReqBodyUnion);
 			}
 			else
 			{
@@ -467,7 +467,7 @@ using JALBEREN;
 				cSMsgReqBodyUnion2.stBattlesvrReq.construct();
 				cSMsgReqBodyUnion2.stBattlesvrReq.stCookie.iSubMsgID = 109;
 				cSMsgReqBodyUnion2.stBattlesvrReq.stReq.construct(109L);
-				CoreEntry.NetConnect.PVPSendMsg((MOBAProtocol.CSMsgID)13, 109, cSMsgReqBodyUnion2);
+				CoreEntry.NetConnect.PVPSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 109, cSMsgReqBodyUnion2);
 			}
 			LOGHelper.Log("[NetSyncMessage]:BattleSVRBattlePauseReq ...");
 		}
@@ -493,11 +493,11 @@ using JALBEREN;
 
 		public void BattleSVRBattleCancelPauseReq()
 		{
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 111;
 			body.stBattlesvrReq.stReq.construct(111L);
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 111, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 111, body);
 			LOGHelper.Log("[NetSyncMessage]:BattleSVRBattleCancelPauseReq ...");
 			// An RTT request goes out right after the resume request.
 			this.BattleSVRRTTRequest(0, 0, 0);
@@ -601,7 +601,7 @@ using JALBEREN;
 			// The buy-check sequence is taken before the body is built, and each item trade
 			// carries it in dwSeq. Attribute trades send no sequence.
 			uint seq = (uint)CoreEntry.gameContext.battleInfo.GetBuyArmCheckSeq();
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 24;
 			body.stBattlesvrReq.stReq.construct(24L);
@@ -610,12 +610,12 @@ using JALBEREN;
 			body.stBattlesvrReq.stReq.stTradeArmReq.iObjID = objID;
 			body.stBattlesvrReq.stReq.stTradeArmReq.dwArmID = armId;
 			body.stBattlesvrReq.stReq.stTradeArmReq.dwSeq = seq;
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 24, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 24, body);
 		}
 
 		public void BattleSVRTradeAttrArmRequest(byte tradeType, uint checkMoney, int objID, uint armId)
 		{
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 125;
 			body.stBattlesvrReq.stReq.construct(125L);
@@ -623,18 +623,18 @@ using JALBEREN;
 			body.stBattlesvrReq.stReq.stTradeAttrReq.dwAttrArmID = armId;
 			body.stBattlesvrReq.stReq.stTradeAttrReq.dwCheckMoney = checkMoney;
 			body.stBattlesvrReq.stReq.stTradeAttrReq.iObjID = objID;
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 125, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 125, body);
 		}
 
 		public void PveSVRAddBuffRequest(int iObjId, int iBuffDescId)
 		{
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 93;
 			body.stBattlesvrReq.stReq.construct(93L);
 			body.stBattlesvrReq.stReq.stAddBuffReq.iObjID = iObjId;
 			body.stBattlesvrReq.stReq.stAddBuffReq.iBuffDescID = iBuffDescId;
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 93, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 93, body);
 		}
 
 		public void AsyncArenaEnterRequest(ulong ullEnemyRoleId)
@@ -646,7 +646,7 @@ using JALBEREN;
 			body.stAsyncArenaEnterReq.wMainlandID = 1915;
 			body.stAsyncArenaEnterReq.bPlayType = 12;
 			body.stAsyncArenaEnterReq.ullEnemyRoleID = ullEnemyRoleId;
-			CoreEntry.NetConnect.SendMsg((MOBAProtocol.CSMsgID)250, 0, body);
+			CoreEntry.NetConnect.SendMsg(MOBAProtocol.CSMsgID.CS_MSGID_ASYNC_ARENA_ENTER_REQ, 0, body);
 		}
 
 		public void BattleSVRChatResponse(MOBAProtocol.CSBattlesvrRes res, int errcode)
@@ -741,7 +741,7 @@ using JALBEREN;
 
 		public void BattleSVRDianZan(ulong roleId, bool sameTeam)
 		{
-			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody((MOBAProtocol.CSMsgID)13);
+			MOBAProtocol.CSMsgReqBodyUnion body = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
 			body.stBattlesvrReq.construct();
 			body.stBattlesvrReq.stCookie.iSubMsgID = 191;
 			body.stBattlesvrReq.stReq.construct(191L);
@@ -749,6 +749,6 @@ using JALBEREN;
 			// The protocol field is a byte flag: 1 means the praised player is on the sender's
 			// team, 0 means not.
 			body.stBattlesvrReq.stReq.stPraiseMemberReq.bIsSelfTeam = (byte)(sameTeam ? 1 : 0);
-			CoreEntry.NetConnect.PVPDirectSendMsg((MOBAProtocol.CSMsgID)13, 191, body);
+			CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 191, body);
 		}
 	}

@@ -60,20 +60,20 @@ namespace Moba
         {
             // Keep this list identical to UnRegisterEvents, or a handler stays attached after
             // Uninit.
-            NetMsgReponse.Listener( (MOBAProtocol.CSMsgID)140, AwardBoxInfoResponse );
-            NetMsgReponse.Listener( (MOBAProtocol.CSMsgID)142, DrawAwardBoxResponse );
-            NetMsgReponse.Listener( (MOBAProtocol.CSMsgID)164, BuyWareItemReponse );
-            NetMsgReponse.Listener( (MOBAProtocol.CSMsgID)158, ShopMallListResponse );
-            NetMsgReponse.Listener( (MOBAProtocol.CSMsgID)245, OpSaleRandomGiftResponse );
+            NetMsgReponse.Listener( MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_INFO_RES, AwardBoxInfoResponse );
+            NetMsgReponse.Listener( MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_DRAW_RES, DrawAwardBoxResponse );
+            NetMsgReponse.Listener( MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_BUY_WARE_RES, BuyWareItemReponse );
+            NetMsgReponse.Listener( MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_LIST_RES, ShopMallListResponse );
+            NetMsgReponse.Listener( MOBAProtocol.CSMsgID.CS_MSGID_OPEN_RANDOM_VALUE_GIFT_RES, OpSaleRandomGiftResponse );
         }
 
         public void UnRegisterEvents()
         {
-            NetMsgReponse.RemoveListener( (MOBAProtocol.CSMsgID)140, AwardBoxInfoResponse );
-            NetMsgReponse.RemoveListener( (MOBAProtocol.CSMsgID)142, DrawAwardBoxResponse );
-            NetMsgReponse.RemoveListener( (MOBAProtocol.CSMsgID)164, BuyWareItemReponse );
-            NetMsgReponse.RemoveListener( (MOBAProtocol.CSMsgID)158, ShopMallListResponse );
-            NetMsgReponse.RemoveListener( (MOBAProtocol.CSMsgID)245, OpSaleRandomGiftResponse );
+            NetMsgReponse.RemoveListener( MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_INFO_RES, AwardBoxInfoResponse );
+            NetMsgReponse.RemoveListener( MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_DRAW_RES, DrawAwardBoxResponse );
+            NetMsgReponse.RemoveListener( MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_BUY_WARE_RES, BuyWareItemReponse );
+            NetMsgReponse.RemoveListener( MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_LIST_RES, ShopMallListResponse );
+            NetMsgReponse.RemoveListener( MOBAProtocol.CSMsgID.CS_MSGID_OPEN_RANDOM_VALUE_GIFT_RES, OpSaleRandomGiftResponse );
         }
 
         //// ----------------------------------------------------
@@ -84,7 +84,7 @@ namespace Moba
 
             reqUnion.construct(139);
 
-            CoreEntry.NetConnect.SendMsg( (MOBAProtocol.CSMsgID)139, 0, reqUnion );
+            CoreEntry.NetConnect.SendMsg( MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_INFO_REQ, 0, reqUnion );
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Moba
                                            MOBAProtocol.ErrCodeDefine retCode,
                                            MOBAProtocol.CSMsgResUnion msgUnion )
         {
-            if ( (int)msgId == 140 ) {
+            if ( msgId == MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_INFO_RES ) {
                 // Only the presence of stResOK is checked here; retCode is not looked at.
                 if ( msgUnion.stResOK != null ) {
 
@@ -139,7 +139,7 @@ namespace Moba
             reqUnion.stAwardBoxDrawReq.bFreeDraw = isFree;          // 宝箱付费类型
 
 
-            CoreEntry.NetConnect.SendMsg( (MOBAProtocol.CSMsgID)141, 0, reqUnion );
+            CoreEntry.NetConnect.SendMsg( MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_DRAW_REQ, 0, reqUnion );
 
             LOGHelper.Log( new object[]{
                 "Draw BoxInfo: ", boxID, "\t", drawType, "\t", isFree
@@ -156,7 +156,7 @@ namespace Moba
                                            MOBAProtocol.ErrCodeDefine retCode,
                                            MOBAProtocol.CSMsgResUnion msgUnion )
         {
-            if ( (int)msgId == 142 ) {
+            if ( msgId == MOBAProtocol.CSMsgID.CS_MSGID_AWARDBOX_DRAW_RES ) {
 
                 // 出错判断
                 if ( retCode != MOBAProtocol.ErrCodeDefine.ERR_SUCCESS ||
@@ -302,7 +302,7 @@ namespace Moba
                                           MOBAProtocol.CSMsgResUnion msgUnion )
         {
             LOGHelper.Log( "购买物品响应 Recv BuyWareItemReponse: ", msgUnion.stResOK );
-            if ( (int)msgId == 164 )
+            if ( msgId == MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_BUY_WARE_RES )
             {
                 if ( msgUnion.stResOK != null )
                 {
@@ -334,7 +334,7 @@ namespace Moba
 
             reqUnion.construct( 157 );
 
-            CoreEntry.NetConnect.SendMsg( (MOBAProtocol.CSMsgID)157, 0, reqUnion );
+            CoreEntry.NetConnect.SendMsg( MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_LIST_REQ, 0, reqUnion );
 
             // The time is stamped on send, not on reply, so a lost reply still blocks a retry for
             // 10 s.
@@ -352,7 +352,7 @@ namespace Moba
                                           MOBAProtocol.CSMsgResUnion msgUnion )
         {
             // retCode is not checked; any reply with stResOK is passed on.
-            if ( (int)msgId == 158 && msgUnion.stResOK != null )
+            if ( msgId == MOBAProtocol.CSMsgID.MSGID_CS_SHOP_MALL_LIST_RES && msgUnion.stResOK != null )
             {
                 LOGHelper.Log( "商城列表响应 Shop Mall List Response@" + JALBEREN.ServerTime.Now.ToString( "hh:mm:ss.fff" ) );
                 MOBAProtocol.CSGetShopMallListRes res = msgUnion.stResOK.stBody.stGetShopMallListRes;
@@ -384,7 +384,7 @@ namespace Moba
             reqUnion.stOpenRandomValueGiftReq.dwWareID = param.itemId;
             // itemNum is cast to ushort and wraps above 65535.
             reqUnion.stOpenRandomValueGiftReq.wNum = (ushort)param.itemNum;
-            CoreEntry.NetConnect.SendMsg( (MOBAProtocol.CSMsgID)244, 0, reqUnion );
+            CoreEntry.NetConnect.SendMsg( MOBAProtocol.CSMsgID.CS_MSGID_OPEN_RANDOM_VALUE_GIFT_REQ, 0, reqUnion );
 
             LOGHelper.Log( "[MallMsgProcess] Send OpSaleRandomGiftReq: " ,  ", type:" , param.opType , ", ID" , param.itemId , ", Num:",  param.itemNum );
         }
@@ -396,7 +396,7 @@ namespace Moba
                                            MOBAProtocol.CSMsgResUnion msgUnion )
         {
             LOGHelper.Log( "Recv OpSaleRandomGiftResponse: " , errCode.ToString()  );
-            if ( (int)msgId == 245 && msgUnion.stResOK != null ) {
+            if ( msgId == MOBAProtocol.CSMsgID.CS_MSGID_OPEN_RANDOM_VALUE_GIFT_RES && msgUnion.stResOK != null ) {
                 MOBAProtocol.CSOpenRandomValueGiftRes res = msgUnion.stResOK.stBody.stOpenRandomValueGiftRes;
 
                 // The param can be null when a reply arrives with no request pending, for example
