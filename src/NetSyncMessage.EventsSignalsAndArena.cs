@@ -651,12 +651,12 @@ using JALBEREN;
 
 		public void BattleSVRChatResponse(MOBAProtocol.CSBattlesvrRes res, int errcode)
 		{
-			CoreEntry.gameContext.BattleChatChannel.OnChatMsg((MOBAProtocol.CS_SUB_MSGID_BATTLESVR)158, res, errcode);
+			CoreEntry.gameContext.BattleChatChannel.OnChatMsg(MOBAProtocol.CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CHAT_RES, res, errcode);
 		}
 
 		public void BattleSVRChatNotify(MOBAProtocol.CSBattlesvrRes res, int errcode)
 		{
-			CoreEntry.gameContext.BattleChatChannel.OnChatMsg((MOBAProtocol.CS_SUB_MSGID_BATTLESVR)159, res, errcode);
+			CoreEntry.gameContext.BattleChatChannel.OnChatMsg(MOBAProtocol.CS_SUB_MSGID_BATTLESVR.CS_SUB_MSGID_BATTLESVR_CHAT_NOTIFY, res, errcode);
 		}
 
 		private void AsyncArenaEnterResponse(MOBAProtocol.CSAsyncArenaEnterRes stRes)
