@@ -257,8 +257,8 @@ namespace ZennoNo
                 // Final HP is always ratio / 10000 of MaxHp, whatever resetHP was. Ratio 5000 with
                 // MaxHp 3000 gives 1500. The product is taken in long so MaxHp * 10000 stays in
                 // range.
-                long num3 = ((ratio * attrib.GetAttrValue(AttrType.kMaxHp)) / 10000L);
-                attrib.SetAttrValue(AttrType.kHp, (int) num3);
+                long hp = ((ratio * attrib.GetAttrValue(AttrType.kMaxHp)) / 10000L);
+                attrib.SetAttrValue(AttrType.kHp, (int) hp);
             }
         }
 
@@ -608,16 +608,16 @@ namespace ZennoNo
                 {
                     if (ActorDataBase.QuerySpellCanUpLevel((uint) this.Spells[i].Level, (uint) this.Level, this.Spells[i].IsXP()))
                     {
-                        uint num2 = spellPoint;
+                        uint spent = spellPoint;
                         // The spend is clamped so the level does not pass SpellLevelUPLimit. At
                         // level 5 with 3 points offered, only 1 is spent. SpellPoint is unsigned,
                         // so callers must hold enough points or it wraps.
                         if ((SpellLevelUPLimit - this.Spells[i].Level) < spellPoint)
                         {
-                            num2 = SpellLevelUPLimit - this.Spells[i].Level;
+                            spent = SpellLevelUPLimit - this.Spells[i].Level;
                         }
-                        this.SpellPoint -= num2;
-                        this.Spells[i].Level += (ushort)num2;
+                        this.SpellPoint -= spent;
+                        this.Spells[i].Level += (ushort)spent;
                     }
                 }
             }
@@ -627,16 +627,16 @@ namespace ZennoNo
                 // QuerySpellCanUpLevel allows it; otherwise the full amount is spent.
                 if (spellId == this.CommonSpells[j].ID)
                 {
-                    uint num4 = spellPoint;
+                    uint spent = spellPoint;
                     if (ActorDataBase.QuerySpellCanUpLevel((uint) this.CommonSpells[j].Level, (uint) this.Level, this.CommonSpells[j].IsXP()))
                     {
                         if ((SpellLevelUPLimit - this.CommonSpells[j].Level) < spellPoint)
                         {
-                            num4 = SpellLevelUPLimit - this.CommonSpells[j].Level;
+                            spent = SpellLevelUPLimit - this.CommonSpells[j].Level;
                         }
                     }
-                    this.SpellPoint -= num4;
-                    this.CommonSpells[j].Level += (ushort)num4;
+                    this.SpellPoint -= spent;
+                    this.CommonSpells[j].Level += (ushort)spent;
                 }
             }
             if (player)
@@ -699,8 +699,8 @@ namespace ZennoNo
                 {
                     break;
                 }
-                int num2 = caller.attrib.GetAttr((AttrType) i);
-                owner.attrib.SetAttrBase((AttrType) i, num2);
+                int baseValue = caller.attrib.GetAttr((AttrType) i);
+                owner.attrib.SetAttrBase((AttrType) i, baseValue);
             }
             // Level, star, colour, sex, combat power, type and arm state come from the source. ID
             // and spells stay as they were.
@@ -790,12 +790,12 @@ namespace ZennoNo
                 attrib.SetAttrValue(AttrType.kMaxMp, desc4.iMaxMP);
                 attrib.SetAttrValue(AttrType.kMp, desc4.iMaxMP);
                 attrib.SetAttrValue(AttrType.kATK, desc4.iAttack);
-                int num3 = desc4.iAtkSpeed;
-                if (num3 == 0x0)
+                int atkSpeed = desc4.iAtkSpeed;
+                if (atkSpeed == 0x0)
                 {
-                    num3 = 10000;
+                    atkSpeed = 10000;
                 }
-                attrib.SetAttrBase(AttrType.kAtkSpeedBase, num3);
+                attrib.SetAttrBase(AttrType.kAtkSpeedBase, atkSpeed);
                 attrib.SetAttrBase(AttrType.kMoveSpeedBase, desc4.iMoveBaseSpeed);
                 attrib.SetAttrValue(AttrType.kMagicPierceRatio, desc4.iMDPierceRate_D4);
                 attrib.SetAttrValue(AttrType.kCriticalRatio, desc4.iCritical);
@@ -828,8 +828,8 @@ namespace ZennoNo
                         // Type 1 scales by ten-thousandths: value * 10000 * op / 10000 / 10000
                         // equals value * op / 10000, so an attack of 2000 with op value 15000
                         // becomes 3000. An op type other than 0, 1 or 2 writes 0 to the attribute.
-                        long num5 = ((long)attrib.GetAttrValue(type) * 0x2710L) * desc2.astAttributeRegulate[i].iOPvalue;
-                        attrValue = (int) ((num5 / 0x2710L) / 0x2710L);
+                        long scaled = ((long)attrib.GetAttrValue(type) * 0x2710L) * desc2.astAttributeRegulate[i].iOPvalue;
+                        attrValue = (int) ((scaled / 0x2710L) / 0x2710L);
                     }
                     else if (desc2.astAttributeRegulate[i].wOPtype == 2)
                     {
@@ -846,21 +846,21 @@ namespace ZennoNo
                 for (int j = 0; j < 6; j++)
                 {
                     AttrType type2 = ArmAttribIDtoRoleAttribID(desc5.astAttributeRegulate[j].wAttrid);
-                    int num7 = 0;
+                    int attrValue = 0;
                     if (desc5.astAttributeRegulate[j].wOPtype == 0)
                     {
-                        num7 = attrib.GetAttrValue(type2) + desc5.astAttributeRegulate[j].iOPvalue;
+                        attrValue = attrib.GetAttrValue(type2) + desc5.astAttributeRegulate[j].iOPvalue;
                     }
                     else if (desc5.astAttributeRegulate[j].wOPtype == 1)
                     {
-                        long num8 = ((long)attrib.GetAttrValue(type2) * 0x2710L) * desc5.astAttributeRegulate[j].iOPvalue;
-                        num7 = (int) ((num8 / 0x2710L) / 0x2710L);
+                        long scaled = ((long)attrib.GetAttrValue(type2) * 0x2710L) * desc5.astAttributeRegulate[j].iOPvalue;
+                        attrValue = (int) ((scaled / 0x2710L) / 0x2710L);
                     }
                     else if (desc5.astAttributeRegulate[j].wOPtype == 2)
                     {
-                        num7 = desc5.astAttributeRegulate[j].iOPvalue;
+                        attrValue = desc5.astAttributeRegulate[j].iOPvalue;
                     }
-                    attrib.SetAttrValue(type2, num7);
+                    attrib.SetAttrValue(type2, attrValue);
                 }
             }
             // HP is refilled to MaxHp after every adjustment. A positive rpnHp then replaces both
