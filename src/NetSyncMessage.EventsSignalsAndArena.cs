@@ -29,11 +29,10 @@ using JALBEREN;
 			// The 64-bit room ID is split into two ints because the telemetry param list holds
 			// only ints. The high half comes from shifting right by 32, so a room ID of
 			// 0x0000000500000007 gives 5 here and 7 as the low half.
-			int num = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID >> 32);
-			uint num2 = uint.MaxValue;
+			int highRoomID = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID >> 32);
 			// Masking with uint.MaxValue keeps the low 32 bits. The cast to int then reinterprets
 			// them, so a low half of 0xFFFFFFFF is sent as -1.
-			int num3 = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID & num2);
+			int lowRoomID = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID & uint.MaxValue);
 			MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion = new MOBAProtocol.CSMsgReqBodyUnion();
 			// Message 210 is sent through SendMsg, not the battle-server path. This report does
 			// not depend on a live battle connection.
@@ -42,8 +41,8 @@ using JALBEREN;
 			// must match the number of ParamList slots filled below.
 			cSMsgReqBodyUnion.stClientTlogDataReq.bType = 1;
 			cSMsgReqBodyUnion.stClientTlogDataReq.bParamNum = 5;
-			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[0] = num;
-			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[1] = num3;
+			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[0] = highRoomID;
+			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[1] = lowRoomID;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[2] = (int)reconnectbattleCnt;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[3] = (int)loginLostSecond;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[4] = (int)orderLostSecond;
@@ -51,8 +50,8 @@ using JALBEREN;
 			LOGHelper.Log(string.Format("[PVPBattleEventRequest] roomID = {0}, heightRoomID = {1}, lowRoomID = {2} movePoorNetwork = {3} battleSvrReconnect = {4} skillPoorNetwork = {5}", new object[]
 			{
 				CoreEntry.gameContext.pvpLoginLogic.CurRoomID,
-				num,
-				num3,
+				highRoomID,
+				lowRoomID,
 				loginLostSecond,
 				reconnectbattleCnt,
 				orderLostSecond
@@ -89,17 +88,16 @@ using JALBEREN;
 				string tmp = userInfo["Abnormal_FPS"];
 				abnormalCnt = GameGlobal.GlobalMethods.StringToInt(tmp);
 			}
-			int num = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID >> 32);
-			uint num2 = uint.MaxValue;
-			int num3 = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID & num2);
+			int highRoomID = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID >> 32);
+			int lowRoomID = (int)(CoreEntry.gameContext.pvpLoginLogic.CurRoomID & uint.MaxValue);
 			MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion = new MOBAProtocol.CSMsgReqBodyUnion();
 			cSMsgReqBodyUnion.construct(210L);
 			cSMsgReqBodyUnion.stClientTlogDataReq.bType = 2;
 			// Six params are sent: the two room ID halves plus average, maximum, minimum and
 			// abnormal counts, in that order.
 			cSMsgReqBodyUnion.stClientTlogDataReq.bParamNum = 6;
-			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[0] = num;
-			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[1] = num3;
+			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[0] = highRoomID;
+			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[1] = lowRoomID;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[2] = (int)averageFrame;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[3] = (int)maximumFrame;
 			cSMsgReqBodyUnion.stClientTlogDataReq.ParamList[4] = (int)minimumFrame;
@@ -108,8 +106,8 @@ using JALBEREN;
 			LOGHelper.Log(string.Format("[PVPBattleFPSEventRequest] roomID = {0}, heightRoomID = {1}, lowRoomID = {2} avgFPS = {3} maxFPS = {4} minFPS = {5} abnormalFPS = {6}", new object[]
 			{
 				CoreEntry.gameContext.pvpLoginLogic.CurRoomID,
-				num,
-				num3,
+				highRoomID,
+				lowRoomID,
 				averageFrame,
 				maximumFrame,
 				minimumFrame,
