@@ -116,20 +116,19 @@ namespace GameGlobal
 		public static int GetTimeByHourMinuteTimeString(string timeString)
 		{
 			int result = 0;
-			string[] array = timeString.Split(new char[]
+			string[] parts = timeString.Split(new char[]
 			{
 				':'
 			});
-			int num = array.Length;
-			if (num < 2)
+			if (parts.Length < 2)
 			{
 				throw new ArgumentException(StringMaker.StrCat("Invalid format! timeString = ", timeString));
 			}
 			try
 			{
-				int num2 = int.Parse(array[0]);
-				int num3 = int.Parse(array[1]);
-				result = num2 * 3600 + num3 * 60;
+				int hours = int.Parse(parts[0]);
+				int minutes = int.Parse(parts[1]);
+				result = hours * 3600 + minutes * 60;
 			}
 			catch (Exception ex)
 			{
@@ -143,31 +142,28 @@ namespace GameGlobal
 		/// </summary>
 		public static int[] GetStartTimeAndEndTimeByHourMinuteTimeString(string timeString)
 		{
-			int[] array = new int[2];
+			int[] startAndEnd = new int[2];
 			if (!string.IsNullOrEmpty(timeString))
 			{
-				string[] array2 = timeString.Split(new char[]
+				string[] parts = timeString.Split(new char[]
 				{
 					'-'
 				});
-				int num = array2.Length;
-				if (num < 2)
+				if (parts.Length < 2)
 				{
 					throw new ArgumentException(StringMaker.StrCat("Invalid format! timeString = ", timeString));
 				}
 				try
 				{
-					int timeByHourMinuteTimeString = GlobalMethods.GetTimeByHourMinuteTimeString(array2[0]);
-					int timeByHourMinuteTimeString2 = GlobalMethods.GetTimeByHourMinuteTimeString(array2[1]);
-					array[0] = timeByHourMinuteTimeString;
-					array[1] = timeByHourMinuteTimeString2;
+					startAndEnd[0] = GlobalMethods.GetTimeByHourMinuteTimeString(parts[0]);
+					startAndEnd[1] = GlobalMethods.GetTimeByHourMinuteTimeString(parts[1]);
 				}
 				catch (Exception ex)
 				{
 					throw new ArgumentException(StringMaker.StrCat("Invalid format! timeString = ", timeString, " ", ex.Message));
 				}
 			}
-			return array;
+			return startAndEnd;
 		}
 	}
 }
