@@ -162,20 +162,20 @@ public class FadeoutManager : MonoBehaviour
 			// Null entries are skipped but not removed, so a destroyed object stays in the list.
 			if (!(gameObject == null))
 			{
-				bool flag = true;
+				bool finished = true;
 				ParticleSystem[] componentsInChildren = gameObject.GetComponentsInChildren<ParticleSystem>();
 				for (int j = 0; j < componentsInChildren.Length; j++)
 				{
 					ParticleSystem particleSystem = componentsInChildren[j];
 					if (particleSystem.particleCount > 0)
 					{
-						flag = false;
+						finished = false;
 					}
 				}
 				float t;
 				// If the object has no entry, t stays 0 and the division below gives an infinite
 				// step, so alpha reaches 0 in one frame.
-				bool flag2 = this.mTimeDic.TryGetValue(gameObject, out t);
+				bool hasTime = this.mTimeDic.TryGetValue(gameObject, out t);
 				Material[] array;
 				if (this.mMaterialDic.TryGetValue(gameObject, out array))
 				{
@@ -192,7 +192,7 @@ public class FadeoutManager : MonoBehaviour
 							}
 							if (num > 0f)
 							{
-								flag = false;
+								finished = false;
 							}
 							else
 							{
@@ -209,7 +209,7 @@ public class FadeoutManager : MonoBehaviour
 						}
 					}
 				}
-				if (flag)
+				if (finished)
 				{
 					if (array != null)
 					{
@@ -223,7 +223,7 @@ public class FadeoutManager : MonoBehaviour
 					// next object.
 					targetList.RemoveAt(i);
 					i--;
-					if (flag2)
+					if (hasTime)
 					{
 						this.mTimeDic.Remove(gameObject);
 					}
@@ -299,12 +299,11 @@ public class FadeoutManager : MonoBehaviour
 		}
 		if (!this.mFadeoutObjects.Contains(obj) && !this.mFadeoutKeepObjects.Contains(obj))
 		{
-			List<Material> list2 = new List<Material>();
-			Renderer[] componentsInChildren = obj.GetComponentsInChildren<Renderer>();
-			Renderer[] array = componentsInChildren;
-			for (int i = 0; i < array.Length; i++)
+			List<Material> trackedMaterials = new List<Material>();
+			Renderer[] renderers = obj.GetComponentsInChildren<Renderer>();
+			for (int i = 0; i < renderers.Length; i++)
 			{
-				Renderer renderer = array[i];
+				Renderer renderer = renderers[i];
 				// Renderer.materials hands back per-renderer instances, so the shader swap below
 				// changes only this object.
 				Material[] materials = renderer.materials;
@@ -324,16 +323,15 @@ public class FadeoutManager : MonoBehaviour
 					}
 					// Every material is tracked, swapped or not; UpdateList fades only those that
 					// have "_AlphaCtrl".
-					list2.Add(material);
+					trackedMaterials.Add(material);
 				}
 			}
-			this.mMaterialDic.Add(obj, list2.ToArray());
+			this.mMaterialDic.Add(obj, trackedMaterials.ToArray());
 			this.mTimeDic.Add(obj, fSec);
-			ParticleSystem[] componentsInChildren2 = obj.GetComponentsInChildren<ParticleSystem>();
-			ParticleSystem[] array2 = componentsInChildren2;
-			for (int k = 0; k < array2.Length; k++)
+			ParticleSystem[] particleSystems = obj.GetComponentsInChildren<ParticleSystem>();
+			for (int k = 0; k < particleSystems.Length; k++)
 			{
-				ParticleSystem particleSystem = array2[k];
+				ParticleSystem particleSystem = particleSystems[k];
 				// Emission stops so live particles can die out; the object counts as finished only
 				// when none are left.
 				particleSystem.enableEmission = false;
@@ -355,7 +353,7 @@ public class FadeoutManager : MonoBehaviour
 		}
 		if (!this.mFadeoutObjects.Contains(obj) && !this.mFadeoutKeepObjects.Contains(obj))
 		{
-			List<Material> list2 = new List<Material>();
+			List<Material> trackedMaterials = new List<Material>();
 			foreach (Renderer renderer in renders)
 			{
 				Material[] materials = renderer.materials;
@@ -374,16 +372,15 @@ public class FadeoutManager : MonoBehaviour
 						this.mCreateMat.Add(material);
 						material.SetFloat("_AlphaCtrl", 1f);
 					}
-					list2.Add(material);
+					trackedMaterials.Add(material);
 				}
 			}
-			this.mMaterialDic.Add(obj, list2.ToArray());
+			this.mMaterialDic.Add(obj, trackedMaterials.ToArray());
 			this.mTimeDic.Add(obj, fSec);
-			ParticleSystem[] componentsInChildren = obj.GetComponentsInChildren<ParticleSystem>();
-			ParticleSystem[] array2 = componentsInChildren;
-			for (int j = 0; j < array2.Length; j++)
+			ParticleSystem[] particleSystems = obj.GetComponentsInChildren<ParticleSystem>();
+			for (int j = 0; j < particleSystems.Length; j++)
 			{
-				ParticleSystem particleSystem = array2[j];
+				ParticleSystem particleSystem = particleSystems[j];
 				particleSystem.enableEmission = false;
 			}
 			list.Add(obj);
