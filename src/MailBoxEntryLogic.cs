@@ -77,10 +77,10 @@ public class MailBoxEntryLogic : UIEntryLogic
 
     private bool ResetGameObjectPos(Vector3 pos)
     {
-        GameObject obj2 = JALBEREN.UIManager.Instance.GetInterface("UI_MailBox");
-        if (obj2 != null)
+        GameObject mailBox = JALBEREN.UIManager.Instance.GetInterface("UI_MailBox");
+        if (mailBox != null)
         {
-            obj2.transform.localPosition = pos;
+            mailBox.transform.localPosition = pos;
             return true;
         }
         return false;
