@@ -50,19 +50,19 @@ public class DynamicOccluder
 		// Layout is an int id, an int count, then count ints, all in BitConverter byte order,
 		// matching serialize.
 		int len = 0;
-		byte[] array = new byte[4];
-		stream.Read(array, 0, array.Length);
-		int occid = BitConverter.ToInt32(array, 0);
-		stream.Read(array, 0, array.Length);
-		int num = len = BitConverter.ToInt32(array, 0);
-		int[] array2 = new int[num];
-		array = new byte[num * 4];
-		stream.Read(array, 0, array.Length);
-		for (int i = 0; i < num; i++)
+		byte[] bytes = new byte[4];
+		stream.Read(bytes, 0, bytes.Length);
+		int occid = BitConverter.ToInt32(bytes, 0);
+		stream.Read(bytes, 0, bytes.Length);
+		len = BitConverter.ToInt32(bytes, 0);
+		int[] indices = new int[len];
+		bytes = new byte[len * 4];
+		stream.Read(bytes, 0, bytes.Length);
+		for (int i = 0; i < len; i++)
 		{
-			array2[i] = BitConverter.ToInt32(array, i * 4);
+			indices[i] = BitConverter.ToInt32(bytes, i * 4);
 		}
-		return new DynamicOccluder(array2, len, occid);
+		return new DynamicOccluder(indices, len, occid);
 	}
 
 	/// <summary>
