@@ -460,12 +460,12 @@ using JALBEREN;
 			}
 			else
 			{
-				MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion2 = new MOBAProtocol.CSMsgReqBodyUnion();
-				cSMsgReqBodyUnion2.construct(13L);
-				cSMsgReqBodyUnion2.stBattlesvrReq.construct();
-				cSMsgReqBodyUnion2.stBattlesvrReq.stCookie.iSubMsgID = 109;
-				cSMsgReqBodyUnion2.stBattlesvrReq.stReq.construct(109L);
-				CoreEntry.NetConnect.PVPSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 109, cSMsgReqBodyUnion2);
+				MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion = new MOBAProtocol.CSMsgReqBodyUnion();
+				cSMsgReqBodyUnion.construct(13L);
+				cSMsgReqBodyUnion.stBattlesvrReq.construct();
+				cSMsgReqBodyUnion.stBattlesvrReq.stCookie.iSubMsgID = 109;
+				cSMsgReqBodyUnion.stBattlesvrReq.stReq.construct(109L);
+				CoreEntry.NetConnect.PVPSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 109, cSMsgReqBodyUnion);
 			}
 			LOGHelper.Log("[NetSyncMessage]:BattleSVRBattlePauseReq ...");
 		}
