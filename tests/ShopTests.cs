@@ -415,6 +415,16 @@ public class ShopTests
         Assert.Equal("道具", BagCache.GetWareTypeName(BagCache.GetWareTypeById(3001)));
     }
 
+    // The item slot the activity rows load, registered under its prefab path.
+    private static GameObject ItemSlotPrefab()
+    {
+        GameObject slotPrefab = new GameObject("ItemSlot");
+        slotPrefab.SetActive(false);
+        slotPrefab.AddComponent<BaseItemCtrl>();
+        Resources.Register(MobaSystemUI.UI_ItemSlotPrefabPath, slotPrefab);
+        return slotPrefab;
+    }
+
     // An activity row of type T, built inactive (as an asset is) and then shown.
     private static T Row<T>(GameObject parent) where T : ActivityItemCtrl
     {
@@ -512,11 +522,7 @@ public class ShopTests
     {
         TestGame.Start();
         GameObject root = new GameObject("Acts");
-        string slot = "moba/Prefabs/UI01/Bag/ItemSlot";
-        GameObject slotPrefab = new GameObject("ItemSlot");
-        slotPrefab.SetActive(false);
-        slotPrefab.AddComponent<BaseItemCtrl>();
-        Resources.Register(slot, slotPrefab);
+        GameObject slotPrefab = ItemSlotPrefab();
         try
         {
             RechargeActivityItemCtrl recharge = Row<RechargeActivityItemCtrl>(root);
@@ -584,7 +590,7 @@ public class ShopTests
         }
         finally
         {
-            Resources.Unregister(slot);
+            Resources.Unregister(MobaSystemUI.UI_ItemSlotPrefabPath);
             UnityEngine.Object.Destroy(slotPrefab);
             UnityEngine.Object.Destroy(root);
         }
@@ -600,10 +606,7 @@ public class ShopTests
         int blurs = 0;
         Callback onBlur = () => blurs++;
         Messenger.AddListener("UI_StartBlur", onBlur);
-        GameObject slotPrefab = new GameObject("ItemSlot");
-        slotPrefab.SetActive(false);
-        slotPrefab.AddComponent<BaseItemCtrl>();
-        Resources.Register(MobaSystemUI.UI_ItemSlotPrefabPath, slotPrefab);
+        GameObject slotPrefab = ItemSlotPrefab();
         try
         {
             BattleActivityItemCtrl battle = Row<BattleActivityItemCtrl>(root);
