@@ -454,8 +454,8 @@ using JALBEREN;
 			if (isImmSend)
 			{
 				MOBAProtocol.CSMsgReqBodyUnion cSMsgReqBodyUnion = CoreEntry.NetConnect.PVPGetMsgReqBody(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ);
-				cSMsgReqBodyUnion.stBattlesvrReq.stCookie.iSubMsgID = 109;
 				cSMsgReqBodyUnion.stBattlesvrReq.construct();
+				cSMsgReqBodyUnion.stBattlesvrReq.stCookie.iSubMsgID = 109;
 				CoreEntry.NetConnect.PVPDirectSendMsg(MOBAProtocol.CSMsgID.CS_MSGID_BATTLESVR_REQ, 109, cSMsgReqBodyUnion);
 			}
 			else
