@@ -171,25 +171,24 @@ public class SliderCtrl : BaseUI
     {
         if (sliderParam != null)
         {
-            // curLength is recomputed only when a callback is set.
+            // The 0.0001 offset stops truncation from losing a step. With totalLength 3 and
+            // value 0.6666667, 3 × 0.6666667 may come out just under 2 and truncate to 1; 3 ×
+            // 0.6667667 gives 2.0003, which truncates to 2.
+            sliderParam.curLength = (uint)(sliderParam.totalLength * (Slider.value + 0.0001f));
+
+            if (sliderParam.curLength > sliderParam.totalLength)
+            {
+                sliderParam.curLength = sliderParam.totalLength;
+                Slider.value = sliderParam.curLength * 1.0f / sliderParam.totalLength;
+            }
+            if (sliderParam.curLength < sliderParam.minLength)
+            {
+                sliderParam.curLength = sliderParam.minLength;
+                Slider.value = sliderParam.minLength * 1.0f / sliderParam.totalLength;
+            }
+
             if (sliderParam.OnValueChange != null)
             {
-                // The 0.0001 offset stops truncation from losing a step. With totalLength 3 and
-                // value 0.6666667, 3 × 0.6666667 may come out just under 2 and truncate to 1; 3 ×
-                // 0.6667667 gives 2.0003, which truncates to 2.
-                sliderParam.curLength = (uint)(sliderParam.totalLength * (Slider.value + 0.0001f));
-
-                if (sliderParam.curLength > sliderParam.totalLength)
-                {
-                    sliderParam.curLength = sliderParam.totalLength;
-                    Slider.value = sliderParam.curLength * 1.0f / sliderParam.totalLength;
-                }
-                if (sliderParam.curLength < sliderParam.minLength)
-                {
-                    sliderParam.curLength = sliderParam.minLength;
-                    Slider.value = sliderParam.minLength * 1.0f / sliderParam.totalLength;
-                }
-
                 sliderParam.OnValueChange(sliderParam.curLength);
             }
         }

@@ -85,6 +85,15 @@ public class ResourceTests
         ResProxy.Res.ReleaseCachedAb("ShopPanel");
         Assert.False(BundleLoaded("skin_1001"));
 
+        // Caching a bundle alone hands the bundle to the callback.
+        Loaded cached = new Loaded();
+        ResProxy.Res.CacheAssetBundle("skin_1001", cached, "SkinPanel");
+        Assert.True(TestGame.RunUntil(() => cached.Codes.Count > 0, 10));
+        Assert.Equal(ResProxy.ErrorCode.NoError, cached.Codes[0]);
+        Assert.Same(ResProxy.Res.LoadAssetBundleFromCache("skin_1001"), cached.Obj);
+        ResProxy.Res.ReleaseCachedAb("SkinPanel");
+        Assert.False(BundleLoaded("skin_1001"));
+
         // Without the cache the loader's reference is dropped after the load and the bundle is unloaded 3 s later.
         Loaded again = new Loaded();
         ResProxy.Res.Load("Texture/Skin/Skin_1001", again);
@@ -643,6 +652,11 @@ public class ResourceTests
             TestGame.Frames(14);
             Assert.Equal(0.45f, slider.Slider.value, 3);
             Assert.Equal(1u, slider.GetCurrentValue());
+
+            // With no change callback, a drag still sets the value.
+            slider.OnShow(new SliderCtrl.SliderParam(1, 2, 4));
+            slider.Slider.value = 0.75f;
+            Assert.Equal(3u, slider.GetCurrentValue());
         }
         finally
         {
