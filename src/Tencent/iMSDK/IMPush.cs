@@ -273,7 +273,7 @@ namespace Tencent.iMSDK
                     return;
                 }
 
-                helper.CallStatic("addLocalNotification", message.ToUnityString());
+                helper.CallStatic("addLocalNotification", message_inst, userinfo_inst);
 
             }
             catch (Exception e)

@@ -58,6 +58,12 @@ namespace Tencent.iMSDK
                     Dictionary<string, object> message = Json.Deserialize(IMSDKNative.Arg(args, 0)) as Dictionary<string, object>;
                     if (message != null)
                     {
+                        // The second argument is the user info's JSON, "null" when there is none.
+                        object userInfo = Json.Deserialize(IMSDKNative.Arg(args, 1));
+                        if (userInfo != null)
+                        {
+                            message["userInfo"] = userInfo;
+                        }
                         s_local.Add(message);
                         IMSDKNative.Post(ShowDue);
                     }
