@@ -137,6 +137,7 @@ namespace Tencent.iMSDK
 			}
 			extInfo += "]}";
 
+			content.ExtraJson = extInfo;
 			Share(content, callback);
 		}
 
