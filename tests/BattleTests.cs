@@ -269,6 +269,7 @@ public class BattleTests : IDisposable
         HeroData data = HeroData.CreateHero(105, 12, 0, new BattleActor().actorInfo);
         data.Spells.Add(new HeroSpellInfo { ID = 10510, Level = 4, capIndex = 20 });
         data.CommonSpells.Add(new HeroSpellInfo { ID = 60100, Level = 1, capIndex = 60 });
+        data.CommonSpells.Add(new HeroSpellInfo { ID = 60200, Level = 6, capIndex = 70 });
         int changes = 0;
         Callback onChange = () => changes++;
         Messenger.AddListener("PlayerSpellPointChanged", onChange);
@@ -282,6 +283,9 @@ public class BattleTests : IDisposable
             Assert.Equal(2u, data.SpellPoint);
             data.UseSpellPoint(1, 10510, true);
             Assert.Equal(6, data.Spells[0].Level);
+            Assert.Equal(2u, data.SpellPoint);
+            data.UseSpellPoint(1, 60200);
+            Assert.Equal(6, data.CommonSpells[1].Level);
             Assert.Equal(2u, data.SpellPoint);
             Assert.Equal(3, changes);
         }

@@ -623,8 +623,8 @@ namespace ZennoNo
             }
             for (int j = 0; j < this.CommonSpells.Count; j++)
             {
-                // Common spells match by exact ID. The clamp applies only when
-                // QuerySpellCanUpLevel allows it; otherwise the full amount is spent.
+                // Common spells match by exact ID. Points are spent, clamped as above, only when
+                // QuerySpellCanUpLevel allows it.
                 if (spellId == this.CommonSpells[j].ID)
                 {
                     uint spent = spellPoint;
@@ -634,9 +634,9 @@ namespace ZennoNo
                         {
                             spent = SpellLevelUPLimit - this.CommonSpells[j].Level;
                         }
+                        this.SpellPoint -= spent;
+                        this.CommonSpells[j].Level += (ushort)spent;
                     }
-                    this.SpellPoint -= spent;
-                    this.CommonSpells[j].Level += (ushort)spent;
                 }
             }
             if (player)
