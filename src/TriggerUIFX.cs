@@ -49,9 +49,9 @@ public class TriggerUIFX : MonoBehaviour {
                 {
                     if (fxs[i].flipUP)
                     {
-                        // The rotation is multiplied, not set, so a reused pre-created instance
-                        // flips again on each trigger.
-                        instance.transform.localRotation *= Quaternion.AngleAxis(180.0f, Vector3.up);
+                        // The rotation is set, not multiplied, so a reused pre-created instance
+                        // stays flipped on each trigger.
+                        instance.transform.localRotation = Quaternion.AngleAxis(180.0f, Vector3.up);
                     }
 
                     // A size of zero or less keeps the prefab's own scale.

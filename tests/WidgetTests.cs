@@ -477,7 +477,7 @@ public class WidgetTests
         TriggerUIFX trigger = go.AddComponent<TriggerUIFX>();
         trigger.fxs = new[]
         {
-            new UIFXInfo { fxName = "star", fxPrefab = star, preCreate = true, size = 2, depth = 5 },
+            new UIFXInfo { fxName = "star", fxPrefab = star, preCreate = true, size = 2, depth = 5, flipUP = true },
             new UIFXInfo { fxName = "boom", fxPrefab = boom, autoDestroy = true },
         };
         go.SetActive(true);
@@ -494,6 +494,7 @@ public class WidgetTests
         trigger.TriggerEfx("star");
         TestGame.Frames(59);
         Assert.True(inst.activeSelf);
+        Assert.Equal(180f, inst.transform.localRotation.eulerAngles.y, 1);
 
         trigger.TriggerEfx("boom");
         trigger.TriggerEfx("boom");
