@@ -765,7 +765,8 @@ public class ResMgr: MonoBehaviour,ResProxy.OnFinshInterface,ResProxy.ResMgrInte
         }
         else
         {
-            Res.Obj = Res.LoadFromAB();
+            // A request with no name only caches the bundle (CacheAssetBundle), so the bundle is its result.
+            Res.Obj = Res.Name == string.Empty ? Res.Bundle.AssetBundleItem : Res.LoadFromAB();
             // DelRef comes after the load, so the bundle cannot reach zero references while it is
             // being read.
             Res.urlToLoad = Res.Bundle.UrlToLoad;
