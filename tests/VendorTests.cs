@@ -291,6 +291,14 @@ public class VendorTests
 
         // Nothing to share: the native side refuses it.
         Assert.Equal(ApolloResult.Failure, ShareAndWait(ApolloMgr.SharePlatformName.Facebook, null));
+
+        // A message to chosen friends carries them.
+        iMSDKAdapter.IMSDKSnsContent message = new iMSDKAdapter.IMSDKSnsContent { Title = "Come play" };
+        message.FriendList.AddRange(new[] { "f1", "f2" });
+        ApolloResult? sent = null;
+        Assert.True(ApolloMgr.SendMessage(message, r => sent = r));
+        Assert.True(Until(() => sent != null));
+        Assert.Contains("[\\\"f1\\\",\\\"f2\\\"]", ShareHelper.Shared[before + 2]);
     }
 
     [Fact]
@@ -372,9 +380,10 @@ public class VendorTests
         message.Key = "daily";
         message.Title = "Daily reward";
         message.FireTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        push.AddLocalNotification(message);
+        push.AddLocalNotification(message, new Dictionary<string, string> { { "page", "mall" } });
         Assert.True(Until(() => received != null));
         Assert.Equal("Daily reward", new IMLocalMessage(received).Title);
+        Assert.Equal("mall", new IMLocalMessage(received).UserInfo["page"]);
     }
 
     [Fact]
