@@ -59,11 +59,7 @@ namespace Tencent.iMSDK
                     if (message != null)
                     {
                         // The second argument is the user info's JSON, "null" when there is none.
-                        object userInfo = Json.Deserialize(IMSDKNative.Arg(args, 1));
-                        if (userInfo != null)
-                        {
-                            message["userInfo"] = userInfo;
-                        }
+                        message["userInfo"] = Json.Deserialize(IMSDKNative.Arg(args, 1));
                         s_local.Add(message);
                         IMSDKNative.Post(ShowDue);
                     }
